@@ -1,0 +1,176 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using System;
+using System.Xml;
+
+public class XMLStringInfoDB : CKBaseTable
+{
+	// 현재 이 XML에서 로드한 데이터의 컨테이너
+	private Dictionary<UInt32, StringInfo> m_pData = new Dictionary<UInt32, StringInfo>();
+	
+	// XML 생성자에서 로드할 xml, byte 파일 이름을 지정 해 줍니다.
+	public XMLStringInfoDB()
+	{
+		// XML 파일 이름을 지정 합니다.
+		m_strFileName = "XMLStringInfoDB";
+		// ByteXML 파일 이름 지정 합니다.
+		m_strByteFileName = "ByteStringInfoDB";
+	}
+	
+	// 멤버 초기화
+	public override void Initialize()
+	{
+		m_pData.Clear();
+	}
+	
+	public override bool IsLoadTable()
+	{
+		return (0 == m_pData.Count) ? false : true;
+	}
+	
+	// XML을 로드 할 때 XMLTable 한 줄 lodXML() 에서 호출 함.
+	public override Nullable<bool> LoadXMLTable(XmlNode pNode)
+	{
+		// 잘못된 node를 읽은 상황
+		if(null == pNode)
+		{
+			return new Nullable<bool>(false);
+		}
+		StringInfo pData = new StringInfo();
+		pData.Index = GetuInt(pNode, eColumList.StringID.ToString());
+		pData.DataToJP = GetStr(pNode, eColumList.String_JP.ToString());
+		pData.DataToKR = GetStr(pNode, eColumList.String_Kr.ToString());
+		AddData(pData.Index, pData);
+
+		return new Nullable<bool>(true);
+	}
+	
+	// byte file 로드 할 떄 byte 한 줄마다 Serialize 호출 함.
+	public override Nullable<bool> LoadBytesTable(byte[] pByte)
+	{
+		// 잘못된 node를 읽은 상황
+		if(null == pByte)
+		{
+			return new Nullable<bool>(false);
+		}
+			
+		Initialize();
+		CKSerializer cKSerializer = new CKSerializer(pByte);
+		Int32 Count = cKSerializer.DeserializeInt();
+		for (Int32 i = 0; i < Count; ++i)
+		{
+			UInt32 Key = cKSerializer.DeserializeuInt();
+			StringInfo pData = new StringInfo();
+			pData.Index = cKSerializer.DeserializeuInt();
+			pData.DataToJP = cKSerializer.DeserializeString();
+			pData.DataToKR = cKSerializer.DeserializeString();
+			AddData(Key, pData);
+		}
+		return new Nullable<bool>(true);
+	}
+	
+	// xml 로드 후 BGIXmlLoader에서 바이트로 변환 할 때
+	public override byte[] GetBytesTable()
+	{
+		// 로드 하지 않았으면 로드 한 다음 데이타 넘겨준다. 한 개도 없으면 null
+		if(false == IsLoadTable())
+		{
+			LoadXML(m_strFileName);
+		}
+		if (false == IsLoadTable())
+		{
+			return null;
+		}
+		CKSerializer cKSerializer = new CKSerializer();
+		cKSerializer.Serialize(m_pData.Count);
+		foreach (KeyValuePair<UInt32, StringInfo> Pair in m_pData)
+		{
+			cKSerializer.Serialize(Pair.Key);
+			cKSerializer.Serialize(Pair.Value.Index);
+			cKSerializer.Serialize(Pair.Value.DataToJP);
+			cKSerializer.Serialize(Pair.Value.DataToKR);
+		}
+		return cKSerializer.ByteArray;
+	}
+	
+	// 데이터를 넣을 때 중복체크 부분
+	void AddData(UInt32 iKey, StringInfo pData)
+	{
+		// 중복 체크
+		if (m_pData.ContainsKey(iKey))
+		{
+			if(SelectServerSetting.m_ShowLog == true)
+			{
+				Debug.LogError(string.Format("XML중복키 발견!!! (XML : {0}, iKey : {1})", m_strFileName, iKey));
+			}
+			return;
+		}
+		m_pData.Add(iKey, pData);
+	}
+	
+	// 현재 데이타 ICollection return
+	public override ICollection GetData()
+	{
+		// 로드 하지 않았으면 byte 파일에서 로드 한 다음 데이타 넘겨준다.
+		if(false == IsLoadTable())
+		{
+			LoadBytes(m_strByteFileName);
+		}
+		return m_pData;
+	}
+	
+	public string GetInfo(UInt32 iKey)
+	{
+		// 로드 하지 않았으면 byte 파일에서 로드 한 다음 데이타 넘겨준다.
+		if(false == IsLoadTable())
+		{
+			LoadBytes(m_strByteFileName);
+		}
+        
+		if(false == m_pData.ContainsKey(iKey))
+		{
+            if (iKey == 0)
+            {
+                return string.Empty;
+            }
+            else
+            {
+                return string.Format("Not Found Text - {0}", iKey);
+            }
+        }
+				
+		// 스트링 찾아서 리턴
+		if(SelectServerSetting.m_SelectLanguage)
+		{
+			string strString = string.Empty;
+			if(SelectServerSetting.m_SelectLanguageType == "KR")
+			{
+				strString = m_pData[iKey].DataToKR.Replace("^", "\n");
+			}
+			else
+			{
+				strString = m_pData[iKey].DataToJP.Replace("^", "\n");
+			}
+			return strString;
+		}
+		else
+		{
+			string strString = m_pData[iKey].DataToJP.Replace("^", "\n");
+			return strString;
+		}
+	}
+	
+	// 테이블 컬럼 enum
+	public enum eColumList
+	{
+		StringID,
+		String_JP,
+		String_Kr,
+		Column1,
+		Column2,
+		Column3,
+		Column4,
+		Column5,
+	}
+}

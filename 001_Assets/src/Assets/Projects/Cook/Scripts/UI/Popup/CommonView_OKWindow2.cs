@@ -1,0 +1,14 @@
+using Cook2.Town;
+
+namespace Cook2.Town
+{
+	public class CommonView_OkWindow2 : IWindowView
+	{
+		public UGUILabel descriptionLabel;
+
+		public void SetDescription(string text, int lineCount)
+		{
+			descriptionLabel.text = text.InsertNewLine(lineCount);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Cook2.CommonReward
+{
+	public enum RECIEVE_TYPE
+	{
+		None = 0,
+		One,
+		All,
+	}
+}

@@ -1,0 +1,7 @@
+namespace Cook2.MVC
+{
+	public interface IObserver
+	{
+		void Notify();
+	}
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using UnityEngine;
+public class EventChallengeInfo
+{
+	public uint ChallengeID;
+	public bool IsActive;
+	public string StartTime;
+	public string EndTime;
+	public uint HunterID;
+	public uint HunterTitle;
+	public uint Kind;
+	public uint Day;
+	public float Ratio;
+	public int StartLevel;
+	public int EndLevel;
+	public int NextChallenge;
+	public uint DelayTime;
+	public int HunterLevel;
+	public Cook2.CGoodsType MoneyType;
+	public int Price;
+	public int ClearPerDay;
+	public int RestrictionCount;
+	public int Exp;
+	public int HungryPoint;
+	public float ChallengeTime;
+	public bool AskHelp;
+	public Cook2.ContributeInfo BasicContribute;
+	public Cook2.ContributeInfo HelpContribute;
+	public uint TopReward;
+	public uint LastOrderReward;
+	public uint ClearCountReward;
+	public int MainCTGInfo;
+	public float MainLikeInfo;
+	public float MainHateInfo;
+	public CKPair<uint, float> FoodLikeInfo;
+	public List<CKPair<uint, float>> ThemeLikeInfoList;
+	public List<CKPair<uint, float>> RecipeLikeInfoList;
+	public uint StartDescription;
+	public uint EndDescription;
+}

@@ -1,0 +1,15 @@
+namespace SelleDor.Unity.Example {
+    public class PPIOSExample : PPExampleBase {
+
+        void Start ()
+		{
+            
+		}
+		
+		void OnDestory ()
+		{
+
+		}
+
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+[Serializable]
+public class EmptyBalloonView
+{
+	public GameObject Go;
+	public Text Message;
+}

@@ -1,0 +1,10 @@
+namespace Cook2.Town
+{
+    public class MaterialInventory : Inventory<uint, MaterialModel>
+    {
+        public MaterialInventory() : base()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Cook.Item;
+using Cook.Item.Manager;
+
+    public class QuestIconInfo
+    {
+        public uint m_RecipeID;
+        public BaseObject m_Object;
+
+        public QuestIconInfo()
+        {
+        }
+    }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RecipeGainExpInfo
+{
+    public uint RareStar;
+    public uint GainExp;
+}

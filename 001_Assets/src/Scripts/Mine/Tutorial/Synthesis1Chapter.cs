@@ -1,0 +1,8 @@
+using Cook2.Town;
+
+namespace Cook2.Tutorial
+{
+	public class Synthesis1Chapter : BaseChapter
+	{
+	}
+}

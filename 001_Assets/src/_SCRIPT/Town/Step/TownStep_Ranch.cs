@@ -1,0 +1,19 @@
+using UnityEngine;
+
+namespace Cook2.Town
+{
+    public class TownStep_Ranch : TownStep_Plantation
+    {
+        protected override void OnInitialize()
+        {
+        }
+
+        protected override void OnEnter()
+        {
+        }
+
+        protected override void OnExit()
+        {
+        }
+    }
+}

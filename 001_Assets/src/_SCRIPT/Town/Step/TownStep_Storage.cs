@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+namespace Cook2.Town
+{
+    public class TownStep_Storage : ISceneStep
+    {
+        StorageController_MaterialWindow matWinController = new StorageController_MaterialWindow();
+
+        protected override void OnEnter()
+        {
+            (CKSingleton<TownStepManager>.GetInstance().GetStep(eTownStep.WorldMap) as TownStep_WorldMap).ReleaseIconInputEvent();
+            (CKSingleton<TownStepManager>.GetInstance().GetStep(eTownStep.WorldMap) as TownStep_WorldMap).CameraMovement.enabled = false;
+            Single.UIPanel.OpenPopup<StorageView_MaterialWindow>(window =>
+            {
+                SingletonWithoutMono<Cook2StateManager>.Instance.PushState(Cook2State.Town_StoreHouse);
+
+                window.SetController<StorageController_MaterialWindow>(matWinController);
+                window.OpenController();
+            },
+            OnClose_Window);
+        }
+
+        private void OnClose_Window()
+        {
+            SingletonWithoutMono<Cook2StateManager>.Instance.PopState();
+            (CKSingleton<TownStepManager>.GetInstance().GetStep(eTownStep.WorldMap) as TownStep_WorldMap).RegistIconInputEvent();
+            Single.TownStep.GoTo(eTownStep.WorldMap, CShopMenuTabType.Item);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace GameProtocol {
+  [global::ProtoBuf.ProtoContractAttribute()]
+  public partial class Res_GetFoodList : global::ProtoBuf.IExtensible {
+    private int _Result;
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Result {
+      get { return _Result; }
+      set { _Result = value; }
+    }
+    private readonly global::System.Collections.Generic.List<NUserFoodInfo> _FoodList = new global::System.Collections.Generic.List<NUserFoodInfo>();
+    [global::ProtoBuf.ProtoMemberAttribute(2, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NUserFoodInfo> FoodList {
+      get { return _FoodList; }
+    }
+    
+    private int _ProtocolSeq;
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int ProtocolSeq {
+      get { return _ProtocolSeq; }
+      set { _ProtocolSeq = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

@@ -1,0 +1,35 @@
+using ProtoBuf;
+using GameProtocol;
+
+namespace GameProtocol
+{
+	[ProtoContract()]
+	public class Res_HelpFriendChallenge : IExtensible
+	{
+		private int _Result;
+		[ProtoMember(1, IsRequired = true, DataFormat = DataFormat.TwosComplement)]
+		public int Result
+		{
+			get { return _Result; }
+			set { _Result = value; }
+		}
+		private int _ProtocolSeq;
+		[ProtoMember(2, IsRequired = true, DataFormat = DataFormat.TwosComplement)]
+		public int ProtocolSeq
+		{
+			get { return _ProtocolSeq; }
+			set { _ProtocolSeq = value; }
+		}
+		private ulong _ChallengeUniqueId;
+		[ProtoMember(3, IsRequired = true, DataFormat = DataFormat.FixedSize)]
+		public ulong ChallengeUniqueId
+		{
+			get { return _ChallengeUniqueId; }
+			set { _ChallengeUniqueId = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

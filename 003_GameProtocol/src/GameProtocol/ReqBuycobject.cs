@@ -1,0 +1,67 @@
+namespace GameProtocol
+{
+    [global::ProtoBuf.ProtoContractAttribute()]
+    public partial class REQ_BUYCOBJECT : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int UserId
+        {
+            get { return _UserId; }
+            set { _UserId = value; }
+        }
+        private int _UserId;
+
+        [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string AuthToken
+        {
+            get { return _AuthToken; }
+            set { _AuthToken = value; }
+        }
+        private string _AuthToken;
+
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int ProtocolSeq
+        {
+            get { return _ProtocolSeq; }
+            set { _ProtocolSeq = value; }
+        }
+        private int _ProtocolSeq;
+
+        [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+        public uint CobjectId
+        {
+            get { return _CobjectId; }
+            set { _CobjectId = value; }
+        }
+        private uint _CobjectId;
+
+        [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int Price
+        {
+            get { return _Price; }
+            set { _Price = value; }
+        }
+        private int _Price;
+
+        [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int GoodsType
+        {
+            get { return _GoodsType; }
+            set { _GoodsType = value; }
+        }
+        private int _GoodsType;
+
+        [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int Count
+        {
+            get { return _Count; }
+            set { _Count = value; }
+        }
+        private int _Count;
+        private global::ProtoBuf.IExtension extensionObject;
+
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+}

@@ -1,0 +1,51 @@
+using ProtoBuf;
+
+namespace GameProtocol
+{
+  [global::ProtoBuf.ProtoContractAttribute()]
+  public class Req_SaveMap : global::ProtoBuf.IExtensible
+  {
+    public Req_SaveMap() {}
+    
+    private int _UserId;
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int UserId
+    {
+      get { return _UserId; }
+      set { _UserId = value; }
+    }
+    private string _AuthToken;
+    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string AuthToken
+    {
+      get { return _AuthToken; }
+      set { _AuthToken = value; }
+    }
+    private int _ProtocolSeq;
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int ProtocolSeq
+    {
+      get { return _ProtocolSeq; }
+      set { _ProtocolSeq = value; }
+    }
+    private int _Slot;
+    [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Slot
+    {
+      get { return _Slot; }
+      set { _Slot = value; }
+    }
+    private int _Location;
+    [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Location
+    {
+      get { return _Location; }
+      set { _Location = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  
+  }
+  
+}

@@ -1,0 +1,43 @@
+namespace GameProtocol
+{
+    [global::ProtoBuf.ProtoContractAttribute()]
+    public partial class Res_GetRubyInfo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int Result
+        {
+            get { return _Result; }
+            set { _Result = value; }
+        }
+        private int _Result;
+
+        [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int ProtocolSeq
+        {
+            get { return _ProtocolSeq; }
+            set { _ProtocolSeq = value; }
+        }
+        private int _ProtocolSeq;
+
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int Ruby
+        {
+            get { return _Ruby; }
+            set { _Ruby = value; }
+        }
+        private int _Ruby;
+
+        [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int FreeRuby
+        {
+            get { return _FreeRuby; }
+            set { _FreeRuby = value; }
+        }
+        private int _FreeRuby;
+        private global::ProtoBuf.IExtension extensionObject;
+
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+}

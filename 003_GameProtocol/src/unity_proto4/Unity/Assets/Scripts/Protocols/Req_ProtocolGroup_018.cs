@@ -1,0 +1,44 @@
+namespace GameProtocol {
+  [global::ProtoBuf.ProtoContract()]
+  public partial class Req_DistributeFood : global::ProtoBuf.IExtensible {
+    private int _UserId;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int UserId {
+      get { return _UserId; }
+      set { _UserId = value; }
+    }
+    private string _AuthToken;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string AuthToken {
+      get { return _AuthToken; }
+      set { _AuthToken = value; }
+    }
+    private int _ProtocolSeq;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int ProtocolSeq {
+      get { return _ProtocolSeq; }
+      set { _ProtocolSeq = value; }
+    }
+    private ulong _FoodUniqueId;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public ulong FoodUniqueId {
+      get { return _FoodUniqueId; }
+      set { _FoodUniqueId = value; }
+    }
+    private ulong _RecipeUniqueId;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public ulong RecipeUniqueId {
+      get { return _RecipeUniqueId; }
+      set { _RecipeUniqueId = value; }
+    }
+    private uint _RecipeId;
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public uint RecipeId {
+      get { return _RecipeId; }
+      set { _RecipeId = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}
