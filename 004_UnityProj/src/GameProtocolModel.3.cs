@@ -2,12 +2,13 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel {
 
         private static void Write(global::GameProtocol.Req_GetCompleteChallengeList obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetCompleteChallengeList)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetCompleteChallengeList), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -15,7 +16,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -49,7 +50,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.Req_GetDetailChallenge obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetDetailChallenge)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetDetailChallenge), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -57,13 +58,13 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             ulong val2 = obj.ChallengeUniqueId;
             ProtoWriter.WriteFieldHeader(4, WireType.Fixed64, writer);
             ProtoWriter.WriteUInt64(val2, writer);
             int val3 = obj.OwnerUserId;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val3, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -105,7 +106,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.REQ_GETDISPOSELIST obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.REQ_GETDISPOSELIST)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.REQ_GETDISPOSELIST), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -113,10 +114,10 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             int val2 = obj.Location;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val2, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -154,7 +155,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.Req_GetExpertExpList obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetExpertExpList)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetExpertExpList), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -162,7 +163,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -196,7 +197,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.Req_GetFeverPoint obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetFeverPoint)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetFeverPoint), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -204,7 +205,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -238,7 +239,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.Req_GetFoodList obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetFoodList)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetFoodList), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -246,10 +247,10 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             bool val2 = obj.IsRefresh;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(val2, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -287,7 +288,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.Req_GetGacha2List obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetGacha2List)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetGacha2List), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -295,7 +296,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -329,7 +330,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.Req_GetGachaList obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetGachaList)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetGachaList), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -337,10 +338,10 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             int val2 = obj.DeviceVer;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val2, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -378,7 +379,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.Req_GetGachaVersion obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetGachaVersion)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetGachaVersion), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -386,10 +387,10 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             int val2 = obj.DeviceVer;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val2, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -427,7 +428,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         private static void Write(global::GameProtocol.Req_GetHelpFriendChallengeList obj, ProtoWriter writer) {
             if(obj.GetType() != typeof(global::GameProtocol.Req_GetHelpFriendChallengeList)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_GetHelpFriendChallengeList), obj.GetType());
             int val = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
             string val0 = obj.AuthToken;
             if (val0 != null) {
@@ -435,7 +436,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 ProtoWriter.WriteString(val0, writer);
             }
             int val1 = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val1, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }

@@ -3,6 +3,7 @@ using GameProtocol;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel {
 	private static void Write(Req_Notice obj, ProtoWriter writer) {
 		if(obj.GetType() != typeof(Req_Notice))

@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel {
     private static void Write(global::GameProtocol.Req_SupplyItemBySerialCode a, ProtoBuf.ProtoWriter b) {
         if ((object)((object) a).GetType() != (object)typeof(global::GameProtocol.Req_SupplyItemBySerialCode)) {
@@ -19,7 +20,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel {
             foreach (global::GameProtocol.NSerialItemData i in c) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, b);
                 ProtoBuf.SubItemToken e = ProtoBuf.ProtoWriter.StartSubItem(i, b);
-                global::GameProtocolModel.Write(i, b);
+                global::GameProtocol.GameProtocolModel.Write(i, b);
                 ProtoBuf.ProtoWriter.EndSubItem(e, b);
             }
         }
@@ -110,7 +111,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel {
                         do {
                             global::System.Collections.Generic.List<global::GameProtocol.NSerialItemData> m = e;
                             ProtoBuf.SubItemToken g = ProtoBuf.ProtoReader.StartSubItem(b);
-                            global::GameProtocol.NSerialItemData n = global::GameProtocolModel.Read((global::GameProtocol.NSerialItemData)null, b);
+                            global::GameProtocol.NSerialItemData n = global::GameProtocol.GameProtocolModel.Read((global::GameProtocol.NSerialItemData)null, b);
                             ProtoBuf.ProtoReader.EndSubItem(g, b);
                             m.Add(n);
                         } while (b.TryReadFieldHeader(f));

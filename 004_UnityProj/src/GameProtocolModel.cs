@@ -1,6 +1,7 @@
 using System;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel {
     private static GameProtocol.NReceiveRecipeMail Read(GameProtocol.NReceiveRecipeMail obj, ProtoBuf.ProtoReader reader) {
         int num;

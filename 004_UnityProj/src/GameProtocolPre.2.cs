@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
     private static GameProtocol.Res_SetGachaOpen Read(GameProtocol.Res_SetGachaOpen message, ProtoBuf.ProtoReader reader)

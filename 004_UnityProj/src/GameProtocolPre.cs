@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
 
@@ -9,15 +10,15 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.DeliveryEventPart), instance.GetType());
         }
         int _field1;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         _field1 = instance.TeamType;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field1, dest);
         long _field2;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.Percent;
         global::ProtoBuf.ProtoWriter.WriteInt64(_field2, dest);
         int _field3;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         _field3 = instance.Ranking;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field3, dest);
 
@@ -67,11 +68,11 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.LoginData), instance.GetType());
         }
         int _field1;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         _field1 = instance.Result;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field1, dest);
         int _field2;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
         string _field3;
@@ -81,15 +82,15 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(_field3, dest);
         }
         int _field4;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
         _field4 = instance.UserId;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field4, dest);
         int _field5;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
         _field5 = instance.Level;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field5, dest);
         int _field6;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
         _field6 = instance.Exp;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field6, dest);
         string _field7;
@@ -99,15 +100,15 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(_field7, dest);
         }
         int _field8;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
         _field8 = instance.OS;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field8, dest);
         int _field9;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
         _field9 = instance.TutorialChapter;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field9, dest);
         bool _field10;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
         _field10 = instance.IsAgree;
         global::ProtoBuf.ProtoWriter.WriteBoolean(_field10, dest);
         string _field11;
@@ -289,11 +290,11 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.NAlramData), instance.GetType());
         }
         int _field1;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         _field1 = instance.RankingType;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field1, dest);
         int _field2;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.AlramType;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
 
@@ -336,7 +337,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.NChallengeData), instance.GetType());
         }
         int _field1;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         _field1 = instance.userId;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field1, dest);
         string _field2;
@@ -346,7 +347,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteString(_field2, dest);
         }
         long _field3;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         _field3 = instance.ChallengeEndTimeTicks;
         global::ProtoBuf.ProtoWriter.WriteInt64(_field3, dest);
         ulong _field4;
@@ -362,27 +363,27 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         _field6 = instance.HunterId;
         global::ProtoBuf.ProtoWriter.WriteUInt32(_field6, dest);
         int _field7;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
         _field7 = instance.HunterLevel;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field7, dest);
         int _field8;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
         _field8 = instance.ChallengeState;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field8, dest);
         int _field9;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
         _field9 = instance.ChallengeType;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field9, dest);
         int _field10;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
         _field10 = instance.Day;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field10, dest);
         int _field11;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
         _field11 = instance.LevelUpGroup;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field11, dest);
         int _field12;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
         _field12 = instance.GoodsType;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field12, dest);
         double _field13;
@@ -400,11 +401,11 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             }
         }
         long _field15;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
         _field15 = instance.CompleteDateTicks;
         global::ProtoBuf.ProtoWriter.WriteInt64(_field15, dest);
         bool _field16;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
         _field16 = instance.IsReward;
         global::ProtoBuf.ProtoWriter.WriteBoolean(_field16, dest);
         uint _field17;
@@ -416,7 +417,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         _field18 = instance.EndScript;
         global::ProtoBuf.ProtoWriter.WriteUInt32(_field18, dest);
         bool _field19;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
         _field19 = instance.IsClearCountReward;
         global::ProtoBuf.ProtoWriter.WriteBoolean(_field19, dest);
         uint _field20;
@@ -424,11 +425,11 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         _field20 = instance.HunterTitleId;
         global::ProtoBuf.ProtoWriter.WriteUInt32(_field20, dest);
         int _field21;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Variant, dest);
         _field21 = instance.OpenType;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field21, dest);
         int _field22;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, dest);
         _field22 = instance.BoardState;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field22, dest);
 
@@ -636,15 +637,15 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.NChallengeRewardCount), instance.GetType());
         }
         int _field1;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         _field1 = instance.RewardCount;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field1, dest);
         bool _field2;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.IsLastOrder;
         global::ProtoBuf.ProtoWriter.WriteBoolean(_field2, dest);
         bool _field3;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         _field3 = instance.IsExp;
         global::ProtoBuf.ProtoWriter.WriteBoolean(_field3, dest);
 

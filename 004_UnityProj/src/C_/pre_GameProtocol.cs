@@ -18,6 +18,7 @@ namespace GameProtocol
             => ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
 
+#if OTHER_VERSION // other version of the 003 class (only AuthToken IsRequired differs); the 003 copy is current
     [ProtoBuf.ProtoContract(Name = @"Req_GetPremiumRemainedTime")]
     public partial class Req_GetPremiumRemainedTime : ProtoBuf.IExtensible
     {
@@ -34,6 +35,7 @@ namespace GameProtocol
         ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
+#endif
 
     [ProtoBuf.ProtoContract(Name = @"Req_GetQuestCompleteList")]
     public partial class Req_GetQuestCompleteList : ProtoBuf.IExtensible
@@ -78,6 +80,7 @@ namespace GameProtocol
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
 
+#if OTHER_VERSION // other version of the 003 class (only AuthToken IsRequired differs); the 003 copy is current
     [global::ProtoBuf.ProtoContract(Name = @"Req_GetRandomUserList")]
     public partial class Req_GetRandomUserList : global::ProtoBuf.IExtensible
     {
@@ -117,6 +120,7 @@ namespace GameProtocol
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
+#endif
 
     [global::ProtoBuf.ProtoContract(Name = @"Req_GetRankingList")]
     public partial class Req_GetRankingList : global::ProtoBuf.IExtensible
@@ -135,6 +139,7 @@ namespace GameProtocol
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
 
+#if OTHER_VERSION // other version of the 003 class (only AuthToken IsRequired differs); the 003 copy is current
     [global::ProtoBuf.ProtoContract(Name = @"Req_GetRankingReward")]
     public partial class Req_GetRankingReward : global::ProtoBuf.IExtensible
     {
@@ -163,6 +168,7 @@ namespace GameProtocol
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
+#endif
 
     [global::ProtoBuf.ProtoContract(Name = @"Req_GetRecipeCookPointList")]
     public partial class Req_GetRecipeCookPointList : global::ProtoBuf.IExtensible

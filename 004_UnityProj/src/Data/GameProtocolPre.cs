@@ -3,7 +3,7 @@ namespace GameProtocol {
   using ProtoBuf.Meta;
 
   public sealed partial class GameProtocolModel : TypeModel {		
-	  protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
+	  protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
 		  switch (key) { 
 			  case 0:
 				  return Read((GameProtocol.DeliveryEventPart) value, source);

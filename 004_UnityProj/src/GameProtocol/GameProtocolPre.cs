@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using GameProtocol;
 using ProtoBuf;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
 {
     private static global::GameProtocol.TRankingData Read(global::GameProtocol.TRankingData instance, global::ProtoBuf.ProtoReader source)
@@ -281,7 +282,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    protected  int GetKeyImpl(global::System.Type type)
+    protected override int GetKeyImpl(global::System.Type type)
     {
         int key;
         if (knownTypes.TryGetValue(type, out key))

@@ -4,7 +4,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using GameProtocol;
 
-namespace GameProtocolPre
+namespace GameProtocol
 {
     public sealed partial class GameProtocolModel : TypeModel
     {
@@ -12,7 +12,7 @@ namespace GameProtocolPre
         {
             var actual = obj.GetType();
             if(actual != typeof(Req_ChargeVitalByMealTicket)) ThrowUnexpectedSubtype(typeof(Req_ChargeVitalByMealTicket), actual);
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.UserId, writer);
             string var_AuthToken = obj.AuthToken;
             if(var_AuthToken != null)
@@ -20,15 +20,15 @@ namespace GameProtocolPre
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 ProtoWriter.WriteString(var_AuthToken, writer);
             }
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.ProtocolSeq, writer);
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(obj.IsTicket, writer);
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.GoodsType, writer);
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.Price, writer);
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.Location, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -80,7 +80,7 @@ namespace GameProtocolPre
         {
             var actual = obj.GetType();
             if(actual != typeof(Req_CheckReceipt)) ThrowUnexpectedSubtype(typeof(Req_CheckReceipt), actual);
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.UserId, writer);
             string var_AuthToken = obj.AuthToken;
             if(var_AuthToken != null)
@@ -88,7 +88,7 @@ namespace GameProtocolPre
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 ProtoWriter.WriteString(var_AuthToken, writer);
             }
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.ProtocolSeq, writer);
             string var_DeveloperPayload = obj.DeveloperPayload;
             if(var_DeveloperPayload != null)
@@ -220,7 +220,7 @@ namespace GameProtocolPre
         {
             var actual = obj.GetType();
             if(actual != typeof(Req_DecreaseReputationPoint)) ThrowUnexpectedSubtype(typeof(Req_DecreaseReputationPoint), actual);
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.UserId, writer);
             string var_AuthToken = obj.AuthToken;
             if(var_AuthToken != null)
@@ -228,7 +228,7 @@ namespace GameProtocolPre
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 ProtoWriter.WriteString(var_AuthToken, writer);
             }
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.ProtocolSeq, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -264,7 +264,7 @@ namespace GameProtocolPre
         {
             var actual = obj.GetType();
             if(actual != typeof(Req_DeliveryEvent)) ThrowUnexpectedSubtype(typeof(Req_DeliveryEvent), actual);
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.UserId, writer);
             string var_AuthToken = obj.AuthToken;
             if(var_AuthToken != null)
@@ -272,11 +272,11 @@ namespace GameProtocolPre
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 ProtoWriter.WriteString(var_AuthToken, writer);
             }
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.ProtocolSeq, writer);
             ProtoWriter.WriteFieldHeader(4, WireType.Fixed64, writer);
             ProtoWriter.WriteUInt64(obj.FoodUniqueId, writer);
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.WaiterSkillId, writer);
             ProtoWriter.WriteFieldHeader(6, WireType.Fixed64, writer);
             ProtoWriter.WriteUInt64(obj.WaiterUniqueId, writer);
@@ -326,7 +326,7 @@ namespace GameProtocolPre
         {
             var actual = obj.GetType();
             if(actual != typeof(REQ_DISPOSECOBJECT)) ThrowUnexpectedSubtype(typeof(REQ_DISPOSECOBJECT), actual);
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.UserId, writer);
             string var_AuthToken = obj.AuthToken;
             if(var_AuthToken != null)
@@ -334,13 +334,13 @@ namespace GameProtocolPre
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 ProtoWriter.WriteString(var_AuthToken, writer);
             }
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.ProtocolSeq, writer);
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.PosX, writer);
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.PosY, writer);
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.CobjectDirection, writer);
             ProtoWriter.WriteFieldHeader(7, WireType.Fixed64, writer);
             ProtoWriter.WriteUInt64(obj.NewCobjectUniqueId, writer);
@@ -400,7 +400,7 @@ namespace GameProtocolPre
         {
             var actual = obj.GetType();
             if(actual != typeof(Req_DisposeFood)) ThrowUnexpectedSubtype(typeof(Req_DisposeFood), actual);
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.UserId, writer);
             string var_AuthToken = obj.AuthToken;
             if(var_AuthToken != null)
@@ -408,13 +408,13 @@ namespace GameProtocolPre
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 ProtoWriter.WriteString(var_AuthToken, writer);
             }
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.ProtocolSeq, writer);
             ProtoWriter.WriteFieldHeader(4, WireType.Fixed64, writer);
             ProtoWriter.WriteUInt64(obj.FoodUniqueId, writer);
             ProtoWriter.WriteFieldHeader(5, WireType.Fixed64, writer);
             ProtoWriter.WriteUInt64(obj.CobjectUniqueID, writer);
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(obj.IsValidDistributeOnFood, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }

@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel {
 	private static void Write(GameProtocol.Res_LikeSocial obj, ProtoBuf.ProtoWriter writer) {
 		if (obj.GetType() != typeof(GameProtocol.Res_LikeSocial)) {

@@ -4,6 +4,7 @@ using ProtoBuf.Meta;
 
 // ReSharper disable All
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
 

@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
 {
     private static global::GameProtocol.NItemInfo Read(global::GameProtocol.NItemInfo obj, global::ProtoBuf.ProtoReader source)

@@ -1,6 +1,7 @@
 using System;
+using ProtoBuf;
 using ProtoBuf.Meta;
-namespace ProtoBuf
+namespace GameProtocol
 {
   public sealed partial class GameProtocolModel : TypeModel
   {

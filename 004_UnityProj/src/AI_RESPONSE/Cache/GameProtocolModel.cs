@@ -3,6 +3,7 @@ using GameProtocol;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel
 {
 	private static NChefInfo Read(NChefInfo value, ProtoReader reader)

@@ -1,10 +1,11 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
     private static void Write(GameProtocol.RES_LOADPLAYER_DATA data, ProtoBuf.ProtoWriter writer)
     {
         if(((object)data).GetType() != (object)typeof(GameProtocol.RES_LOADPLAYER_DATA)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.RES_LOADPLAYER_DATA), ((object)data).GetType()); }int num = data.Result;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num, writer);int num2 = data.ProtocolSeq;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num2, writer);string text = data.Name;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num, writer);int num2 = data.ProtocolSeq;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num2, writer);string text = data.Name;
         if(text == null)
         {
         }
@@ -21,16 +22,16 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);ProtoBuf.ProtoWriter.WriteString(text2, writer);
         }
         int num3 = data.Level;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num3, writer);int num4 = data.Exp;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num4, writer);int num5 = data.Coin;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num5, writer);int num6 = data.Ruby;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num6, writer);int num7 = data.GachaPoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num7, writer);int num8 = data.PekoriMedal;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num8, writer);int num9 = data.PiyoStamp;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num9, writer);int num10 = data.MagicPoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num10, writer);int num11 = data.Vital;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num11, writer);int num12 = data.CookPoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num12, writer);System.Collections.Generic.List<GameProtocol.NCobjectOption> list = data.m_pCobjectOption;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num3, writer);int num4 = data.Exp;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num4, writer);int num5 = data.Coin;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num5, writer);int num6 = data.Ruby;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num6, writer);int num7 = data.GachaPoint;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num7, writer);int num8 = data.PekoriMedal;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num8, writer);int num9 = data.PiyoStamp;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num9, writer);int num10 = data.MagicPoint;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num10, writer);int num11 = data.Vital;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num11, writer);int num12 = data.CookPoint;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num12, writer);System.Collections.Generic.List<GameProtocol.NCobjectOption> list = data.m_pCobjectOption;
         ProtoBuf.SubItemToken token;
         if(list == null)
         {
@@ -112,7 +113,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             }
         }
         int num13 = data.ReputationPoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num13, writer);double num14 = data.GuestVisitSec;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num13, writer);double num14 = data.GuestVisitSec;
         ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Fixed64, writer);ProtoBuf.ProtoWriter.WriteDouble(num14, writer);System.Collections.Generic.List<GameProtocol.NMapInfo> list5 = data.MapInfoList;
         if(list5 == null)
         {
@@ -134,23 +135,23 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             }
         }
         int num15 = data.LikePoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num15, writer);long num16 = data.PremiumItemTicks;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt64(num16, writer);int num17 = data.MaxRecipeInventory;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(24, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num17, writer);int num18 = data.MaxRecipeStore;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num18, writer);int num19 = data.FriendMaxSlot;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num19, writer);int num20 = data.RemainedWaiterFoodCount;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(27, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num20, writer);int num21 = data.MaxWaiterInventory;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(28, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num21, writer);int num22 = data.MaxMaterialInventory;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(29, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num22, writer);int num23 = data.FeverPoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(30, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num23, writer);int num24 = data.RemainedFeverChargeCount;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(31, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num24, writer);long num25 = data.MaxFeverPointTicks;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(32, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt64(num25, writer);long num26 = data.ChefFoodTicks;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(33, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt64(num26, writer);int num27 = data.ChefInitCoin;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num27, writer);long num28 = data.WaiterIntroResetTicks;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(35, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt64(num28, writer);int num29 = data.GameOption;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(36, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num29, writer);long num30 = data.RemainedOneFeverCountTicks;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(37, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt64(num30, writer);int num31 = data.TutorialChapter;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(38, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num31, writer);string text3 = data.UserComment;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num15, writer);long num16 = data.PremiumItemTicks;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt64(num16, writer);int num17 = data.MaxRecipeInventory;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(24, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num17, writer);int num18 = data.MaxRecipeStore;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num18, writer);int num19 = data.FriendMaxSlot;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num19, writer);int num20 = data.RemainedWaiterFoodCount;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(27, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num20, writer);int num21 = data.MaxWaiterInventory;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(28, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num21, writer);int num22 = data.MaxMaterialInventory;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(29, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num22, writer);int num23 = data.FeverPoint;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(30, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num23, writer);int num24 = data.RemainedFeverChargeCount;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(31, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num24, writer);long num25 = data.MaxFeverPointTicks;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(32, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt64(num25, writer);long num26 = data.ChefFoodTicks;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(33, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt64(num26, writer);int num27 = data.ChefInitCoin;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num27, writer);long num28 = data.WaiterIntroResetTicks;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(35, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt64(num28, writer);int num29 = data.GameOption;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(36, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num29, writer);long num30 = data.RemainedOneFeverCountTicks;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(37, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt64(num30, writer);int num31 = data.TutorialChapter;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(38, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num31, writer);string text3 = data.UserComment;
         if(text3 == null)
         {
         }
@@ -159,8 +160,8 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(39, ProtoBuf.WireType.String, writer);ProtoBuf.ProtoWriter.WriteString(text3, writer);
         }
         int num32 = data.OffLineFoodCoin;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(40, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num32, writer);int num33 = data.MonthPayTotal;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(41, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num33, writer);System.Collections.Generic.List<GameProtocol.NCollectionData> list6 = data.collectionDataList;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(40, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num32, writer);int num33 = data.MonthPayTotal;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(41, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num33, writer);System.Collections.Generic.List<GameProtocol.NCollectionData> list6 = data.collectionDataList;
         if(list6 == null)
         {
         }
@@ -349,7 +350,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(52, ProtoBuf.WireType.String, writer);ProtoBuf.ProtoWriter.WriteString(text4, writer);
         }
         int num34 = data.SocialWaiterPlayerLevel;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(53, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num34, writer);System.Collections.Generic.List<GameProtocol.NUserFoodInfo> list15 = data.FoodList;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(53, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num34, writer);System.Collections.Generic.List<GameProtocol.NUserFoodInfo> list15 = data.FoodList;
         if(list15 == null)
         {
         }
@@ -370,7 +371,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             }
         }
         int num35 = data.WaiterSkillReputationPoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(55, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num35, writer);System.Collections.Generic.List<GameProtocol.QuestStateByNew> list16 = data.DailyQuestIdList;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(55, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num35, writer);System.Collections.Generic.List<GameProtocol.QuestStateByNew> list16 = data.DailyQuestIdList;
         if(list16 == null)
         {
         }
@@ -391,7 +392,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             }
         }
         int num36 = data.FreeRuby;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(57, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num36, writer);System.Collections.Generic.List<GameProtocol.QuestStateByNew> list17 = data.PeroriQuestIdList;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(57, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num36, writer);System.Collections.Generic.List<GameProtocol.QuestStateByNew> list17 = data.PeroriQuestIdList;
         if(list17 == null)
         {
         }
@@ -432,10 +433,10 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             }
         }
         bool isEvent = data.IsEvent;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(60, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteBoolean(isEvent, writer);int num37 = data.AddVital;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(61, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num37, writer);int num38 = data.AddCookPoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(62, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteInt32(num38, writer);bool isPercentVital = data.IsPercentVital;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(63, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteBoolean(isPercentVital, writer);bool isPercentCookPoint = data.IsPercentCookPoint;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(64, ProtoBuf.WireType.Varint, writer);ProtoBuf.ProtoWriter.WriteBoolean(isPercentCookPoint, writer);ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)data, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(60, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteBoolean(isEvent, writer);int num37 = data.AddVital;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(61, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num37, writer);int num38 = data.AddCookPoint;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(62, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteInt32(num38, writer);bool isPercentVital = data.IsPercentVital;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(63, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteBoolean(isPercentVital, writer);bool isPercentCookPoint = data.IsPercentCookPoint;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(64, ProtoBuf.WireType.Variant, writer);ProtoBuf.ProtoWriter.WriteBoolean(isPercentCookPoint, writer);ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)data, writer);
     }
 }

@@ -2,11 +2,12 @@ using global::System;
 using global::ProtoBuf;
 using global::ProtoBuf.Meta;
 using global::System.Collections.Generic;
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel {
 	private static void Write(global::GameProtocol.Req_Tutorial7 obj, ProtoWriter writer) {
 		if ((object)((object)obj).GetType() != (object)typeof(global::GameProtocol.Req_Tutorial7)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_Tutorial7), ((object)obj).GetType());
 		int var_UserId = obj.UserId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_UserId, writer);
 		string var_AuthToken = obj.AuthToken;
 		if(var_AuthToken != null) {
@@ -14,7 +15,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 			ProtoWriter.WriteString(var_AuthToken, writer);
 		}
 		int var_ProtocolSeq = obj.ProtocolSeq;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_ProtocolSeq, writer);
 		ulong var_ChallengeUniqueId = obj.ChallengeUniqueId;
 		ProtoWriter.WriteFieldHeader(4, WireType.Fixed64, writer);
@@ -66,7 +67,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 	private static void Write(global::GameProtocol.Req_Tutorial8 obj, ProtoWriter writer) {
 		if ((object)((object)obj).GetType() != (object)typeof(global::GameProtocol.Req_Tutorial8)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_Tutorial8), ((object)obj).GetType());
 		int var_UserId = obj.UserId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_UserId, writer);
 		string var_AuthToken = obj.AuthToken;
 		if(var_AuthToken != null) {
@@ -74,7 +75,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 			ProtoWriter.WriteString(var_AuthToken, writer);
 		}
 		int var_ProtocolSeq = obj.ProtocolSeq;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_ProtocolSeq, writer);
 		ulong var_TargetRecipeUniqueId = obj.TargetRecipeUniqueId;
 		ProtoWriter.WriteFieldHeader(4, WireType.Fixed64, writer);
@@ -126,7 +127,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 	private static void Write(global::GameProtocol.Req_Tutorial9 obj, ProtoWriter writer) {
 		if ((object)((object)obj).GetType() != (object)typeof(global::GameProtocol.Req_Tutorial9)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_Tutorial9), ((object)obj).GetType());
 		int var_UserId = obj.UserId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_UserId, writer);
 		string var_AuthToken = obj.AuthToken;
 		if(var_AuthToken != null) {
@@ -134,7 +135,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 			ProtoWriter.WriteString(var_AuthToken, writer);
 		}
 		int var_ProtocolSeq = obj.ProtocolSeq;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_ProtocolSeq, writer);
 		ulong var_ChallengeUniqueId = obj.ChallengeUniqueId;
 		ProtoWriter.WriteFieldHeader(4, WireType.Fixed64, writer);
@@ -186,7 +187,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 	private static void Write(global::GameProtocol.Req_UpdateGameOption obj, ProtoWriter writer) {
 		if ((object)((object)obj).GetType() != (object)typeof(global::GameProtocol.Req_UpdateGameOption)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_UpdateGameOption), ((object)obj).GetType());
 		int var_UserId = obj.UserId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_UserId, writer);
 		string var_AuthToken = obj.AuthToken;
 		if(var_AuthToken != null) {
@@ -194,10 +195,10 @@ public sealed partial class GameProtocolModel : TypeModel {
 			ProtoWriter.WriteString(var_AuthToken, writer);
 		}
 		int var_ProtocolSeq = obj.ProtocolSeq;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_ProtocolSeq, writer);
 		int var_GameOption = obj.GameOption;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_GameOption, writer);
 		ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
 	}
@@ -238,7 +239,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 	private static void Write(global::GameProtocol.Req_UpdatePlayerName obj, ProtoWriter writer) {
 		if ((object)((object)obj).GetType() != (object)typeof(global::GameProtocol.Req_UpdatePlayerName)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_UpdatePlayerName), ((object)obj).GetType());
 		int var_UserId = obj.UserId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_UserId, writer);
 		string var_AuthToken = obj.AuthToken;
 		if(var_AuthToken != null) {
@@ -246,7 +247,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 			ProtoWriter.WriteString(var_AuthToken, writer);
 		}
 		int var_ProtocolSeq = obj.ProtocolSeq;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_ProtocolSeq, writer);
 		string var_Name = obj.Name;
 		if(var_Name != null) {
@@ -292,7 +293,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 	private static void Write(global::GameProtocol.Req_UpdateRecipeLocation obj, ProtoWriter writer) {
 		if ((object)((object)obj).GetType() != (object)typeof(global::GameProtocol.Req_UpdateRecipeLocation)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_UpdateRecipeLocation), ((object)obj).GetType());
 		int var_UserId = obj.UserId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_UserId, writer);
 		string var_AuthToken = obj.AuthToken;
 		if(var_AuthToken != null) {
@@ -300,7 +301,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 			ProtoWriter.WriteString(var_AuthToken, writer);
 		}
 		int var_ProtocolSeq = obj.ProtocolSeq;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_ProtocolSeq, writer);
 		List<global::GameProtocol.NRecipeLocationInfo> var_RecipeLocationInfoList = obj.RecipeLocationInfoList;
 		if(var_RecipeLocationInfoList != null) {
@@ -361,7 +362,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 	private static void Write(global::GameProtocol.Req_UpdateSocialState obj, ProtoWriter writer) {
 		if ((object)((object)obj).GetType() != (object)typeof(global::GameProtocol.Req_UpdateSocialState)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Req_UpdateSocialState), ((object)obj).GetType());
 		int var_UserId = obj.UserId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_UserId, writer);
 		string var_AuthToken = obj.AuthToken;
 		if(var_AuthToken != null) {
@@ -369,10 +370,10 @@ public sealed partial class GameProtocolModel : TypeModel {
 			ProtoWriter.WriteString(var_AuthToken, writer);
 		}
 		int var_ProtocolSeq = obj.ProtocolSeq;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_ProtocolSeq, writer);
 		int var_SocialState = obj.SocialState;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(var_SocialState, writer);
 		List<global::GameProtocol.NSocialStateData> var_SocialStateDataList = obj.SocialStateDataList;
 		if(var_SocialStateDataList != null) {
@@ -392,7 +393,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 			ProtoWriter.WriteString(var_FriendCode, writer);
 		}
 		bool var_lsGraduation = obj.lsGraduation;
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(var_lsGraduation, writer);
 		ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
 	}

@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel {
     private static global::GameProtocol.Req_SetBuyTool Read(global::GameProtocol.Req_SetBuyTool obj, global::ProtoBuf.ProtoReader reader) {
         int num;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using GameProtocol;
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel
 {
     private static GameProtocol.RES_LOADPLAYER_DATA Read(GameProtocol.RES_LOADPLAYER_DATA instance, ProtoReader reader)

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel {
 		private static GameProtocol.Req_AddBookmarkRecipe Read(GameProtocol.Req_AddBookmarkRecipe obj, ProtoReader reader) {
 			int fieldNumber;
@@ -57,15 +58,15 @@ public sealed partial class GameProtocolModel : TypeModel {
 		private static void Write(GameProtocol.REQ_ALLKEEPCOBJECT obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(GameProtocol.REQ_ALLKEEPCOBJECT)) {TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.REQ_ALLKEEPCOBJECT), obj.GetType()); }
 			int userId = obj.UserId;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(userId, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(userId, writer);
 			string authToken = obj.AuthToken;
 			if(authToken != null) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(authToken, writer);
 			}
 			int protocolSeq = obj.ProtocolSeq;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
 			int location = obj.Location;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer); ProtoWriter.WriteInt32(location, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(location, writer);
 			ProtoWriter.AppendExtensionData(obj, writer);
 		}
 		private static GameProtocol.REQ_ALLKEEPCOBJECT Read(GameProtocol.REQ_ALLKEEPCOBJECT obj, ProtoReader reader) {
@@ -105,13 +106,13 @@ public sealed partial class GameProtocolModel : TypeModel {
 		private static void Write(GameProtocol.Req_AllRewardChallenge obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(GameProtocol.Req_AllRewardChallenge)) {TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.Req_AllRewardChallenge), obj.GetType()); }
 			int userId = obj.UserId;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(userId, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(userId, writer);
 			string authToken = obj.AuthToken;
 			if(authToken != null) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(authToken, writer);
 			}
 			int protocolSeq = obj.ProtocolSeq;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
 			ProtoWriter.AppendExtensionData(obj, writer);
 		}
 		private static GameProtocol.Req_AllRewardChallenge Read(GameProtocol.Req_AllRewardChallenge obj, ProtoReader reader) {
@@ -146,21 +147,21 @@ public sealed partial class GameProtocolModel : TypeModel {
 		private static void Write(GameProtocol.REQ_BUYCOBJECT obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(GameProtocol.REQ_BUYCOBJECT)) {TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.REQ_BUYCOBJECT), obj.GetType()); }
 			int userId = obj.UserId;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(userId, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(userId, writer);
 			string authToken = obj.AuthToken;
 			if(authToken != null) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(authToken, writer);
 			}
 			int protocolSeq = obj.ProtocolSeq;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
 			uint cobjectId = obj.CobjectId;
 			ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, writer); ProtoWriter.WriteUInt32(cobjectId, writer);
 			int price = obj.Price;
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); ProtoWriter.WriteInt32(price, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32(price, writer);
 			int goodsType = obj.GoodsType;
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer); ProtoWriter.WriteInt32(goodsType, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer); ProtoWriter.WriteInt32(goodsType, writer);
 			int count = obj.Count;
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer); ProtoWriter.WriteInt32(count, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer); ProtoWriter.WriteInt32(count, writer);
 			ProtoWriter.AppendExtensionData(obj, writer);
 		}
 		private static GameProtocol.REQ_BUYCOBJECT Read(GameProtocol.REQ_BUYCOBJECT obj, ProtoReader reader) {
@@ -215,21 +216,21 @@ public sealed partial class GameProtocolModel : TypeModel {
 		private static void Write(GameProtocol.Req_BuyMapSlot obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(GameProtocol.Req_BuyMapSlot)) {TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.Req_BuyMapSlot), obj.GetType()); }
 			int userId = obj.UserId;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(userId, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(userId, writer);
 			string authToken = obj.AuthToken;
 			if(authToken != null) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(authToken, writer);
 			}
 			int protocolSeq = obj.ProtocolSeq;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
 			int slot = obj.Slot;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer); ProtoWriter.WriteInt32(slot, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(slot, writer);
 			int price = obj.Price;
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); ProtoWriter.WriteInt32(price, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32(price, writer);
 			int goodsType = obj.GoodsType;
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer); ProtoWriter.WriteInt32(goodsType, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer); ProtoWriter.WriteInt32(goodsType, writer);
 			int location = obj.Location;
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer); ProtoWriter.WriteInt32(location, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer); ProtoWriter.WriteInt32(location, writer);
 			ProtoWriter.AppendExtensionData(obj, writer);
 		}
 		private static GameProtocol.Req_BuyMapSlot Read(GameProtocol.Req_BuyMapSlot obj, ProtoReader reader) {
@@ -284,13 +285,13 @@ public sealed partial class GameProtocolModel : TypeModel {
 		private static void Write(GameProtocol.Req_BuyPiyopiCobject obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(GameProtocol.Req_BuyPiyopiCobject)) {TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.Req_BuyPiyopiCobject), obj.GetType()); }
 			int userId = obj.UserId;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(userId, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(userId, writer);
 			string authToken = obj.AuthToken;
 			if(authToken != null) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(authToken, writer);
 			}
 			int protocolSeq = obj.ProtocolSeq;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
 			uint shopId = obj.ShopId;
 			ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, writer); ProtoWriter.WriteUInt32(shopId, writer);
 			ProtoWriter.AppendExtensionData(obj, writer);
@@ -332,17 +333,17 @@ public sealed partial class GameProtocolModel : TypeModel {
 		private static void Write(GameProtocol.Req_BuyRecipe obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(GameProtocol.Req_BuyRecipe)) {TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.Req_BuyRecipe), obj.GetType()); }
 			int userId = obj.UserId;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(userId, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(userId, writer);
 			string authToken = obj.AuthToken;
 			if(authToken != null) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(authToken, writer);
 			}
 			int protocolSeq = obj.ProtocolSeq;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
 			int goodsType = obj.GoodsType;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer); ProtoWriter.WriteInt32(goodsType, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(goodsType, writer);
 			int price = obj.Price;
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); ProtoWriter.WriteInt32(price, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32(price, writer);
 			uint shopId = obj.ShopId;
 			ProtoWriter.WriteFieldHeader(6, WireType.Fixed32, writer); ProtoWriter.WriteUInt32(shopId, writer);
 			ProtoWriter.AppendExtensionData(obj, writer);
@@ -394,13 +395,13 @@ public sealed partial class GameProtocolModel : TypeModel {
 		private static void Write(GameProtocol.Req_BuyShopItem obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(GameProtocol.Req_BuyShopItem)) {TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.Req_BuyShopItem), obj.GetType()); }
 			int userId = obj.UserId;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(userId, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(userId, writer);
 			string authToken = obj.AuthToken;
 			if(authToken != null) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(authToken, writer);
 			}
 			int protocolSeq = obj.ProtocolSeq;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(protocolSeq, writer);
 			uint shopId = obj.ShopId;
 			ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, writer); ProtoWriter.WriteUInt32(shopId, writer);
 			ProtoWriter.AppendExtensionData(obj, writer);

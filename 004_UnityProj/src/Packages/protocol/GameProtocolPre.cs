@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel {
     private static GameProtocol.Req_DisposeFood Read(GameProtocol.Req_DisposeFood message, ProtoBuf.ProtoReader reader) {
         int field;

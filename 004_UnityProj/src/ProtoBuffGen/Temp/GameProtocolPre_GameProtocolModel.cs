@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
     private static GameProtocol.NCollectionData Read(GameProtocol.NCollectionData instanceBeingRead, ProtoBuf.ProtoReader source)

@@ -315,7 +315,7 @@ namespace GameProtocol {
                         global::GameProtocol.NCobjectOption newItem;
                         addTo = listImplAddTo;
                         token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        newItem = GameProtocolModel.Read(null, source);
+                        newItem = GameProtocolModel.Read((global::GameProtocol.NCobjectOption)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         addTo.Add(newItem);
                     }
@@ -341,7 +341,7 @@ namespace GameProtocol {
                         global::GameProtocol.NCobjectOptionRecipeCategory newItem_0;
                         addTo = listImplAddTo_0;
                         token_0 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        newItem_0 = GameProtocolModel.Read(null, source);
+                        newItem_0 = GameProtocolModel.Read((global::GameProtocol.NCobjectOptionRecipeCategory)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token_0, source);
                         addTo.Add(newItem_0);
                     }
@@ -367,7 +367,7 @@ namespace GameProtocol {
                         global::GameProtocol.NCobjectOptionRecipeFoodCategory newItem_1;
                         addTo = listImplAddTo_1;
                         token_1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        newItem_1 = GameProtocolModel.Read(null, source);
+                        newItem_1 = GameProtocolModel.Read((global::GameProtocol.NCobjectOptionRecipeFoodCategory)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token_1, source);
                         addTo.Add(newItem_1);
                     }
@@ -393,7 +393,7 @@ namespace GameProtocol {
                         global::GameProtocol.NCobjectOptionCobjectTheme newItem_2;
                         addTo = listImplAddTo_2;
                         token_2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        newItem_2 = GameProtocolModel.Read(null, source);
+                        newItem_2 = GameProtocolModel.Read((global::GameProtocol.NCobjectOptionCobjectTheme)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token_2, source);
                         addTo.Add(newItem_2);
                     }
@@ -503,7 +503,7 @@ namespace GameProtocol {
                         global::GameProtocol.NRecipeInfo newItem;
                         addTo = listImplAddTo;
                         token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        newItem = GameProtocolModel.Read(null, source);
+                        newItem = GameProtocolModel.Read((global::GameProtocol.NRecipeInfo)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         addTo.Add(newItem);
                     }
@@ -792,7 +792,7 @@ namespace GameProtocol {
                         global::GameProtocol.NChallengeData newItem;
                         addTo = listImplAddTo;
                         token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        newItem = GameProtocolModel.Read(null, source);
+                        newItem = GameProtocolModel.Read((global::GameProtocol.NChallengeData)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         addTo.Add(newItem);
                     }

@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
     private static GameProtocol.Req_SetSynthesisRecipeCreate Read(GameProtocol.Req_SetSynthesisRecipeCreate obj, ProtoBuf.ProtoReader source)
@@ -43,7 +44,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                                     {
                                         System.Collections.Generic.List<GameProtocol.NMaterialQtyInfo> list = x;
                                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                                        GameProtocol.NMaterialQtyInfo item = GameProtocolModel.Read(null, source);
+                                        GameProtocol.NMaterialQtyInfo item = GameProtocolModel.Read((GameProtocol.NMaterialQtyInfo)null, source);
                                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                                         list.Add(item);
                                     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
 	static GameProtocolModel()

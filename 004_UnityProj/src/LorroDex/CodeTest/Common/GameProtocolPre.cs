@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
 {
     private static void Write(global::GameProtocol.Res_GetChallengeClearCountRewardList value, global::ProtoBuf.ProtoWriter writer)

@@ -4,6 +4,7 @@ using GameProtocol;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel
 {
     private static Req_RunChefFeverTime Read(Req_RunChefFeverTime value, ProtoReader reader)

@@ -3,6 +3,7 @@ using System;
 using System.Runtime.CompilerServices;
 using ProtoBuf;
 using ProtoBuf.Meta;
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel
 {
     private static GameProtocol.Req_GetHelpFriendChallengeList Read(GameProtocol.Req_GetHelpFriendChallengeList instance, ProtoBuf.ProtoReader source)

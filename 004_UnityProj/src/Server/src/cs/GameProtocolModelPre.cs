@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel
 {
     private static void Write(global::GameProtocol.RES_DISPOSECOBJECT obj, ProtoWriter writer)
@@ -14,11 +15,11 @@ public sealed partial class GameProtocolModel : TypeModel
         int i;
 
         i = obj.Result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.ProtocolSeq;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         ulong u;
@@ -134,7 +135,7 @@ public sealed partial class GameProtocolModel : TypeModel
         ulong u;
 
         i = obj.Result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         u = obj.FoodUniqueId;
@@ -142,7 +143,7 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteUInt64(u, writer);
 
         i = obj.State;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         u = obj.CobjectUniqueID;
@@ -150,27 +151,27 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteUInt64(u, writer);
 
         i = obj.ProtocolSeq;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.RecipeCookPoint;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.PlayerExp;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.PlayerLevel;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.ExpertExp;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         bool b = obj.IsLevelUpExpert;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(b, writer);
 
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -356,11 +357,11 @@ public sealed partial class GameProtocolModel : TypeModel
         ulong u;
 
         i = obj.Result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.ProtocolSeq;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         u = obj.DisposeCharacterUniqueId;
@@ -368,7 +369,7 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteUInt64(u, writer);
 
         i = obj.Location;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -472,11 +473,11 @@ public sealed partial class GameProtocolModel : TypeModel
         ulong u;
 
         i = obj.Result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.ProtocolSeq;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         u = obj.CharacterUniqueId;
@@ -484,7 +485,7 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteUInt64(u, writer);
 
         i = obj.Location;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -588,19 +589,19 @@ public sealed partial class GameProtocolModel : TypeModel
         ulong u;
 
         i = obj.Result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.ProtocolSeq;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.PlayerExp;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.ReputationPoint;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         double d = obj.GuestVisitSec;
@@ -621,7 +622,7 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteUInt64(u, writer);
 
         i = obj.RemainedAmount;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         u = obj.RecipeUniqueId;
@@ -905,7 +906,7 @@ public sealed partial class GameProtocolModel : TypeModel
         long l;
 
         i = obj.Result;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         u = obj.RecipeUniqueId;
@@ -913,23 +914,23 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteUInt64(u, writer);
 
         i = obj.ProtocolSeq;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.TotalVital;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         i = obj.PlayerCookPoint;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         l = obj.FoodEndTimeTicks;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt64(l, writer);
 
         l = obj.FreshEndTimeTicks;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoWriter.WriteInt64(l, writer);
 
         u = obj.FoodUniqueId;
@@ -950,7 +951,7 @@ public sealed partial class GameProtocolModel : TypeModel
         }
 
         i = obj.ExpertAddQuantity;
-        ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
         ProtoWriter.WriteInt32(i, writer);
 
         ProtoWriter.AppendExtensionData(obj, writer);

@@ -1,4 +1,5 @@
 using scg = global::System.Collections.Generic;
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel {
 
   #region sub-message handlers

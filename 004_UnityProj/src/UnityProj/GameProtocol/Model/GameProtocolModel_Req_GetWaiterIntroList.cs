@@ -13,7 +13,7 @@ namespace GameProtocol
                 TypeModel.ThrowUnexpectedSubtype(typeof(Req_GetWaiterIntroList), obj.GetType());
             }
             int userId = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(userId, writer);
             string authToken = obj.AuthToken;
             if (authToken != null)
@@ -22,7 +22,7 @@ namespace GameProtocol
                 ProtoWriter.WriteString(authToken, writer);
             }
             int protocolSeq = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(protocolSeq, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }

@@ -13,7 +13,7 @@ namespace GameProtocol
                 TypeModel.ThrowUnexpectedSubtype(typeof(Req_GiveFoodWaiter), obj.GetType());
             }
             int userId = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(userId, writer);
             string authToken = obj.AuthToken;
             if (authToken != null)
@@ -22,16 +22,16 @@ namespace GameProtocol
                 ProtoWriter.WriteString(authToken, writer);
             }
             int protocolSeq = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(protocolSeq, writer);
             ulong characterUniqueId = obj.CharacterUniqueId;
             ProtoWriter.WriteFieldHeader(4, WireType.Fixed64, writer);
             ProtoWriter.WriteUInt64(characterUniqueId, writer);
             int price = obj.Price;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(price, writer);
             int goodsType = obj.GoodsType;
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(goodsType, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }

@@ -13,7 +13,7 @@ namespace GameProtocol
                 TypeModel.ThrowUnexpectedSubtype(typeof(Req_HeatUpFood), obj.GetType());
             }
             int userId = obj.UserId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(userId, writer);
             string authToken = obj.AuthToken;
             if (authToken != null)
@@ -25,10 +25,10 @@ namespace GameProtocol
             ProtoWriter.WriteFieldHeader(3, WireType.Fixed64, writer);
             ProtoWriter.WriteUInt64(foodUniqueId, writer);
             int ruby = obj.Ruby;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(ruby, writer);
             int protocolSeq = obj.ProtocolSeq;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(protocolSeq, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }

@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel {
     private static GameProtocol.REQ_LOADTOWN_DATA Read(GameProtocol.REQ_LOADTOWN_DATA value, ProtoBuf.ProtoReader source)
     {

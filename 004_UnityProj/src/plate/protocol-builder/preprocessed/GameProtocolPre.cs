@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
   private static void Write(GameProtocol.Req_SetMailDeleteAll a, ProtoBuf.ProtoWriter b)
@@ -7,7 +8,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     if ((object) ((object) a).GetType() != (object) typeof (GameProtocol.Req_SetMailDeleteAll))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameProtocol.Req_SetMailDeleteAll), ((object) a).GetType());
     int userId = a.UserId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(userId, b);
     if (a.AuthToken != null)
     {
@@ -15,7 +16,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a.AuthToken, b);
     }
     int protocolSeq = a.ProtocolSeq;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(protocolSeq, b);
     List<ulong> selectedUniqueIdList = a.SelectedUniqueIdList;
     if (selectedUniqueIdList != null)
@@ -130,7 +131,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     if ((object) ((object) a).GetType() != (object) typeof (GameProtocol.Req_SetMailOpen))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameProtocol.Req_SetMailOpen), ((object) a).GetType());
     int userId = a.UserId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(userId, b);
     if (a.AuthToken != null)
     {
@@ -138,7 +139,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a.AuthToken, b);
     }
     int protocolSeq = a.ProtocolSeq;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(protocolSeq, b);
     ulong mailUniqueId = a.MailUniqueId;
     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Fixed64, b);
@@ -230,7 +231,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     if ((object) ((object) a).GetType() != (object) typeof (GameProtocol.Req_SetMailOpenAll))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameProtocol.Req_SetMailOpenAll), ((object) a).GetType());
     int userId = a.UserId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(userId, b);
     if (a.AuthToken != null)
     {
@@ -238,10 +239,10 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a.AuthToken, b);
     }
     int protocolSeq = a.ProtocolSeq;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(protocolSeq, b);
     int selectedCount = a.SelectedCount;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(selectedCount, b);
     ulong uniqueId = a.LastMailUniqueId;
     ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Fixed64, b);
@@ -347,7 +348,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     if ((object) ((object) a).GetType() != (object) typeof (GameProtocol.Req_SetMaxMaterialInventoryUpgrade))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameProtocol.Req_SetMaxMaterialInventoryUpgrade), ((object) a).GetType());
     int userId = a.UserId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(userId, b);
     if (a.AuthToken != null)
     {
@@ -355,7 +356,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a.AuthToken, b);
     }
     int protocolSeq = a.ProtocolSeq;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(protocolSeq, b);
     ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) a, b);
   }
@@ -430,7 +431,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     if ((object) ((object) a).GetType() != (object) typeof (GameProtocol.Req_SetOpenPlantation))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameProtocol.Req_SetOpenPlantation), ((object) a).GetType());
     int userId = a.UserId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(userId, b);
     if (a.AuthToken != null)
     {
@@ -438,7 +439,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a.AuthToken, b);
     }
     int protocolSeq = a.ProtocolSeq;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(protocolSeq, b);
     uint plantationId = a.PlantationId;
     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Fixed32, b);
@@ -530,7 +531,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     if ((object) ((object) a).GetType() != (object) typeof (GameProtocol.Req_SetPlantingBegin))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameProtocol.Req_SetPlantingBegin), ((object) a).GetType());
     int userId = a.UserId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(userId, b);
     if (a.AuthToken != null)
     {
@@ -538,7 +539,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a.AuthToken, b);
     }
     int protocolSeq = a.ProtocolSeq;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(protocolSeq, b);
     uint plantationId = a.PlantationId;
     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Fixed32, b);
@@ -664,7 +665,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     if ((object) ((object) a).GetType() != (object) typeof (GameProtocol.Req_SetPlantingImmediatelyComplete))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameProtocol.Req_SetPlantingImmediatelyComplete), ((object) a).GetType());
     int userId = a.UserId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(userId, b);
     if (a.AuthToken != null)
     {
@@ -672,13 +673,13 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a.AuthToken, b);
     }
     int protocolSeq = a.ProtocolSeq;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(protocolSeq, b);
     uint plantationId = a.PlantationId;
     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Fixed32, b);
     ProtoBuf.ProtoWriter.WriteUInt32(plantationId, b);
     int ruby = a.Ruby;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(ruby, b);
     ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) a, b);
   }
@@ -781,7 +782,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     if ((object) ((object) a).GetType() != (object) typeof (GameProtocol.Req_SetPlantingReward))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameProtocol.Req_SetPlantingReward), ((object) a).GetType());
     int userId = a.UserId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(userId, b);
     if (a.AuthToken != null)
     {
@@ -789,7 +790,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a.AuthToken, b);
     }
     int protocolSeq = a.ProtocolSeq;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
     ProtoBuf.ProtoWriter.WriteInt32(protocolSeq, b);
     uint plantationId = a.PlantationId;
     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Fixed32, b);

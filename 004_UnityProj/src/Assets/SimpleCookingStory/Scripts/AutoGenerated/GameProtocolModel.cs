@@ -1,6 +1,7 @@
 using ProtoBuf.Meta;
 #pragma warning disable 1591, 0612, 0618 // 未定義要素, 廃止参照に関する警告を無視する
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel {
     private static global::GameProtocol.Res_DoCooking Read(global::GameProtocol.Res_DoCooking message, global::ProtoBuf.ProtoReader reader) {
         int field;

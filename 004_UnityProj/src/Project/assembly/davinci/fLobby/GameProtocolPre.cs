@@ -7,7 +7,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
     private static void Write(global::GameProtocol.RES_BUYCOBJECT instance, global::ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::GameProtocol.RES_BUYCOBJECT)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.RES_BUYCOBJECT), instance.GetType());
         int num_Result = instance.Result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_Result, dest);
         global::System.Collections.Generic.List<ulong> lstValues_CobjectUniqueIdList = instance.CobjectUniqueIdList;
         if (lstValues_CobjectUniqueIdList != null) {
@@ -24,7 +24,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
             global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         int num_ProtocolSeq = instance.ProtocolSeq;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_ProtocolSeq, dest);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -111,13 +111,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
     private static void Write(global::GameProtocol.Res_BuyMapSlot instance, global::ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::GameProtocol.Res_BuyMapSlot)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Res_BuyMapSlot), instance.GetType());
         int num_Result = instance.Result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_Result, dest);
         int num_ProtocolSeq = instance.ProtocolSeq;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_ProtocolSeq, dest);
         int num_Slot = instance.Slot;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_Slot, dest);
         global::GameProtocol.NTotalGoods var_TotalGoods = instance.TotalGoods;
         if (var_TotalGoods != null) {
@@ -127,7 +127,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
             global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         int num_PlayerMapSlotCount = instance.PlayerMapSlotCount;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_PlayerMapSlotCount, dest);
         string str_SaveDate = instance.SaveDate;
         if (str_SaveDate != null) {
@@ -228,10 +228,10 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
     private static void Write(global::GameProtocol.Res_BuyPiyopiCobject instance, global::ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::GameProtocol.Res_BuyPiyopiCobject)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Res_BuyPiyopiCobject), instance.GetType());
         int num_Result = instance.Result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_Result, dest);
         int num_ProtocolSeq = instance.ProtocolSeq;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_ProtocolSeq, dest);
         global::System.Collections.Generic.List<global::GameProtocol.NCOBJECT> lstValues_CobjectList = instance.CobjectList;
         if (lstValues_CobjectList != null) {
@@ -329,10 +329,10 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
     private static void Write(global::GameProtocol.Res_BuyRecipe instance, global::ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::GameProtocol.Res_BuyRecipe)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Res_BuyRecipe), instance.GetType());
         int num_Result = instance.Result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_Result, dest);
         int num_ProtocolSeq = instance.ProtocolSeq;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_ProtocolSeq, dest);
         global::GameProtocol.NRecipeInfo var_RecipeInfo = instance.RecipeInfo;
         if (var_RecipeInfo != null) {
@@ -425,13 +425,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
     private static void Write(global::GameProtocol.Res_BuyShopItem instance, global::ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::GameProtocol.Res_BuyShopItem)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Res_BuyShopItem), instance.GetType());
         int num_Result = instance.Result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_Result, dest);
         int num_ProtocolSeq = instance.ProtocolSeq;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(num_ProtocolSeq, dest);
         long num_RemainedPremiumTimeTicks = instance.RemainedPremiumTimeTicks;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt64(num_RemainedPremiumTimeTicks, dest);
         global::System.Collections.Generic.List<global::GameProtocol.NItemInfo> lstValues_ItemList = instance.ItemList;
         if (lstValues_ItemList != null) {

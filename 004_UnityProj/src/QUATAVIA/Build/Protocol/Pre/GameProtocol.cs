@@ -83,7 +83,7 @@ namespace GameProtocol
             #endregion
                 {
                     int val = instance.UserId;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             if (instance.AuthToken != null)
@@ -94,22 +94,22 @@ namespace GameProtocol
             }
                 {
                     int val = instance.ProtocolSeq;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
                 {
                     int val = instance.SocialType;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
                 {
                     int val = instance.GoodsType;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
                 {
                     int val = instance.Price;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -213,7 +213,7 @@ namespace GameProtocol
             #endregion
                 {
                     int val = instance.UserId;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             if (instance.AuthToken != null)
@@ -224,7 +224,7 @@ namespace GameProtocol
             }
                 {
                     int val = instance.ProtocolSeq;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
                 {
@@ -234,12 +234,12 @@ namespace GameProtocol
                 }
                 {
                     int val = instance.Price;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
                 {
                     int val = instance.GoodsType;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -343,7 +343,7 @@ namespace GameProtocol
             #endregion
                 {
                     int val = instance.UserId;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             if (instance.AuthToken != null)
@@ -354,12 +354,12 @@ namespace GameProtocol
             }
                 {
                     int val = instance.ProtocolSeq;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
                 {
                     int val = instance.SleepSeconds;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -443,7 +443,7 @@ namespace GameProtocol
             #endregion
                 {
                     int val = instance.UserId;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             if (instance.AuthToken != null)
@@ -454,7 +454,7 @@ namespace GameProtocol
             }
                 {
                     int val = instance.ProtocolSeq;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             if (instance.Password != null)
@@ -602,7 +602,7 @@ namespace GameProtocol
             #endregion
                 {
                     int val = instance.UserId;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             if (instance.AuthToken != null)
@@ -613,7 +613,7 @@ namespace GameProtocol
             }
                 {
                     int val = instance.ProtocolSeq;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -687,7 +687,7 @@ namespace GameProtocol
             #endregion
                 {
                     int val = instance.UserId;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             if (instance.AuthToken != null)
@@ -698,7 +698,7 @@ namespace GameProtocol
             }
                 {
                     int val = instance.ProtocolSeq;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -772,7 +772,7 @@ namespace GameProtocol
             #endregion
                 {
                     int val = instance.UserId;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             if (instance.AuthToken != null)
@@ -783,7 +783,7 @@ namespace GameProtocol
             }
                 {
                     int val = instance.ProtocolSeq;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);

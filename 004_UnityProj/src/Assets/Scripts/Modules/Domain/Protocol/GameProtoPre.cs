@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : TypeModel
 {
     private static GameProtocol.Req_SetPlantingReward Read(GameProtocol.Req_SetPlantingReward instance, ProtoReader source)

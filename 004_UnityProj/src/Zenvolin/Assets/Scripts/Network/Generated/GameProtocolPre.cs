@@ -1,3 +1,4 @@
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel {
     private static void Write(GameProtocol.Res_GiveFoodWaiter message, ProtoBuf.ProtoWriter writer) {
         if (message.GetType() != typeof(GameProtocol.Res_GiveFoodWaiter)) {

@@ -3,6 +3,7 @@ using System;
 using GameProtocol;
 using ProtoBuf;
 
+namespace GameProtocol;
 public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel {
 
     private static global::GameProtocol.NChallengeRewardCount Read(global::GameProtocol.NChallengeRewardCount instance, global::ProtoBuf.ProtoReader source) {
@@ -71,7 +72,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NTotalGoods _ToWrite_ = ((global::GameProtocol.NTotalGoods)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NTotalGoods)(_ToWrite_)), dest);
@@ -95,7 +96,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NItemInfo _ToWrite_ = ((global::GameProtocol.NItemInfo)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NItemInfo)(_ToWrite_)), dest);
@@ -116,7 +117,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NCobjectInfo _ToWrite_ = ((global::GameProtocol.NCobjectInfo)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NCobjectInfo)(_ToWrite_)), dest);
@@ -137,7 +138,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NRecipeInfo _ToWrite_ = ((global::GameProtocol.NRecipeInfo)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NRecipeInfo)(_ToWrite_)), dest);
@@ -167,7 +168,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NTotalGoods _ToWrite_ = ((global::GameProtocol.NTotalGoods)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NTotalGoods)(_ToWrite_)), dest);
@@ -188,7 +189,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NMaterialInfo _ToWrite_ = ((global::GameProtocol.NMaterialInfo)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NMaterialInfo)(_ToWrite_)), dest);
@@ -209,7 +210,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NToolInfo _ToWrite_ = ((global::GameProtocol.NToolInfo)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NToolInfo)(_ToWrite_)), dest);
@@ -230,7 +231,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NChefInfo _ToWrite_ = ((global::GameProtocol.NChefInfo)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NChefInfo)(_ToWrite_)), dest);
@@ -251,7 +252,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
                 while (enumerator.MoveNext()) {
                     global::GameProtocol.NWaiterInfo _ToWrite_ = ((global::GameProtocol.NWaiterInfo)(enumerator.Current));
                     global::ProtoBuf.SubItemToken token;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.SubMessage, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, dest);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(_ToWrite_, dest);
                     {
                         Write(((global::GameProtocol.NWaiterInfo)(_ToWrite_)), dest);
