@@ -8,21 +8,21 @@ namespace GameProtocol
     public Req_CharacterInfoList() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -39,35 +39,35 @@ namespace GameProtocol
     public Req_DisposeRestaurantChef() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private ulong _DisposeCharacterUniqueId;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"DisposeCharacterUniqueId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong DisposeCharacterUniqueId
     {
       get { return _DisposeCharacterUniqueId; }
       set { _DisposeCharacterUniqueId = value; }
     }
     private int _Location;
-    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"Location", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Location
     {
       get { return _Location; }
@@ -84,21 +84,21 @@ namespace GameProtocol
     public Req_GetChefList() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -115,42 +115,42 @@ namespace GameProtocol
     public Req_ResetChef() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private ulong _CharacterUniqueId;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"CharacterUniqueId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong CharacterUniqueId
     {
       get { return _CharacterUniqueId; }
       set { _CharacterUniqueId = value; }
     }
     private int _GoodsType;
-    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"GoodsType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int GoodsType
     {
       get { return _GoodsType; }
       set { _GoodsType = value; }
     }
     private int _Price;
-    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"Price", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Price
     {
       get { return _Price; }
@@ -167,21 +167,21 @@ namespace GameProtocol
     public Req_RunChefFeverTime() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -198,14 +198,14 @@ namespace GameProtocol
     public Res_CharacterInfoList() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -222,28 +222,28 @@ namespace GameProtocol
     public Res_DisposeRestaurantChef() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private ulong _DisposeCharacterUniqueId;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"DisposeCharacterUniqueId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong DisposeCharacterUniqueId
     {
       get { return _DisposeCharacterUniqueId; }
       set { _DisposeCharacterUniqueId = value; }
     }
     private int _Location;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"Location", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Location
     {
       get { return _Location; }
@@ -260,21 +260,21 @@ namespace GameProtocol
     public Res_GetChefList() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private readonly global::System.Collections.Generic.List<NChefInfo> _ChefInfoList = new global::System.Collections.Generic.List<NChefInfo>();
-    [global::ProtoBuf.ProtoMember(3, Name=@"ChefInfoList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<NChefInfo> ChefInfoList
     {
       get { return _ChefInfoList; }
@@ -290,14 +290,14 @@ namespace GameProtocol
     public Res_ResetChef() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -314,21 +314,21 @@ namespace GameProtocol
     public Res_RunChefFeverTime() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private long _MaxFeverPointTicks;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"MaxFeverPointTicks", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long MaxFeverPointTicks
     {
       get { return _MaxFeverPointTicks; }

@@ -8,21 +8,21 @@ namespace GameProtocol
     public Req_GetMailboxList() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -39,21 +39,21 @@ namespace GameProtocol
     public Req_GetMailStatus() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -70,28 +70,28 @@ namespace GameProtocol
     public Req_SetMailDelete() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private ulong _MailUniqueId;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"MailUniqueId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong MailUniqueId
     {
       get { return _MailUniqueId; }
@@ -108,28 +108,28 @@ namespace GameProtocol
     public Req_SetMailDeleteAll() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private readonly global::System.Collections.Generic.List<ulong> _SelectedUniqueIdList = new global::System.Collections.Generic.List<ulong>();
-    [global::ProtoBuf.ProtoMember(4, Name=@"SelectedUniqueIdList", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public global::System.Collections.Generic.List<ulong> SelectedUniqueIdList
     {
       get { return _SelectedUniqueIdList; }
@@ -145,28 +145,28 @@ namespace GameProtocol
     public Req_SetMailOpen() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private ulong _MailUniqueId;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"MailUniqueId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong MailUniqueId
     {
       get { return _MailUniqueId; }
@@ -183,35 +183,35 @@ namespace GameProtocol
     public Req_SetMailOpenAll() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private int _SelectedCount;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"SelectedCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int SelectedCount
     {
       get { return _SelectedCount; }
       set { _SelectedCount = value; }
     }
     private ulong _LastMailUniqueId;
-    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"LastMailUniqueId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong LastMailUniqueId
     {
       get { return _LastMailUniqueId; }
@@ -228,28 +228,28 @@ namespace GameProtocol
     public Req_SetRecipeMailOpen() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private ulong _MailUniqueId;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"MailUniqueId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong MailUniqueId
     {
       get { return _MailUniqueId; }
@@ -266,14 +266,14 @@ namespace GameProtocol
     public Res_GetMailboxList() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -290,14 +290,14 @@ namespace GameProtocol
     public Res_GetMailStatus() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -314,21 +314,21 @@ namespace GameProtocol
     public Res_SetMailDelete() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private ulong _DeleteUnique;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"DeleteUnique", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong DeleteUnique
     {
       get { return _DeleteUnique; }
@@ -345,21 +345,21 @@ namespace GameProtocol
     public Res_SetMailDeleteAll() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private readonly global::System.Collections.Generic.List<ulong> _DeleteUniqueList = new global::System.Collections.Generic.List<ulong>();
-    [global::ProtoBuf.ProtoMember(3, Name=@"DeleteUniqueList", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public global::System.Collections.Generic.List<ulong> DeleteUniqueList
     {
       get { return _DeleteUniqueList; }
@@ -375,105 +375,105 @@ namespace GameProtocol
     public Res_SetMailOpen() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private ulong _DeleteUnique;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"DeleteUnique", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong DeleteUnique
     {
       get { return _DeleteUnique; }
       set { _DeleteUnique = value; }
     }
     private int _AttachedType;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"AttachedType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int AttachedType
     {
       get { return _AttachedType; }
       set { _AttachedType = value; }
     }
     private string _Content;
-    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"Content", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string Content
     {
       get { return _Content; }
       set { _Content = value; }
     }
     private NItemInfo _NewItem;
-    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"NewItem", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NItemInfo NewItem
     {
       get { return _NewItem; }
       set { _NewItem = value; }
     }
     private NCobjectInfo _NewCobject;
-    [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"NewCobject", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NCobjectInfo NewCobject
     {
       get { return _NewCobject; }
       set { _NewCobject = value; }
     }
     private NChefInfo _NewChef;
-    [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"NewChef", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(8, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NChefInfo NewChef
     {
       get { return _NewChef; }
       set { _NewChef = value; }
     }
     private NWaiterInfo _NewWaiter;
-    [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"NewWaiter", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(9, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NWaiterInfo NewWaiter
     {
       get { return _NewWaiter; }
       set { _NewWaiter = value; }
     }
     private NMaterialInfo _NewMaterial;
-    [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"NewMaterial", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(10, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NMaterialInfo NewMaterial
     {
       get { return _NewMaterial; }
       set { _NewMaterial = value; }
     }
     private NToolInfo _NewTool;
-    [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"NewTool", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(11, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NToolInfo NewTool
     {
       get { return _NewTool; }
       set { _NewTool = value; }
     }
     private long _PremiumEndTimeTicks;
-    [global::ProtoBuf.ProtoMember(12, IsRequired = true, Name=@"PremiumEndTimeTicks", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(12, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long PremiumEndTimeTicks
     {
       get { return _PremiumEndTimeTicks; }
       set { _PremiumEndTimeTicks = value; }
     }
     private int _TotalPlayerLevel;
-    [global::ProtoBuf.ProtoMember(13, IsRequired = true, Name=@"TotalPlayerLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(13, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int TotalPlayerLevel
     {
       get { return _TotalPlayerLevel; }
       set { _TotalPlayerLevel = value; }
     }
     private int _TotalPlayerExp;
-    [global::ProtoBuf.ProtoMember(14, IsRequired = true, Name=@"TotalPlayerExp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(14, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int TotalPlayerExp
     {
       get { return _TotalPlayerExp; }
       set { _TotalPlayerExp = value; }
     }
     private NTotalGoods _TotalGoods;
-    [global::ProtoBuf.ProtoMember(15, IsRequired = true, Name=@"TotalGoods", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(15, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NTotalGoods TotalGoods
     {
       get { return _TotalGoods; }
@@ -490,84 +490,84 @@ namespace GameProtocol
     public Res_SetMailOpenAll() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private readonly global::System.Collections.Generic.List<ulong> _DeleteUniqueList = new global::System.Collections.Generic.List<ulong>();
-    [global::ProtoBuf.ProtoMember(3, Name=@"DeleteUniqueList", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public global::System.Collections.Generic.List<ulong> DeleteUniqueList
     {
       get { return _DeleteUniqueList; }
     }
     private readonly global::System.Collections.Generic.List<NItemInfo> _NewItemList = new global::System.Collections.Generic.List<NItemInfo>();
-    [global::ProtoBuf.ProtoMember(4, Name=@"NewItemList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<NItemInfo> NewItemList
     {
       get { return _NewItemList; }
     }
     private readonly global::System.Collections.Generic.List<NCobjectInfo> _NewCobjectList = new global::System.Collections.Generic.List<NCobjectInfo>();
-    [global::ProtoBuf.ProtoMember(5, Name=@"NewCobjectList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<NCobjectInfo> NewCobjectList
     {
       get { return _NewCobjectList; }
     }
     private readonly global::System.Collections.Generic.List<NChefInfo> _NewChefList = new global::System.Collections.Generic.List<NChefInfo>();
-    [global::ProtoBuf.ProtoMember(6, Name=@"NewChefList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<NChefInfo> NewChefList
     {
       get { return _NewChefList; }
     }
     private readonly global::System.Collections.Generic.List<NWaiterInfo> _NewWaiterList = new global::System.Collections.Generic.List<NWaiterInfo>();
-    [global::ProtoBuf.ProtoMember(7, Name=@"NewWaiterList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<NWaiterInfo> NewWaiterList
     {
       get { return _NewWaiterList; }
     }
     private readonly global::System.Collections.Generic.List<NMaterialInfo> _NewMaterialList = new global::System.Collections.Generic.List<NMaterialInfo>();
-    [global::ProtoBuf.ProtoMember(8, Name=@"NewMaterialList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<NMaterialInfo> NewMaterialList
     {
       get { return _NewMaterialList; }
     }
     private readonly global::System.Collections.Generic.List<NToolInfo> _NewToolList = new global::System.Collections.Generic.List<NToolInfo>();
-    [global::ProtoBuf.ProtoMember(9, Name=@"NewToolList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<NToolInfo> NewToolList
     {
       get { return _NewToolList; }
     }
     private long _PremiumEndTimeTicks;
-    [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"PremiumEndTimeTicks", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(10, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long PremiumEndTimeTicks
     {
       get { return _PremiumEndTimeTicks; }
       set { _PremiumEndTimeTicks = value; }
     }
     private int _TotalPlayerLevel;
-    [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"TotalPlayerLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(11, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int TotalPlayerLevel
     {
       get { return _TotalPlayerLevel; }
       set { _TotalPlayerLevel = value; }
     }
     private ulong _TotalPlayerExp;
-    [global::ProtoBuf.ProtoMember(12, IsRequired = true, Name=@"TotalPlayerExp", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(12, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public ulong TotalPlayerExp
     {
       get { return _TotalPlayerExp; }
       set { _TotalPlayerExp = value; }
     }
     private readonly global::System.Collections.Generic.List<NTotalGoods> _TotalGoodsList = new global::System.Collections.Generic.List<NTotalGoods>();
-    [global::ProtoBuf.ProtoMember(13, Name=@"TotalGoodsList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(13, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<NTotalGoods> TotalGoodsList
     {
       get { return _TotalGoodsList; }

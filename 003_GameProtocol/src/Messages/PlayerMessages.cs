@@ -8,14 +8,14 @@ namespace GameProtocol
     public NCollectionData() {}
     
     private int _CollectionType;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"CollectionType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int CollectionType
     {
       get { return _CollectionType; }
       set { _CollectionType = value; }
     }
     private readonly global::System.Collections.Generic.List<uint> _IdList = new global::System.Collections.Generic.List<uint>();
-    [global::ProtoBuf.ProtoMember(2, Name=@"IdList", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public global::System.Collections.Generic.List<uint> IdList
     {
       get { return _IdList; }
@@ -31,21 +31,21 @@ namespace GameProtocol
     public Req_DecreaseReputationPoint() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -62,21 +62,21 @@ namespace GameProtocol
     public Req_GetExpertExpList() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -93,21 +93,21 @@ namespace GameProtocol
     public Req_GetFeverPoint() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -124,21 +124,21 @@ namespace GameProtocol
     public Req_GetLimitList() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -155,14 +155,14 @@ namespace GameProtocol
     public Res_DecreaseReputationPoint() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -179,28 +179,28 @@ namespace GameProtocol
     public Res_ExpandMap() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private int _MapSize;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"MapSize", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int MapSize
     {
       get { return _MapSize; }
       set { _MapSize = value; }
     }
     private NTotalGoods _TotalGoods;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"TotalGoods", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NTotalGoods TotalGoods
     {
       get { return _TotalGoods; }
@@ -217,14 +217,14 @@ namespace GameProtocol
     public Res_GetExpertExpList() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -241,14 +241,14 @@ namespace GameProtocol
     public Res_GetFeverPoint() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -265,14 +265,14 @@ namespace GameProtocol
     public Res_GetLimitList() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }

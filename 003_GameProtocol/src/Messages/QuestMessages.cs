@@ -8,14 +8,14 @@ namespace GameProtocol
     public NSetQuestData() {}
     
     private int _QuestType;
-    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"QuestType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int QuestType
     {
       get { return _QuestType; }
       set { _QuestType = value; }
     }
     private int _ReferenceId;
-    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"ReferenceId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ReferenceId
     {
       get { return _ReferenceId; }
@@ -32,14 +32,14 @@ namespace GameProtocol
     public QuestStateByNew() {}
     
     private uint _QuestId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"QuestId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public uint QuestId
     {
       get { return _QuestId; }
       set { _QuestId = value; }
     }
     private int _State;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"State", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int State
     {
       get { return _State; }
@@ -56,28 +56,28 @@ namespace GameProtocol
     public Req_GetRewardQuest() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private uint _QuestId;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"QuestId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public uint QuestId
     {
       get { return _QuestId; }
@@ -94,42 +94,42 @@ namespace GameProtocol
     public Req_ImmediatelyCompleteQuest() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private uint _QuestId;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"QuestId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public uint QuestId
     {
       get { return _QuestId; }
       set { _QuestId = value; }
     }
     private int _GoodsType;
-    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"GoodsType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int GoodsType
     {
       get { return _GoodsType; }
       set { _GoodsType = value; }
     }
     private int _Price;
-    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"Price", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Price
     {
       get { return _Price; }
@@ -146,28 +146,28 @@ namespace GameProtocol
     public Req_SNSQuest() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _AuthToken;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"AuthToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string AuthToken
     {
       get { return _AuthToken; }
       set { _AuthToken = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private int _QuestType;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"QuestType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int QuestType
     {
       get { return _QuestType; }
@@ -184,14 +184,14 @@ namespace GameProtocol
     public Res_GetQuestCompleteList() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -208,14 +208,14 @@ namespace GameProtocol
     public Res_GetQuestList() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -232,14 +232,14 @@ namespace GameProtocol
     public Res_GetRewardQuest() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
@@ -256,28 +256,28 @@ namespace GameProtocol
     public Res_ImmediatelyCompleteQuest() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
     private uint _QuestId;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"QuestId", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public uint QuestId
     {
       get { return _QuestId; }
       set { _QuestId = value; }
     }
     private NTotalGoods _TotalGoods;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"TotalGoods", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public NTotalGoods TotalGoods
     {
       get { return _TotalGoods; }
@@ -294,14 +294,14 @@ namespace GameProtocol
     public Res_SNSQuest() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }

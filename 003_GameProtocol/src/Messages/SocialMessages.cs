@@ -8,34 +8,34 @@ namespace GameProtocol
     public NObbemexGuideInfo() {}
     
     private uint _Id;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public uint Id
     {
       get { return _Id; }
       set { _Id = value; }
     }
     private string _Title;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"Title", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string Title
     {
       get { return _Title; }
       set { _Title = value; }
     }
     private readonly global::System.Collections.Generic.List<string> _Contents = new global::System.Collections.Generic.List<string>();
-    [global::ProtoBuf.ProtoMember(3, Name=@"Contents", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> Contents
     {
       get { return _Contents; }
     }
     private string _Download;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"Download", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string Download
     {
       get { return _Download; }
       set { _Download = value; }
     }
     private string _TitleString;
-    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"TitleString", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string TitleString
     {
       get { return _TitleString; }
@@ -52,28 +52,28 @@ namespace GameProtocol
     public NRandomUserInfo() {}
     
     private int _UserId;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"UserId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int UserId
     {
       get { return _UserId; }
       set { _UserId = value; }
     }
     private string _Name;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"Name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string Name
     {
       get { return _Name; }
       set { _Name = value; }
     }
     private int _Level;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"Level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Level
     {
       get { return _Level; }
       set { _Level = value; }
     }
     private int _LikePoint;
-    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"LikePoint", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int LikePoint
     {
       get { return _LikePoint; }
@@ -90,14 +90,14 @@ namespace GameProtocol
     public Res_VisitSocial() {}
     
     private int _Result;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int Result
     {
       get { return _Result; }
       set { _Result = value; }
     }
     private int _ProtocolSeq;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ProtocolSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ProtocolSeq
     {
       get { return _ProtocolSeq; }
