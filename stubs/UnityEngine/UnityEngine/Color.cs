@@ -1,0 +1,100 @@
+// Stand-in for Unity's UnityEngine.Color: float RGBA colour maths, converts to and from Color32 and Vector4.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+	[Serializable]
+	public struct Color : IEquatable<Color>
+	{
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1f; }
+
+		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
+		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
+		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
+		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
+		public static Color yellow { get { return new Color(1f, 0.92156863f, 0.015686275f, 1f); } }
+		public static Color cyan { get { return new Color(0f, 1f, 1f, 1f); } }
+		public static Color magenta { get { return new Color(1f, 0f, 1f, 1f); } }
+		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
+		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
+		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
+
+		public float grayscale { get { return 0.299f * r + 0.587f * g + 0.114f * b; } }
+		public float maxColorComponent { get { return Mathf.Max(Mathf.Max(r, g), b); } }
+		public Color linear { get { return new Color(ToLinear(r), ToLinear(g), ToLinear(b), a); } }
+		public Color gamma { get { return new Color(ToGamma(r), ToGamma(g), ToGamma(b), a); } }
+		static float ToLinear(float c) { return c <= 0.04045f ? c / 12.92f : Mathf.Pow((c + 0.055f) / 1.055f, 2.4f); }
+		static float ToGamma(float c) { return c <= 0.0031308f ? c * 12.92f : 1.055f * Mathf.Pow(c, 1f / 2.4f) - 0.055f; }
+
+		public float this[int index]
+		{
+			get { switch (index) { case 0: return r; case 1: return g; case 2: return b; case 3: return a; default: throw new IndexOutOfRangeException("Invalid Color index!"); } }
+			set { switch (index) { case 0: r = value; break; case 1: g = value; break; case 2: b = value; break; case 3: a = value; break; default: throw new IndexOutOfRangeException("Invalid Color index!"); } }
+		}
+
+		public static Color Lerp(Color a, Color b, float t) { t = Mathf.Clamp01(t); return LerpUnclamped(a, b, t); }
+		public static Color LerpUnclamped(Color a, Color b, float t) { return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t); }
+
+		public static Color HSVToRGB(float H, float S, float V) { return HSVToRGB(H, S, V, true); }
+		public static Color HSVToRGB(float H, float S, float V, bool hdr)
+		{
+			if (S == 0f) return new Color(V, V, V, 1f);
+			float h = (H - Mathf.Floor(H)) * 6f;
+			int i = (int)Mathf.Floor(h);
+			float f = h - i;
+			float p = V * (1f - S), q = V * (1f - S * f), t = V * (1f - S * (1f - f));
+			Color c;
+			switch (i)
+			{
+				case 0: c = new Color(V, t, p); break;
+				case 1: c = new Color(q, V, p); break;
+				case 2: c = new Color(p, V, t); break;
+				case 3: c = new Color(p, q, V); break;
+				case 4: c = new Color(t, p, V); break;
+				default: c = new Color(V, p, q); break;
+			}
+			if (!hdr) { c.r = Mathf.Clamp01(c.r); c.g = Mathf.Clamp01(c.g); c.b = Mathf.Clamp01(c.b); }
+			return c;
+		}
+		public static void RGBToHSV(Color rgb, out float H, out float S, out float V)
+		{
+			float max = Mathf.Max(rgb.r, Mathf.Max(rgb.g, rgb.b));
+			float min = Mathf.Min(rgb.r, Mathf.Min(rgb.g, rgb.b));
+			float d = max - min;
+			V = max;
+			S = max > 0f ? d / max : 0f;
+			if (d == 0f) { H = 0f; return; }
+			float h;
+			if (max == rgb.r) h = (rgb.g - rgb.b) / d;
+			else if (max == rgb.g) h = 2f + (rgb.b - rgb.r) / d;
+			else h = 4f + (rgb.r - rgb.g) / d;
+			h /= 6f;
+			if (h < 0f) h += 1f;
+			H = h;
+		}
+
+		public static Color operator +(Color a, Color b) { return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
+		public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
+		public static Color operator *(Color a, Color b) { return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
+		public static Color operator *(Color a, float b) { return new Color(a.r * b, a.g * b, a.b * b, a.a * b); }
+		public static Color operator *(float b, Color a) { return new Color(a.r * b, a.g * b, a.b * b, a.a * b); }
+		public static Color operator /(Color a, float b) { return new Color(a.r / b, a.g / b, a.b / b, a.a / b); }
+		public static bool operator ==(Color lhs, Color rhs) { return (Vector4)lhs == (Vector4)rhs; }
+		public static bool operator !=(Color lhs, Color rhs) { return !(lhs == rhs); }
+		public static implicit operator Vector4(Color c) { return new Vector4(c.r, c.g, c.b, c.a); }
+		public static implicit operator Color(Vector4 v) { return new Color(v.x, v.y, v.z, v.w); }
+
+		public override bool Equals(object other) { return other is Color c && Equals(c); }
+		public bool Equals(Color o) { return r == o.r && g == o.g && b == o.b && a == o.a; }
+		public override int GetHashCode() { return ((Vector4)this).GetHashCode(); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
+	}
+}

@@ -1,0 +1,297 @@
+// Stand-in for Unity's asset side: blank prefabs carrying the component of their name, blank art assets, and Instantiate's copy.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	internal static class Placeholders
+	{
+		const int MaxDepth = 3;
+		static readonly Dictionary<string, Type> s_TypeByName = new Dictionary<string, Type>();
+		static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
+		const BindingFlags InstanceFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+		// A component type by its class name, from the loaded assemblies (null when none).
+		internal static Type ComponentTypeByName(string name)
+		{
+			if (string.IsNullOrEmpty(name)) return null;
+			if (s_TypeByName.TryGetValue(name, out Type t)) return t;
+			Type found = null, folded = null;
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type[] types;
+				try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
+				foreach (Type x in types)
+				{
+					if (x == null || x.IsAbstract || x.IsGenericTypeDefinition || !typeof(Component).IsAssignableFrom(x)) continue;
+					if (x.Name == name) { found = x; break; }
+					if (folded == null && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase)) folded = x;
+				}
+				if (found != null) break;
+			}
+			s_TypeByName[name] = found ?? folded;
+			return found ?? folded;
+		}
+
+		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it.
+		internal static GameObject Prefab(string name, Type component)
+		{
+			GameObject go = new GameObject(name, true, true);
+			Type t = component ?? ComponentTypeByName(name);
+			if (t != null) AddFilled(go, t, 0);
+			return go;
+		}
+
+		static Component AddFilled(GameObject go, Type t, int depth)
+		{
+			foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+					if (req != null && !req.IsAbstract && go.GetComponent(req) == null && !typeof(Transform).IsAssignableFrom(req)) AddFilled(go, req, depth);
+			Component existing = go.GetComponent(t);
+			if (existing != null) return existing;
+			Component c = go.AddComponentRaw(t);
+			FillSerialized(c, go, depth);
+			return c;
+		}
+
+		// A blank non-component asset (Sprite, Texture2D, Material, AudioClip, ScriptableObject, ...).
+		internal static Object Asset(Type type, string name)
+		{
+			if (type == null || type.IsAbstract || type == typeof(Object)) return null;
+			Object o;
+			if (typeof(ScriptableObject).IsAssignableFrom(type)) o = ScriptableObject.CreateInstance(type);
+			else
+			{
+				try { o = (Object)Activator.CreateInstance(type, true); }
+				catch (MissingMethodException) { return null; }
+			}
+			o.name = name;
+			return o;
+		}
+
+		internal static FieldInfo[] SerializedFields(Type type)
+		{
+			if (s_Fields.TryGetValue(type, out FieldInfo[] r)) return r;
+			List<FieldInfo> l = new List<FieldInfo>();
+			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(ScriptableObject) && t != typeof(object); t = t.BaseType)
+			{
+				bool stub = t.Assembly == typeof(Object).Assembly;
+				foreach (FieldInfo f in t.GetFields(InstanceFields))
+				{
+					if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
+					if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+					if (stub || f.IsPublic || f.IsDefined(typeof(SerializeField), false)) l.Add(f);
+				}
+			}
+			r = l.ToArray();
+			s_Fields[type] = r;
+			return r;
+		}
+
+		static bool IsSerializableClass(Type t)
+		{
+			if (t.IsAbstract || t.IsInterface || t.IsArray || t.IsGenericType || t == typeof(string)) return false;
+			if (typeof(Object).IsAssignableFrom(t)) return false;
+			return t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+		}
+
+		// Fills the null serialized fields of a placeholder component as a wired prefab would have them.
+		static void FillSerialized(object target, GameObject owner, int depth)
+		{
+			if (target is Component && target.GetType().Assembly == typeof(Object).Assembly && !(target is MonoBehaviour)) return;
+			foreach (FieldInfo f in SerializedFields(target.GetType()))
+			{
+				if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+				object cur = f.GetValue(target);
+				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
+				object v = MakeValue(f.FieldType, f.Name, owner, depth);
+				if (v != null) f.SetValue(target, v);
+			}
+		}
+
+		static object MakeValue(Type ft, string name, GameObject owner, int depth)
+		{
+			if (ft == typeof(string)) return "";
+			if (ft.IsArray) return Array.CreateInstance(ft.GetElementType(), 0);
+			if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(ft);
+			if (ft == typeof(GameObject)) return Child(owner, name).gameObject;
+			if (typeof(Transform).IsAssignableFrom(ft))
+			{
+				GameObject ch = Child(owner, name);
+				return ch.transform;
+			}
+			if (typeof(Component).IsAssignableFrom(ft))
+			{
+				if (depth >= MaxDepth) return null;
+				Type concrete = ft.IsAbstract ? null : ft;
+				if (concrete == null) return null;
+				GameObject ch = Child(owner, name);
+				return AddFilled(ch, concrete, depth + 1);
+			}
+			if (typeof(Object).IsAssignableFrom(ft)) return Asset(ft, name);
+			if (IsSerializableClass(ft) && depth < MaxDepth + 3)
+			{
+				object o = Activator.CreateInstance(ft, true);
+				FillSerialized(o, owner, depth + 1);
+				return o;
+			}
+			return null;
+		}
+
+		static GameObject Child(GameObject owner, string name)
+		{
+			GameObject ch = new GameObject(name, true, true);
+			ch.m_Transform.m_Parent = owner.m_Transform;
+			owner.m_Transform.m_Children.Add(ch.m_Transform);
+			return ch;
+		}
+
+		// ---- Instantiate ----
+		internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
+		{
+			if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+			GameObject srcGo = original as GameObject;
+			Component srcComp = original as Component;
+			if (srcGo == null && srcComp != null) srcGo = srcComp.gameObject;
+			if (srcGo == null)
+			{
+				Object copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+				copy.Renew();
+				copy.name = original.name + "(Clone)";
+				return copy;
+			}
+
+			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+			List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
+			PlayerLoop.BeginDefer();
+			GameObject root;
+			try
+			{
+				root = CloneTree(srcGo.m_Transform, null, map, pairs);
+				root.name = srcGo.name + "(Clone)";
+				foreach (var p in pairs) CopyFields(p.Key, p.Value, map, 0);
+				if (parent != null)
+				{
+					Transform rt = root.m_Transform;
+					rt.m_Parent = parent;
+					parent.m_Children.Add(rt);
+					if (!worldSpace || position.HasValue)
+					{
+						// local values as on the original
+					}
+					else
+					{
+						// keep the original's world placement
+						rt.position = srcGo.m_Transform.position;
+						rt.rotation = srcGo.m_Transform.rotation;
+					}
+				}
+				if (position.HasValue) root.m_Transform.position = position.Value;
+				if (rotation.HasValue) root.m_Transform.rotation = rotation.Value;
+				foreach (var p in pairs)
+					if (p.Value is MonoBehaviour) PlayerLoop.ComponentAdded(p.Value);
+			}
+			finally { PlayerLoop.EndDefer(); }
+			if (srcComp != null) return (Object)map[srcComp];
+			return root;
+		}
+
+		static GameObject CloneTree(Transform src, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
+		{
+			GameObject s = src.m_GameObject;
+			GameObject g = new GameObject(s.name, false, src is RectTransform);
+			g.m_ActiveSelf = s.m_ActiveSelf;
+			g.layer = s.layer;
+			g.tag = s.tag;
+			map[s] = g;
+			Transform t = g.m_Transform;
+			map[src] = t;
+			if (src is RectTransform srt && t is RectTransform drt)
+			{
+				drt.anchorMin = srt.anchorMin; drt.anchorMax = srt.anchorMax; drt.pivot = srt.pivot; drt.sizeDelta = srt.sizeDelta;
+				drt.anchoredPosition3D = srt.anchoredPosition3D;
+			}
+			else t.m_LocalPosition = src.m_LocalPosition;
+			t.m_LocalRotation = src.m_LocalRotation;
+			t.m_LocalScale = src.m_LocalScale;
+			if (parent != null) { t.m_Parent = parent; parent.m_Children.Add(t); }
+			foreach (Component c in s.m_Components)
+			{
+				if (c is Transform || Object.IsNull(c)) continue;
+				Component n = Component.Create(c.GetType(), g);
+				g.m_Components.Add(n);
+				map[c] = n;
+				pairs.Add(new KeyValuePair<Component, Component>(c, n));
+			}
+			foreach (Transform ch in src.m_Children.ToArray()) CloneTree(ch, t, map, pairs);
+			return g;
+		}
+
+		static void CopyFields(object src, object dst, Dictionary<object, object> map, int depth)
+		{
+			if (src is Behaviour sb && dst is Behaviour db) db.m_Enabled = sb.m_Enabled;
+			foreach (FieldInfo f in SerializedFields(src.GetType()))
+			{
+				object v = f.GetValue(src);
+				if (TryCopyValue(v, f.FieldType, map, depth, f.DeclaringType.Assembly == typeof(Object).Assembly, out object nv)) f.SetValue(dst, nv);
+			}
+		}
+
+		static bool TryCopyValue(object v, Type declared, Dictionary<object, object> map, int depth, bool stubField, out object result)
+		{
+			result = v;
+			if (v == null) return true;
+			Type t = v.GetType();
+			if (t.IsPrimitive || t.IsEnum || v is string || t.IsValueType) return true;
+			if (v is Object uo)
+			{
+				result = map.TryGetValue(uo, out object m) ? m : uo;
+				return true;
+			}
+			if (v is Delegate) return false;
+			if (depth > 7) return false;
+			if (t.IsArray)
+			{
+				Array a = (Array)v;
+				Array n = Array.CreateInstance(t.GetElementType(), a.Length);
+				for (int i = 0; i < a.Length; i++)
+					if (TryCopyValue(a.GetValue(i), t.GetElementType(), map, depth + 1, stubField, out object e)) n.SetValue(e, i);
+				result = n;
+				return true;
+			}
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				IList l = (IList)v;
+				IList n = (IList)Activator.CreateInstance(t);
+				Type et = t.GetGenericArguments()[0];
+				foreach (object x in l)
+					n.Add(TryCopyValue(x, et, map, depth + 1, stubField, out object e) ? e : null);
+				result = n;
+				return true;
+			}
+			if (t.Assembly == typeof(Object).Assembly)
+			{
+				// stand-in helper objects (e.g. UnityEvent): a fresh one, as runtime listeners are not copied
+				try { result = Activator.CreateInstance(t, true); return true; } catch (MissingMethodException) { return false; }
+			}
+			if (IsSerializableClass(t))
+			{
+				object n = Activator.CreateInstance(t, true);
+				CopyFields(v, n, map, depth + 1);
+				result = n;
+				return true;
+			}
+			return stubField ? false : false;
+		}
+	}
+
+	internal static class Instantiation
+	{
+		internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
+		{
+			return Placeholders.Clone(original, parent, worldSpace, position, rotation);
+		}
+	}
+}

@@ -1,0 +1,132 @@
+// Stand-in for Unity's UnityEngine.Resources: text assets are real files under <PlayerLoop.DataRoot>/Resources/, the rest blank placeholders.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public sealed class Resources
+	{
+		static readonly string[] s_TextExtensions = { ".txt", ".xml", ".bytes", ".json", ".csv", ".html", ".htm", ".yaml", ".fnt", ".tsv" };
+		static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+
+		static string Root { get { return Path.Combine(PlayerLoop.DataRoot ?? ".", "Resources"); } }
+
+		// The real file for a Resources path (without extension), found case-insensitively as Unity does.
+		internal static string FindFile(string path)
+		{
+			if (string.IsNullOrEmpty(path)) return null;
+			string dir = Root;
+			string[] parts = path.Replace('\\', '/').Split('/');
+			for (int i = 0; i < parts.Length - 1; i++)
+			{
+				string next = Path.Combine(dir, parts[i]);
+				if (!Directory.Exists(next))
+				{
+					if (!Directory.Exists(dir)) return null;
+					next = null;
+					foreach (string d in Directory.GetDirectories(dir))
+						if (string.Equals(Path.GetFileName(d), parts[i], StringComparison.OrdinalIgnoreCase)) { next = d; break; }
+					if (next == null) return null;
+				}
+				dir = next;
+			}
+			if (!Directory.Exists(dir)) return null;
+			string last = parts[parts.Length - 1];
+			foreach (string ext in s_TextExtensions)
+			{
+				string f = Path.Combine(dir, last + ext);
+				if (File.Exists(f)) return f;
+			}
+			foreach (string f in Directory.GetFiles(dir))
+			{
+				string n = Path.GetFileName(f);
+				foreach (string ext in s_TextExtensions)
+					if (string.Equals(n, last + ext, StringComparison.OrdinalIgnoreCase)) return f;
+			}
+			return null;
+		}
+
+		static string LastName(string path)
+		{
+			if (path == null) return "";
+			int i = path.LastIndexOf('/');
+			return i < 0 ? path : path.Substring(i + 1);
+		}
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (path == null) return null;
+			Type type = systemTypeInstance ?? typeof(Object);
+			string key = path.ToLowerInvariant() + "|" + type.FullName;
+			if (s_Cache.TryGetValue(key, out Object cached) && !Object.IsNull(cached)) return cached;
+			Object r = LoadUncached(path, type);
+			if (r != null) s_Cache[key] = r;
+			return r;
+		}
+
+		static Object LoadUncached(string path, Type type)
+		{
+			string file = FindFile(path);
+			if (type.IsAssignableFrom(typeof(TextAsset)) && file != null)
+				return new TextAsset(File.ReadAllBytes(file)) { name = LastName(path) };
+			if (type == typeof(TextAsset)) return null;
+			if (type == typeof(Object) || type == typeof(GameObject))
+				return Placeholders.Prefab(LastName(path), null);
+			if (typeof(Component).IsAssignableFrom(type))
+			{
+				GameObject prefab = Placeholders.Prefab(LastName(path), type.IsAbstract ? null : type);
+				return prefab.GetComponent(type);
+			}
+			return Placeholders.Asset(type, LastName(path));
+		}
+
+		public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
+		public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
+		public static ResourceRequest LoadAsync(string path, Type type)
+		{
+			ResourceRequest r = new ResourceRequest();
+			r.m_Asset = Load(path, type);
+			r.Complete();
+			return r;
+		}
+
+		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+		public static T[] LoadAll<T>(string path) where T : Object
+		{
+			List<T> r = new List<T>();
+			foreach (Object o in LoadAll(path, typeof(T))) if (o is T t) r.Add(t);
+			return r.ToArray();
+		}
+		public static Object[] LoadAll(string path, Type systemTypeInstance)
+		{
+			List<Object> r = new List<Object>();
+			string dir = Path.Combine(Root, path ?? "");
+			if (Directory.Exists(dir) && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+			{
+				List<string> files = new List<string>(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
+				files.Sort(StringComparer.Ordinal);
+				foreach (string f in files)
+				{
+					if (Array.IndexOf(s_TextExtensions, Path.GetExtension(f).ToLowerInvariant()) < 0) continue;
+					string rel = Path.GetRelativePath(Root, f).Replace('\\', '/');
+					rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
+					Object o = Load(rel, typeof(TextAsset));
+					if (o != null) r.Add(o);
+				}
+			}
+			else if (File.Exists(FindFile(path) ?? "") && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+				r.Add(Load(path, typeof(TextAsset)));
+			return r.ToArray();
+		}
+
+		public static void UnloadAsset(Object assetToUnload) { }
+		public static AsyncOperation UnloadUnusedAssets() { AsyncOperation op = new AsyncOperation(); op.Complete(); return op; }
+		public static T GetBuiltinResource<T>(string path) where T : Object { return (T)Placeholders.Asset(typeof(T), LastName(path)); }
+		public static Object GetBuiltinResource(Type type, string path) { return Placeholders.Asset(type, LastName(path)); }
+		public static Object[] FindObjectsOfTypeAll(Type type) { return Object.FindObjectsOfType(type); }
+		public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.FindObjectsOfTypeAll<T>(); }
+	}
+}
