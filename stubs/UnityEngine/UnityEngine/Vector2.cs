@@ -34,6 +34,8 @@ namespace UnityEngine
 		public void Normalize() { float m = magnitude; if (m > kEpsilon) this = this / m; else this = zero; }
 		public void Scale(Vector2 scale) { x *= scale.x; y *= scale.y; }
 
+		public static float SqrMagnitude(Vector2 a) { return a.x * a.x + a.y * a.y; }
+		public float SqrMagnitude() { return x * x + y * y; }
 		public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
 		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
 		public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
