@@ -71,6 +71,7 @@ namespace UnityEngine
 		public void Update(float deltaTime) { m_StateStart -= deltaTime; }
 		public void Rebind() { m_Params.Clear(); }
 		public void StopPlayback() { }
+		public void Stop() { m_State = 0; }
 		public void StartPlayback() { }
 
 		public void SetTrigger(string name) { m_Params[StringToHash(name)] = true; }
