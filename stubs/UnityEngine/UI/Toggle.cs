@@ -22,7 +22,7 @@ namespace UnityEngine.UI
 
 		public Graphic graphic;
 
-		[SerializeField]
+		// Shared by several toggles: not a reference a placeholder prefab fills.
 		private ToggleGroup m_Group;
 
 		public ToggleEvent onValueChanged = new ToggleEvent();
