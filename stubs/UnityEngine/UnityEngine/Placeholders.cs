@@ -14,25 +14,36 @@ namespace UnityEngine
 		const BindingFlags InstanceFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
 		// A component type by its class name, from the loaded assemblies (null when none).
+		static Dictionary<string, Type> s_Index;
+		static int s_IndexedAssemblies;
 		internal static Type ComponentTypeByName(string name)
 		{
 			if (string.IsNullOrEmpty(name)) return null;
-			if (s_TypeByName.TryGetValue(name, out Type t)) return t;
-			Type found = null, folded = null;
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			Assembly[] all = AppDomain.CurrentDomain.GetAssemblies();
+			if (s_Index == null || all.Length != s_IndexedAssemblies)
 			{
-				Type[] types;
-				try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
-				foreach (Type x in types)
+				s_Index = new Dictionary<string, Type>();
+				s_TypeByName.Clear();
+				s_IndexedAssemblies = all.Length;
+				foreach (Assembly a in all)
 				{
-					if (x == null || x.IsAbstract || x.IsGenericTypeDefinition || !typeof(Component).IsAssignableFrom(x)) continue;
-					if (x.Name == name) { found = x; break; }
-					if (folded == null && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase)) folded = x;
+					string an = a.GetName().Name;
+					if (an.StartsWith("System") || an.StartsWith("Microsoft") || an == "mscorlib" || an == "netstandard") continue;
+					Type[] types;
+					try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
+					foreach (Type x in types)
+					{
+						if (x == null || x.IsAbstract || x.IsGenericTypeDefinition || !typeof(Component).IsAssignableFrom(x)) continue;
+						if (!s_Index.ContainsKey(x.Name) || a != typeof(Object).Assembly) s_Index[x.Name] = x;
+					}
 				}
-				if (found != null) break;
 			}
-			s_TypeByName[name] = found ?? folded;
-			return found ?? folded;
+			if (s_TypeByName.TryGetValue(name, out Type t)) return t;
+			if (!s_Index.TryGetValue(name, out t))
+				foreach (var kv in s_Index)
+					if (string.Equals(kv.Key, name, StringComparison.OrdinalIgnoreCase)) { t = kv.Value; break; }
+			s_TypeByName[name] = t;
+			return t;
 		}
 
 		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it.

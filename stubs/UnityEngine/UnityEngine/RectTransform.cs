@@ -75,7 +75,12 @@ namespace UnityEngine
 		{
 			get
 			{
-				Vector2 size = Vector2.Scale(ParentSize, m_AnchorMax - m_AnchorMin) + m_SizeDelta;
+				Vector2 size;
+				Canvas canvas = m_Parent as RectTransform == null && m_GameObject != null ? m_GameObject.GetComponent<Canvas>() : null;
+				if (canvas != null && canvas.renderMode != RenderMode.WorldSpace)
+					size = new Vector2(Screen.width, Screen.height) / (canvas.scaleFactor <= 0f ? 1f : canvas.scaleFactor);  // a root screen canvas covers the screen
+				else
+					size = Vector2.Scale(ParentSize, m_AnchorMax - m_AnchorMin) + m_SizeDelta;
 				return new Rect(-m_Pivot.x * size.x, -m_Pivot.y * size.y, size.x, size.y);
 			}
 		}
