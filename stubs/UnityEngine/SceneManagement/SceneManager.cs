@@ -53,9 +53,9 @@ namespace UnityEngine.SceneManagement
 
 		class Pending { public string name; public LoadSceneMode mode; public AsyncOperation op; public bool unload; public int requestFrame; }
 
-		public static event Action<Scene, LoadSceneMode> sceneLoaded;
-		public static event Action<Scene> sceneUnloaded;
-		public static event Action<Scene, Scene> activeSceneChanged;
+		public static event UnityEngine.Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
+		public static event UnityEngine.Events.UnityAction<Scene> sceneUnloaded;
+		public static event UnityEngine.Events.UnityAction<Scene, Scene> activeSceneChanged;
 
 		static SceneManager()
 		{

@@ -7,7 +7,7 @@ namespace UnityEngine
 
 	public class Debug
 	{
-		public static bool isDebugBuild { get; set; } = true;
+		public static bool isDebugBuild { get; set; }
 		public static bool developerConsoleVisible { get; set; }
 		public static ILogger unityLogger { get; } = new Logger();
 		public static ILogger logger { get { return unityLogger; } }

@@ -13,7 +13,7 @@
 //   PlayerLoop.RunUntil(() => cond, maxFrames);   run frames until cond is true; returns frames run
 //   PlayerLoop.FrameEnded += () => ...;           called at the end of every frame
 //   Application.isQuitting / PlayerLoop.QuitRequested   set by Application.Quit()
-// A frame: time advances; pending scene loads; Start of new behaviours; FixedUpdate; Update; Invoke;
+// A frame: time advances; pending scene loads; Start of new behaviours; FixedUpdate (per Time.fixedDeltaTime); Update; Invoke;
 // coroutines (null, WaitForSeconds, async operations); LateUpdate; WaitForEndOfFrame; Destroy() queue.
 using System;
 using System.Collections;
@@ -36,6 +36,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> s_DestroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly List<List<MonoBehaviour>> s_DeferStack = new List<List<MonoBehaviour>>();
 		static bool s_InFrame;
+		static float s_FixedAccumulator;
 
 		public static void RunFrames(int frames)
 		{
@@ -70,7 +71,13 @@ namespace UnityEngine
 					}
 				}
 				all = s_Behaviours.ToArray();
-				foreach (MonoBehaviour mb in all) if (mb.m_Started && mb.isActiveAndEnabled) LifeCycle.Call(mb, "FixedUpdate");
+				s_FixedAccumulator += Time.deltaTime;
+				for (int n = 0; n < 10 && Time.fixedDeltaTime > 0f && s_FixedAccumulator >= Time.fixedDeltaTime; n++)
+				{
+					s_FixedAccumulator -= Time.fixedDeltaTime;
+					foreach (MonoBehaviour mb in all) if (mb.m_Started && mb.isActiveAndEnabled) LifeCycle.Call(mb, "FixedUpdate");
+				}
+				if (s_FixedAccumulator > Time.fixedDeltaTime) s_FixedAccumulator = 0f;
 				foreach (MonoBehaviour mb in all) if (mb.m_Started && mb.isActiveAndEnabled) LifeCycle.Call(mb, "Update");
 				Invokes.Run();
 				Coroutines.Run(false);
