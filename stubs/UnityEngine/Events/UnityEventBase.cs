@@ -30,10 +30,5 @@ namespace UnityEngine.Events
 		{
 			m_Calls.Clear();
 		}
-
-		public int GetPersistentEventCount()
-		{
-			return 0;
-		}
 	}
 }

@@ -3,8 +3,5 @@ namespace UnityEngine.Rendering
 {
 	public class SortingGroup : Behaviour
 	{
-		public int sortingOrder { get; set; }
-
-		public string sortingLayerName { get; set; }
 	}
 }
