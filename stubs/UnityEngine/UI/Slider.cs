@@ -18,9 +18,6 @@ namespace UnityEngine.UI
 		private float m_MaxValue = 1f;
 
 		[SerializeField]
-		private bool m_WholeNumbers;
-
-		[SerializeField]
 		protected float m_Value;
 
 		[SerializeField]
@@ -56,30 +53,15 @@ namespace UnityEngine.UI
 			}
 		}
 
-		public bool wholeNumbers
-		{
-			get { return m_WholeNumbers; }
-			set
-			{
-				if (m_WholeNumbers == value)
-					return;
-				m_WholeNumbers = value;
-				Set(m_Value, true);
-			}
-		}
-
 		public virtual float value
 		{
-			get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; }
+			get { return m_Value; }
 			set { Set(value, true); }
 		}
 
 		private float ClampValue(float input)
 		{
-			float newValue = Mathf.Clamp(input, m_MinValue, m_MaxValue);
-			if (m_WholeNumbers)
-				newValue = Mathf.Round(newValue);
-			return newValue;
+			return Mathf.Clamp(input, m_MinValue, m_MaxValue);
 		}
 
 		protected virtual void Set(float input, bool sendCallback)
