@@ -130,7 +130,7 @@ namespace Cook2.Town
 
             if (table.BoostFlavor > 0f)
             {
-                if (table.TargetCategory.Equals(GameProtocol.CRecipeCategory.Empty) == false)
+                if (table.TargetCategory.Equals(Cook2.CRecipeCategory.Empty) == false)
                 {
                     if (IsObjectOptionInfoExpireTimeIsOver(table) == false)
                     {
@@ -140,7 +140,7 @@ namespace Cook2.Town
                         optionList[0].SetVisible(true);
                     }
                 }
-                else if (table.TargetFoodCategory.Equals(GameProtocol.CRecipeFoodCategory.Empty) == false)
+                else if (table.TargetFoodCategory.Equals(Cook2.CRecipeFoodCategory.Empty) == false)
                 {
                     if (IsObjectOptionInfoExpireTimeIsOver(table) == false)
                     {

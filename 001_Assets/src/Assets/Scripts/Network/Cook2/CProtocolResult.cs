@@ -1,0 +1,10 @@
+namespace Cook2Network
+{
+	/// <summary>
+	/// 응답 Result 값 (0 이 성공)
+	/// </summary>
+	public enum CProtocolResult
+	{
+		Succeed = 0,
+	}
+}
