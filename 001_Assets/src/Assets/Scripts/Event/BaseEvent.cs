@@ -46,6 +46,8 @@ public class BaseEvent : IEvent
     public const string RESTORE = "restore";
     public const string RESTORE_ALL = "restore all";
     public const string ERROR = "error";
+    public const string BUTTON_UP = "button up";
+    public const string BUTTON_DOWN = "button down";
 
     public const string CHALLENGE_DRINK = "challenge drink";
     public const string CHALLENGE_HELP = "challenge help";
@@ -81,7 +83,7 @@ public class BaseEvent : IEvent
     private string m_type;
     private object m_target;
 
-    public BaseEvent(string _type, object _target)
+    public BaseEvent(string _type, object _target = null)
     {
         m_type = _type;
         m_target = _target;
