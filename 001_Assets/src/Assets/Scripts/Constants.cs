@@ -705,6 +705,7 @@ namespace Cook2
 
         /// <summary> [sound] 셰프 터치바닥 key </summary>
         public const string SOUND_CHEF_LIKE = "ef_chef_01";
+        public const int TUTORIAL_COMPLETE = (int)Cook2Network.TutorialChapter.Complete;
 
         /// <summary> [sound] 셰프 터치 벽 or 천장 key </summary>
         public const string SOUND_CHEF_DISLIKE = "ef_chef_02";

@@ -22,8 +22,6 @@ public static class Single
     public static CKGameInfo GameInfo                   { get { return CKSingleton<CKGameInfo>.Instance; } }
     public static CKEventManager Event                  { get { return s_pEvent; } }
     public static CKPatchSceneManager PatchScene        { get { return CKSingleton<CKPatchSceneManager>.Instance; } }
-    public static CKQuestManager Quest                  { get { return CKSingleton<CKQuestManager>.Instance; } }
-    public static CKSystemManager System                { get { return CKSingleton<CKSystemManager>.Instance; } }
     public static CKAssetBundleManager AssetBundle      { get { return CKSingleton<CKAssetBundleManager>.Instance; } }
     public static WebManager Web                        { get { return CKSingleton<WebManager>.Instance; } }
     public static CKNetworkError NetworkError           { get { return CKSingleton<CKNetworkError>.Instance; } }

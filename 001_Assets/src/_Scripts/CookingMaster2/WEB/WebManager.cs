@@ -218,7 +218,7 @@ public partial class WebManager : CKSingleton<WebManager>
             yield return new WaitForSeconds(0.05f);
 
         m_pCallBackToGetLoadTown = onSuccess;
-        GameProtocol.REQ_LOADTOWN_DATA sedPacket = new GameProtocol.REQ_LOADTOWN_DATA() { UserId = Single.User.ID, AuthToken = Single.User.AuthToken, ProtocolSeq = WebManager.GetProtocolSeq() };
+        GameProtocol.REQ_LOADTOWN_DATA sedPacket = new GameProtocol.REQ_LOADTOWN_DATA() { UserId = Single.User.ID, AuthToken = Single.User.AuthToken, ProtocolSeq = GetProtocolSeq() };
         GameSendPackets.RequestPacket(this, Cook2Network.PROTODEF.LoadTownData, sedPacket, new EventListener(onResultGetLoadTown));
     }
 

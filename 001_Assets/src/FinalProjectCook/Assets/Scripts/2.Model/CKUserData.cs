@@ -13,7 +13,7 @@ using UnityEngine;
 
 public partial class CKUserData : CKBaseData
 {
-    public class DataChangeEvent : UnityEvent<CKUserData> { }
+    // DataChangeEvent : ___Scripts/EvviLin/DataCenter/CKUserData.cs (CKEvent)
 
 	//---------------------------INGREDIENT--------------------------
 	public bool HasMaterialsForSynthesis( SynthesisModel synthesis)

@@ -129,7 +129,7 @@ public class TitlePanel : BasePanel {
     public void OnEventTweenButton()
     {
         if( null != Single.UILogin && null != Single.UILogin.onTweenComplete ) {
-            Single.UILogin.onTweenComplete();
+            Single.UILogin.onTweenComplete.Invoke();
         }
 
         CompleteTween();

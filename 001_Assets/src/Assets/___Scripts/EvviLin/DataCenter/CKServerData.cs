@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+
+//==============================================
+// comment : 서버 데이터 (Single.Data.ServerData)
+//           로그인 씬에서 레스토랑으로 가는 로딩 때 로그인과 유저 정보 요청을 한다.
+//           (WebManager 가 "user data load complete" 를 보내면 완료)
+//==============================================
+public class CKServerData : CKBaseData
+{
+    public const string LOAD_LOGIN = "Login";
+
+    private CKLoadData m_pLoadingInfo = null;
+    private Action<string, CKLoadEndInfo> m_pDone = null;
+
+    public override Dictionary<string, CKLoadData> GetLoadList(eSceneType eType)
+    {
+        Dictionary<string, CKLoadData> pList = new Dictionary<string, CKLoadData>();
+
+        if (eSceneType.Restaurant == eType && Single.Scene.IsLoadingToLoginFromRestaurant() && false == Single.Web.LoginFinish)
+        {
+            pList.Add(LOAD_LOGIN, new CKLoadData(eDataType.ServerData, LOAD_LOGIN));
+        }
+
+        return pList;
+    }
+
+    public override Dictionary<string, CKLoadData> GetPatchList()
+    {
+        return new Dictionary<string, CKLoadData>();
+    }
+
+    public override void Load(CKLoadData pInfo, Action<string, CKLoadStartInfo> pStart, Action<string, CKLoadEndInfo> pDone)
+    {
+        if (null != pStart)
+            pStart(pInfo.m_strName, new CKLoadStartInfo(pInfo));
+
+        if (LOAD_LOGIN != pInfo.m_strName)
+        {
+            if (null != pDone)
+                pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo, eLoadErrorCode.Common_NotFound));
+            return;
+        }
+
+        m_pLoadingInfo  = pInfo;
+        m_pDone         = pDone;
+
+        Single.Web.RemoveEventListener(BaseEvent.USER_DATA_LOAD_COMPLETE, OnEventToUserDataLoadComplete);
+        Single.Web.AddEventListener(BaseEvent.USER_DATA_LOAD_COMPLETE, OnEventToUserDataLoadComplete);
+        Single.Web.RequestAuthToken();
+    }
+
+    private void OnEventToUserDataLoadComplete(BaseEvent pEvent)
+    {
+        Single.Web.RemoveEventListener(BaseEvent.USER_DATA_LOAD_COMPLETE, OnEventToUserDataLoadComplete);
+
+        CKLoadData pInfo = m_pLoadingInfo;
+        Action<string, CKLoadEndInfo> pDone = m_pDone;
+        m_pLoadingInfo  = null;
+        m_pDone         = null;
+
+        if (null != pInfo && null != pDone)
+            pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo));
+    }
+
+    /// <summary>서버 통신 중 표시 닫기</summary>
+    public void CloseNetLoading()
+    {
+        if (CKGlobalUIManager.IsExists)
+        {
+            Single.UIGlobal.CloseNetLoading(null);
+        }
+    }
+}
