@@ -1,65 +1,68 @@
-//==============================================
-// comment : 뷰 (모델을 보여주는 UI 오브젝트)
-//           Initialize : 한 번 OnInitialize,  SetModel : 모델 설정 후 OnSetModel, Notify
-//           Notify : OnNotify (모델을 화면에 반영),  Release : OnRelease
-//==============================================
-public abstract class IView : BaseUIObject
+namespace Cook2.MVC
 {
-	protected object m_pModel = null;
-	private bool m_bInitialized = false;
-
-	public object model
+	//==============================================
+	// comment : 뷰 (모델을 보여주는 UI 오브젝트)
+	//           Initialize : 한 번 OnInitialize,  SetModel : 모델 설정 후 OnSetModel, Notify
+	//           Notify : OnNotify (모델을 화면에 반영),  Release : OnRelease
+	//==============================================
+	public abstract class IView : BaseUIObject, IObserver
 	{
-		get { return m_pModel; }
-		set { m_pModel = value; }
+		protected object m_pModel = null;
+		private bool m_bInitialized = false;
+
+		public object model
+		{
+			get { return m_pModel; }
+			set { m_pModel = value; }
+		}
+
+		public void Initialize()
+		{
+			if ( m_bInitialized )
+				return;
+
+			m_bInitialized = true;
+			OnInitialize();
+		}
+
+		public void SetModel( object pModel )
+		{
+			Initialize();
+
+			m_pModel = pModel;
+			OnSetModel();
+			Notify();
+		}
+
+		public void Notify()
+		{
+			OnNotify();
+		}
+
+		public void Release()
+		{
+			OnRelease();
+			m_pModel = null;
+		}
+
+		public override void SetVisible( bool _visible )
+		{
+			base.SetVisible( _visible );
+
+			if ( false == _visible )
+				OnInvisible();
+		}
+
+		public virtual void Update()
+		{
+			OnUpdate();
+		}
+
+		protected virtual void OnInitialize() {}
+		protected virtual void OnSetModel() {}
+		protected virtual void OnNotify() {}
+		protected virtual void OnRelease() {}
+		protected virtual void OnUpdate() {}
+		protected virtual void OnInvisible() {}
 	}
-
-	public void Initialize()
-	{
-		if ( m_bInitialized )
-			return;
-
-		m_bInitialized = true;
-		OnInitialize();
-	}
-
-	public void SetModel( object pModel )
-	{
-		Initialize();
-
-		m_pModel = pModel;
-		OnSetModel();
-		Notify();
-	}
-
-	public void Notify()
-	{
-		OnNotify();
-	}
-
-	public void Release()
-	{
-		OnRelease();
-		m_pModel = null;
-	}
-
-	public override void SetVisible( bool _visible )
-	{
-		base.SetVisible( _visible );
-
-		if ( false == _visible )
-			OnInvisible();
-	}
-
-	public virtual void Update()
-	{
-		OnUpdate();
-	}
-
-	protected virtual void OnInitialize() {}
-	protected virtual void OnSetModel() {}
-	protected virtual void OnNotify() {}
-	protected virtual void OnRelease() {}
-	protected virtual void OnUpdate() {}
-	protected virtual void OnInvisible() {}
 }

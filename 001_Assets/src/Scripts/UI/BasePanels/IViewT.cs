@@ -1,16 +1,19 @@
-//==============================================
-// comment : 모델 형식이 정해진 뷰
-//==============================================
-public abstract class IView<T> : IView
+namespace Cook2.MVC
 {
-	public new T model
+	//==============================================
+	// comment : 모델 형식이 정해진 뷰
+	//==============================================
+	public abstract class IView<T> : IView
 	{
-		get { return ( m_pModel is T ) ? (T)m_pModel : default(T); }
-		set { m_pModel = value; }
-	}
+		public new T model
+		{
+			get { return ( m_pModel is T ) ? (T)m_pModel : default(T); }
+			set { m_pModel = value; }
+		}
 
-	public void SetModel( T pModel )
-	{
-		base.SetModel( pModel );
+		public void SetModel( T pModel )
+		{
+			base.SetModel( pModel );
+		}
 	}
 }
