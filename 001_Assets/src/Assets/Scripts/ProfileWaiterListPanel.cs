@@ -956,7 +956,7 @@ public class ProfileWaiterListPanel : BasePanel
             m_Button_Waiter_Food_Coin.RemoveEventListener("selected", OnClick_WaiterFoodButton);
             m_Button_Waiter_Food_Ruby.RemoveEventListener("selected", OnClick_WaiterFoodButton);
 
-            WaiterGiveFood waiter_give_food_data = Single.Table.GetWaiterGiveFood(level);
+            WaiterMealCostInfo waiter_give_food_data = Single.Table.GetWaiterGiveFood(level);
             if (m_WaiterInfoList[m_CurrentIndex].IsEatFood)
             {
                 if (Single.User.Ruby < waiter_give_food_data.Ruby)
@@ -991,7 +991,7 @@ public class ProfileWaiterListPanel : BasePanel
         {
             if (dispather == m_Button_Waiter_Food_Coin)
             {
-                WaiterGiveFood waiter_give_food_data = Single.Table.GetWaiterGiveFood(level);
+                WaiterMealCostInfo waiter_give_food_data = Single.Table.GetWaiterGiveFood(level);
                 if (Single.User.Coin < waiter_give_food_data.Coin)
                 {
                     string coinName = CKHard.GetGoodsString(Cook2Network.GoodsType.Coin);
@@ -1029,7 +1029,7 @@ public class ProfileWaiterListPanel : BasePanel
         {
             int level = m_WaiterInfoList[m_CurrentIndex].Level;
 
-            WaiterGiveFood waiter_give_food_data = Single.Table.GetWaiterGiveFood(level);
+            WaiterMealCostInfo waiter_give_food_data = Single.Table.GetWaiterGiveFood(level);
 
             Cook2Network.GoodsType goods_type = Cook2Network.GoodsType.Coin;
             int price = 0;

@@ -336,7 +336,7 @@ public class ProfilePanel : BasePanel
 				else
 				{
 					int restaurant_level = Single.User.Level;
-					RestaurantExpData expData = Single.Table.GetRestaurantExpData(restaurant_level - 1);
+					RestaurantExperienceData expData = Single.Table.GetRestaurantExpData(restaurant_level - 1);
 					int restaurant_round_exp = expData.exp;
 					restaurant_round_exp = Mathf.Max(0, restaurant_round_exp);
 
@@ -381,7 +381,7 @@ public class ProfilePanel : BasePanel
         if(up_level || Single.User.bMoveData)
         {
 			int restaurant_level = Single.User.Level;
-			RestaurantExpData expData = Single.Table.GetRestaurantExpData(restaurant_level - 1);
+			RestaurantExperienceData expData = Single.Table.GetRestaurantExpData(restaurant_level - 1);
 			int restaurant_round_exp = expData.exp;
 			if (restaurant_round_exp < 0) restaurant_round_exp = 0;
 

@@ -133,4 +133,17 @@ public class XMLWaiterMealCostInfoDB : CKBaseTable
         }
         return m_pData;
     }
+
+    public WaiterMealCostInfo GetInfo( uint iKey )
+    {
+        if( false == IsLoadTable() )
+        {
+            LoadBytes( m_strByteFileName );
+        }
+        if( false == m_pData.ContainsKey( iKey ) )
+        {
+            return new WaiterMealCostInfo();
+        }
+        return m_pData[iKey];
+    }
 }

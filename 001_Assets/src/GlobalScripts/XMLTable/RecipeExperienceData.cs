@@ -1,0 +1,6 @@
+// XMLRecipeExpInfoDB 한 줄 (레벨별, 레어 별 1~5 의 필요 경험치)
+public class RecipeExperienceData
+{
+	public int   level;
+	public int[] exp;
+}
