@@ -1,4 +1,3 @@
-using SystemEx;
 using System;
 using System.Collections;
 using System.Collections.Generic;

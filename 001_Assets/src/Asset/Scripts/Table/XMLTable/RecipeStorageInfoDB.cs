@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using System.Xml;
 using System.Collections.Generic;
-using RankUtility;
 using System;
 public class RecipeStorageInfo
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Xml;
 using System.Collections.Generic;
-using RankUtility;
 using System;
 public class XMLRecipeGainExpInfoDB : CKBaseTable
 {
