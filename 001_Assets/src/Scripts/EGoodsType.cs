@@ -1,14 +1,14 @@
 namespace GameProtocol
 {
 	/// <summary>
-	/// 패킷의 재화 종류 (Cook2.CGoodsType 와 같은 번호)
+	/// 재화 종류: 서버 GoodsType 값 (Cook2.CGoodsType 과 같은 값)
 	/// </summary>
-	public enum EGoodsType
+	public enum EGoodsType : byte
 	{
-		Coin = 1,
-		Ruby = 2,
-		PecoriMedal = 3,
+		Ruby = 1,
+		Coin = 2,
+		GachaPoint = 3,
 		PiyoStamp = 4,
-		GachaPoint = 5,
+		PecoriMedal = 8,
 	}
 }
