@@ -18,10 +18,10 @@ public class BasicChallengeInfo
 	public float						ChallengeTime;
 	public bool							IsHelpRequest;
 	public bool							RegisterBoard;
-	public ChallengeContributeInfo		BasicContribute			= new ChallengeContributeInfo();
-	public ChallengeContributeInfo		HelpContribute			= new ChallengeContributeInfo();
-	public ChallengeContributeInfo		TopContribute			= new ChallengeContributeInfo();
-	public ChallengeContributeInfo		LastOrderContribute		= new ChallengeContributeInfo();
+	public Cook2.ContributeInfo		BasicContribute;
+	public Cook2.ContributeInfo		HelpContribute;
+	public Cook2.ContributeInfo		TopContribute;
+	public Cook2.ContributeInfo		LastOrderContribute;
 	public uint							ClearCountContribute;
 	public float						LikeBlue;
 	public float						LikeGreen;
