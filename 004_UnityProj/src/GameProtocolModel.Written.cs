@@ -1303,6 +1303,16 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         _field3 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field3, dest);
+        ulong _field4;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Fixed64, dest);
+        _field4 = instance.CharacterUniqueId;
+        global::ProtoBuf.ProtoWriter.WriteUInt64(_field4, dest);
+        string _field5;
+        if ((_field5 = instance.Name) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field5, dest);
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -1334,6 +1344,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Req_UpdateWaiterName(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Req_UpdateWaiterName(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.CharacterUniqueId = source.ReadUInt64();
+                    break;
+                }
+
+                case 5:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Req_UpdateWaiterName(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s5 = source.ReadString();
+                    if (s5 != null)
+                    {
+                        instance.Name = s5;
+                    }
                     break;
                 }
 
@@ -2176,6 +2204,22 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NChallengeRewardData> _field3;
+        if ((_field3 = instance.ChallengeRewardDataList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NChallengeRewardData> _field3_items = _field3;
+            foreach (GameProtocol.NChallengeRewardData _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
+        int _field4;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+        _field4 = instance.RemainedBoardRewardCount;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field4, dest);
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -2196,6 +2240,31 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_AllRewardChallenge(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_AllRewardChallenge(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.ChallengeRewardDataList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NChallengeRewardData>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NChallengeRewardData)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_AllRewardChallenge(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.RemainedBoardRewardCount = source.ReadInt32();
                     break;
                 }
 
@@ -2802,6 +2871,30 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        ulong _field3;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed64, dest);
+        _field3 = instance.CharacterUniqueId;
+        global::ProtoBuf.ProtoWriter.WriteUInt64(_field3, dest);
+        GameProtocol.NTotalGoods _field4;
+        if ((_field4 = instance.TotalGoods) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token_4 = global::ProtoBuf.ProtoWriter.StartSubItem(_field4, dest);
+            Write(_field4, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token_4, dest);
+        }
+        System.Collections.Generic.List<GameProtocol.NWaiterSkillInfo> _field5;
+        if ((_field5 = instance.SkillList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NWaiterSkillInfo> _field5_items = _field5;
+            foreach (GameProtocol.NWaiterSkillInfo _field5_item in _field5_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_5 = global::ProtoBuf.ProtoWriter.StartSubItem(_field5_item, dest);
+                Write(_field5_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_5, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -2822,6 +2915,44 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_BuyWaiter(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_BuyWaiter(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.CharacterUniqueId = source.ReadUInt64();
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_BuyWaiter(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    ProtoBuf.SubItemToken token_4 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    GameProtocol.NTotalGoods item_4 = Read(instance.TotalGoods, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token_4, source);
+                    if (item_4 != null)
+                    {
+                        instance.TotalGoods = item_4;
+                    }
+                    break;
+                }
+
+                case 5:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_BuyWaiter(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_5 = instance.SkillList;
+                    if (list_5 == null)
+                    {
+                        list_5 = new System.Collections.Generic.List<GameProtocol.NWaiterSkillInfo>();
+                    }
+                    int fieldNumber_5 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_5 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_5.Add(Read((GameProtocol.NWaiterSkillInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_5, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_5));
                     break;
                 }
 
@@ -3053,6 +3184,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NCharacterInfo> _field3;
+        if ((_field3 = instance.CharacterInfoList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NCharacterInfo> _field3_items = _field3;
+            foreach (GameProtocol.NCharacterInfo _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -3073,6 +3216,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_CharacterInfoList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_CharacterInfoList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.CharacterInfoList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NCharacterInfo>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NCharacterInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
                     break;
                 }
 
@@ -4135,6 +4296,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NExpertExpData> _field3;
+        if ((_field3 = instance.ExpertExpList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NExpertExpData> _field3_items = _field3;
+            foreach (GameProtocol.NExpertExpData _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -4155,6 +4328,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetExpertExpList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetExpertExpList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.ExpertExpList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NExpertExpData>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NExpertExpData)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
                     break;
                 }
 
@@ -4182,6 +4373,10 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        int _field3;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+        _field3 = instance.FeverPoint;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field3, dest);
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -4202,6 +4397,13 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetFeverPoint(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetFeverPoint(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.FeverPoint = source.ReadInt32();
                     break;
                 }
 
@@ -4790,6 +4992,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NLimitInfo> _field3;
+        if ((_field3 = instance.LimitList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NLimitInfo> _field3_items = _field3;
+            foreach (GameProtocol.NLimitInfo _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -4810,6 +5024,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetLimitList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetLimitList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.LimitList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NLimitInfo>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NLimitInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
                     break;
                 }
 
@@ -4991,6 +5223,42 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NReceiveMail> _field3;
+        if ((_field3 = instance.MailList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NReceiveMail> _field3_items = _field3;
+            foreach (GameProtocol.NReceiveMail _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
+        System.Collections.Generic.List<GameProtocol.NReceiveRecipeMail> _field4;
+        if ((_field4 = instance.RecipeMailList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NReceiveRecipeMail> _field4_items = _field4;
+            foreach (GameProtocol.NReceiveRecipeMail _field4_item in _field4_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_4 = global::ProtoBuf.ProtoWriter.StartSubItem(_field4_item, dest);
+                Write(_field4_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_4, dest);
+            }
+        }
+        System.Collections.Generic.List<GameProtocol.NReceiveFoodMail> _field5;
+        if ((_field5 = instance.FoodMailList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NReceiveFoodMail> _field5_items = _field5;
+            foreach (GameProtocol.NReceiveFoodMail _field5_item in _field5_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_5 = global::ProtoBuf.ProtoWriter.StartSubItem(_field5_item, dest);
+                Write(_field5_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_5, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -5011,6 +5279,60 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetMailboxList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetMailboxList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.MailList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NReceiveMail>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NReceiveMail)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetMailboxList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_4 = instance.RecipeMailList;
+                    if (list_4 == null)
+                    {
+                        list_4 = new System.Collections.Generic.List<GameProtocol.NReceiveRecipeMail>();
+                    }
+                    int fieldNumber_4 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_4 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_4.Add(Read((GameProtocol.NReceiveRecipeMail)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_4, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_4));
+                    break;
+                }
+
+                case 5:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetMailboxList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_5 = instance.FoodMailList;
+                    if (list_5 == null)
+                    {
+                        list_5 = new System.Collections.Generic.List<GameProtocol.NReceiveFoodMail>();
+                    }
+                    int fieldNumber_5 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_5 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_5.Add(Read((GameProtocol.NReceiveFoodMail)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_5, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_5));
                     break;
                 }
 
@@ -5316,6 +5638,12 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        string _field3;
+        if ((_field3 = instance.Name) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field3, dest);
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -5336,6 +5664,17 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetPlayerName(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetPlayerName(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s3 = source.ReadString();
+                    if (s3 != null)
+                    {
+                        instance.Name = s3;
+                    }
                     break;
                 }
 
@@ -5924,6 +6263,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.TRankingData> _field3;
+        if ((_field3 = instance.RankingDataList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.TRankingData> _field3_items = _field3;
+            foreach (GameProtocol.TRankingData _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -5944,6 +6295,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetRankingList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetRankingList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.RankingDataList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.TRankingData>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.TRankingData)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
                     break;
                 }
 
@@ -6332,6 +6701,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NRecipeCookPointData> _field3;
+        if ((_field3 = instance.RecipeCookPointList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NRecipeCookPointData> _field3_items = _field3;
+            foreach (GameProtocol.NRecipeCookPointData _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -6352,6 +6733,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetRecipeCookPointList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetRecipeCookPointList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.RecipeCookPointList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NRecipeCookPointData>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NRecipeCookPointData)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
                     break;
                 }
 
@@ -6379,6 +6778,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NRecipeInfo> _field3;
+        if ((_field3 = instance.RecipeList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NRecipeInfo> _field3_items = _field3;
+            foreach (GameProtocol.NRecipeInfo _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -6399,6 +6810,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetRecipeList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_GetRecipeList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.RecipeList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NRecipeInfo>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NRecipeInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
                     break;
                 }
 
@@ -8104,6 +8533,52 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        string _field3;
+        if ((_field3 = instance.AuthToken) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field3, dest);
+        }
+        int _field4;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+        _field4 = instance.UserId;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field4, dest);
+        int _field5;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+        _field5 = instance.Level;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field5, dest);
+        int _field6;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
+        _field6 = instance.Exp;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field6, dest);
+        string _field7;
+        if ((_field7 = instance.BribevelToken) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field7, dest);
+        }
+        int _field8;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
+        _field8 = instance.OS;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field8, dest);
+        int _field9;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
+        _field9 = instance.TutorialChapter;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field9, dest);
+        bool _field10;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
+        _field10 = instance.IsAgree;
+        global::ProtoBuf.ProtoWriter.WriteBoolean(_field10, dest);
+        string _field11;
+        if ((_field11 = instance.Name) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field11, dest);
+        }
+        long _field12;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
+        _field12 = instance.ServerTicks;
+        global::ProtoBuf.ProtoWriter.WriteInt64(_field12, dest);
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -8124,6 +8599,88 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s3 = source.ReadString();
+                    if (s3 != null)
+                    {
+                        instance.AuthToken = s3;
+                    }
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.UserId = source.ReadInt32();
+                    break;
+                }
+
+                case 5:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.Level = source.ReadInt32();
+                    break;
+                }
+
+                case 6:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.Exp = source.ReadInt32();
+                    break;
+                }
+
+                case 7:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s7 = source.ReadString();
+                    if (s7 != null)
+                    {
+                        instance.BribevelToken = s7;
+                    }
+                    break;
+                }
+
+                case 8:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.OS = source.ReadInt32();
+                    break;
+                }
+
+                case 9:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.TutorialChapter = source.ReadInt32();
+                    break;
+                }
+
+                case 10:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.IsAgree = source.ReadBoolean();
+                    break;
+                }
+
+                case 11:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s11 = source.ReadString();
+                    if (s11 != null)
+                    {
+                        instance.Name = s11;
+                    }
+                    break;
+                }
+
+                case 12:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.RES_LOGIN(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.ServerTicks = source.ReadInt64();
                     break;
                 }
 
@@ -8917,6 +9474,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        ulong _field3;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed64, dest);
+        _field3 = instance.CharacterUniqueId;
+        global::ProtoBuf.ProtoWriter.WriteUInt64(_field3, dest);
+        GameProtocol.NTotalGoods _field4;
+        if ((_field4 = instance.TotalGoods) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token_4 = global::ProtoBuf.ProtoWriter.StartSubItem(_field4, dest);
+            Write(_field4, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token_4, dest);
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -8937,6 +9506,26 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_ResetChef(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_ResetChef(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.CharacterUniqueId = source.ReadUInt64();
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_ResetChef(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    ProtoBuf.SubItemToken token_4 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    GameProtocol.NTotalGoods item_4 = Read(instance.TotalGoods, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token_4, source);
+                    if (item_4 != null)
+                    {
+                        instance.TotalGoods = item_4;
+                    }
                     break;
                 }
 
@@ -8964,6 +9553,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        GameProtocol.NTotalGoods _field3;
+        if ((_field3 = instance.TotalGoods) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3, dest);
+            Write(_field3, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+        }
+        int _field4;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+        _field4 = instance.RemainedWaiterFoodCount;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field4, dest);
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -8984,6 +9585,26 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_ResetWaiterFoodCount(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_ResetWaiterFoodCount(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    GameProtocol.NTotalGoods item_3 = Read(instance.TotalGoods, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    if (item_3 != null)
+                    {
+                        instance.TotalGoods = item_3;
+                    }
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_ResetWaiterFoodCount(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.RemainedWaiterFoodCount = source.ReadInt32();
                     break;
                 }
 
@@ -11407,6 +12028,190 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        int _field3;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+        _field3 = instance.SocialUserId;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field3, dest);
+        int _field4;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+        _field4 = instance.SocialType;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field4, dest);
+        string _field5;
+        if ((_field5 = instance.Name) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field5, dest);
+        }
+        int _field6;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
+        _field6 = instance.Level;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field6, dest);
+        int _field7;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
+        _field7 = instance.Exp;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field7, dest);
+        int _field8;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
+        _field8 = instance.Like;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field8, dest);
+        int _field9;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
+        _field9 = instance.GameOption;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field9, dest);
+        string _field10;
+        if ((_field10 = instance.SecurityCode) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field10, dest);
+        }
+        string _field11;
+        if ((_field11 = instance.UserComment) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field11, dest);
+        }
+        int _field12;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
+        _field12 = instance.FeverPoint;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field12, dest);
+        float _field13;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Fixed32, dest);
+        _field13 = instance.GuestVisitSec;
+        global::ProtoBuf.ProtoWriter.WriteSingle(_field13, dest);
+        int _field14;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
+        _field14 = instance.RemainedEattingFoodCount;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field14, dest);
+        string _field15;
+        if ((_field15 = instance.FriendToDelete) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field15, dest);
+        }
+        System.Collections.Generic.List<GameProtocol.NMapInfo> _field16;
+        if ((_field16 = instance.MapInfoList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NMapInfo> _field16_items = _field16;
+            foreach (GameProtocol.NMapInfo _field16_item in _field16_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_16 = global::ProtoBuf.ProtoWriter.StartSubItem(_field16_item, dest);
+                Write(_field16_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_16, dest);
+            }
+        }
+        System.Collections.Generic.List<GameProtocol.NCOBJECT> _field17;
+        if ((_field17 = instance.CobjectList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NCOBJECT> _field17_items = _field17;
+            foreach (GameProtocol.NCOBJECT _field17_item in _field17_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_17 = global::ProtoBuf.ProtoWriter.StartSubItem(_field17_item, dest);
+                Write(_field17_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_17, dest);
+            }
+        }
+        System.Collections.Generic.List<GameProtocol.NCharacterInfo> _field18;
+        if ((_field18 = instance.CharacterList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NCharacterInfo> _field18_items = _field18;
+            foreach (GameProtocol.NCharacterInfo _field18_item in _field18_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_18 = global::ProtoBuf.ProtoWriter.StartSubItem(_field18_item, dest);
+                Write(_field18_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_18, dest);
+            }
+        }
+        System.Collections.Generic.List<GameProtocol.NUserFoodInfo> _field19;
+        if ((_field19 = instance.FoodList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NUserFoodInfo> _field19_items = _field19;
+            foreach (GameProtocol.NUserFoodInfo _field19_item in _field19_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_19 = global::ProtoBuf.ProtoWriter.StartSubItem(_field19_item, dest);
+                Write(_field19_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_19, dest);
+            }
+        }
+        GameProtocol.NWaiterInfo _field20;
+        if ((_field20 = instance.WaiterInfo) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token_20 = global::ProtoBuf.ProtoWriter.StartSubItem(_field20, dest);
+            Write(_field20, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token_20, dest);
+        }
+        System.Collections.Generic.List<GameProtocol.NRankingData> _field21;
+        if ((_field21 = instance.RankingDataList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NRankingData> _field21_items = _field21;
+            foreach (GameProtocol.NRankingData _field21_item in _field21_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_21 = global::ProtoBuf.ProtoWriter.StartSubItem(_field21_item, dest);
+                Write(_field21_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_21, dest);
+            }
+        }
+        System.Collections.Generic.List<GameProtocol.NExpertExpData> _field22;
+        if ((_field22 = instance.ExpertExpList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NExpertExpData> _field22_items = _field22;
+            foreach (GameProtocol.NExpertExpData _field22_item in _field22_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_22 = global::ProtoBuf.ProtoWriter.StartSubItem(_field22_item, dest);
+                Write(_field22_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_22, dest);
+            }
+        }
+        System.Collections.Generic.List<uint> _field23;
+        if ((_field23 = instance.QuestByRecipeIdList) != null)
+        {
+            System.Collections.Generic.List<uint> _field23_items = _field23;
+            foreach (uint _field23_item in _field23_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Fixed32, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(_field23_item, dest);
+            }
+        }
+        System.Collections.Generic.List<uint> _field24;
+        if ((_field24 = instance.QuestByRecipeCategoryList) != null)
+        {
+            System.Collections.Generic.List<uint> _field24_items = _field24;
+            foreach (uint _field24_item in _field24_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.Fixed32, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(_field24_item, dest);
+            }
+        }
+        System.Collections.Generic.List<uint> _field25;
+        if ((_field25 = instance.QuestByRecipeFoodCategoryList) != null)
+        {
+            System.Collections.Generic.List<uint> _field25_items = _field25;
+            foreach (uint _field25_item in _field25_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.Fixed32, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(_field25_item, dest);
+            }
+        }
+        System.Collections.Generic.List<uint> _field26;
+        if ((_field26 = instance.QuestByThemeIdList) != null)
+        {
+            System.Collections.Generic.List<uint> _field26_items = _field26;
+            foreach (uint _field26_item in _field26_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.Fixed32, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(_field26_item, dest);
+            }
+        }
+        bool _field27;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.Variant, dest);
+        _field27 = instance.QuestByIsAllFood;
+        global::ProtoBuf.ProtoWriter.WriteBoolean(_field27, dest);
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -11427,6 +12232,353 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.SocialUserId = source.ReadInt32();
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.SocialType = source.ReadInt32();
+                    break;
+                }
+
+                case 5:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s5 = source.ReadString();
+                    if (s5 != null)
+                    {
+                        instance.Name = s5;
+                    }
+                    break;
+                }
+
+                case 6:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.Level = source.ReadInt32();
+                    break;
+                }
+
+                case 7:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.Exp = source.ReadInt32();
+                    break;
+                }
+
+                case 8:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.Like = source.ReadInt32();
+                    break;
+                }
+
+                case 9:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.GameOption = source.ReadInt32();
+                    break;
+                }
+
+                case 10:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s10 = source.ReadString();
+                    if (s10 != null)
+                    {
+                        instance.SecurityCode = s10;
+                    }
+                    break;
+                }
+
+                case 11:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s11 = source.ReadString();
+                    if (s11 != null)
+                    {
+                        instance.UserComment = s11;
+                    }
+                    break;
+                }
+
+                case 12:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.FeverPoint = source.ReadInt32();
+                    break;
+                }
+
+                case 13:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.GuestVisitSec = source.ReadSingle();
+                    break;
+                }
+
+                case 14:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.RemainedEattingFoodCount = source.ReadInt32();
+                    break;
+                }
+
+                case 15:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s15 = source.ReadString();
+                    if (s15 != null)
+                    {
+                        instance.FriendToDelete = s15;
+                    }
+                    break;
+                }
+
+                case 16:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_16 = instance.MapInfoList;
+                    if (list_16 == null)
+                    {
+                        list_16 = new System.Collections.Generic.List<GameProtocol.NMapInfo>();
+                    }
+                    int fieldNumber_16 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_16 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_16.Add(Read((GameProtocol.NMapInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_16, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_16));
+                    break;
+                }
+
+                case 17:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_17 = instance.CobjectList;
+                    if (list_17 == null)
+                    {
+                        list_17 = new System.Collections.Generic.List<GameProtocol.NCOBJECT>();
+                    }
+                    int fieldNumber_17 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_17 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_17.Add(Read((GameProtocol.NCOBJECT)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_17, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_17));
+                    break;
+                }
+
+                case 18:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_18 = instance.CharacterList;
+                    if (list_18 == null)
+                    {
+                        list_18 = new System.Collections.Generic.List<GameProtocol.NCharacterInfo>();
+                    }
+                    int fieldNumber_18 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_18 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_18.Add(Read((GameProtocol.NCharacterInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_18, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_18));
+                    break;
+                }
+
+                case 19:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_19 = instance.FoodList;
+                    if (list_19 == null)
+                    {
+                        list_19 = new System.Collections.Generic.List<GameProtocol.NUserFoodInfo>();
+                    }
+                    int fieldNumber_19 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_19 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_19.Add(Read((GameProtocol.NUserFoodInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_19, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_19));
+                    break;
+                }
+
+                case 20:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    ProtoBuf.SubItemToken token_20 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    GameProtocol.NWaiterInfo item_20 = Read(instance.WaiterInfo, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token_20, source);
+                    if (item_20 != null)
+                    {
+                        instance.WaiterInfo = item_20;
+                    }
+                    break;
+                }
+
+                case 21:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_21 = instance.RankingDataList;
+                    if (list_21 == null)
+                    {
+                        list_21 = new System.Collections.Generic.List<GameProtocol.NRankingData>();
+                    }
+                    int fieldNumber_21 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_21 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_21.Add(Read((GameProtocol.NRankingData)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_21, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_21));
+                    break;
+                }
+
+                case 22:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_22 = instance.ExpertExpList;
+                    if (list_22 == null)
+                    {
+                        list_22 = new System.Collections.Generic.List<GameProtocol.NExpertExpData>();
+                    }
+                    int fieldNumber_22 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_22 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_22.Add(Read((GameProtocol.NExpertExpData)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_22, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_22));
+                    break;
+                }
+
+                case 23:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_23 = instance.QuestByRecipeIdList;
+                    if (list_23 == null)
+                    {
+                        list_23 = new System.Collections.Generic.List<uint>();
+                    }
+                    if (source.WireType != ProtoBuf.WireType.String)
+                    {
+                        int fieldNumber_23 = source.FieldNumber;
+                        do
+                        {
+                            list_23.Add(source.ReadUInt32());
+                        } while (source.TryReadFieldHeader(fieldNumber_23));
+                    }
+                    else
+                    {
+                        ProtoBuf.SubItemToken token_23 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Fixed32, source))
+                        {
+                            list_23.Add(source.ReadUInt32());
+                        }
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_23, source);
+                    }
+                    break;
+                }
+
+                case 24:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_24 = instance.QuestByRecipeCategoryList;
+                    if (list_24 == null)
+                    {
+                        list_24 = new System.Collections.Generic.List<uint>();
+                    }
+                    if (source.WireType != ProtoBuf.WireType.String)
+                    {
+                        int fieldNumber_24 = source.FieldNumber;
+                        do
+                        {
+                            list_24.Add(source.ReadUInt32());
+                        } while (source.TryReadFieldHeader(fieldNumber_24));
+                    }
+                    else
+                    {
+                        ProtoBuf.SubItemToken token_24 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Fixed32, source))
+                        {
+                            list_24.Add(source.ReadUInt32());
+                        }
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_24, source);
+                    }
+                    break;
+                }
+
+                case 25:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_25 = instance.QuestByRecipeFoodCategoryList;
+                    if (list_25 == null)
+                    {
+                        list_25 = new System.Collections.Generic.List<uint>();
+                    }
+                    if (source.WireType != ProtoBuf.WireType.String)
+                    {
+                        int fieldNumber_25 = source.FieldNumber;
+                        do
+                        {
+                            list_25.Add(source.ReadUInt32());
+                        } while (source.TryReadFieldHeader(fieldNumber_25));
+                    }
+                    else
+                    {
+                        ProtoBuf.SubItemToken token_25 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Fixed32, source))
+                        {
+                            list_25.Add(source.ReadUInt32());
+                        }
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_25, source);
+                    }
+                    break;
+                }
+
+                case 26:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_26 = instance.QuestByThemeIdList;
+                    if (list_26 == null)
+                    {
+                        list_26 = new System.Collections.Generic.List<uint>();
+                    }
+                    if (source.WireType != ProtoBuf.WireType.String)
+                    {
+                        int fieldNumber_26 = source.FieldNumber;
+                        do
+                        {
+                            list_26.Add(source.ReadUInt32());
+                        } while (source.TryReadFieldHeader(fieldNumber_26));
+                    }
+                    else
+                    {
+                        ProtoBuf.SubItemToken token_26 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Fixed32, source))
+                        {
+                            list_26.Add(source.ReadUInt32());
+                        }
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_26, source);
+                    }
+                    break;
+                }
+
+                case 27:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_VisitSocial(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.QuestByIsAllFood = source.ReadBoolean();
                     break;
                 }
 
@@ -11454,6 +12606,28 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NWaiterInfo> _field3;
+        if ((_field3 = instance.WaiterInfoList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NWaiterInfo> _field3_items = _field3;
+            foreach (GameProtocol.NWaiterInfo _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
+        string _field4;
+        if ((_field4 = instance.SocialUserName) != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(_field4, dest);
+        }
+        int _field5;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+        _field5 = instance.SocialLevel;
+        global::ProtoBuf.ProtoWriter.WriteInt32(_field5, dest);
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -11474,6 +12648,42 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_WaiterList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_WaiterList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.WaiterInfoList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NWaiterInfo>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NWaiterInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
+                    break;
+                }
+
+                case 4:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_WaiterList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    string s4 = source.ReadString();
+                    if (s4 != null)
+                    {
+                        instance.SocialUserName = s4;
+                    }
+                    break;
+                }
+
+                case 5:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_WaiterList(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    instance.SocialLevel = source.ReadInt32();
                     break;
                 }
 
@@ -11548,6 +12758,18 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         _field2 = instance.ProtocolSeq;
         global::ProtoBuf.ProtoWriter.WriteInt32(_field2, dest);
+        System.Collections.Generic.List<GameProtocol.NXMLVersionInfo> _field3;
+        if ((_field3 = instance.VersionList) != null)
+        {
+            System.Collections.Generic.List<GameProtocol.NXMLVersionInfo> _field3_items = _field3;
+            foreach (GameProtocol.NXMLVersionInfo _field3_item in _field3_items)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoWriter.StartSubItem(_field3_item, dest);
+                Write(_field3_item, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token_3, dest);
+            }
+        }
 
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -11568,6 +12790,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_XMLVersion(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     instance.ProtocolSeq = source.ReadInt32();
+                    break;
+                }
+
+                case 3:
+                {
+                    if (object.ReferenceEquals(instance, null)) { instance = new GameProtocol.Res_XMLVersion(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    var list_3 = instance.VersionList;
+                    if (list_3 == null)
+                    {
+                        list_3 = new System.Collections.Generic.List<GameProtocol.NXMLVersionInfo>();
+                    }
+                    int fieldNumber_3 = source.FieldNumber;
+                    do
+                    {
+                        ProtoBuf.SubItemToken token_3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        list_3.Add(Read((GameProtocol.NXMLVersionInfo)null, source));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token_3, source);
+                    } while (source.TryReadFieldHeader(fieldNumber_3));
                     break;
                 }
 

@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class Req_AllRewardChallenge : global::ProtoBuf.IExtensible
+  public partial class Req_AllRewardChallenge : global::ProtoBuf.IExtensible
   {
     public Req_AllRewardChallenge() {}
     
@@ -34,7 +34,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetRewardChallengeClearCount : global::ProtoBuf.IExtensible
+  public partial class Req_GetRewardChallengeClearCount : global::ProtoBuf.IExtensible
   {
     public Req_GetRewardChallengeClearCount() {}
     
@@ -86,7 +86,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_AllRewardChallenge : global::ProtoBuf.IExtensible
+  public partial class Res_AllRewardChallenge : global::ProtoBuf.IExtensible
   {
     public Res_AllRewardChallenge() {}
     
@@ -104,13 +104,26 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private readonly global::System.Collections.Generic.List<NChallengeRewardData> _ChallengeRewardDataList = new global::System.Collections.Generic.List<NChallengeRewardData>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NChallengeRewardData> ChallengeRewardDataList
+    {
+      get { return _ChallengeRewardDataList; }
+    }
+    private int _RemainedBoardRewardCount;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int RemainedBoardRewardCount
+    {
+      get { return _RemainedBoardRewardCount; }
+      set { _RemainedBoardRewardCount = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetRewardChallengeClearCount : global::ProtoBuf.IExtensible
+  public partial class Res_GetRewardChallengeClearCount : global::ProtoBuf.IExtensible
   {
     public Res_GetRewardChallengeClearCount() {}
     
@@ -134,7 +147,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_RewardChallenge : global::ProtoBuf.IExtensible
+  public partial class Res_RewardChallenge : global::ProtoBuf.IExtensible
   {
     public Res_RewardChallenge() {}
     

@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class Req_CharacterInfoList : global::ProtoBuf.IExtensible
+  public partial class Req_CharacterInfoList : global::ProtoBuf.IExtensible
   {
     public Req_CharacterInfoList() {}
     
@@ -34,7 +34,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_DisposeRestaurantChef : global::ProtoBuf.IExtensible
+  public partial class Req_DisposeRestaurantChef : global::ProtoBuf.IExtensible
   {
     public Req_DisposeRestaurantChef() {}
     
@@ -79,7 +79,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetChefList : global::ProtoBuf.IExtensible
+  public partial class Req_GetChefList : global::ProtoBuf.IExtensible
   {
     public Req_GetChefList() {}
     
@@ -110,7 +110,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ResetChef : global::ProtoBuf.IExtensible
+  public partial class Req_ResetChef : global::ProtoBuf.IExtensible
   {
     public Req_ResetChef() {}
     
@@ -162,7 +162,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_RunChefFeverTime : global::ProtoBuf.IExtensible
+  public partial class Req_RunChefFeverTime : global::ProtoBuf.IExtensible
   {
     public Req_RunChefFeverTime() {}
     
@@ -193,7 +193,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_CharacterInfoList : global::ProtoBuf.IExtensible
+  public partial class Res_CharacterInfoList : global::ProtoBuf.IExtensible
   {
     public Res_CharacterInfoList() {}
     
@@ -211,13 +211,19 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private readonly global::System.Collections.Generic.List<NCharacterInfo> _CharacterInfoList = new global::System.Collections.Generic.List<NCharacterInfo>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NCharacterInfo> CharacterInfoList
+    {
+      get { return _CharacterInfoList; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_DisposeRestaurantChef : global::ProtoBuf.IExtensible
+  public partial class Res_DisposeRestaurantChef : global::ProtoBuf.IExtensible
   {
     public Res_DisposeRestaurantChef() {}
     
@@ -255,7 +261,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetChefList : global::ProtoBuf.IExtensible
+  public partial class Res_GetChefList : global::ProtoBuf.IExtensible
   {
     public Res_GetChefList() {}
     
@@ -285,7 +291,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_ResetChef : global::ProtoBuf.IExtensible
+  public partial class Res_ResetChef : global::ProtoBuf.IExtensible
   {
     public Res_ResetChef() {}
     
@@ -303,13 +309,27 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private ulong _CharacterUniqueId;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public ulong CharacterUniqueId
+    {
+      get { return _CharacterUniqueId; }
+      set { _CharacterUniqueId = value; }
+    }
+    private NTotalGoods _TotalGoods;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public NTotalGoods TotalGoods
+    {
+      get { return _TotalGoods; }
+      set { _TotalGoods = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_RunChefFeverTime : global::ProtoBuf.IExtensible
+  public partial class Res_RunChefFeverTime : global::ProtoBuf.IExtensible
   {
     public Res_RunChefFeverTime() {}
     

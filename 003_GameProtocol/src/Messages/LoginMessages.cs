@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class LoginData : global::ProtoBuf.IExtensible
+  public partial class LoginData : global::ProtoBuf.IExtensible
   {
     public LoginData() {}
     
@@ -90,7 +90,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ChangePassword : global::ProtoBuf.IExtensible
+  public partial class Req_ChangePassword : global::ProtoBuf.IExtensible
   {
     public Req_ChangePassword() {}
     
@@ -128,7 +128,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ChangeScript : global::ProtoBuf.IExtensible
+  public partial class Req_ChangeScript : global::ProtoBuf.IExtensible
   {
     public Req_ChangeScript() {}
     
@@ -145,7 +145,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_CheckScript : global::ProtoBuf.IExtensible
+  public partial class Req_CheckScript : global::ProtoBuf.IExtensible
   {
     public Req_CheckScript() {}
     
@@ -168,7 +168,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_DistributionAPI : global::ProtoBuf.IExtensible
+  public partial class Req_DistributionAPI : global::ProtoBuf.IExtensible
   {
     public Req_DistributionAPI() {}
     
@@ -192,7 +192,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ExternalRewardAPI : global::ProtoBuf.IExtensible
+  public partial class Req_ExternalRewardAPI : global::ProtoBuf.IExtensible
   {
     public Req_ExternalRewardAPI() {}
     
@@ -251,7 +251,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_FilterPlayerName : global::ProtoBuf.IExtensible
+  public partial class Req_FilterPlayerName : global::ProtoBuf.IExtensible
   {
     public Req_FilterPlayerName() {}
     
@@ -289,7 +289,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class REQ_LOADPLAYER_DATA : global::ProtoBuf.IExtensible
+  public partial class REQ_LOADPLAYER_DATA : global::ProtoBuf.IExtensible
   {
     public REQ_LOADPLAYER_DATA() {}
     
@@ -320,7 +320,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class REQ_LOGIN : global::ProtoBuf.IExtensible
+  public partial class REQ_LOGIN : global::ProtoBuf.IExtensible
   {
     public REQ_LOGIN() {}
     
@@ -358,7 +358,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_NoLoginTransferPhone : global::ProtoBuf.IExtensible
+  public partial class Req_NoLoginTransferPhone : global::ProtoBuf.IExtensible
   {
     public Req_NoLoginTransferPhone() {}
     
@@ -389,7 +389,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SaveBribevelInfo : global::ProtoBuf.IExtensible
+  public partial class Req_SaveBribevelInfo : global::ProtoBuf.IExtensible
   {
     public Req_SaveBribevelInfo() {}
     
@@ -434,7 +434,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SetAllKick : global::ProtoBuf.IExtensible
+  public partial class Req_SetAllKick : global::ProtoBuf.IExtensible
   {
     public Req_SetAllKick() {}
     
@@ -451,7 +451,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SetPushNotification : global::ProtoBuf.IExtensible
+  public partial class Req_SetPushNotification : global::ProtoBuf.IExtensible
   {
     public Req_SetPushNotification() {}
     
@@ -481,7 +481,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_TermsOfServiceConfirm : global::ProtoBuf.IExtensible
+  public partial class Req_TermsOfServiceConfirm : global::ProtoBuf.IExtensible
   {
     public Req_TermsOfServiceConfirm() {}
     
@@ -519,7 +519,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_TransferPhone : global::ProtoBuf.IExtensible
+  public partial class Req_TransferPhone : global::ProtoBuf.IExtensible
   {
     public Req_TransferPhone() {}
     
@@ -564,7 +564,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_Tutorial1 : global::ProtoBuf.IExtensible
+  public partial class Req_Tutorial1 : global::ProtoBuf.IExtensible
   {
     public Req_Tutorial1() {}
     
@@ -602,7 +602,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_UpdatePlayerName : global::ProtoBuf.IExtensible
+  public partial class Req_UpdatePlayerName : global::ProtoBuf.IExtensible
   {
     public Req_UpdatePlayerName() {}
     
@@ -640,7 +640,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ValidateUser : global::ProtoBuf.IExtensible
+  public partial class Req_ValidateUser : global::ProtoBuf.IExtensible
   {
     public Req_ValidateUser() {}
     
@@ -671,7 +671,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_XMLVersion : global::ProtoBuf.IExtensible
+  public partial class Req_XMLVersion : global::ProtoBuf.IExtensible
   {
     public Req_XMLVersion() {}
     
@@ -702,7 +702,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_ChangeScript : global::ProtoBuf.IExtensible
+  public partial class Res_ChangeScript : global::ProtoBuf.IExtensible
   {
     public Res_ChangeScript() {}
     
@@ -726,7 +726,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_CheckScript : global::ProtoBuf.IExtensible
+  public partial class Res_CheckScript : global::ProtoBuf.IExtensible
   {
     public Res_CheckScript() {}
     
@@ -750,7 +750,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_DistributionAPI : global::ProtoBuf.IExtensible
+  public partial class Res_DistributionAPI : global::ProtoBuf.IExtensible
   {
     public Res_DistributionAPI() {}
     
@@ -773,7 +773,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_FilterPlayerName : global::ProtoBuf.IExtensible
+  public partial class Res_FilterPlayerName : global::ProtoBuf.IExtensible
   {
     public Res_FilterPlayerName() {}
     
@@ -804,7 +804,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetPlayerName : global::ProtoBuf.IExtensible
+  public partial class Res_GetPlayerName : global::ProtoBuf.IExtensible
   {
     public Res_GetPlayerName() {}
     
@@ -822,13 +822,20 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private string _Name;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string Name
+    {
+      get { return _Name; }
+      set { _Name = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class RES_LOADPLAYER_DATA : global::ProtoBuf.IExtensible
+  public partial class RES_LOADPLAYER_DATA : global::ProtoBuf.IExtensible
   {
     public RES_LOADPLAYER_DATA() {}
     
@@ -1261,7 +1268,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class RES_LOGIN : global::ProtoBuf.IExtensible
+  public partial class RES_LOGIN : global::ProtoBuf.IExtensible
   {
     public RES_LOGIN() {}
     
@@ -1279,13 +1286,83 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private string _AuthToken;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string AuthToken
+    {
+      get { return _AuthToken; }
+      set { _AuthToken = value; }
+    }
+    private int _UserId;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int UserId
+    {
+      get { return _UserId; }
+      set { _UserId = value; }
+    }
+    private int _Level;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Level
+    {
+      get { return _Level; }
+      set { _Level = value; }
+    }
+    private int _Exp;
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Exp
+    {
+      get { return _Exp; }
+      set { _Exp = value; }
+    }
+    private string _BribevelToken;
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string BribevelToken
+    {
+      get { return _BribevelToken; }
+      set { _BribevelToken = value; }
+    }
+    private int _OS;
+    [global::ProtoBuf.ProtoMember(8, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int OS
+    {
+      get { return _OS; }
+      set { _OS = value; }
+    }
+    private int _TutorialChapter;
+    [global::ProtoBuf.ProtoMember(9, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int TutorialChapter
+    {
+      get { return _TutorialChapter; }
+      set { _TutorialChapter = value; }
+    }
+    private bool _IsAgree;
+    [global::ProtoBuf.ProtoMember(10, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public bool IsAgree
+    {
+      get { return _IsAgree; }
+      set { _IsAgree = value; }
+    }
+    private string _Name;
+    [global::ProtoBuf.ProtoMember(11, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string Name
+    {
+      get { return _Name; }
+      set { _Name = value; }
+    }
+    private long _ServerTicks;
+    [global::ProtoBuf.ProtoMember(12, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long ServerTicks
+    {
+      get { return _ServerTicks; }
+      set { _ServerTicks = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SaveBribevelInfo : global::ProtoBuf.IExtensible
+  public partial class Res_SaveBribevelInfo : global::ProtoBuf.IExtensible
   {
     public Res_SaveBribevelInfo() {}
     
@@ -1309,7 +1386,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SetAllKick : global::ProtoBuf.IExtensible
+  public partial class Res_SetAllKick : global::ProtoBuf.IExtensible
   {
     public Res_SetAllKick() {}
     
@@ -1333,7 +1410,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SetPushNotification : global::ProtoBuf.IExtensible
+  public partial class Res_SetPushNotification : global::ProtoBuf.IExtensible
   {
     public Res_SetPushNotification() {}
     
@@ -1357,7 +1434,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_TermsOfServiceConfirm : global::ProtoBuf.IExtensible
+  public partial class Res_TermsOfServiceConfirm : global::ProtoBuf.IExtensible
   {
     public Res_TermsOfServiceConfirm() {}
     
@@ -1381,7 +1458,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_UpdatePlayerName : global::ProtoBuf.IExtensible
+  public partial class Res_UpdatePlayerName : global::ProtoBuf.IExtensible
   {
     public Res_UpdatePlayerName() {}
     
@@ -1405,7 +1482,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_ValidateUser : global::ProtoBuf.IExtensible
+  public partial class Res_ValidateUser : global::ProtoBuf.IExtensible
   {
     public Res_ValidateUser() {}
     
@@ -1429,7 +1506,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_XMLVersion : global::ProtoBuf.IExtensible
+  public partial class Res_XMLVersion : global::ProtoBuf.IExtensible
   {
     public Res_XMLVersion() {}
     
@@ -1446,6 +1523,12 @@ namespace GameProtocol
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
+    }
+    private readonly global::System.Collections.Generic.List<NXMLVersionInfo> _VersionList = new global::System.Collections.Generic.List<NXMLVersionInfo>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NXMLVersionInfo> VersionList
+    {
+      get { return _VersionList; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetMailboxList : global::ProtoBuf.IExtensible
+  public partial class Req_GetMailboxList : global::ProtoBuf.IExtensible
   {
     public Req_GetMailboxList() {}
     
@@ -34,7 +34,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetMailStatus : global::ProtoBuf.IExtensible
+  public partial class Req_GetMailStatus : global::ProtoBuf.IExtensible
   {
     public Req_GetMailStatus() {}
     
@@ -65,7 +65,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SetMailDelete : global::ProtoBuf.IExtensible
+  public partial class Req_SetMailDelete : global::ProtoBuf.IExtensible
   {
     public Req_SetMailDelete() {}
     
@@ -103,7 +103,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SetMailDeleteAll : global::ProtoBuf.IExtensible
+  public partial class Req_SetMailDeleteAll : global::ProtoBuf.IExtensible
   {
     public Req_SetMailDeleteAll() {}
     
@@ -140,7 +140,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SetMailOpen : global::ProtoBuf.IExtensible
+  public partial class Req_SetMailOpen : global::ProtoBuf.IExtensible
   {
     public Req_SetMailOpen() {}
     
@@ -178,7 +178,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SetMailOpenAll : global::ProtoBuf.IExtensible
+  public partial class Req_SetMailOpenAll : global::ProtoBuf.IExtensible
   {
     public Req_SetMailOpenAll() {}
     
@@ -223,7 +223,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SetRecipeMailOpen : global::ProtoBuf.IExtensible
+  public partial class Req_SetRecipeMailOpen : global::ProtoBuf.IExtensible
   {
     public Req_SetRecipeMailOpen() {}
     
@@ -261,7 +261,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetMailboxList : global::ProtoBuf.IExtensible
+  public partial class Res_GetMailboxList : global::ProtoBuf.IExtensible
   {
     public Res_GetMailboxList() {}
     
@@ -279,13 +279,31 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private readonly global::System.Collections.Generic.List<NReceiveMail> _MailList = new global::System.Collections.Generic.List<NReceiveMail>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NReceiveMail> MailList
+    {
+      get { return _MailList; }
+    }
+    private readonly global::System.Collections.Generic.List<NReceiveRecipeMail> _RecipeMailList = new global::System.Collections.Generic.List<NReceiveRecipeMail>();
+    [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NReceiveRecipeMail> RecipeMailList
+    {
+      get { return _RecipeMailList; }
+    }
+    private readonly global::System.Collections.Generic.List<NReceiveFoodMail> _FoodMailList = new global::System.Collections.Generic.List<NReceiveFoodMail>();
+    [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NReceiveFoodMail> FoodMailList
+    {
+      get { return _FoodMailList; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetMailStatus : global::ProtoBuf.IExtensible
+  public partial class Res_GetMailStatus : global::ProtoBuf.IExtensible
   {
     public Res_GetMailStatus() {}
     
@@ -309,7 +327,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SetMailDelete : global::ProtoBuf.IExtensible
+  public partial class Res_SetMailDelete : global::ProtoBuf.IExtensible
   {
     public Res_SetMailDelete() {}
     
@@ -340,7 +358,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SetMailDeleteAll : global::ProtoBuf.IExtensible
+  public partial class Res_SetMailDeleteAll : global::ProtoBuf.IExtensible
   {
     public Res_SetMailDeleteAll() {}
     
@@ -370,7 +388,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SetMailOpen : global::ProtoBuf.IExtensible
+  public partial class Res_SetMailOpen : global::ProtoBuf.IExtensible
   {
     public Res_SetMailOpen() {}
     
@@ -485,7 +503,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SetMailOpenAll : global::ProtoBuf.IExtensible
+  public partial class Res_SetMailOpenAll : global::ProtoBuf.IExtensible
   {
     public Res_SetMailOpenAll() {}
     

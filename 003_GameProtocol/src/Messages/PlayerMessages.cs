@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class NCollectionData : global::ProtoBuf.IExtensible
+  public partial class NCollectionData : global::ProtoBuf.IExtensible
   {
     public NCollectionData() {}
     
@@ -26,7 +26,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_DecreaseReputationPoint : global::ProtoBuf.IExtensible
+  public partial class Req_DecreaseReputationPoint : global::ProtoBuf.IExtensible
   {
     public Req_DecreaseReputationPoint() {}
     
@@ -57,7 +57,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetExpertExpList : global::ProtoBuf.IExtensible
+  public partial class Req_GetExpertExpList : global::ProtoBuf.IExtensible
   {
     public Req_GetExpertExpList() {}
     
@@ -88,7 +88,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetFeverPoint : global::ProtoBuf.IExtensible
+  public partial class Req_GetFeverPoint : global::ProtoBuf.IExtensible
   {
     public Req_GetFeverPoint() {}
     
@@ -119,7 +119,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetLimitList : global::ProtoBuf.IExtensible
+  public partial class Req_GetLimitList : global::ProtoBuf.IExtensible
   {
     public Req_GetLimitList() {}
     
@@ -150,7 +150,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_DecreaseReputationPoint : global::ProtoBuf.IExtensible
+  public partial class Res_DecreaseReputationPoint : global::ProtoBuf.IExtensible
   {
     public Res_DecreaseReputationPoint() {}
     
@@ -174,7 +174,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_ExpandMap : global::ProtoBuf.IExtensible
+  public partial class Res_ExpandMap : global::ProtoBuf.IExtensible
   {
     public Res_ExpandMap() {}
     
@@ -212,7 +212,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetExpertExpList : global::ProtoBuf.IExtensible
+  public partial class Res_GetExpertExpList : global::ProtoBuf.IExtensible
   {
     public Res_GetExpertExpList() {}
     
@@ -230,13 +230,19 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private readonly global::System.Collections.Generic.List<NExpertExpData> _ExpertExpList = new global::System.Collections.Generic.List<NExpertExpData>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NExpertExpData> ExpertExpList
+    {
+      get { return _ExpertExpList; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetFeverPoint : global::ProtoBuf.IExtensible
+  public partial class Res_GetFeverPoint : global::ProtoBuf.IExtensible
   {
     public Res_GetFeverPoint() {}
     
@@ -254,13 +260,20 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private int _FeverPoint;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int FeverPoint
+    {
+      get { return _FeverPoint; }
+      set { _FeverPoint = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetLimitList : global::ProtoBuf.IExtensible
+  public partial class Res_GetLimitList : global::ProtoBuf.IExtensible
   {
     public Res_GetLimitList() {}
     
@@ -277,6 +290,12 @@ namespace GameProtocol
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
+    }
+    private readonly global::System.Collections.Generic.List<NLimitInfo> _LimitList = new global::System.Collections.Generic.List<NLimitInfo>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NLimitInfo> LimitList
+    {
+      get { return _LimitList; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

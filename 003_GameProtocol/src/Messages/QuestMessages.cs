@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class NSetQuestData : global::ProtoBuf.IExtensible
+  public partial class NSetQuestData : global::ProtoBuf.IExtensible
   {
     public NSetQuestData() {}
     
@@ -27,7 +27,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class QuestStateByNew : global::ProtoBuf.IExtensible
+  public partial class QuestStateByNew : global::ProtoBuf.IExtensible
   {
     public QuestStateByNew() {}
     
@@ -51,7 +51,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetRewardQuest : global::ProtoBuf.IExtensible
+  public partial class Req_GetRewardQuest : global::ProtoBuf.IExtensible
   {
     public Req_GetRewardQuest() {}
     
@@ -89,7 +89,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ImmediatelyCompleteQuest : global::ProtoBuf.IExtensible
+  public partial class Req_ImmediatelyCompleteQuest : global::ProtoBuf.IExtensible
   {
     public Req_ImmediatelyCompleteQuest() {}
     
@@ -141,7 +141,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SNSQuest : global::ProtoBuf.IExtensible
+  public partial class Req_SNSQuest : global::ProtoBuf.IExtensible
   {
     public Req_SNSQuest() {}
     
@@ -179,7 +179,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetQuestCompleteList : global::ProtoBuf.IExtensible
+  public partial class Res_GetQuestCompleteList : global::ProtoBuf.IExtensible
   {
     public Res_GetQuestCompleteList() {}
     
@@ -203,7 +203,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetQuestList : global::ProtoBuf.IExtensible
+  public partial class Res_GetQuestList : global::ProtoBuf.IExtensible
   {
     public Res_GetQuestList() {}
     
@@ -227,7 +227,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetRewardQuest : global::ProtoBuf.IExtensible
+  public partial class Res_GetRewardQuest : global::ProtoBuf.IExtensible
   {
     public Res_GetRewardQuest() {}
     
@@ -251,7 +251,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_ImmediatelyCompleteQuest : global::ProtoBuf.IExtensible
+  public partial class Res_ImmediatelyCompleteQuest : global::ProtoBuf.IExtensible
   {
     public Res_ImmediatelyCompleteQuest() {}
     
@@ -289,7 +289,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SNSQuest : global::ProtoBuf.IExtensible
+  public partial class Res_SNSQuest : global::ProtoBuf.IExtensible
   {
     public Res_SNSQuest() {}
     

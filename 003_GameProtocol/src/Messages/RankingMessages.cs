@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetRankingList : global::ProtoBuf.IExtensible
+  public partial class Res_GetRankingList : global::ProtoBuf.IExtensible
   {
     public Res_GetRankingList() {}
     
@@ -21,13 +21,19 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private readonly global::System.Collections.Generic.List<TRankingData> _RankingDataList = new global::System.Collections.Generic.List<TRankingData>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<TRankingData> RankingDataList
+    {
+      get { return _RankingDataList; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class TRankingDetailData : global::ProtoBuf.IExtensible
+  public partial class TRankingDetailData : global::ProtoBuf.IExtensible
   {
     public TRankingDetailData() {}
     

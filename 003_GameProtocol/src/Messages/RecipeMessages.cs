@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class Req_BuyRecipe : global::ProtoBuf.IExtensible
+  public partial class Req_BuyRecipe : global::ProtoBuf.IExtensible
   {
     public Req_BuyRecipe() {}
     
@@ -55,7 +55,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ExpandRecipeStoreSlot : global::ProtoBuf.IExtensible
+  public partial class Req_ExpandRecipeStoreSlot : global::ProtoBuf.IExtensible
   {
     public Req_ExpandRecipeStoreSlot() {}
     
@@ -100,7 +100,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GetRecipeList : global::ProtoBuf.IExtensible
+  public partial class Req_GetRecipeList : global::ProtoBuf.IExtensible
   {
     public Req_GetRecipeList() {}
     
@@ -131,7 +131,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SetProtectionRecipe : global::ProtoBuf.IExtensible
+  public partial class Req_SetProtectionRecipe : global::ProtoBuf.IExtensible
   {
     public Req_SetProtectionRecipe() {}
     
@@ -168,7 +168,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_UpdateRecipeLocation : global::ProtoBuf.IExtensible
+  public partial class Req_UpdateRecipeLocation : global::ProtoBuf.IExtensible
   {
     public Req_UpdateRecipeLocation() {}
     
@@ -205,7 +205,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_BuyRecipe : global::ProtoBuf.IExtensible
+  public partial class Res_BuyRecipe : global::ProtoBuf.IExtensible
   {
     public Res_BuyRecipe() {}
     
@@ -243,7 +243,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_ExpandRecipeStoreSlot : global::ProtoBuf.IExtensible
+  public partial class Res_ExpandRecipeStoreSlot : global::ProtoBuf.IExtensible
   {
     public Res_ExpandRecipeStoreSlot() {}
     
@@ -281,7 +281,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetBookmarkRecipeList : global::ProtoBuf.IExtensible
+  public partial class Res_GetBookmarkRecipeList : global::ProtoBuf.IExtensible
   {
     public Res_GetBookmarkRecipeList() {}
     
@@ -318,7 +318,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetRecipeCookPointList : global::ProtoBuf.IExtensible
+  public partial class Res_GetRecipeCookPointList : global::ProtoBuf.IExtensible
   {
     public Res_GetRecipeCookPointList() {}
     
@@ -336,13 +336,19 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private readonly global::System.Collections.Generic.List<NRecipeCookPointData> _RecipeCookPointList = new global::System.Collections.Generic.List<NRecipeCookPointData>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NRecipeCookPointData> RecipeCookPointList
+    {
+      get { return _RecipeCookPointList; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GetRecipeList : global::ProtoBuf.IExtensible
+  public partial class Res_GetRecipeList : global::ProtoBuf.IExtensible
   {
     public Res_GetRecipeList() {}
     
@@ -360,13 +366,19 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private readonly global::System.Collections.Generic.List<NRecipeInfo> _RecipeList = new global::System.Collections.Generic.List<NRecipeInfo>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NRecipeInfo> RecipeList
+    {
+      get { return _RecipeList; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SetProtectionRecipe : global::ProtoBuf.IExtensible
+  public partial class Res_SetProtectionRecipe : global::ProtoBuf.IExtensible
   {
     public Res_SetProtectionRecipe() {}
     
@@ -390,7 +402,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_UpdateRecipeLocation : global::ProtoBuf.IExtensible
+  public partial class Res_UpdateRecipeLocation : global::ProtoBuf.IExtensible
   {
     public Res_UpdateRecipeLocation() {}
     

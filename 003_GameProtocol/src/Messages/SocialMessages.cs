@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class NObbemexGuideInfo : global::ProtoBuf.IExtensible
+  public partial class NObbemexGuideInfo : global::ProtoBuf.IExtensible
   {
     public NObbemexGuideInfo() {}
     
@@ -47,7 +47,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class NRandomUserInfo : global::ProtoBuf.IExtensible
+  public partial class NRandomUserInfo : global::ProtoBuf.IExtensible
   {
     public NRandomUserInfo() {}
     
@@ -85,7 +85,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_VisitSocial : global::ProtoBuf.IExtensible
+  public partial class Res_VisitSocial : global::ProtoBuf.IExtensible
   {
     public Res_VisitSocial() {}
     
@@ -102,6 +102,171 @@ namespace GameProtocol
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
+    }
+    private int _SocialUserId;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int SocialUserId
+    {
+      get { return _SocialUserId; }
+      set { _SocialUserId = value; }
+    }
+    private int _SocialType;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int SocialType
+    {
+      get { return _SocialType; }
+      set { _SocialType = value; }
+    }
+    private string _Name;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string Name
+    {
+      get { return _Name; }
+      set { _Name = value; }
+    }
+    private int _Level;
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Level
+    {
+      get { return _Level; }
+      set { _Level = value; }
+    }
+    private int _Exp;
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Exp
+    {
+      get { return _Exp; }
+      set { _Exp = value; }
+    }
+    private int _Like;
+    [global::ProtoBuf.ProtoMember(8, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Like
+    {
+      get { return _Like; }
+      set { _Like = value; }
+    }
+    private int _GameOption;
+    [global::ProtoBuf.ProtoMember(9, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int GameOption
+    {
+      get { return _GameOption; }
+      set { _GameOption = value; }
+    }
+    private string _SecurityCode;
+    [global::ProtoBuf.ProtoMember(10, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string SecurityCode
+    {
+      get { return _SecurityCode; }
+      set { _SecurityCode = value; }
+    }
+    private string _UserComment;
+    [global::ProtoBuf.ProtoMember(11, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string UserComment
+    {
+      get { return _UserComment; }
+      set { _UserComment = value; }
+    }
+    private int _FeverPoint;
+    [global::ProtoBuf.ProtoMember(12, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int FeverPoint
+    {
+      get { return _FeverPoint; }
+      set { _FeverPoint = value; }
+    }
+    private float _GuestVisitSec;
+    [global::ProtoBuf.ProtoMember(13, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public float GuestVisitSec
+    {
+      get { return _GuestVisitSec; }
+      set { _GuestVisitSec = value; }
+    }
+    private int _RemainedEattingFoodCount;
+    [global::ProtoBuf.ProtoMember(14, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int RemainedEattingFoodCount
+    {
+      get { return _RemainedEattingFoodCount; }
+      set { _RemainedEattingFoodCount = value; }
+    }
+    private string _FriendToDelete;
+    [global::ProtoBuf.ProtoMember(15, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string FriendToDelete
+    {
+      get { return _FriendToDelete; }
+      set { _FriendToDelete = value; }
+    }
+    private readonly global::System.Collections.Generic.List<NMapInfo> _MapInfoList = new global::System.Collections.Generic.List<NMapInfo>();
+    [global::ProtoBuf.ProtoMember(16, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NMapInfo> MapInfoList
+    {
+      get { return _MapInfoList; }
+    }
+    private readonly global::System.Collections.Generic.List<NCOBJECT> _CobjectList = new global::System.Collections.Generic.List<NCOBJECT>();
+    [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NCOBJECT> CobjectList
+    {
+      get { return _CobjectList; }
+    }
+    private readonly global::System.Collections.Generic.List<NCharacterInfo> _CharacterList = new global::System.Collections.Generic.List<NCharacterInfo>();
+    [global::ProtoBuf.ProtoMember(18, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NCharacterInfo> CharacterList
+    {
+      get { return _CharacterList; }
+    }
+    private readonly global::System.Collections.Generic.List<NUserFoodInfo> _FoodList = new global::System.Collections.Generic.List<NUserFoodInfo>();
+    [global::ProtoBuf.ProtoMember(19, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NUserFoodInfo> FoodList
+    {
+      get { return _FoodList; }
+    }
+    private NWaiterInfo _WaiterInfo;
+    [global::ProtoBuf.ProtoMember(20, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public NWaiterInfo WaiterInfo
+    {
+      get { return _WaiterInfo; }
+      set { _WaiterInfo = value; }
+    }
+    private readonly global::System.Collections.Generic.List<NRankingData> _RankingDataList = new global::System.Collections.Generic.List<NRankingData>();
+    [global::ProtoBuf.ProtoMember(21, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NRankingData> RankingDataList
+    {
+      get { return _RankingDataList; }
+    }
+    private readonly global::System.Collections.Generic.List<NExpertExpData> _ExpertExpList = new global::System.Collections.Generic.List<NExpertExpData>();
+    [global::ProtoBuf.ProtoMember(22, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NExpertExpData> ExpertExpList
+    {
+      get { return _ExpertExpList; }
+    }
+    private readonly global::System.Collections.Generic.List<uint> _QuestByRecipeIdList = new global::System.Collections.Generic.List<uint>();
+    [global::ProtoBuf.ProtoMember(23, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public global::System.Collections.Generic.List<uint> QuestByRecipeIdList
+    {
+      get { return _QuestByRecipeIdList; }
+    }
+    private readonly global::System.Collections.Generic.List<uint> _QuestByRecipeCategoryList = new global::System.Collections.Generic.List<uint>();
+    [global::ProtoBuf.ProtoMember(24, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public global::System.Collections.Generic.List<uint> QuestByRecipeCategoryList
+    {
+      get { return _QuestByRecipeCategoryList; }
+    }
+    private readonly global::System.Collections.Generic.List<uint> _QuestByRecipeFoodCategoryList = new global::System.Collections.Generic.List<uint>();
+    [global::ProtoBuf.ProtoMember(25, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public global::System.Collections.Generic.List<uint> QuestByRecipeFoodCategoryList
+    {
+      get { return _QuestByRecipeFoodCategoryList; }
+    }
+    private readonly global::System.Collections.Generic.List<uint> _QuestByThemeIdList = new global::System.Collections.Generic.List<uint>();
+    [global::ProtoBuf.ProtoMember(26, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public global::System.Collections.Generic.List<uint> QuestByThemeIdList
+    {
+      get { return _QuestByThemeIdList; }
+    }
+    private bool _QuestByIsAllFood;
+    [global::ProtoBuf.ProtoMember(27, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public bool QuestByIsAllFood
+    {
+      get { return _QuestByIsAllFood; }
+      set { _QuestByIsAllFood = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -3,7 +3,7 @@
 namespace GameProtocol
 {
   [global::ProtoBuf.ProtoContract()]
-  public class NWaiterInfo : global::ProtoBuf.IExtensible
+  public partial class NWaiterInfo : global::ProtoBuf.IExtensible
   {
     public NWaiterInfo() {}
     
@@ -82,7 +82,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_BuyWaiter : global::ProtoBuf.IExtensible
+  public partial class Req_BuyWaiter : global::ProtoBuf.IExtensible
   {
     public Req_BuyWaiter() {}
     
@@ -134,7 +134,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_DisposeWaiter : global::ProtoBuf.IExtensible
+  public partial class Req_DisposeWaiter : global::ProtoBuf.IExtensible
   {
     public Req_DisposeWaiter() {}
     
@@ -179,7 +179,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ExpandWaiterSlot : global::ProtoBuf.IExtensible
+  public partial class Req_ExpandWaiterSlot : global::ProtoBuf.IExtensible
   {
     public Req_ExpandWaiterSlot() {}
     
@@ -224,7 +224,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_GiveFoodWaiter : global::ProtoBuf.IExtensible
+  public partial class Req_GiveFoodWaiter : global::ProtoBuf.IExtensible
   {
     public Req_GiveFoodWaiter() {}
     
@@ -276,7 +276,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_KeepWaiter : global::ProtoBuf.IExtensible
+  public partial class Req_KeepWaiter : global::ProtoBuf.IExtensible
   {
     public Req_KeepWaiter() {}
     
@@ -314,7 +314,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_ResetWaiterFoodCount : global::ProtoBuf.IExtensible
+  public partial class Req_ResetWaiterFoodCount : global::ProtoBuf.IExtensible
   {
     public Req_ResetWaiterFoodCount() {}
     
@@ -359,7 +359,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_SaleWaiter : global::ProtoBuf.IExtensible
+  public partial class Req_SaleWaiter : global::ProtoBuf.IExtensible
   {
     public Req_SaleWaiter() {}
     
@@ -411,7 +411,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_UpdateWaiterName : global::ProtoBuf.IExtensible
+  public partial class Req_UpdateWaiterName : global::ProtoBuf.IExtensible
   {
     public Req_UpdateWaiterName() {}
     
@@ -436,13 +436,27 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private ulong _CharacterUniqueId;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public ulong CharacterUniqueId
+    {
+      get { return _CharacterUniqueId; }
+      set { _CharacterUniqueId = value; }
+    }
+    private string _Name;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string Name
+    {
+      get { return _Name; }
+      set { _Name = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Req_WaiterList : global::ProtoBuf.IExtensible
+  public partial class Req_WaiterList : global::ProtoBuf.IExtensible
   {
     public Req_WaiterList() {}
     
@@ -473,7 +487,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_BuyWaiter : global::ProtoBuf.IExtensible
+  public partial class Res_BuyWaiter : global::ProtoBuf.IExtensible
   {
     public Res_BuyWaiter() {}
     
@@ -491,13 +505,33 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private ulong _CharacterUniqueId;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public ulong CharacterUniqueId
+    {
+      get { return _CharacterUniqueId; }
+      set { _CharacterUniqueId = value; }
+    }
+    private NTotalGoods _TotalGoods;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public NTotalGoods TotalGoods
+    {
+      get { return _TotalGoods; }
+      set { _TotalGoods = value; }
+    }
+    private readonly global::System.Collections.Generic.List<NWaiterSkillInfo> _SkillList = new global::System.Collections.Generic.List<NWaiterSkillInfo>();
+    [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NWaiterSkillInfo> SkillList
+    {
+      get { return _SkillList; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_DisposeWaiter : global::ProtoBuf.IExtensible
+  public partial class Res_DisposeWaiter : global::ProtoBuf.IExtensible
   {
     public Res_DisposeWaiter() {}
     
@@ -535,7 +569,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_ExpandWaiterSlot : global::ProtoBuf.IExtensible
+  public partial class Res_ExpandWaiterSlot : global::ProtoBuf.IExtensible
   {
     public Res_ExpandWaiterSlot() {}
     
@@ -573,7 +607,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_GiveFoodWaiter : global::ProtoBuf.IExtensible
+  public partial class Res_GiveFoodWaiter : global::ProtoBuf.IExtensible
   {
     public Res_GiveFoodWaiter() {}
     
@@ -638,7 +672,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_KeepWaiter : global::ProtoBuf.IExtensible
+  public partial class Res_KeepWaiter : global::ProtoBuf.IExtensible
   {
     public Res_KeepWaiter() {}
     
@@ -669,7 +703,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_ResetWaiterFoodCount : global::ProtoBuf.IExtensible
+  public partial class Res_ResetWaiterFoodCount : global::ProtoBuf.IExtensible
   {
     public Res_ResetWaiterFoodCount() {}
     
@@ -687,13 +721,27 @@ namespace GameProtocol
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
     }
+    private NTotalGoods _TotalGoods;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public NTotalGoods TotalGoods
+    {
+      get { return _TotalGoods; }
+      set { _TotalGoods = value; }
+    }
+    private int _RemainedWaiterFoodCount;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int RemainedWaiterFoodCount
+    {
+      get { return _RemainedWaiterFoodCount; }
+      set { _RemainedWaiterFoodCount = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_SaleWaiter : global::ProtoBuf.IExtensible
+  public partial class Res_SaleWaiter : global::ProtoBuf.IExtensible
   {
     public Res_SaleWaiter() {}
     
@@ -731,7 +779,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_UpdateWaiterName : global::ProtoBuf.IExtensible
+  public partial class Res_UpdateWaiterName : global::ProtoBuf.IExtensible
   {
     public Res_UpdateWaiterName() {}
     
@@ -755,7 +803,7 @@ namespace GameProtocol
   }
 
   [global::ProtoBuf.ProtoContract()]
-  public class Res_WaiterList : global::ProtoBuf.IExtensible
+  public partial class Res_WaiterList : global::ProtoBuf.IExtensible
   {
     public Res_WaiterList() {}
     
@@ -772,6 +820,26 @@ namespace GameProtocol
     {
       get { return _ProtocolSeq; }
       set { _ProtocolSeq = value; }
+    }
+    private readonly global::System.Collections.Generic.List<NWaiterInfo> _WaiterInfoList = new global::System.Collections.Generic.List<NWaiterInfo>();
+    [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NWaiterInfo> WaiterInfoList
+    {
+      get { return _WaiterInfoList; }
+    }
+    private string _SocialUserName;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string SocialUserName
+    {
+      get { return _SocialUserName; }
+      set { _SocialUserName = value; }
+    }
+    private int _SocialLevel;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int SocialLevel
+    {
+      get { return _SocialLevel; }
+      set { _SocialLevel = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
