@@ -160,7 +160,7 @@ namespace UnityEngine
 		}
 
 		// ---- Instantiate ----
-		internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation, string cloneName = null)
 		{
 			if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject srcGo = original as GameObject;
@@ -181,7 +181,7 @@ namespace UnityEngine
 			try
 			{
 				root = CloneTree(srcGo.m_Transform, null, map, pairs);
-				root.name = srcGo.name + "(Clone)";
+				root.name = cloneName ?? srcGo.name + "(Clone)";
 				foreach (var p in pairs) CopyFields(p.Key, p.Value, map, 0);
 				if (parent != null)
 				{

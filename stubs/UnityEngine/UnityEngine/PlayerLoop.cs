@@ -12,6 +12,8 @@
 //   PlayerLoop.RunFrames(n);                      run n frames (stops early after Application.Quit)
 //   PlayerLoop.RunUntil(() => cond, maxFrames);   run frames until cond is true; returns frames run
 //   PlayerLoop.FrameEnded += () => ...;           called at the end of every frame
+//   PlayerLoop.Spawn<T>("Name") / Spawn("TypeName")   for scene builders: a scene object made as from a prefab
+//                                                 carrying T, its serialized references wired to blank objects
 //   Application.isQuitting / PlayerLoop.QuitRequested   set by Application.Quit()
 // A frame: time advances; pending scene loads; Start of new behaviours; FixedUpdate (per Time.fixedDeltaTime); Update; Invoke;
 // coroutines (null, WaitForSeconds, async operations); LateUpdate; WaitForEndOfFrame; Destroy() queue.
@@ -37,6 +39,19 @@ namespace UnityEngine
 		static readonly List<List<MonoBehaviour>> s_DeferStack = new List<List<MonoBehaviour>>();
 		static bool s_InFrame;
 		static float s_FixedAccumulator;
+
+		/// <summary>A scene object built as from a prefab carrying component T (serialized references filled with blank objects).</summary>
+		public static T Spawn<T>(string name = null) where T : Component
+		{
+			return (T)(object)Spawn(typeof(T), name).GetComponent(typeof(T));
+		}
+		/// <summary>A scene object built as from a prefab carrying the component of that type name (a blank object when no type has it).</summary>
+		public static GameObject Spawn(string typeName) { return Spawn(Placeholders.ComponentTypeByName(typeName), typeName); }
+		static GameObject Spawn(Type type, string name)
+		{
+			GameObject prefab = Placeholders.Prefab(name ?? type.Name, type);
+			return (GameObject)Placeholders.Clone(prefab, null, false, null, null, prefab.name);
+		}
 
 		public static void RunFrames(int frames)
 		{
