@@ -11,6 +11,11 @@ namespace UnityEngine
 	{
 		public delegate void WillRenderCanvases();
 		public static event WillRenderCanvases willRenderCanvases;
+		internal static void RaiseWillRender()
+		{
+			if (willRenderCanvases == null) return;
+			try { willRenderCanvases(); } catch (System.Exception e) { Debug.LogException(e); }
+		}
 
 		public RenderMode renderMode { get; set; }
 		public Camera worldCamera { get; set; }

@@ -26,7 +26,7 @@ namespace UnityEngine
 			if (o == null && other != null && !(other is Object)) return false;
 			return this == o;
 		}
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+		public override string ToString() { return m_Destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
 
 		internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
 

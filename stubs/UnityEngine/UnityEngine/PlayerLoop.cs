@@ -97,6 +97,7 @@ namespace UnityEngine
 				Invokes.Run();
 				Coroutines.Run(false);
 				foreach (MonoBehaviour mb in all) if (mb.m_Started && mb.isActiveAndEnabled) LifeCycle.Call(mb, "LateUpdate");
+				Canvas.RaiseWillRender();
 				Coroutines.Run(true);
 				ProcessDestroyQueue();
 			}
@@ -320,7 +321,13 @@ namespace UnityEngine
 				if (e.rate > 0f) e.due += e.rate;
 				else if (e.rate == 0f) e.due = now;
 				else e.dead = true;
-				if (e.mb.m_GameObject.activeInHierarchy || e.rate < 0f) LifeCycle.Call(e.mb, e.name);
+				if (!e.mb.m_GameObject.activeInHierarchy && e.rate >= 0f) continue;
+				if (LifeCycle.FindMethod(e.mb.GetType(), e.name, false) == null)
+				{
+					Debug.LogError("Trying to Invoke method: " + e.mb.GetType().Name + "." + e.name + " couldn't be called.");
+					continue;
+				}
+				LifeCycle.Call(e.mb, e.name);
 			}
 			s_List.RemoveAll(e => e.dead);
 		}
