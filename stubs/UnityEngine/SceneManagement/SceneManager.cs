@@ -57,8 +57,14 @@ namespace UnityEngine.SceneManagement
 		public static event UnityEngine.Events.UnityAction<Scene> sceneUnloaded;
 		public static event UnityEngine.Events.UnityAction<Scene, Scene> activeSceneChanged;
 
-		static SceneManager()
+		static SceneManager() { Reset(); }
+
+		internal static void Reset()
 		{
+			s_Scenes.Clear();
+			s_Pending.Clear();
+			s_DontDestroy = 0;
+			s_Creation = 0;
 			SceneData first = NewScene("Untitled", -1);
 			s_Active = first.handle;
 		}

@@ -85,6 +85,8 @@ namespace UnityEngine
 			return c;
 		}
 
+		internal static void Clear() { foreach (Coroutine c in s_Running) Finish(c); s_Running.Clear(); }
+
 		internal static void Stop(MonoBehaviour owner, IEnumerator routine)
 		{
 			foreach (Coroutine c in s_Running) if (ReferenceEquals(c.m_Owner, owner) && ReferenceEquals(c.m_Root, routine)) Finish(c);

@@ -15,6 +15,7 @@
 //   PlayerLoop.Spawn<T>("Name") / Spawn("TypeName")   for scene builders: a scene object made as from a prefab
 //                                                 carrying T, its serialized references wired to blank objects
 //   Application.isQuitting / PlayerLoop.QuitRequested   set by Application.Quit()
+//   PlayerLoop.Reset();                           destroy every object, clear scenes, coroutines, invokes and time (between runs in one process)
 // A frame: time advances; pending scene loads; Start of new behaviours; FixedUpdate (per Time.fixedDeltaTime); Update; Invoke;
 // coroutines (null, WaitForSeconds, async operations); LateUpdate; WaitForEndOfFrame; Destroy() queue.
 using System;
@@ -51,6 +52,22 @@ namespace UnityEngine
 		{
 			GameObject prefab = Placeholders.Prefab(name ?? type.Name, type);
 			return (GameObject)Placeholders.Clone(prefab, null, false, null, null, prefab.name);
+		}
+
+		/// <summary>A fresh world: every object destroyed (OnDisable/OnDestroy run), scenes, coroutines, invokes, time and quit state cleared. Scene builders stay registered.</summary>
+		public static void Reset()
+		{
+			foreach (GameObject go in GameObject.AllSceneObjects())
+				if (!go.m_Destroyed && go.m_Transform.m_Parent == null) go.DestroyNow();
+			s_Behaviours.Clear();
+			s_DestroyQueue.Clear();
+			s_DeferStack.Clear();
+			s_FixedAccumulator = 0f;
+			Coroutines.Clear();
+			Invokes.Clear();
+			SceneManagement.SceneManager.Reset();
+			Time.Reset();
+			QuitRequested = false;
 		}
 
 		public static void RunFrames(int frames)
@@ -307,6 +324,7 @@ namespace UnityEngine
 			foreach (Entry e in s_List) if (ReferenceEquals(e.mb, mb) && (name == null || e.name == name)) e.dead = true;
 			s_List.RemoveAll(e => e.dead);
 		}
+		internal static void Clear() { s_List.Clear(); }
 		internal static bool IsInvoking(MonoBehaviour mb, string name)
 		{
 			return s_List.Exists(e => !e.dead && ReferenceEquals(e.mb, mb) && (name == null || e.name == name));

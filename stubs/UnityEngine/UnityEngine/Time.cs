@@ -33,6 +33,11 @@ namespace UnityEngine
 			deltaTime = step * s_TimeScale;
 			time += deltaTime;
 		}
+		internal static void Reset()
+		{
+			time = 0f; unscaledTime = 0f; frameCount = 0; s_TimeScale = 1f; s_LevelLoadTime = 0f;
+			deltaTime = PlayerLoop.FrameStep; unscaledDeltaTime = PlayerLoop.FrameStep;
+		}
 		internal static void LevelLoaded() { s_LevelLoadTime = time; }
 	}
 }
