@@ -8,12 +8,11 @@ namespace UniRx
 	public static class ObservableWWW
 	{
 		// Sends the finished WWW and ends; a WWW with an error ends the stream with that error.
-		// The client passes no headers and no progress.
 		public static IObservable<WWW> CustomGetWWW(string url, Dictionary<string, string> headers, IProgress<float> progress)
 		{
 			return new AnonymousObservable<WWW>(o =>
 			{
-				var www = new WWW(url);
+				var www = headers == null ? new WWW(url) : new WWW(url, null, headers);
 				return MainThreadDispatcher.EveryUpdate(() =>
 				{
 					if (!www.isDone)
