@@ -1,8 +1,8 @@
-// Stands in for the namespace AppsFlyerSDK, which two files import while calling the global AppsFlyer: a namespace
-// needs one type to be imported.
+// Stands in for the namespace AppsFlyerSDK, which two files import while calling the global AppsFlyer: the client uses
+// no type of it, and a namespace needs one type.
 namespace AppsFlyerSDK
 {
-	public interface IAppsFlyerConversionData
+	internal static class NamespaceAnchor
 	{
 	}
 }

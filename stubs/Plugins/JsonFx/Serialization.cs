@@ -1,15 +1,15 @@
-// Stands in for the namespaces JsonFx.Serialization and JsonFx.Serialization.Resolvers, which JsonEmojiTable
-// imports without using any of their types: a namespace needs one type to be imported.
+// Stands in for the namespaces JsonFx.Serialization and JsonFx.Serialization.Resolvers, which JsonEmojiTable imports
+// without using any of their types: a namespace needs one type.
 namespace JsonFx.Serialization
 {
-	public sealed class DataReaderSettings
+	internal static class NamespaceAnchor
 	{
 	}
 }
 
 namespace JsonFx.Serialization.Resolvers
 {
-	public sealed class ConventionResolverStrategy
+	internal static class NamespaceAnchor
 	{
 	}
 }
