@@ -118,7 +118,7 @@ public partial class CKUserData : CKBaseData
     public ChefInventory m_pTownChefInven = new ChefInventory();
     public SynthesisInvenModel m_pSynthesisInven = new SynthesisInvenModel();
 
-    public List<Cook2.RankingData> m_pRankingData = new List<RankingData>();
+    public List<RankingData> m_pRankingData = new List<RankingData>();
     public Dictionary<ulong, Cook2.RankingPecoriData> m_pRankingPecoriData = new Dictionary<ulong, Cook2.RankingPecoriData>();
     public Dictionary<Cook2.PecoriWords, bool> m_pPecoriWordsShow = new Dictionary<Cook2.PecoriWords, bool>();
     public Dictionary<Cook2.PecoriWords, uint> m_pPecoriWordsString = new Dictionary<Cook2.PecoriWords, uint>();

@@ -1,0 +1,106 @@
+using System;
+using UnityEngine.Events;
+
+//==================================================================================================
+// comment	: 서버 시간(ServerTime) 기준 남은 시간 타이머. 가진 쪽이 Update 를 부르면 시작/초/분/완료 이벤트
+//==================================================================================================
+public class Timer
+{
+	public class TimerEvent : UnityEvent<Timer>
+	{
+	}
+
+	public TimerEvent onStart = new TimerEvent();
+	public TimerEvent onSecondChanged = new TimerEvent();
+	public TimerEvent onMinuteChanged = new TimerEvent();
+	public TimerEvent onComplete = new TimerEvent();
+
+	public int remainedDay { get; private set; }
+	public int remainedHour { get; private set; }
+	public int remainedMinute { get; private set; }
+	public int remainedSecond { get; private set; }
+	public int remainedTotalSecond { get; private set; }
+
+	private long m_lStartTicks = 0;
+	private long m_lEndTicks = 0;
+	private bool m_bRunning = false;
+	private bool m_bStarted = false;
+
+	public bool IsRunning { get { return m_bRunning; } }
+
+	// 지금부터 _endTicks 까지
+	public void Start(long _endTicks)
+	{
+		Start(ServerTime.Now.Ticks, _endTicks);
+	}
+
+	// _startTicks 가 되면 onStart, _endTicks 가 되면 onComplete
+	public void Start(long _startTicks, long _endTicks)
+	{
+		m_lStartTicks = _startTicks;
+		m_lEndTicks = _endTicks;
+		m_bRunning = true;
+		m_bStarted = false;
+		Update(0f);
+	}
+
+	public void Stop()
+	{
+		m_bRunning = false;
+		m_bStarted = false;
+	}
+
+	// 남은 시간을 0 으로 하고 완료 이벤트
+	public void Complete()
+	{
+		m_bRunning = false;
+		m_bStarted = false;
+		SetRemained(0);
+		onComplete.Invoke(this);
+	}
+
+	public void Update(float _deltaTime)
+	{
+		if (!m_bRunning)
+			return;
+
+		long now = ServerTime.Now.Ticks;
+		if (!m_bStarted)
+		{
+			if (now < m_lStartTicks)
+				return;
+
+			m_bStarted = true;
+			onStart.Invoke(this);
+			if (!m_bRunning)
+				return;
+		}
+
+		long remainTicks = m_lEndTicks - now;
+		if (remainTicks <= 0)
+		{
+			Complete();
+			return;
+		}
+
+		long totalSecond = (remainTicks + System.TimeSpan.TicksPerSecond - 1) / System.TimeSpan.TicksPerSecond;
+		int total = (int)Math.Min(totalSecond, int.MaxValue);
+		if (total == remainedTotalSecond)
+			return;
+
+		int prevMinute = remainedTotalSecond / 60;
+		SetRemained(total);
+		onSecondChanged.Invoke(this);
+		if (prevMinute != total / 60)
+			onMinuteChanged.Invoke(this);
+	}
+
+	private void SetRemained(int _totalSecond)
+	{
+		remainedTotalSecond = _totalSecond;
+		remainedDay = _totalSecond / 86400;
+		remainedHour = (_totalSecond / 3600) % 24;
+		remainedMinute = (_totalSecond / 60) % 60;
+		remainedSecond = _totalSecond % 60;
+	}
+}
