@@ -52,7 +52,7 @@ namespace Cook2.Town
             return (CShopMenuTabType)m_tableData.MenuTab;
         }
 
-        public Cook2Network.UnitType GetItemType()
+        public Cook2.UnitType GetItemType()
         {
             return m_tableData.UnitType;
         }

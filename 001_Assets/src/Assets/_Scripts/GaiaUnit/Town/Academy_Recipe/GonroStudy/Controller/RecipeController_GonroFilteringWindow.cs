@@ -111,12 +111,12 @@ namespace Cook2.Town
         {
             if (Single.UIGlobal.IsExitPanelOpened()) return;
 
-            if (Single.User.GetRecipeShowType() == Cook2Network.CRecipeShowType.Normal)
+            if (Single.User.GetRecipeShowType() == Cook2.CRecipeShowType.Normal)
             {
                 RecipePanel.bFoodCategoryAll_Gonro = !RecipePanel.bFoodCategoryAll_Gonro;
                 this.view.categorySelectAll = RecipePanel.bFoodCategoryAll_Gonro;
             }
-            else if(Single.User.GetRecipeShowType() == Cook2Network.CRecipeShowType.GurumeHunter)
+            else if(Single.User.GetRecipeShowType() == Cook2.CRecipeShowType.GurumeHunter)
             {
                 RecipePanel.bFoodCategoryAll_Challenge = !RecipePanel.bFoodCategoryAll_Challenge;
                 this.view.categorySelectAll = RecipePanel.bFoodCategoryAll_Challenge;
@@ -134,12 +134,12 @@ namespace Cook2.Town
             if (Single.UIGlobal.IsExitPanelOpened())
                 return;
 
-            if (Single.User.GetRecipeShowType() == Cook2Network.CRecipeShowType.Normal)
+            if (Single.User.GetRecipeShowType() == Cook2.CRecipeShowType.Normal)
             {
                 RecipePanel.bThemeCategoryAll_Gonro = !RecipePanel.bThemeCategoryAll_Gonro;
                 this.view.themeSelectAll = RecipePanel.bThemeCategoryAll_Gonro;
             }
-            else if (Single.User.GetRecipeShowType() == Cook2Network.CRecipeShowType.GurumeHunter)
+            else if (Single.User.GetRecipeShowType() == Cook2.CRecipeShowType.GurumeHunter)
             {
                 RecipePanel.bThemeCategoryAll_Challenge = !RecipePanel.bThemeCategoryAll_Challenge;
                 this.view.themeSelectAll = RecipePanel.bThemeCategoryAll_Challenge;
@@ -267,11 +267,11 @@ namespace Cook2.Town
         /// </summary>
         public void SetCategoryButtonText()
         {
-            if (Single.User.GetRecipeShowType() == Cook2Network.CRecipeShowType.Normal)
+            if (Single.User.GetRecipeShowType() == Cook2.CRecipeShowType.Normal)
             {
                 this.view.categorySelectAll = RecipePanel.bFoodCategoryAll_Gonro;
             }
-            else if (Single.User.GetRecipeShowType() == Cook2Network.CRecipeShowType.GurumeHunter)
+            else if (Single.User.GetRecipeShowType() == Cook2.CRecipeShowType.GurumeHunter)
             {
                 this.view.categorySelectAll = RecipePanel.bFoodCategoryAll_Challenge;
             }
@@ -288,11 +288,11 @@ namespace Cook2.Town
         /// </summary>
         public void SetThemeButtonText()
         {
-            if (Single.User.GetRecipeShowType() == Cook2Network.CRecipeShowType.Normal)
+            if (Single.User.GetRecipeShowType() == Cook2.CRecipeShowType.Normal)
             {
                 this.view.themeSelectAll = RecipePanel.bThemeCategoryAll_Gonro;
             }
-            else if (Single.User.GetRecipeShowType() == Cook2Network.CRecipeShowType.GurumeHunter)
+            else if (Single.User.GetRecipeShowType() == Cook2.CRecipeShowType.GurumeHunter)
             {
                 this.view.themeSelectAll = RecipePanel.bThemeCategoryAll_Challenge;
             }
