@@ -48,7 +48,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToGetMaterialList != null)
                         m_pCallBackToGetMaterialList(resData);
@@ -106,7 +106,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToSetMaxMaterialInventoryUpgrade != null)
                         m_pCallBackToSetMaxMaterialInventoryUpgrade(resData);
@@ -165,7 +165,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToSetSaleMaterial != null)
                         m_pCallBackToSetSaleMaterial(resData);
@@ -223,7 +223,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToGetBookmarkRecipeList != null)
                         m_pCallBackToGetBookmarkRecipeList(resData);
@@ -278,7 +278,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToSetSynthesisRecipeLevelUp != null)
                         m_pCallBackToSetSynthesisRecipeLevelUp(resData);
@@ -333,7 +333,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToIncreaseStorageRecipe != null)
                         m_pCallBackToIncreaseStorageRecipe(resData);
@@ -387,7 +387,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToGetSynthesisEffectList != null)
                         m_pCallBackToGetSynthesisEffectList(resData);
@@ -444,7 +444,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToSetSynthesisRecipeCreate != null)
                         m_pCallBackToSetSynthesisRecipeCreate(resData, m_pWindowToSetSynthesisRecipeCreate);
@@ -499,7 +499,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToSetSynthesisRecipeUpgrade != null)
                         m_pCallBackToSetSynthesisRecipeUpgrade(resData);
@@ -556,7 +556,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToGetCobjectList != null)
                         m_pCallBackToGetCobjectList(resData);
@@ -611,7 +611,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToGetDisposeCobjectList != null)
                         m_pCallBackToGetDisposeCobjectList(resData);
@@ -674,7 +674,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToBuyRecipe != null)
                         m_pCallBackToBuyRecipe(resData);
@@ -728,7 +728,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
         switch (resData.Result)
         {
-            case (int)NetworkError.NEFAIL_NO_ERROR:
+            case (int)global::NetworkError.NEFAIL_NO_ERROR:
                 {
                     if (m_pCallBackToBuyShopItem != null)
                         m_pCallBackToBuyShopItem(resData);

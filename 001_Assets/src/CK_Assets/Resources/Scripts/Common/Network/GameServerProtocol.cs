@@ -1,0 +1,7 @@
+/// <summary>
+/// 통신 이벤트 이름 (BaseEvent 의 이름과 같은 문자열)
+/// </summary>
+public static class GameServerProtocol
+{
+	public const string EVENT_COMMON_WEB_SEND = BaseEvent.COMMON_WEB_SEND;
+}
