@@ -189,6 +189,7 @@ namespace Cook2
 		RestaurantWorking,
 		Planting,
 		Complete,
+		Ready = None,	// 다른 판의 이름 (일하지 않는 요리사)
 	}
 
 	/// <summary>
@@ -308,6 +309,7 @@ namespace Cook2
 		OK = 0,
 		LimitLevel,	// レベルが足りていない
 		LimitDate,	// まだ期間外
+		Success = OK, Possible = OK, Normal = OK, Enable = OK, Available = OK, PASS = OK,	// 다른 판의 이름 (열림)
 	}
 
 	/// <summary>
