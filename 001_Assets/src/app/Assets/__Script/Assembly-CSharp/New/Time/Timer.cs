@@ -10,6 +10,16 @@ public class Timer
 	{
 	}
 
+	public enum State
+	{
+		STOP,		// 멈춤 (시작 전)
+		READY,		// 시작 시각을 기다리는 중
+		RUNNING,	// 도는 중
+		COMPLETE,	// 끝남
+	}
+
+	public State state { get; private set; }
+
 	public TimerEvent onStart = new TimerEvent();
 	public TimerEvent onSecondChanged = new TimerEvent();
 	public TimerEvent onMinuteChanged = new TimerEvent();
@@ -23,10 +33,6 @@ public class Timer
 
 	private long m_lStartTicks = 0;
 	private long m_lEndTicks = 0;
-	private bool m_bRunning = false;
-	private bool m_bStarted = false;
-
-	public bool IsRunning { get { return m_bRunning; } }
 
 	// 지금부터 _endTicks 까지
 	public void Start(long _endTicks)
@@ -39,40 +45,37 @@ public class Timer
 	{
 		m_lStartTicks = _startTicks;
 		m_lEndTicks = _endTicks;
-		m_bRunning = true;
-		m_bStarted = false;
+		state = State.READY;
 		Update(0f);
 	}
 
 	public void Stop()
 	{
-		m_bRunning = false;
-		m_bStarted = false;
+		state = State.STOP;
 	}
 
 	// 남은 시간을 0 으로 하고 완료 이벤트
 	public void Complete()
 	{
-		m_bRunning = false;
-		m_bStarted = false;
+		state = State.COMPLETE;
 		SetRemained(0);
 		onComplete.Invoke(this);
 	}
 
 	public void Update(float _deltaTime)
 	{
-		if (!m_bRunning)
+		if (state != State.READY && state != State.RUNNING)
 			return;
 
 		long now = ServerTime.Now.Ticks;
-		if (!m_bStarted)
+		if (state == State.READY)
 		{
 			if (now < m_lStartTicks)
 				return;
 
-			m_bStarted = true;
+			state = State.RUNNING;
 			onStart.Invoke(this);
-			if (!m_bRunning)
+			if (state != State.RUNNING)
 				return;
 		}
 

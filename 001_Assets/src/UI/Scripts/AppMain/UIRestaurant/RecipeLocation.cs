@@ -1,0 +1,12 @@
+namespace Cook2
+{
+	/// <summary>
+	/// 레시피 보관 위치 (RecipeStoragePanel 의 ContainerToggleGroup 순서)
+	/// </summary>
+	public enum RecipeLocation
+	{
+		Inventory = 0,
+		Store = 1,
+		UserRecipe = 2,
+	}
+}
