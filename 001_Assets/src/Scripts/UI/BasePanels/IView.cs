@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Cook2.MVC
 {
 	//==============================================
@@ -14,6 +16,23 @@ namespace Cook2.MVC
 		{
 			get { return m_pModel; }
 			set { m_pModel = value; }
+		}
+
+		public RectTransform rectTransform
+		{
+			get { return transform as RectTransform; }
+		}
+
+		public Vector3 localPosition
+		{
+			get { return transform.localPosition; }
+			set { transform.localPosition = value; }
+		}
+
+		public Vector3 localScale
+		{
+			get { return transform.localScale; }
+			set { transform.localScale = value; }
 		}
 
 		public void Initialize()
