@@ -62,7 +62,7 @@ public class CKDataManager : CKSingleton<CKDataManager>
     /// <param name="eType">이동할 씬</param>
     /// <param name="pComplete">모두 끝났을 때 (CKLoadEvent)</param>
     /// <param name="pPrograss">항목이 끝날 때마다 (CKLoadEvent)</param>
-    /// <param name="pError">실패했을 때 (CKLoadEvent.m_eErrorCode), 로딩은 멈춘다</param>
+    /// <param name="pError">실패했을 때 (CKLoadEvent.m_eErrorCode), 통신 실패면 로딩은 멈춘다</param>
     public void Load(eSceneType eType, EventHandler pComplete, EventHandler pPrograss, EventHandler pError)
     {
         List<CKLoader.Item> pItemList = new List<CKLoader.Item>();
@@ -104,12 +104,10 @@ public class CKDataManager : CKSingleton<CKDataManager>
 
     public bool IsLoadDone(eDataType eType)
     {
-        return Loader.IsLoadDone(eType);
-    }
+        if (eDataType.LocalTable == eType && TableData.IsAllLoad())
+            return true;
 
-    public bool IsLoading()
-    {
-        return null != m_pLoadRoutine;
+        return Loader.IsLoadDone(eType);
     }
 
     private void StartLoad(List<CKLoader.Item> pItemList, bool bPatch, EventHandler pComplete, EventHandler pPrograss, EventHandler pError)
@@ -154,12 +152,17 @@ public class CKDataManager : CKSingleton<CKDataManager>
             if (false == pResult.IsSuccess)
             {
                 Debug.LogWarningFormat("Load Error : {0} ({1}) {2}", pItem.m_pLoadData.m_strName, pResult.m_eErrorCode, pResult.m_strError);
-                m_pLoadRoutine = null;
+
+                // 통신 실패는 로딩을 멈춘다 (받는 쪽이 다시 Load), 로컬 파일 실패는 알리고 계속
+                bool bStop = eLoadErrorCode.Common_WWW == pResult.m_eErrorCode;
+                if (bStop)
+                    m_pLoadRoutine = null;
 
                 if (null != pError)
                     pError(this, Loader.CreateEvent(pItem.m_pLoadData.m_strName, pResult.m_eErrorCode));
 
-                yield break;
+                if (bStop)
+                    yield break;
             }
 
             Loader.Done(pItem);
