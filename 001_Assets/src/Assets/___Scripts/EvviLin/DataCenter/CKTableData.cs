@@ -438,6 +438,7 @@ public class CKTableData : CKBaseData
 
 	// 농장
 	public MaterialData GetMaterialData(uint iKey)			{ return m_pMaterialInfo.GetInfo(iKey); }
+	public MaterialData GetMaterialData(int iKey)			{ return m_pMaterialInfo.GetInfo((uint)iKey); }
 	public ToolData GetToolData(uint iKey)					{ return m_pToolInfo.GetInfo(iKey); }
 	public List<ToolData> GetToolDataList()					{ return m_pToolInfo.GetContainer().Values.ToList(); }
 	public ToolStoreData GetToolStoreData(uint iKey)		{ return m_pToolStoreInfo.GetInfo(iKey); }
