@@ -228,7 +228,12 @@ public class CKTableData : CKBaseData
 
 		pTable.Initialize();
 		if (false == pTable.LoadBytes(pTable.GetByteFileName()))
+		{
+			if (null == Resources.Load<TextAsset>(CKBaseTable.TABLE_PATH + pTable.GetFileName())
+				&& null == Resources.Load<TextAsset>(CKBaseTable.TABLE_PATH + pTable.GetByteFileName()))
+				return new CKLoadEndInfo(pInfo, eLoadErrorCode.Common_NotFound, "no file " + pInfo.m_strName);
 			return new CKLoadEndInfo(pInfo, eLoadErrorCode.Common_Parse, "load failed " + pInfo.m_strName);
+		}
 
 		m_setLoaded.Add(pInfo.m_strName);
 		return new CKLoadEndInfo(pInfo);
