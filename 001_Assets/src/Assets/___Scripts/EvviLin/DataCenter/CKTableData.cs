@@ -228,7 +228,12 @@ public class CKTableData : CKBaseData
 
 		pTable.Initialize();
 		if (false == pTable.LoadBytes(pTable.GetByteFileName()))
+		{
+			if (null == Resources.Load<TextAsset>(CKBaseTable.TABLE_PATH + pTable.GetFileName())
+				&& null == Resources.Load<TextAsset>(CKBaseTable.TABLE_PATH + pTable.GetByteFileName()))
+				return new CKLoadEndInfo(pInfo, eLoadErrorCode.Common_NotFound, "no file " + pInfo.m_strName);
 			return new CKLoadEndInfo(pInfo, eLoadErrorCode.Common_Parse, "load failed " + pInfo.m_strName);
+		}
 
 		m_setLoaded.Add(pInfo.m_strName);
 		return new CKLoadEndInfo(pInfo);
@@ -438,6 +443,7 @@ public class CKTableData : CKBaseData
 
 	// 농장
 	public MaterialData GetMaterialData(uint iKey)			{ return m_pMaterialInfo.GetInfo(iKey); }
+	public MaterialData GetMaterialData(int iKey)			{ return m_pMaterialInfo.GetInfo((uint)iKey); }
 	public ToolData GetToolData(uint iKey)					{ return m_pToolInfo.GetInfo(iKey); }
 	public List<ToolData> GetToolDataList()					{ return m_pToolInfo.GetContainer().Values.ToList(); }
 	public ToolStoreData GetToolStoreData(uint iKey)		{ return m_pToolStoreInfo.GetInfo(iKey); }
