@@ -12,7 +12,10 @@
 //   PlayerLoop.RunFrames(n);                      run n frames (stops early after Application.Quit)
 //   PlayerLoop.RunUntil(() => cond, maxFrames);   run frames until cond is true; returns frames run
 //   PlayerLoop.FrameEnded += () => ...;           called at the end of every frame
+//   PlayerLoop.Spawn<T>("Name") / Spawn("TypeName")   for scene builders: a scene object made as from a prefab
+//                                                 carrying T, its serialized references wired to blank objects
 //   Application.isQuitting / PlayerLoop.QuitRequested   set by Application.Quit()
+//   PlayerLoop.Reset();                           destroy every object, clear scenes, coroutines, invokes and time (between runs in one process)
 // A frame: time advances; pending scene loads; Start of new behaviours; FixedUpdate (per Time.fixedDeltaTime); Update; Invoke;
 // coroutines (null, WaitForSeconds, async operations); LateUpdate; WaitForEndOfFrame; Destroy() queue.
 using System;
@@ -37,6 +40,35 @@ namespace UnityEngine
 		static readonly List<List<MonoBehaviour>> s_DeferStack = new List<List<MonoBehaviour>>();
 		static bool s_InFrame;
 		static float s_FixedAccumulator;
+
+		/// <summary>A scene object built as from a prefab carrying component T (serialized references filled with blank objects).</summary>
+		public static T Spawn<T>(string name = null) where T : Component
+		{
+			return (T)(object)Spawn(typeof(T), name).GetComponent(typeof(T));
+		}
+		/// <summary>A scene object built as from a prefab carrying the component of that type name (a blank object when no type has it).</summary>
+		public static GameObject Spawn(string typeName) { return Spawn(Placeholders.ComponentTypeByName(typeName), typeName); }
+		static GameObject Spawn(Type type, string name)
+		{
+			GameObject prefab = Placeholders.Prefab(name ?? type.Name, type);
+			return (GameObject)Placeholders.Clone(prefab, null, false, null, null, prefab.name);
+		}
+
+		/// <summary>A fresh world: every object destroyed (OnDisable/OnDestroy run), scenes, coroutines, invokes, time and quit state cleared. Scene builders stay registered.</summary>
+		public static void Reset()
+		{
+			foreach (GameObject go in GameObject.AllSceneObjects())
+				if (!go.m_Destroyed && go.m_Transform.m_Parent == null) go.DestroyNow();
+			s_Behaviours.Clear();
+			s_DestroyQueue.Clear();
+			s_DeferStack.Clear();
+			s_FixedAccumulator = 0f;
+			Coroutines.Clear();
+			Invokes.Clear();
+			SceneManagement.SceneManager.Reset();
+			Time.Reset();
+			QuitRequested = false;
+		}
 
 		public static void RunFrames(int frames)
 		{
@@ -82,6 +114,7 @@ namespace UnityEngine
 				Invokes.Run();
 				Coroutines.Run(false);
 				foreach (MonoBehaviour mb in all) if (mb.m_Started && mb.isActiveAndEnabled) LifeCycle.Call(mb, "LateUpdate");
+				Canvas.RaiseWillRender();
 				Coroutines.Run(true);
 				ProcessDestroyQueue();
 			}
@@ -291,6 +324,7 @@ namespace UnityEngine
 			foreach (Entry e in s_List) if (ReferenceEquals(e.mb, mb) && (name == null || e.name == name)) e.dead = true;
 			s_List.RemoveAll(e => e.dead);
 		}
+		internal static void Clear() { s_List.Clear(); }
 		internal static bool IsInvoking(MonoBehaviour mb, string name)
 		{
 			return s_List.Exists(e => !e.dead && ReferenceEquals(e.mb, mb) && (name == null || e.name == name));
@@ -305,7 +339,13 @@ namespace UnityEngine
 				if (e.rate > 0f) e.due += e.rate;
 				else if (e.rate == 0f) e.due = now;
 				else e.dead = true;
-				if (e.mb.m_GameObject.activeInHierarchy || e.rate < 0f) LifeCycle.Call(e.mb, e.name);
+				if (!e.mb.m_GameObject.activeInHierarchy && e.rate >= 0f) continue;
+				if (LifeCycle.FindMethod(e.mb.GetType(), e.name, false) == null)
+				{
+					Debug.LogError("Trying to Invoke method: " + e.mb.GetType().Name + "." + e.name + " couldn't be called.");
+					continue;
+				}
+				LifeCycle.Call(e.mb, e.name);
 			}
 			s_List.RemoveAll(e => e.dead);
 		}
