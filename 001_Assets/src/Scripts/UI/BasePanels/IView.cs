@@ -35,6 +35,8 @@ namespace Cook2.MVC
 			set { transform.localScale = value; }
 		}
 
+		public IController controller { get; private set; }
+
 		public void Initialize()
 		{
 			if ( m_bInitialized )
@@ -42,6 +44,35 @@ namespace Cook2.MVC
 
 			m_bInitialized = true;
 			OnInitialize();
+		}
+
+		/// <summary>모델과 컨트롤러를 함께 설정</summary>
+		public void Initialize( object pModel, IController pController )
+		{
+			Initialize();
+
+			m_pModel = pModel;
+			SetController( pController );
+			OnSetModel();
+			Notify();
+		}
+
+		/// <summary>컨트롤러 교체 (이전 컨트롤러는 Release)</summary>
+		public void SetController( IController pController )
+		{
+			Initialize();
+
+			if ( null != controller && controller != pController )
+				controller.Release();
+
+			controller = pController;
+			if ( null != controller )
+				controller.Attach( this );
+		}
+
+		public void SetController<T>( T pController ) where T : IController
+		{
+			SetController( (IController)pController );
 		}
 
 		public void SetModel( object pModel )
@@ -60,6 +91,12 @@ namespace Cook2.MVC
 
 		public void Release()
 		{
+			if ( null != controller )
+			{
+				controller.Release();
+				controller = null;
+			}
+
 			OnRelease();
 			m_pModel = null;
 		}
@@ -75,6 +112,9 @@ namespace Cook2.MVC
 		public virtual void Update()
 		{
 			OnUpdate();
+
+			if ( null != controller )
+				controller.Update();
 		}
 
 		protected virtual void OnInitialize() {}

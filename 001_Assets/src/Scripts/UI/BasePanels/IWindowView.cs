@@ -48,6 +48,9 @@ namespace Cook2.Town
 			window.onCloseEnded.AddListener( OnCloseEnded_Window );
 
 			OnOpen();
+			if ( null != controller )
+				controller.Open();
+
 			window.Open();
 		}
 
@@ -67,6 +70,9 @@ namespace Cook2.Town
 			window.onCloseEnded.RemoveListener( OnCloseEnded_Window );
 
 			OnClose();
+			if ( null != controller )
+				controller.Close();
+
 			DispatchEvent( new BaseEvent( BaseEvent.CLOSE, this ) );
 
 			Action pOnClose = m_pOnClose;
