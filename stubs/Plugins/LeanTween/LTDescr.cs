@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class LTDescr
 {
-	internal enum Kind { Scale, ScaleX, Move, MoveLocal, MoveLocalX, MoveLocalY, MoveAnchored, RotateZ, Value, ValueColor, ValueVector2, TextColor }
+	internal enum Kind { Scale, ScaleX, Move, MoveLocal, MoveLocalX, MoveLocalY, MoveAnchored, RotateZ, Value, ValueColor, TextColor }
 
 	internal Kind kind;
 	internal GameObject trgt;
@@ -57,9 +57,13 @@ public class LTDescr
 		return this;
 	}
 
-	public LTDescr setOnComplete(Action<object> onComplete)
+	public LTDescr setOnComplete(Action<object> onComplete, object onCompleteParam = null)
 	{
 		this.onCompleteObject = onComplete;
+		if (onCompleteParam != null)
+		{
+			this.onCompleteParam = onCompleteParam;
+		}
 		return this;
 	}
 

@@ -6,7 +6,8 @@ namespace Spine.Unity
 {
 	public class SkeletonAnimation : MonoBehaviour
 	{
-		public SkeletonDataAsset skeletonDataAsset;
+		// typed by the older global name: it takes an asset of either name and reads back into the older name
+		public global::SkeletonDataAsset skeletonDataAsset;
 		public bool loop;
 
 		[SerializeField]

@@ -1,29 +1,8 @@
-// Stands in for the Spine runtime's Spine.Unity.SkeletonDataAsset: the skeleton asset; the art is not here, so it is blank data.
-using UnityEngine;
-
+// Stands in for the Spine runtime's Spine.Unity.SkeletonDataAsset: the skeleton asset under its newer namespace. It derives from
+// the global SkeletonDataAsset (the older name, which component fields hold), so either name takes an asset of this type.
 namespace Spine.Unity
 {
-	public class SkeletonDataAsset : ScriptableObject
+	public class SkeletonDataAsset : global::SkeletonDataAsset
 	{
-		SkeletonData skeletonData;
-		AnimationStateData stateData;
-
-		public SkeletonData GetSkeletonData(bool quiet)
-		{
-			if (skeletonData == null)
-			{
-				skeletonData = new SkeletonData();
-			}
-			return skeletonData;
-		}
-
-		public AnimationStateData GetAnimationStateData()
-		{
-			if (stateData == null)
-			{
-				stateData = new AnimationStateData(GetSkeletonData(true));
-			}
-			return stateData;
-		}
 	}
 }

@@ -7,7 +7,8 @@ namespace Spine.Unity
 {
 	public class SkeletonGraphic : MaskableGraphic
 	{
-		public SkeletonDataAsset skeletonDataAsset;
+		// typed by the older global name: it takes an asset of either name and reads back into the older name
+		public global::SkeletonDataAsset skeletonDataAsset;
 		public string initialSkinName;
 		public bool freeze;
 
