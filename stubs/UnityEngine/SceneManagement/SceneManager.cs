@@ -53,12 +53,18 @@ namespace UnityEngine.SceneManagement
 
 		class Pending { public string name; public LoadSceneMode mode; public AsyncOperation op; public bool unload; public int requestFrame; }
 
-		public static event Action<Scene, LoadSceneMode> sceneLoaded;
-		public static event Action<Scene> sceneUnloaded;
-		public static event Action<Scene, Scene> activeSceneChanged;
+		public static event UnityEngine.Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
+		public static event UnityEngine.Events.UnityAction<Scene> sceneUnloaded;
+		public static event UnityEngine.Events.UnityAction<Scene, Scene> activeSceneChanged;
 
-		static SceneManager()
+		static SceneManager() { Reset(); }
+
+		internal static void Reset()
 		{
+			s_Scenes.Clear();
+			s_Pending.Clear();
+			s_DontDestroy = 0;
+			s_Creation = 0;
 			SceneData first = NewScene("Untitled", -1);
 			s_Active = first.handle;
 		}
