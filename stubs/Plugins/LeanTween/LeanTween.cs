@@ -65,6 +65,15 @@ public class LeanTween : MonoBehaviour
 		}
 	}
 
+	// The runner goes when the world is reset (PlayerLoop.Reset destroys every object): its tweens go with it.
+	void OnDestroy()
+	{
+		if (ReferenceEquals(s_runner, this))
+		{
+			s_tweens.Clear();
+		}
+	}
+
 	public static LTDescr scale(GameObject gameObject, Vector3 to, float time)
 	{
 		return To(LTDescr.Kind.Scale, gameObject, to.x, to.y, to.z, time);
