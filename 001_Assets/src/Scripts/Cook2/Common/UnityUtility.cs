@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using Single;
+using static Single;
 
 namespace Cook2 {
     public static class UnityUtility {

@@ -12,6 +12,12 @@ namespace Cook2 {
         public static void SetLocalPosition (this Component component, Vector3 position) {
             component.transform.localPosition = position;
         }
+        public static void SetLocalScale (this Component component, Vector3 scale) {
+            component.transform.localScale = scale;
+        }
+        public static bool IsZero2Scale (this Component component) {
+            return component.transform.localScale == Vector3.zero;
+        }
         public static void SetParent (this Component component, Component parent, bool resetTransform = false) {
             if (parent == null) {
                 component.transform.SetParent (null);

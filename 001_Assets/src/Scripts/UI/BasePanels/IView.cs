@@ -70,6 +70,16 @@ namespace Cook2.MVC
 				controller.Attach( this );
 		}
 
+		/// <summary>컨트롤러를 떼어낸다 (Release)</summary>
+		public void ReleaseController()
+		{
+			if ( null == controller )
+				return;
+
+			controller.Release();
+			controller = null;
+		}
+
 		public void SetController<T>( T pController ) where T : IController
 		{
 			SetController( (IController)pController );

@@ -10,7 +10,7 @@ public class UINewIcon
 
     public void SetVisible(bool visible)
     {
-        UGUIExpansion.SetVisible(Icon, visible);
+        UGUIExtension.SetVisible(Icon, visible);
         if (visible == false)
         {
             StopAnimation();

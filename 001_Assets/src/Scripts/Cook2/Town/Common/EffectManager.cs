@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
-using Single;
-using Single.Effect;
+using static Single;
+// using Single.Effect; (no such namespace: Single is the static class of the game managers)
 
 namespace Cook2.Town {
     public class EffectManager : Singleton<EffectManager> {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Cook2;
 using System;
 using UnityEngine.UI;
 using UnityEngine.Events;
