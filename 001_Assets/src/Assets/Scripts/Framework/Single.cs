@@ -18,7 +18,7 @@ public static class Single
     public static CKSceneManager Scene                  { get { return CKSingleton<CKSceneManager>.Instance; } }
     public static CKResourceManager Resource            { get { return CKSingleton<CKResourceManager>.Instance; } }
     public static CKCoroutineManager Coroutine          { get { return CKSingleton<CKCoroutineManager>.Instance; } }
-    public static CKAudioManager Audio                  { get { return CKSingleton<CKAudioManager>.Instance; } }
+    public static AudioManager Audio                  { get { return CKSingleton<AudioManager>.Instance; } }
     public static CKGameInfo GameInfo                   { get { return CKSingleton<CKGameInfo>.Instance; } }
     public static CKEventManager Event                  { get { return s_pEvent; } }
     public static CKPatchSceneManager PatchScene        { get { return CKSingleton<CKPatchSceneManager>.Instance; } }

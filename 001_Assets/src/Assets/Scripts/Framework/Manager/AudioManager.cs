@@ -5,7 +5,7 @@ using UnityEngine;
 // comment : 사운드 매니저 (Single.Audio)
 //           재생 중인 배경음/효과음 이름과 음량을 관리한다 (음량은 옵션 OptionManager.m_EnableBGM/m_EnableFX).
 //==============================================
-public class CKAudioManager : CKSingleton<CKAudioManager>
+public class AudioManager : CKSingleton<AudioManager>
 {
     public bool m_WebViewOpend = false;
 
