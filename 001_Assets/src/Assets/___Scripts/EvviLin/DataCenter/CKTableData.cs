@@ -10,7 +10,7 @@ using Cook2;
 //           모든 XML 테이블을 들고, 로딩씬에서 데이터 매니저를 통해 로드하며,
 //           게임의 테이블 조회에 해당 테이블로 답한다.
 //==============================================
-public class CKTableData : CKBaseData
+public partial class CKTableData : CKBaseData
 {
 	//======================================================================================
 	// 1. 테이블
@@ -41,7 +41,6 @@ public class CKTableData : CKBaseData
 	XMLChefTalentInfoDB					m_pChefTalentInfo			= new XMLChefTalentInfoDB();
 	XMLShopInfoDB						m_pShopInfo					= new XMLShopInfoDB();
 	XMLShopItemInfoDB					m_pShopItemInfo				= new XMLShopItemInfoDB();
-	XMLSceneInfoDB						m_pSceneInfo				= new XMLSceneInfoDB();
 	XMLMaterialInfoDB					m_pMaterialInfo				= new XMLMaterialInfoDB();
 	XMLToolInfoDB						m_pToolInfo					= new XMLToolInfoDB();
 	XMLToolStoreInfoDB					m_pToolStoreInfo			= new XMLToolStoreInfoDB();
@@ -74,7 +73,6 @@ public class CKTableData : CKBaseData
 	XMLGuideQuestInfoDB					m_pGuideQuestInfo			= new XMLGuideQuestInfoDB();
 	XMLGuideInfoDB						m_pGuideInfo				= new XMLGuideInfoDB();
 	XMLGuideCategoryInfoDB				m_pGuideCategoryInfo		= new XMLGuideCategoryInfoDB();
-	XMLGachaEggInfoDB					m_pGachaEggInfo				= new XMLGachaEggInfoDB();
 	XMLPackageGroupInfoDB				m_pPackageGroupInfo			= new XMLPackageGroupInfoDB();
 	XMLLoginBonusEventInfoDB			m_pLoginBonusEventInfo		= new XMLLoginBonusEventInfoDB();
 	XMLReturnUserEventInfoDB			m_pReturnUserEventInfo		= new XMLReturnUserEventInfoDB();
@@ -115,7 +113,7 @@ public class CKTableData : CKBaseData
 		AddTable(m_pChefTalentInfo);
 		AddTable(m_pShopInfo);
 		AddTable(m_pShopItemInfo);
-		AddTable(m_pSceneInfo);
+		AddTutorialTable();
 		AddTable(m_pMaterialInfo);
 		AddTable(m_pToolInfo);
 		AddTable(m_pToolStoreInfo);
@@ -148,12 +146,17 @@ public class CKTableData : CKBaseData
 		AddTable(m_pGuideQuestInfo);
 		AddTable(m_pGuideInfo);
 		AddTable(m_pGuideCategoryInfo);
-		AddTable(m_pGachaEggInfo);
+		AddGachaTable();
 		AddTable(m_pPackageGroupInfo);
 		AddTable(m_pLoginBonusEventInfo);
 		AddTable(m_pReturnUserEventInfo);
 		AddTable(m_pUrlInfo);
 	}
+
+	// 가챠 테이블 (CKTableData_Gacha.cs : 유저 레벨을 보므로 따로)
+	partial void AddGachaTable();
+	// 튜토리얼 대사 테이블 (CKTableData_Tutorial.cs : 대사를 문자열 테이블에서 찾으므로 따로)
+	partial void AddTutorialTable();
 
 	void AddTable(CKBaseTable pTable)
 	{
@@ -438,9 +441,6 @@ public class CKTableData : CKBaseData
 
 	public List<PackageGroupInfo> GetPackageGroupInfo(uint iKey)	{ return m_pPackageGroupInfo.GetInfo(iKey); }
 
-	// 튜토리얼 대사
-	public List<ActorDialogueInfo> GetTutorialDialogueData(int iChapter, int iDialogue)	{ return m_pSceneInfo.GetInfo(iChapter, iDialogue); }
-
 	// 농장
 	public MaterialData GetMaterialData(uint iKey)			{ return m_pMaterialInfo.GetInfo(iKey); }
 	public MaterialData GetMaterialData(int iKey)			{ return m_pMaterialInfo.GetInfo((uint)iKey); }
@@ -550,11 +550,6 @@ public class CKTableData : CKBaseData
 	public List<GuideQuestInfo> GetGuideQuestInfoListByQuestID(uint iQuestID)	{ return m_pGuideQuestInfo.GetInfoListByQuestID(iQuestID); }
 	public OrcaTable GetOrcaTableData(uint iKey)								{ return m_pGuideInfo.GetData(iKey); }
 	public Dictionary<int, GuideCategory> GetGuideTable()						{ return m_pGuideCategoryInfo.GetContainer(); }
-
-	// 가챠
-	public GachaEggInfo GetGachaEggInfo(uint iKey)		{ return m_pGachaEggInfo.GetInfo(iKey); }
-	public bool IsNewGacha()							{ return m_pGachaEggInfo.IsNewGacha(); }
-	public void UpdateGachaAlarm()						{ m_pGachaEggInfo.UpdateGachaAlarm(); }
 
 	// 이벤트
 	public EventLoginBonusData GetLoginBonusEventInfo(uint iKey)					{ return m_pLoginBonusEventInfo.GetInfo(iKey); }
