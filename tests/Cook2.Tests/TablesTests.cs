@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Xml;
+using Xunit;
+
+namespace Cook2.Tests
+{
+	// Job T1: the tables load from their shipped files during Loading and answer the game's lookups.
+	public class TablesTests
+	{
+		static TablesTests()
+		{
+			string dir = AppContext.BaseDirectory;
+			while (dir != null && !Directory.Exists(Path.Combine(dir, "001_Assets", "Resources", "Table")))
+				dir = Path.GetDirectoryName(dir);
+			UnityEngine.PlayerLoop.DataRoot = Path.Combine(dir, "001_Assets");
+		}
+
+		static CKTableData LoadAll(out int iFailed)
+		{
+			CKTableData pTable = new CKTableData();
+			int iBad = 0;
+			foreach (CKLoadData pInfo in pTable.GetLoadList(eSceneType.Restaurant).Values)
+				pTable.Load(pInfo, null, (n, r) => { if (!r.IsSuccess) iBad++; });
+			iFailed = iBad;
+			return pTable;
+		}
+
+		[Fact]
+		public void LoadingLoadsEveryTableAndAnswersLookups()
+		{
+			int iFailed;
+			CKTableData pTable = LoadAll(out iFailed);
+
+			Assert.Equal(0, iFailed);
+			Assert.True(pTable.IsAllLoad());
+			Assert.Empty(pTable.GetLoadList(eSceneType.Restaurant));
+			Assert.Equal("終了", pTable.GetString(1010100));
+			Assert.Equal("通信に失敗しました。\n再試行しますか？", pTable.GetString(1010095u));
+			Assert.Equal(3, pTable.GetLevelDataInfo(2).MaxStoveCount);
+			Assert.Equal("オムライス", pTable.GetRecipeData(1001).name);
+			Assert.Equal(Cook2.ObjectCategory.Table, pTable.GetObjectInfo(20001).Category);
+
+			// a missing row takes the table's own path
+			Assert.Equal(string.Empty, pTable.GetString(0));
+			Assert.Equal("Not Found Text - 99", pTable.GetString(99));
+			Assert.False(pTable.IsContainObjectInfo(1));
+		}
+
+		[Fact]
+		public void ByteFormGivesBackTheSameRows()
+		{
+			XMLStringInfoDB pStrings = new XMLStringInfoDB();
+			byte[] pBytes = pStrings.GetBytesTable();
+			int iRows = pStrings.GetData().Count;
+
+			XMLStringInfoDB pCopy = new XMLStringInfoDB();
+			Assert.True(pCopy.LoadBytesTable(pBytes));
+			Assert.Equal(iRows, pCopy.GetData().Count);
+			Assert.Equal(pStrings.GetInfo(1010095), pCopy.GetInfo(1010095));
+			Assert.Equal(Convert.ToBase64String(pBytes), Convert.ToBase64String(pCopy.GetBytesTable()));
+		}
+
+		[Fact]
+		public void SerializerKeepsNullAndRejectsTruncatedData()
+		{
+			CKSerializer pWriter = new CKSerializer();
+			pWriter.Serialize((string)null);
+			pWriter.Serialize("ペコリ");
+			pWriter.Serialize(7u);
+			byte[] pBytes = pWriter.ByteArray;
+
+			CKSerializer pReader = new CKSerializer(pBytes);
+			Assert.Null(pReader.DeserializeString());
+			Assert.Equal("ペコリ", pReader.DeserializeString());
+			Assert.Equal(7u, pReader.DeserializeuInt());
+
+			CKSerializer pShort = new CKSerializer(new byte[] { 200, 0, 0, 0, 65 });
+			Assert.Throws<InvalidDataException>(() => pShort.DeserializeString());
+		}
+
+		[Fact]
+		public void ColumnReadersFollowTheSheetsForms()
+		{
+			XmlDocument pDoc = new XmlDocument();
+			pDoc.LoadXml("<T><Row A=\"1\" B=\"true\" C=\"\" D=\"2.0\" E=\"x\"><F>3.5</F></Row></T>");
+			XmlNode pNode = pDoc.DocumentElement.FirstChild;
+			XMLStringInfoDB pTable = new XMLStringInfoDB();
+
+			Assert.True(pTable.GetBool(pNode, "A"));
+			Assert.True(pTable.GetBool(pNode, "B"));
+			Assert.False(pTable.GetBool(pNode, "C"));
+			Assert.Equal(2, pTable.GetInt(pNode, "D"));
+			Assert.Equal(0, pTable.GetInt(pNode, "E"));
+			Assert.Equal(3.5f, pTable.GetFloat(pNode, "F"));
+			Assert.Equal(0u, pTable.GetuInt(pNode, "Missing"));
+		}
+
+		[Fact]
+		public void AMissingFileFailsTheLoad()
+		{
+			CKTableData pTable = new CKTableData();
+			CKLoadEndInfo pResult = null;
+			pTable.Load(new CKLoadData(eDataType.LocalTable, "XMLNoSuchInfoDB"), null, (n, r) => pResult = r);
+
+			Assert.Equal(eLoadErrorCode.Common_NotFound, pResult.m_eErrorCode);
+			Assert.False(new XMLUrlInfoDB().LoadXML("XMLNoSuchInfoDB"));
+		}
+	}
+}
