@@ -140,6 +140,13 @@ public class CUserRecipeInfo : Cook2.MVC.IModel
 	public string GetResourcePath()			{ return (m_pRecipeData != null) ? m_pRecipeData.resourcePath : string.Empty; }
 	public int GetFlavor()					{ return m_iFlavor; }
 
+	// 테마 ID (0 은 기본 테마 10: RecipeData.HasTheme 와 같은 규칙)
+	public uint GetThemeID()
+	{
+		int theme = (m_pRecipeData != null) ? m_pRecipeData.themeID : 0;
+		return (uint)((theme != 0) ? theme : 10);
+	}
+
 	public Sprite GetRecipeSprite()
 	{
 		return (m_pRecipeData != null) ? Single.Resource.GetSprite(m_pRecipeData.iconFile) : null;
