@@ -5,22 +5,50 @@ namespace Cook2.MVC
 	//==============================================
 	// comment : 뷰 (모델을 보여주는 UI 오브젝트)
 	//           Initialize : 한 번 OnInitialize,  SetModel : 모델 설정 후 OnSetModel, Notify
-	//           Notify : OnNotify (모델을 화면에 반영),  Release : OnRelease
+	//           Notify : OnNotify (모델을 화면에 반영),  Release : 컨트롤러 해제, OnRelease
+	//           Initialize( 모델, 컨트롤러 ) : 모델과 컨트롤러를 함께 설정
+	//           parent : 이 뷰를 가진 뷰 (SetParentView),  messenger : 이름으로 주고받는 메시지
 	//==============================================
 	public abstract class IView : BaseUIObject, IObserver
 	{
 		protected object m_pModel = null;
 		private bool m_bInitialized = false;
+		private IController m_pController = null;
+		private Messenger m_pMessenger = null;
 
 		public object model
 		{
 			get { return m_pModel; }
-			set { m_pModel = value; }
+			set { SetObserveModel( value ); }
+		}
+
+		public IController controller
+		{
+			get { return m_pController; }
+		}
+
+		public IView parent { get; set; }
+
+		public Messenger messenger
+		{
+			get
+			{
+				if ( null == m_pMessenger )
+					m_pMessenger = new Messenger();
+
+				return m_pMessenger;
+			}
 		}
 
 		public RectTransform rectTransform
 		{
 			get { return transform as RectTransform; }
+		}
+
+		public virtual Vector3 position
+		{
+			get { return transform.position; }
+			set { transform.position = value; }
 		}
 
 		public Vector3 localPosition
@@ -44,13 +72,86 @@ namespace Cook2.MVC
 			OnInitialize();
 		}
 
+		public void Initialize( object pModel, IController pController )
+		{
+			Initialize();
+
+			if ( null != pModel )
+				SetModel( pModel );
+			else
+				ReleaseModel();
+
+			SetController( pController );
+		}
+
 		public void SetModel( object pModel )
 		{
 			Initialize();
 
-			m_pModel = pModel;
+			SetObserveModel( pModel );
 			OnSetModel();
 			Notify();
+		}
+
+		public void ReleaseModel()
+		{
+			SetObserveModel( null );
+		}
+
+		public T SetController<T>( T pController ) where T : IController
+		{
+			Initialize();
+
+			if ( null != m_pController )
+				m_pController.Release();
+
+			m_pController = pController;
+			if ( null != m_pController )
+				m_pController.Initialize( this );
+
+			return pController;
+		}
+
+		public void OpenController()
+		{
+			if ( null != m_pController )
+				m_pController.Open();
+		}
+
+		public void CloseController()
+		{
+			if ( null != m_pController )
+				m_pController.Close();
+		}
+
+		public void ReleaseController()
+		{
+			IController pController = m_pController;
+			m_pController = null;
+			if ( null != pController )
+				pController.Release();
+		}
+
+		// 이 뷰 오브젝트의 충돌체(터치 영역)를 켜고 끔
+		public virtual void EnableCollider( bool enabled )
+		{
+			Collider[] arrCollider = GetComponentsInChildren<Collider>( true );
+			for ( int i = 0; i < arrCollider.Length; ++i )
+				arrCollider[i].enabled = enabled;
+
+			Collider2D[] arrCollider2D = GetComponentsInChildren<Collider2D>( true );
+			for ( int i = 0; i < arrCollider2D.Length; ++i )
+				arrCollider2D[i].enabled = enabled;
+		}
+
+		public void SetParentView( IView pParent )
+		{
+			parent = pParent;
+		}
+
+		public Message Send( Message msg )
+		{
+			return messenger.Send( msg );
 		}
 
 		public void Notify()
@@ -60,8 +161,9 @@ namespace Cook2.MVC
 
 		public void Release()
 		{
+			ReleaseController();
 			OnRelease();
-			m_pModel = null;
+			SetObserveModel( null );
 		}
 
 		public override void SetVisible( bool _visible )
@@ -75,6 +177,23 @@ namespace Cook2.MVC
 		public virtual void Update()
 		{
 			OnUpdate();
+
+			if ( null != m_pController )
+				m_pController.Update();
+		}
+
+		// 모델을 바꾸며, 모델이 IModel 이면 그 Notify 를 받도록 붙고 뗌
+		private void SetObserveModel( object pModel )
+		{
+			IModel pOld = m_pModel as IModel;
+			if ( null != pOld && false == object.ReferenceEquals( pOld, pModel ) )
+				pOld.RemoveObserver( this );
+
+			m_pModel = pModel;
+
+			IModel pNew = pModel as IModel;
+			if ( null != pNew )
+				pNew.AddObserver( this );
 		}
 
 		protected virtual void OnInitialize() {}

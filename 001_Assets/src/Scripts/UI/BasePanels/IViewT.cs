@@ -8,12 +8,17 @@ namespace Cook2.MVC
 		public new T model
 		{
 			get { return ( m_pModel is T ) ? (T)m_pModel : default(T); }
-			set { m_pModel = value; }
+			set { base.model = value; }
 		}
 
 		public void SetModel( T pModel )
 		{
 			base.SetModel( pModel );
+		}
+
+		public void Initialize( T pModel, IController pController = null )
+		{
+			base.Initialize( pModel, pController );
 		}
 	}
 }

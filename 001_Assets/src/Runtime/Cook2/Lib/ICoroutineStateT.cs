@@ -1,0 +1,13 @@
+namespace Cook2.Lib
+{
+    //==============================================
+    // comment : 주인(self) 형식이 정해진 코루틴 상태
+    //==============================================
+    public abstract class ICoroutineState<T> : ICoroutineState
+    {
+        public T self
+        {
+            get { return (m_owner is T) ? (T)m_owner : default(T); }
+        }
+    }
+}
