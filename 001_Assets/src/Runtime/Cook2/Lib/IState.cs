@@ -1,7 +1,7 @@
 namespace Cook2.Lib
 {
     //==============================================
-    // comment : StateMachine 의 상태 (OnEnter, 매 프레임 OnUpdate, OnExit)
+    // comment : StateMachine 의 상태 (등록 때 OnInitialize, OnEnter, 매 프레임 OnUpdate, OnExit)
     //           none : 아무 일도 하지 않는 상태
     //==============================================
     public abstract class IState
@@ -13,6 +13,11 @@ namespace Cook2.Lib
         internal void SetOwner(object owner)
         {
             m_owner = owner;
+        }
+
+        internal void Initialize()
+        {
+            OnInitialize();
         }
 
         internal void Enter()
@@ -30,6 +35,7 @@ namespace Cook2.Lib
             OnUpdate(deltaTime);
         }
 
+        protected virtual void OnInitialize() { }
         protected virtual void OnEnter() { }
         protected virtual void OnExit() { }
         protected virtual void OnUpdate(float deltaTime) { }

@@ -26,6 +26,8 @@ namespace Cook2.Lib
         public void Register(T key, IState state)
         {
             m_states[key] = state;
+            state.SetOwner(m_owner);
+            state.Initialize();
         }
 
         public void Run(T key)

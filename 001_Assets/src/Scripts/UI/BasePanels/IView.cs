@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Cook2.MVC
@@ -15,6 +16,8 @@ namespace Cook2.MVC
 		private bool m_bInitialized = false;
 		private IController m_pController = null;
 		private Messenger m_pMessenger = null;
+		private IView m_pParent = null;
+		private List<IView> m_listChild = null;
 
 		public object model
 		{
@@ -27,7 +30,23 @@ namespace Cook2.MVC
 			get { return m_pController; }
 		}
 
-		public IView parent { get; set; }
+		public IView parent
+		{
+			get { return m_pParent; }
+			set { SetParentView( value ); }
+		}
+
+		// SetParentView 로 이 뷰를 부모로 삼은 뷰들
+		protected List<IView> childViews
+		{
+			get
+			{
+				if ( null == m_listChild )
+					m_listChild = new List<IView>();
+
+				return m_listChild;
+			}
+		}
 
 		public Messenger messenger
 		{
@@ -146,7 +165,13 @@ namespace Cook2.MVC
 
 		public void SetParentView( IView pParent )
 		{
-			parent = pParent;
+			if ( null != m_pParent )
+				m_pParent.childViews.Remove( this );
+
+			m_pParent = pParent;
+
+			if ( null != m_pParent )
+				m_pParent.childViews.Add( this );
 		}
 
 		public Message Send( Message msg )
@@ -172,6 +197,12 @@ namespace Cook2.MVC
 
 			if ( false == _visible )
 				OnInvisible();
+		}
+
+		public virtual void OnEnable()
+		{
+			if ( null != m_pController )
+				m_pController.Enable();
 		}
 
 		public virtual void Update()

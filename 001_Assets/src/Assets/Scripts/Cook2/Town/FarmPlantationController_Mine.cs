@@ -76,13 +76,13 @@ namespace Cook2.Town
             view._eventSignBoard.SetVisible(false);
         }
 
-        void OnMessage_ResetCrops(Lib.Message msg)
+        void OnMessage_ResetCrops(Message msg)
         {
             view.DoCrops((crop) => { crop.SetCompleteState(); });
             Single.UIPanel.Get<PlantationView_HarvestWindow>().Dismiss();
         }
 
-        void OnMessage_Harvested(Lib.Message msg)
+        void OnMessage_Harvested(Message msg)
         {
             var crops = view.GetChildren<PlantationView_CropObject>();
             for (int i = 0; i < crops.Count; ++i)

@@ -82,13 +82,13 @@ namespace Cook2.Town
             view._eventSignBoard.SetVisible(false);
         }
 
-        void OnMessage_ResetCrops(Lib.Message msg)
+        void OnMessage_ResetCrops(Message msg)
         {
             view.DoAnimals((animal) => { animal.SetCompleteState(); });
             Single.UIPanel.Get<PlantationView_HarvestWindow>().Dismiss();
         }
 
-        void OnMessage_Harvested(Lib.Message msg)
+        void OnMessage_Harvested(Message msg)
         {
             var animals = view.GetChildren<PlantationView_AnimalObject>();
             for (int i = 0; i < animals.Count; ++i)
