@@ -60,7 +60,7 @@ namespace Cook2.Tutorial
         {
             if (this.m_QuestIconList.Count == 0)
             {
-                var obj01 = Cook2.App.Single.Resource.Instantiate<GameObject>(SpriteRenderer_QuestIcon.gameObject);
+                var obj01 = Single.Resource.Instantiate<GameObject>(SpriteRenderer_QuestIcon.gameObject);
                 if (obj01 != null)
                 {
                     obj01.name = "QuestIcon";
@@ -106,17 +106,17 @@ namespace Cook2.Tutorial
 
         public void SetPosFriendQuestIcon(uint _recipeId, Vector3 _pos)
         {
-            if (Cook2.App.Single.User.IsVisitFriend() == false)
+            if (Single.User.IsVisitFriend() == false)
             {
                 return;
             }
 
             bool hasQuest = false;
 
-            if (Cook2.App.Single.User.GetFriendQuestRecipeIdList().Count > 0)
+            if (Single.User.GetFriendQuestRecipeIdList().Count > 0)
             {
-                List<uint> arrTmp1 = Cook2.App.Single.User.GetFriendQuestRecipeIdList();
-                RecipeData data01 = Cook2.App.Single.Table.GetRecipeData((int)_recipeId);
+                List<uint> arrTmp1 = Single.User.GetFriendQuestRecipeIdList();
+                RecipeData data01 = Single.Table.GetRecipeData((int)_recipeId);
                 for (int i = 0; i < arrTmp1.Count; i++)
                 {
                     if (data01.id == (long)arrTmp1[i])
@@ -127,10 +127,10 @@ namespace Cook2.Tutorial
                 }
             }
 
-            if (Cook2.App.Single.User.GetFriendQuestMainCategoryIdList().Count > 0)
+            if (Single.User.GetFriendQuestMainCategoryIdList().Count > 0)
             {
-                List<uint> arrTmp1 = Cook2.App.Single.User.GetFriendQuestMainCategoryIdList();
-                RecipeData data01 = Cook2.App.Single.Table.GetRecipeData((int)_recipeId);
+                List<uint> arrTmp1 = Single.User.GetFriendQuestMainCategoryIdList();
+                RecipeData data01 = Single.Table.GetRecipeData((int)_recipeId);
                 for (int i = 0; i < arrTmp1.Count; i++)
                 {
                     if (((uint)data01.mainCategory) == arrTmp1[i])
@@ -141,10 +141,10 @@ namespace Cook2.Tutorial
                 }
             }
 
-            if (Cook2.App.Single.User.GetFriendQuestFoodCategoryIdList().Count > 0)
+            if (Single.User.GetFriendQuestFoodCategoryIdList().Count > 0)
             {
-                List<uint> arrTmp1 = Cook2.App.Single.User.GetFriendQuestFoodCategoryIdList();
-                RecipeData data01 = Cook2.App.Single.Table.GetRecipeData((int)_recipeId);
+                List<uint> arrTmp1 = Single.User.GetFriendQuestFoodCategoryIdList();
+                RecipeData data01 = Single.Table.GetRecipeData((int)_recipeId);
                 for (int i = 0; i < arrTmp1.Count; i++)
                 {
                     if (((uint)data01.foodCategory) == arrTmp1[i])
@@ -155,10 +155,10 @@ namespace Cook2.Tutorial
                 }
             }
 
-            if (Cook2.App.Single.User.GetFriendQuestThemeCategoryIdList().Count > 1)
+            if (Single.User.GetFriendQuestThemeCategoryIdList().Count > 1)
             {
-                List<uint> arrTmp1 = Cook2.App.Single.User.GetFriendQuestThemeCategoryIdList();
-                RecipeData data01 = Cook2.App.Single.Table.GetRecipeData((int)_recipeId);
+                List<uint> arrTmp1 = Single.User.GetFriendQuestThemeCategoryIdList();
+                RecipeData data01 = Single.Table.GetRecipeData((int)_recipeId);
                 for (int i = 0; i < arrTmp1.Count; i++)
                 {
                     if (data01.themeID == (long)arrTmp1[i])
@@ -169,7 +169,7 @@ namespace Cook2.Tutorial
                 }
             }
 
-            if (Cook2.App.Single.User.GetFriendQuestAllCategory())
+            if (Single.User.GetFriendQuestAllCategory())
             {
                 hasQuest = true;
             }
@@ -192,7 +192,7 @@ namespace Cook2.Tutorial
             }
             if (isFindObj == false)
             {
-                var obj01 = Cook2.App.Single.Resource.Instantiate<GameObject>(m_QuestIconList[0].gameObject);
+                var obj01 = Single.Resource.Instantiate<GameObject>(m_QuestIconList[0].gameObject);
                 obj01.name = "QuestIcon";
                 obj01.transform.parent = this.transform;
                 obj01.transform.localScale = Vector2.one * Y_POS_ADD_QUEST_ICON;
@@ -330,7 +330,7 @@ namespace Cook2.Tutorial
                 {
                     m_usedObjectList.Add(obj);
 
-                    ObjectInfo info = Cook2.App.Single.Table.GetObjectInfo(_id);
+                    ObjectInfo info = Single.Table.GetObjectInfo(_id);
                     if (info.Category.Equals(ObjectCategory.Chair))
                     {
                         string[] paths = info.ResourcePathByObject.Split(new char[] { '/' });
@@ -349,7 +349,7 @@ namespace Cook2.Tutorial
                             }
                         }
 
-                        UnityEngine.Object obj01 = Cook2.App.Single.Resource.GetResources(sb.ToString());
+                        UnityEngine.Object obj01 = Single.Resource.GetResources(sb.ToString());
                         if (obj01 != null)
                         {
                             SpineObject spineObject = m_objectPool[0] as SpineObject;
@@ -454,7 +454,7 @@ namespace Cook2.Tutorial
                 {
                     m_usedObjectList.Add(obj);
 
-                    ObjectInfo info = Cook2.App.Single.Table.GetObjectInfo(_id);
+                    ObjectInfo info = Single.Table.GetObjectInfo(_id);
                     if (info.Category.Equals(ObjectCategory.Chair))
                     {
                         string[] paths = info.ResourcePathByObject.Split(new char[] { '/' });
@@ -473,7 +473,7 @@ namespace Cook2.Tutorial
                             }
                         }
 
-                        UnityEngine.Object obj01 = Cook2.App.Single.Resource.GetResources(sb.ToString());
+                        UnityEngine.Object obj01 = Single.Resource.GetResources(sb.ToString());
                         if (obj01 != null)
                         {
                             SpineObject spineObject = m_objectPool[0] as SpineObject;
@@ -870,7 +870,7 @@ namespace Cook2.Tutorial
             // 접시에 표시되는 요리 5성 크기 조정
             imgObj.gameObject.SetActive(true);
             imgObj.SetID(recipeId, false);
-            RecipeData recipeInfo = Cook2.App.Single.Table.GetRecipeData((int)recipeId);
+            RecipeData recipeInfo = Single.Table.GetRecipeData((int)recipeId);
             if (recipeInfo != null && recipeInfo.rareStar == 5)
             {
                 imgObj.transform.localScale = new Vector3(Y_POS_ADD_QUEST_ICON, Y_POS_ADD_QUEST_ICON, 1);
@@ -939,7 +939,7 @@ namespace Cook2.Tutorial
             // 접시에 표시되는 요리 5성 크기 조정
             imgObj.gameObject.SetActive(true);
             imgObj.SetID(recipeId, false);
-            RecipeData recipeInfo = Cook2.App.Single.Table.GetRecipeData((int)recipeId);
+            RecipeData recipeInfo = Single.Table.GetRecipeData((int)recipeId);
             if (recipeInfo != null && recipeInfo.rareStar == 5)
             {
                 imgObj.transform.localScale = new Vector3(Y_POS_ADD_QUEST_ICON, Y_POS_ADD_QUEST_ICON, 1);
@@ -1074,7 +1074,7 @@ namespace Cook2.Tutorial
 
             effect.SetLinkedObject(completeEffect);
 
-            Cook2.App.Single.Coroutine.WaitTime(
+            Single.Coroutine.WaitTime(
                 () =>   // end event
                 {
                     effect.SetLinkedObject(null);
