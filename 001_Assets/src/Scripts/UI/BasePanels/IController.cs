@@ -10,6 +10,7 @@ namespace Cook2.MVC
 	public abstract class IController
 	{
 		private IView m_pView = null;
+		private bool m_bInitialized = false;
 
 		public IView view
 		{
@@ -24,11 +25,17 @@ namespace Cook2.MVC
 		public void Initialize( IView pView )
 		{
 			m_pView = pView;
+			m_bInitialized = true;
 			OnInitialize();
 		}
 
+		// 초기화된 컨트롤러만 한 번 OnRelease (뷰가 먼저 Release 해도 다시 부르지 않음)
 		public void Release()
 		{
+			if ( false == m_bInitialized )
+				return;
+
+			m_bInitialized = false;
 			OnRelease();
 		}
 
@@ -39,12 +46,14 @@ namespace Cook2.MVC
 
 		public void Enable()
 		{
-			OnEnable();
+			if ( m_bInitialized )
+				OnEnable();
 		}
 
 		public void Update()
 		{
-			OnUpdate();
+			if ( m_bInitialized )
+				OnUpdate();
 		}
 
 		public virtual void Open() {}
