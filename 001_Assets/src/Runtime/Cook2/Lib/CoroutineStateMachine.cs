@@ -6,115 +6,122 @@ using UnityEngine;
 namespace Cook2.Lib
 {
     //==============================================
-    // comment : 코루틴 상태 머신 (상태는 enum TState 로 등록)
-    //           Initialize(주인) -> Register(상태, 상태 객체) -> Run(상태) : 이전 상태 OnExit, 새 상태 OnEnter 후 OnRun 코루틴
+    // comment : 코루틴 상태 기계 (Initialize 로 주인을 정하고, 상태를 키로 등록)
+    //           Run : 지금 상태의 코루틴을 멈추고 OnExit -> prev 에 남기고 새 상태 OnEnter -> OnRun 코루틴 시작
+    //           (OnEnter 안에서 다른 상태를 Run 하면 그 상태가 이어받음)
+    //           Stop : 지금 상태를 끝냄,  Release : 끝내고 상태들과 주인을 놓음
     //==============================================
     [Serializable]
-    public class CoroutineStateMachine<TState>
+    public class CoroutineStateMachine<T>
     {
-        private object m_pOwner = null;
-        private Dictionary<TState, ICoroutineState> m_dicState = new Dictionary<TState, ICoroutineState>();
-        private ICoroutineState m_pCurrent = null;
-        private Coroutine m_pRoutine = null;
-        private MonoBehaviour m_pRunner = null;
-        private int m_iRunCount = 0;
+        private object m_owner;
+        private Dictionary<T, ICoroutineState> m_states = new Dictionary<T, ICoroutineState>();
+        private ICoroutineState m_state;
+        private Coroutine m_routine;
+        private int m_runCount;
 
-        public TState current { get; private set; }
-        public TState prev { get; private set; }
+        public T current { get; set; }
+        public T prev { get; private set; }
 
-        public void Initialize(object pOwner)
+        public void Initialize(object owner)
         {
-            m_pOwner = pOwner;
-            if (null == m_dicState)
-                m_dicState = new Dictionary<TState, ICoroutineState>();
-        }
-
-        public void Register(TState eState, ICoroutineState pState)
-        {
-            if (null == pState)
-                return;
-
-            if (null == m_dicState)
-                m_dicState = new Dictionary<TState, ICoroutineState>();
-
-            pState.SetOwner(m_pOwner);
-            m_dicState[eState] = pState;
-        }
-
-        public T GetState<T>() where T : ICoroutineState
-        {
-            foreach (ICoroutineState pState in m_dicState.Values)
+            m_owner = owner;
+            foreach (ICoroutineState state in m_states.Values)
             {
-                if (pState is T)
-                    return (T)pState;
+                state.SetOwner(owner);
             }
+        }
 
+        public void Register(T key, ICoroutineState state)
+        {
+            state.SetOwner(m_owner);
+            m_states[key] = state;
+        }
+
+        public S GetState<S>() where S : ICoroutineState
+        {
+            foreach (ICoroutineState state in m_states.Values)
+            {
+                if (state is S)
+                {
+                    return (S)state;
+                }
+            }
             return null;
         }
 
-        public void Run(TState eState)
+        public void Run(T key)
         {
-            ICoroutineState pState;
-            if (null == m_dicState || false == m_dicState.TryGetValue(eState, out pState))
+            ICoroutineState next;
+            if (!m_states.TryGetValue(key, out next))
             {
-                Debug.LogWarningFormat("[CoroutineStateMachine] not registered state : {0}", eState);
+                Debug.LogError(string.Format("[CoroutineStateMachine] state {0} is not registered", key));
                 return;
             }
 
-            ExitCurrent();
+            ExitState();
 
-            int iRun = ++m_iRunCount;
             prev = current;
-            current = eState;
-            m_pCurrent = pState;
+            current = key;
+            m_state = next;
 
-            pState.OnEnter();
-
-            // OnEnter 안에서 다른 상태로 넘어갔으면 이 상태는 돌지 않는다
-            if (iRun != m_iRunCount)
+            int run = ++m_runCount;
+            next.OnEnter();
+            if (run != m_runCount)
+            {
                 return;
+            }
 
-            m_pRunner = m_pOwner as MonoBehaviour;
-            if (null == m_pRunner || false == m_pRunner.isActiveAndEnabled)
-                m_pRunner = Single.Coroutine;
-
-            m_pRoutine = m_pRunner.StartCoroutine(pState.OnRun());
+            IEnumerator routine = next.OnRun();
+            MonoBehaviour owner = m_owner as MonoBehaviour;
+            if (routine != null && owner != null)
+            {
+                m_routine = owner.StartCoroutine(RunState(routine, run));
+            }
         }
 
         public void Stop()
         {
-            ++m_iRunCount;
-            ExitCurrent();
+            ++m_runCount;
+            ExitState();
         }
 
         public void Release()
         {
             Stop();
-
-            if (null == m_dicState)
-                return;
-
-            foreach (ICoroutineState pState in m_dicState.Values)
-            {
-                pState.OnRelease();
-            }
-
-            m_dicState.Clear();
+            m_states.Clear();
+            m_owner = null;
         }
 
-        private void ExitCurrent()
+        private void ExitState()
         {
-            if (null != m_pRoutine && null != m_pRunner)
-                m_pRunner.StopCoroutine(m_pRoutine);
+            ICoroutineState state = m_state;
+            m_state = null;
 
-            m_pRoutine = null;
-            m_pRunner = null;
+            if (m_routine != null)
+            {
+                MonoBehaviour owner = m_owner as MonoBehaviour;
+                if (owner != null)
+                {
+                    owner.StopCoroutine(m_routine);
+                }
+                m_routine = null;
+            }
 
-            ICoroutineState pState = m_pCurrent;
-            m_pCurrent = null;
+            if (state != null)
+            {
+                state.OnExit();
+            }
+        }
 
-            if (null != pState)
-                pState.OnExit();
+        private IEnumerator RunState(IEnumerator routine, int run)
+        {
+            yield return routine;
+
+            if (run == m_runCount)
+            {
+                m_routine = null;
+            }
         }
     }
 }

@@ -4,16 +4,33 @@ using UnityEngine;
 namespace Cook2.Lib
 {
     //==============================================
-    // comment : 코루틴 상태 머신(CoroutineStateMachine)의 상태
-    //           OnEnter : 들어올 때,  OnRun : 들어온 뒤 주인의 코루틴으로 돈다,  OnExit : 나갈 때
+    // comment : CoroutineStateMachine 의 상태
+    //           OnEnter 후 OnRun 이 주는 코루틴을 주인(MonoBehaviour) 위에서 돌리고, 상태가 바뀌면 멈추고 OnExit
     //==============================================
     public abstract class ICoroutineState
     {
-        internal abstract void SetOwner(object pOwner);
+        protected object m_owner;
 
-        public virtual void OnEnter() {}
-        public virtual IEnumerator OnRun() { yield break; }
-        public virtual void OnExit() {}
-        public virtual void OnRelease() {}
+        public GameObject gameObject
+        {
+            get
+            {
+                Component component = m_owner as Component;
+                return (component != null) ? component.gameObject : null;
+            }
+        }
+
+        internal void SetOwner(object owner)
+        {
+            m_owner = owner;
+        }
+
+        public virtual void OnEnter() { }
+        public virtual void OnExit() { }
+
+        public virtual IEnumerator OnRun()
+        {
+            return null;
+        }
     }
 }

@@ -1,26 +1,13 @@
-using UnityEngine;
-
 namespace Cook2.Lib
 {
     //==============================================
-    // comment : 주인(self)이 정해진 상태
+    // comment : 주인(self) 형식이 정해진 코루틴 상태
     //==============================================
-    public abstract class ICoroutineState<T> : ICoroutineState where T : class
+    public abstract class ICoroutineState<T> : ICoroutineState
     {
-        public T self { get; private set; }
-
-        public GameObject gameObject
+        public T self
         {
-            get
-            {
-                Component pComponent = self as Component;
-                return (null != pComponent) ? pComponent.gameObject : null;
-            }
-        }
-
-        internal override void SetOwner(object pOwner)
-        {
-            self = pOwner as T;
+            get { return (m_owner is T) ? (T)m_owner : default(T); }
         }
     }
 }
