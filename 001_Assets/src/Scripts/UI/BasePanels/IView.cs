@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Cook2.MVC
 {
 	//==============================================
@@ -16,6 +18,25 @@ namespace Cook2.MVC
 			set { m_pModel = value; }
 		}
 
+		public RectTransform rectTransform
+		{
+			get { return transform as RectTransform; }
+		}
+
+		public Vector3 localPosition
+		{
+			get { return transform.localPosition; }
+			set { transform.localPosition = value; }
+		}
+
+		public Vector3 localScale
+		{
+			get { return transform.localScale; }
+			set { transform.localScale = value; }
+		}
+
+		public IController controller { get; private set; }
+
 		public void Initialize()
 		{
 			if ( m_bInitialized )
@@ -23,6 +44,45 @@ namespace Cook2.MVC
 
 			m_bInitialized = true;
 			OnInitialize();
+		}
+
+		/// <summary>모델과 컨트롤러를 함께 설정</summary>
+		public void Initialize( object pModel, IController pController )
+		{
+			Initialize();
+
+			m_pModel = pModel;
+			SetController( pController );
+			OnSetModel();
+			Notify();
+		}
+
+		/// <summary>컨트롤러 교체 (이전 컨트롤러는 Release)</summary>
+		public void SetController( IController pController )
+		{
+			Initialize();
+
+			if ( null != controller && controller != pController )
+				controller.Release();
+
+			controller = pController;
+			if ( null != controller )
+				controller.Attach( this );
+		}
+
+		/// <summary>컨트롤러를 떼어낸다 (Release)</summary>
+		public void ReleaseController()
+		{
+			if ( null == controller )
+				return;
+
+			controller.Release();
+			controller = null;
+		}
+
+		public void SetController<T>( T pController ) where T : IController
+		{
+			SetController( (IController)pController );
 		}
 
 		public void SetModel( object pModel )
@@ -41,6 +101,12 @@ namespace Cook2.MVC
 
 		public void Release()
 		{
+			if ( null != controller )
+			{
+				controller.Release();
+				controller = null;
+			}
+
 			OnRelease();
 			m_pModel = null;
 		}
@@ -56,6 +122,9 @@ namespace Cook2.MVC
 		public virtual void Update()
 		{
 			OnUpdate();
+
+			if ( null != controller )
+				controller.Update();
 		}
 
 		protected virtual void OnInitialize() {}
