@@ -6,7 +6,10 @@ using UnityEngine;
 //==============================================
 public class CameraManager : CKSingleton<CameraManager>
 {
+	private const float RESOLUTION_WIDTH = 1280f;
 	private const float RESOLUTION_HEIGHT = 720f;
+	private const float MIN_ZOOM_SCALE = 0.6f;
+	private const int BASE_GRID_SIZE = 10;	// 이 크기(가로+세로)까지는 기본 줌
 
 	private float m_zoomRatio = 1.0f;
 
@@ -60,6 +63,31 @@ public class CameraManager : CKSingleton<CameraManager>
 	public float GetInvertResolutionRatio()
 	{
 		return (0 < Screen.height) ? RESOLUTION_HEIGHT / Screen.height : 1.0f;
+	}
+
+	/// <summary>
+	/// 가게 크기가 바뀌면 줌 범위를 다시 정한다: 넓은 가게일수록 더 멀리 볼 수 있다.
+	/// </summary>
+	public void UpdateZoomValueByGridSize()
+	{
+		Cook2.Grid size = Single.User.MapGridSize;
+		float maxScale = Mathf.Max(1.0f, (size.X + size.Y) / (float)BASE_GRID_SIZE);
+		float baseScale = Mathf.Clamp(m_zoomRatio, MIN_ZOOM_SCALE, maxScale);
+
+		Single.Input.SetValuesForZoom(MIN_ZOOM_SCALE, maxScale, baseScale);
+
+		if (!m_zoomRatio.Equals(baseScale))
+		{
+			m_zoomRatio = baseScale;
+			applyCamera();
+			DispatchEvent(new BaseEvent("change", gameObject));
+		}
+	}
+
+	/// <summary>UI 기준 해상도</summary>
+	public Vector2 GetReferenceScreenSize()
+	{
+		return new Vector2(RESOLUTION_WIDTH, RESOLUTION_HEIGHT);
 	}
 
 	public Vector2 GetScreenSize()
