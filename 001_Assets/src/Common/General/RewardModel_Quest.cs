@@ -1,7 +1,4 @@
-using Cook2.MVC.Chain;
-using GameProtocol.Api;
 using GameProtocol;
-using GameProtocol.GameData;
 
 
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Cook2.MVC;
 using GameProtocol;
-using GameProtocol.MessagePackTable;
 
 namespace Cook2.CommonReward
 {

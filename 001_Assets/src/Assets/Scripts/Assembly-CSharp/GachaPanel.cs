@@ -10,7 +10,6 @@ using Cook2;
 using Cook2Network;
 
 using GameProtocol;
-using GameProtocolPre;
 
 public partial class GachaPanel : BasePanel
 {

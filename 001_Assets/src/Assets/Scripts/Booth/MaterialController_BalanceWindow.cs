@@ -9,7 +9,6 @@ using Spine;
 using UnityEngine.Events;
 using Cook2.Town;
 using TouchScript.Gestures.Simple;
-using Cook2.GlobalEvent;
 
 public class MaterialController_BalanceWindow : IController<MaterialView_BalanceWindow>
 {

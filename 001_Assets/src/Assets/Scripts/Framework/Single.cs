@@ -6,7 +6,7 @@ using Cook2.Tutorial;
 //           씬 UI 매니저(UILogin, UILoading, UIRestaurant, UITown, UITutorial)는 그 씬에 있을 때만 (없으면 null)
 //           나머지는 처음 접근할 때 생성한다.
 //==============================================
-public static class Single
+public abstract class Single
 {
     #region Data
     public static CKDataManager Data                    { get { return CKSingleton<CKDataManager>.Instance; } }

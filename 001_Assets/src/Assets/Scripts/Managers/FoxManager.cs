@@ -5,7 +5,6 @@ using UnityEngine;
 using JsonFx.Json;
 
 using Cook2;
-using Cook2.Data;
 
 public class FoxManager : MonoBehaviour
 {

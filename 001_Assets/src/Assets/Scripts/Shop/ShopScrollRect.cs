@@ -1,15 +1,9 @@
-using DALTETEC.UI;
-using DALTETEC.TimePost;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
-using DALTETEC.SYEngine.Time;
 using System.Linq;
-using DataTable;
-using ClientDataModels;
-using WindowEventDefine;
 public class ShopScrollRect : BaseScrollRect
 {
 	public ShopPanelItemButton[] ShopItems;

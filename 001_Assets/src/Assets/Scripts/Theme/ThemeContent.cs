@@ -1,4 +1,3 @@
-using DALTETEC.UI;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,9 +3,7 @@ using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
 using Cook2.Lib;
-using Cook2.Input;
 using Cook2.Town;
-using Cook2UI.Screen;
 using Cook2Network;
 using GameProtocol;
 

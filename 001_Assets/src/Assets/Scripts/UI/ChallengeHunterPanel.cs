@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cook2;
-using Cook2UI;
 using System.Collections;
 using System.Collections.Generic;
 using System;
@@ -9,7 +8,6 @@ using Spine;
 using Spine.Unity;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using CKUtils;
 using GameProtocol;
 using Cook2Network;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using Cook2;
 using Cook2Network;
-using Cook2.Resource;
 using Cook2.MVC;
 
 using GameProtocol;

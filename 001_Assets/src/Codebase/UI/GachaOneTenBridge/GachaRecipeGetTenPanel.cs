@@ -1,8 +1,6 @@
 using UnityEngine;
 using Cook2;
-using Net;
 using GameProtocol;
-using GameProtocol.Message;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using UnityEngine.Events;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using GameProtocol;
-using GameProtocol.Message;
-using Net;
 using Cook2;
 using Spine.Unity;
 using Spine;

@@ -9,8 +9,6 @@ using System.Text;
 
 using Cook2.MVC;
 using GameProtocol;
-using Cook2.Popup;
-using Cook2.Utility;
 using Cook2.CommonReward;
 
 /// <summary>

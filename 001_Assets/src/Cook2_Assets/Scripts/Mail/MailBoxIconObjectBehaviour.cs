@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Cook2.Utility;
 
 public class MailBoxIconObjectBehaviour : MonoBehaviour
 {

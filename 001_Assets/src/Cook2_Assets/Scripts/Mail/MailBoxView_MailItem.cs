@@ -4,7 +4,6 @@ using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 using Cook2.MVC;
-using Cook2.Utility;
 
 public class MailBoxView_MailItem : IView
 {

@@ -6,7 +6,6 @@ using Cook2.Town;
 using GameProtocol;
 using UnityEngine;
 using UnityEngine.UI;
-using Cook2.Utility;
 using Cook2.CommonReward;
 using Cook2.Framework.UI;
 

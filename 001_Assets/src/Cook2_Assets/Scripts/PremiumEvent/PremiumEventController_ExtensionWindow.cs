@@ -3,7 +3,6 @@ using System.Text;
 
 using GameProtocol;
 using Cook2.MVC;
-using Cook2.Popup;
 
 public class PremiumController_ExtensionWindow : IController<PremiumView_NoticeWindow>
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using System;
 using System.Collections.Generic;
-using Cook2MsgId;
 using Cook2.MVC;
 using GameProtocol;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Cook2;
 using Cook2Network;
-using Cook2Pacgen;
 using Spine;
 using System.Collections;
 using System;

@@ -3,10 +3,8 @@ using UnityEngine.UI;
 using System;
 using Cook2;
 using Cook2.Lib;
-using Cook2.Extension;
 using Cook2.Town;
 using Cook2Network;
-using CommangPacketLibrary;
 using UniRx;
 
 namespace Cook2.Tutorial

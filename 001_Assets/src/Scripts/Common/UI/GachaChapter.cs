@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using System;
 using Cook2;
 using Cook2.Lib;
-using Cook2.Extension;
 using Cook2.Town;
 using Cook2Network;
-using CommangPacketLibrary;
 using UniRx;
 
 namespace Cook2.Tutorial

@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using Cook2;
 using Cook2Network;
 using Cook2.Town;
-using Cook2.UI;
-using Cook2UI;
 
 
 public class CollectionRewardButton : BaseUIButton

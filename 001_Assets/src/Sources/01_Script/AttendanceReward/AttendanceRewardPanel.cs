@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Cook2;
-using Cook2.Constants;
 using Cook2Network;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using UnityEngine.EventSystems;
 using System;
 using System.Collections.Generic;
 using Cook2;
-using Cook2Handler;
 
 
 public class CollectionSynthesisScrollRect : BaseScrollRect

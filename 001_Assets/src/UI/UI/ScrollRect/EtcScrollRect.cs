@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Cook2Tool.Pages.Cook2;
-using Cook2Tool.Pages.Cook2List;
 using Cook2;
 
 public class EtcContent : BaseContent

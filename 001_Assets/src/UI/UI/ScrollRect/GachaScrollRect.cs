@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System;
 using System.Collections.Generic;
-using Cook2Tool.Pages.Cook2;
 using Cook2;
 
 [RequireComponent(typeof(Toggle))]

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Cook2Tool.Pages.Cook2;
 
 public class GuideDescriptionContent : BaseContent
 {

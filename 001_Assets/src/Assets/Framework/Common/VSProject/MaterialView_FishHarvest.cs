@@ -7,7 +7,6 @@ namespace Cook2.Town
     using System.Collections.Generic;
     using Cook2.MVC;
     using System;
-    using Cook2.Child;
     using UnityStandardAssets.ImageEffects;
     
     public class MaterialView_FishHarvest : IView<MaterialModel>

@@ -3,7 +3,6 @@ namespace Cook2.Town
     using UnityEngine;
     using UnityEngine.UI;
     using Cook2.MVC;
-    using Cook2.Child;
 
     public class MaterialView_MiniCard : IViewComponent<MaterialModel>
     {

@@ -8,7 +8,6 @@ using Cook2;
 using Cook2.Lib;
 using Cook2.Town;
 using Cook2.Tutorial;
-using Cook2.Resource;
 using Cook2Network;
 using UniRx;
 

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Cook2.Lib;
 using Cook2.Town;
-using Cook2.Resource;
 using Cook2Network;
 using UniRx;
 

@@ -11,7 +11,6 @@ using JsonFx.Json;
 using Cook2;
 using Cook2Network;
 using Cook2.Town;
-using Cook2UI;
 using Cook2.Restaurant;
 
 using GameProtocol;

@@ -1,5 +1,4 @@
 using Cook2Network;
-using Cook2UserData;
 using GameProtocol;
 using System;
 using System.Collections;

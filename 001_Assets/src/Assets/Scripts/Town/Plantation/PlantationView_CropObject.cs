@@ -1,7 +1,6 @@
 using UnityEngine;
 using Cook2.MVC;
 using Cook2.Lib;
-using Cook2.Framework.Resource;
 using Cook2.Framework;
 
 namespace Cook2.Town

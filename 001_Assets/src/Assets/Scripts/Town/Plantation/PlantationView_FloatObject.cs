@@ -2,7 +2,6 @@ using Cook2;
 using Cook2.MVC;
 using Cook2.Town;
 using Cook2.Lib;
-using Cook2.Framework.Resource;
 using Cook2.Framework;
 
 public class PlantationView_FloatObject : IViewComponent<PlantationModel>

@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Cook2.Framework.UI;
-using Cook2.UI;
 using Cook2.MVC;
-using Cook2.Common;
 using Cook2Network;
 using System;
 

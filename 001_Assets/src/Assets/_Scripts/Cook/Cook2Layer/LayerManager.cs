@@ -4,18 +4,9 @@ using System.Collections;
 using System.Collections.Generic;
 using Cook2;
 using Cook2.Town;
-using Cook2Answer;
-using Cook2Login;
 using Cook2Network;
-using Cook2Profile;
-using Cook2Result;
-using Cook2Restaurant;
-using DataUtil;
-using DeliveryActionList;
 using GameProtocol;
-using GameProtocol.Base;
 using JsonFx.Json;
-using Cook2Contents;
 
 public partial class LayerManager : DispatcherObject {
 

@@ -1,6 +1,5 @@
 using Cook2;
 using Cook2Network;
-using Cook2Tool.Pages.Cook2;
 using UnityEngine;
 
 

@@ -1,7 +1,6 @@
 using System;
 using Cook2.Framework.UI;
 using Cook2.MVC;
-using Cook2Tool.Pages.Cook2;
 using UnityEngine.Events;
 
 public class GuideController_SubjectItem : IController<GuideContent, GuideView_SubjectItem>

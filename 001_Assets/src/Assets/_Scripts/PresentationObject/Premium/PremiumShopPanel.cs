@@ -6,7 +6,6 @@ using System.Text;
 using UnityEngine.UI;
 
 using GameProtocol;
-using GameDataConfig;
 using Cook2Network;
 
 public class PremiumShopPanel : BaseUIObject

@@ -8,11 +8,8 @@ using Cook2.Tutorial;
 using GameProtocol;
 using Cook2.Restaurant;
 using Cook2Network;
-using FunnySocial;
-using TransformSetter;
 using JsonFx.Json;
 using System.Linq;
-using Cook2.Popup;
 using UnityEngine.Events;
 
 public partial class CKUserData : CKBaseData

@@ -1,4 +1,3 @@
-using Cook2Tool.Pages.Cook2;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

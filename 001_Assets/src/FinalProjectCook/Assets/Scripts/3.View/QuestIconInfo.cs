@@ -1,5 +1,3 @@
-using Cook.Item;
-using Cook.Item.Manager;
 
     public class QuestIconInfo
     {

@@ -3,9 +3,7 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using Cook2;
-using CommunicationPacket;
 using Cook2Network;
-using Network;
 using GameProtocol;
 
 public class DistributionMenu : BaseUIObject

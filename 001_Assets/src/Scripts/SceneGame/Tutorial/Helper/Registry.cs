@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cook2Network;
-using Cook2GTable;
 
 namespace Cook2.Tutorial
 {

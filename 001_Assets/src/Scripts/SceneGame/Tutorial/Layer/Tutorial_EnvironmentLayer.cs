@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Cook2;
-using Cook2GTable;
 using Cook2Network;
 
 namespace Cook2.Tutorial

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Cook2;
-using Cook2GTable;
 using Cook2Network;
 
 namespace Cook2.Tutorial

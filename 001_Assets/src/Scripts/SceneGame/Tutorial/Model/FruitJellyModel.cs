@@ -1,5 +1,4 @@
 using Cook2;
-using Cook2GTable;
 using Cook2Network;
 
 namespace Cook2.Tutorial

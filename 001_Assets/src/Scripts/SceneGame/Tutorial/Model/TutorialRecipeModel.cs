@@ -1,6 +1,5 @@
 using Cook2;
 using Cook2.MVC;
-using Cook2GTable;
 
 namespace Cook2.Tutorial
 {

@@ -1,9 +1,7 @@
 using System;
 
 using UnityEngine;
-using CookAPI;
 using Cook2Network;
-using Gacha;
 
 namespace Cook2.Tutorial
 {

@@ -3,14 +3,11 @@ using Cook2;
 using Cook2Network;
 using GameProtocol;
 using Cook2.Town;
-using DataModel;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using System.Text;
-using Battle.Audio;
 using System.Collections.Generic;
-using Battle.Unit;
 using Cook2.MVC;
 
 public class RewardController_Challenge : IController<GeneralChallengeRewardModel, CommonView_RewardWindow>

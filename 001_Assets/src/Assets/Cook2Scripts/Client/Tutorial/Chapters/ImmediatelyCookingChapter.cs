@@ -1,9 +1,7 @@
 using UnityEngine;
 using Cook2.Town;
 using Cook2.Lib;
-using Cook2Tutorial;
 using Cook2Network;
-using CC2Table;
 using GameProtocol;
 using System;
 using UniRx;

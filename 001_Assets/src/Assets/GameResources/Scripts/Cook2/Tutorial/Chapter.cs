@@ -2,11 +2,9 @@ using System;
 using UnityEngine;
 using Cook2.Lib;
 using Cook2.Town;
-using Cook2.Town.Scenario;
 using UniRx;
 using System.Linq;
 using Cook2Network;
-using Cook2.Facility;
 
 namespace Cook2.Tutorial
 {

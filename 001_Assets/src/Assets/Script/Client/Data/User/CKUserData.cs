@@ -1,12 +1,9 @@
-using EventHub;
 using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Cook2;
 using GameProtocol;
 using Cook2Network;
-using Cook2Network.GamePackets;
-using Cook2Network.GamePackets.S2C;
 using UniLinq;
 
 public partial class CKUserData : CKBaseData

@@ -2,7 +2,6 @@ namespace Cook2.Tutorial {
 
 
 using Cook2.Town;
-using Cook2Common;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using Cook2;
 using Cook2Network;
-using Single;
 
 using System;
 using System.Collections;

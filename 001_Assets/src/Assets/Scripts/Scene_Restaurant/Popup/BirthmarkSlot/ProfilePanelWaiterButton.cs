@@ -1,7 +1,6 @@
 using System;
 using Cook2;
 using Cook2Network;
-using Single;
 
 using System.Collections;
 using System.Collections.Generic;

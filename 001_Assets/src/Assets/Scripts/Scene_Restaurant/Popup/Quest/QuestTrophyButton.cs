@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Single;
 
 public class QuestTrophyButton : BaseUIButton
 {

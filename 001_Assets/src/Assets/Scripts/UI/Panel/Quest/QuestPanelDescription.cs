@@ -7,7 +7,6 @@ using Cook2.Town;
 using GameProtocol;
 using Cook2;
 using Cook2Network;
-using Cook2.Resource.Value;
 using System.Text;
 
 

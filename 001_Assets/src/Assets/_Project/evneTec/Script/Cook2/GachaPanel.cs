@@ -6,11 +6,8 @@ using Cook2.Town;
 using DG.Tweening;
 using System.Text;
 using Cook2Network;
-using Cook2.InitThings;
 using System;
-using Cook2.Futures;
 using UnityEngine.SocialPlatforms;
-using GameSettingData;
 using GameProtocol;
 
 #pragma warning disable 0219

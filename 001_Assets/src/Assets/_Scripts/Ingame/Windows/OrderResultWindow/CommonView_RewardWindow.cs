@@ -4,7 +4,6 @@ using Cook2;
 using Cook2.Town;
 using Cook2.Framework.UI;
 using Cook2Network;
-using Cook2Tool.Pages.Cook2;
 using GameProtocol;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using MathExpansion;
 using Cook2.MVC;
-using Cook2.Network.Task;
 
 namespace Cook2 {
 namespace Town {

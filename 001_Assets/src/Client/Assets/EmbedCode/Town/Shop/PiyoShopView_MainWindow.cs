@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Spine.Unity;
 using Cook2.MVC;
-using Cook2.Network.Message;
 
 namespace Cook2 {
 namespace Town {

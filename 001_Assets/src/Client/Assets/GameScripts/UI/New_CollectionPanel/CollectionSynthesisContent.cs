@@ -1,5 +1,4 @@
 using Cook2.Town;
-using GameContents;
 using UniLinq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -9,7 +9,6 @@ using System.IO;
 using Cook2;
 using Cook2.MVC;
 using Cook2.Town;
-using Cook2.Extension;
 using Cook2Network;
 using GameProtocol;
 

@@ -8,9 +8,6 @@ using GameProtocol;
 
 using UnityEngine;
 using System.Collections;
-using Cook2.Common.Event.EventMessage;
-using Cook2.Common.Event;
-using Cook2.Utils;
 
 namespace Cook2.Town
 {

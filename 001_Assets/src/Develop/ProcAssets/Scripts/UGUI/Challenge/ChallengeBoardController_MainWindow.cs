@@ -8,7 +8,6 @@ using UnityEngine.EventSystems;
 using GameProtocol;
 using Cook2.MVC;
 using Cook2.Framework.UI;
-using Cook2.Framework.DataBinding;
 using Cook2.Town;
 using Cook2Network;
 

@@ -1,4 +1,3 @@
-using Cook2.Framework.Network;
 using Cook2Network;
 using GameProtocol;
 using System;

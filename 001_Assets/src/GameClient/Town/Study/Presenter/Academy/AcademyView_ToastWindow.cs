@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UniLinq;
 using Cook2.Framework.UI;
-using UGUIControl;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Cook2.MVC;
-using UGUIControl;
 using UnityEngine;
 using UnityEngine.UI;
 

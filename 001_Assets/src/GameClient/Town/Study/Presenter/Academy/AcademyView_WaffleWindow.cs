@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cook2.Framework.UI;
-using UGUIControl;
 using UnityEngine;
 
 namespace Cook2.Town

@@ -1,5 +1,4 @@
 using Cook2.MVC;
-using Cook2.Table;
 using Cook2.Tutorial;
 using UniRx;
 using UnityEngine;

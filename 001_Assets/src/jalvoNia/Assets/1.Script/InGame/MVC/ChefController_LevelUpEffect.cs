@@ -1,13 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Cook2.Lib;
-using Cook2.Texture;
-using Cook2.AssetBundle;
-using Cook2.MiniGame;
 using Cook2;
 
 using Cook2.MVC;
-using Cook2.Game;
 using Cook2.CommonReward;
 
 namespace Cook2.Town

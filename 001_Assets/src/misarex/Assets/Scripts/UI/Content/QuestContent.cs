@@ -8,7 +8,6 @@ using Cook2;
 using Cook2.Town;
 using Cook2Network;
 using GameProtocol;
-using TownNetwork;
 
 public class QuestContent : BaseUIObject
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using GameProtocol;
 using UnityEngine.UI;
-using GameMessage;
 using Cook2;
 using Cook2Network;
 

@@ -1,7 +1,6 @@
 using System;
 using Cook2.Lib;
 using Cook2.MVC;
-using Cook2.Sound;
 using UnityEngine;
 using UnityEngine.UI;
 

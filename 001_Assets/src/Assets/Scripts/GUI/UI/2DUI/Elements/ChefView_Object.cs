@@ -1,7 +1,6 @@
 using Cook2.MVC;
 using System;
 using Cook2.Lib;
-using Cook2.Sound;
 using UnityEngine;
 
 namespace Cook2.Town

@@ -4,7 +4,6 @@ using UnityEngine;
 using Cook2.Town;
 using Cook2Network;
 using GameProtocol;
-using Cook2Tutorial;
 
 namespace Cook2.Tutorial
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Cook2;
 using GameProtocol;
-using Torrerex.UI;
 using Spine;
 using Spine.Unity;
 using UnityEngine;

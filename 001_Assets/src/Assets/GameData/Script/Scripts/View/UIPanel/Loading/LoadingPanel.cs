@@ -10,7 +10,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Cook2;
 using System;
-using GameTable;
 using UnityEngine.Profiling;
 
 /// <summary>

@@ -9,7 +9,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Cook2;
-using GameTable;
 
 /// <summary>
 /// layout warning panel.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Spine;
-using Scm.Common.GameParameter;
 using Cook2;
 using Cook2.Town;
 

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Cook2Tool.Pages.Cook2;
 using UniLinq;
 
 public class GuidePanel : BasePanel

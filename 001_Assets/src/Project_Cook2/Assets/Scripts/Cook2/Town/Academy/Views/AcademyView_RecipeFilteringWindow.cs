@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Cook2.Framework.UI;
-using Cook2.UI.Util;
 
 namespace Cook2.Town
 {

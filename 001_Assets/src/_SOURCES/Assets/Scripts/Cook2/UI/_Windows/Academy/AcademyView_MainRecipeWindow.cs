@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UniLinq;
 using UnityEngine;
-using UGUI;
-using DataTable;
 
 using UniRx;
 

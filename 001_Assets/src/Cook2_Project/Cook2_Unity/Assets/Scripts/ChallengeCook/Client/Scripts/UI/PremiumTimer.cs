@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
 using Cook2;
-using Cook2.Network;
 
 public class PremiumTimer : CKSingleton<PremiumTimer>
 {

@@ -1,5 +1,4 @@
 using Cook2.MVC;
-using Cook2Tool.Pages.Cook2;
 using UnityEngine;
 using UnityEngine.UI;
 

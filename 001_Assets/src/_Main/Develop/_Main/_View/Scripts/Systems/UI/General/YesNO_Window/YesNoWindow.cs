@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using Cook2.Localize;
 
 namespace Cook2
 {
