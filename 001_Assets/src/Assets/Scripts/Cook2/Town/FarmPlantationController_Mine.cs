@@ -133,7 +133,7 @@ namespace Cook2.Town
                     _startEffect.Depth = self.view.depth;
                 }
 
-                Cook2.InputEvent_Click.AddListener(self.view.spineObject, self.view.m_pCamera, OnPress_Plantation);
+                InputEvent_Click.AddListener(self.view.spineObject, self.view.m_pCamera, OnPress_Plantation);
             }
 
             protected override void OnExit()
@@ -144,7 +144,7 @@ namespace Cook2.Town
                 CKUtil.TownSoundShefWorking(false);
                 Single.UIPanel.Get<PlantationView_CoolTimeWindow>().Dismiss();
 
-                Cook2.InputEvent_Click.RemoveListener(self.view.spineObject, OnPress_Plantation);
+                InputEvent_Click.RemoveListener(self.view.spineObject, OnPress_Plantation);
             }
 
             void OnPress_Plantation()
@@ -232,7 +232,7 @@ namespace Cook2.Town
                 _completeEffect.Depth = self.view.depth;
                 _twinkleEffect.Depth = self.view.depth;
 
-                Cook2.InputEvent_Click.AddListener(self.view.spineObject, self.view.m_pCamera, OnPress_Plantation);
+                InputEvent_Click.AddListener(self.view.spineObject, self.view.m_pCamera, OnPress_Plantation);
             }
 
             protected override void OnExit()
@@ -243,7 +243,7 @@ namespace Cook2.Town
                 if (_twinkleEffect)
                     _twinkleEffect.SetVisible(false);
 
-                Cook2.InputEvent_Click.RemoveListener(self.view.spineObject, OnPress_Plantation);
+                InputEvent_Click.RemoveListener(self.view.spineObject, OnPress_Plantation);
                 Single.UIPanel.Get<PlantationView_HarvestWindow>().Dismiss();
                 self.view.chefView.StopPersonalityEffect();
 

@@ -139,7 +139,7 @@ namespace Cook2.Town
                     _startEffect.Depth = self.view.depth;
                 }
 
-                Cook2.InputEvent_Click.AddListener(self.view.spineObject, self.view.m_pCamera, OnPress_Plantation);
+                InputEvent_Click.AddListener(self.view.spineObject, self.view.m_pCamera, OnPress_Plantation);
             }
 
             protected override void OnExit()
@@ -155,7 +155,7 @@ namespace Cook2.Town
                     window.Dismiss();
                 }
 
-                Cook2.InputEvent_Click.RemoveListener(self.view.spineObject, OnPress_Plantation);
+                InputEvent_Click.RemoveListener(self.view.spineObject, OnPress_Plantation);
             }
 
             void OnPress_Plantation()
@@ -251,7 +251,7 @@ namespace Cook2.Town
                 _completeEffect.Depth = self.view.depth;
                 _twinkleEffect.Depth = self.view.depth;
 
-                Cook2.InputEvent_Click.AddListener(self.view.spineObject, self.view.m_pCamera, OnPress_Plantation);
+                InputEvent_Click.AddListener(self.view.spineObject, self.view.m_pCamera, OnPress_Plantation);
             }
 
             protected override void OnExit()
@@ -265,7 +265,7 @@ namespace Cook2.Town
                 if (self != null && self.view != null)
                 {
                     if (self.view.spineObject != null)
-                        Cook2.InputEvent_Click.RemoveListener(self.view.spineObject, OnPress_Plantation);
+                        InputEvent_Click.RemoveListener(self.view.spineObject, OnPress_Plantation);
                     if (self.view.chefView != null)
                         self.view.chefView.StopPersonalityEffect();
                 }   
