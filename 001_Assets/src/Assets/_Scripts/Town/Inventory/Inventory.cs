@@ -4,7 +4,7 @@ namespace Cook2
 {
     //==============================================
     // comment : 키로 찾는 모델 보관함 (레시피, 밭, 도구, 재료 …)
-    //           GetItem : 없으면 기본값,  ToDictionary : 보관함 자체,  ToList : 값 목록 (추가한 순서)
+    //           GetItem : 없으면 기본값,  ToDictionary : 보관함 자체,  ToList : 값 목록 (새 목록)
     //==============================================
     public class Inventory<TKey, TValue>
     {
