@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Cook2.Lib;
+using Cook2.MVC;
 
 namespace Cook2.Town
 {
