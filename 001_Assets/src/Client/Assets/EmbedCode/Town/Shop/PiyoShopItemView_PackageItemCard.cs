@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Cook2.MVC;
-using Cook2.MVC.Event;
 using Cook2.Town;
 using MathExpansion;
 

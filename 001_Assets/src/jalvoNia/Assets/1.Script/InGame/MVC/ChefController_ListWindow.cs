@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using System;
 using System.Linq;
 using Cook2;
-using Cook2.Lib.Unity;
 using Cook2.Err;
 using Cook2.MVC;
 

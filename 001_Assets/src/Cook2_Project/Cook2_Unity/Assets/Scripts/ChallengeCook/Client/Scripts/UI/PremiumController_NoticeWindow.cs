@@ -5,7 +5,6 @@ using UnityEngine.Events;
 using Cook2.MVC;
 using Cook2.Network;
 using Cook2.Framework.UI;
-using Cook2.Town.Message;
 
 public class PremiumController_NoticeWindow : IController<PremiumView_NoticeWindow>
 {
