@@ -3,5 +3,6 @@
 /// </summary>
 public static class MainSR
 {
+	public const string COMMON_WEB_SEND = BaseEvent.COMMON_WEB_SEND;
 	public const string COMMON_WEB_COMPLETE = BaseEvent.COMMON_WEB_COMPLETE;
 }

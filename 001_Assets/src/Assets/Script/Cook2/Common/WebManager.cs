@@ -765,8 +765,8 @@ public partial class WebManager : CKSingleton<WebManager>
             Single.UIPanel.Restore();
         }
 
-		Single.User.m_eCurFloor = CobjectLocation.GARDEN;
-		Single.User.m_eCurFriendFloor = CobjectLocation.GARDEN;
+		Single.User.m_eCurFloor = CobjectLocation.Floor1;
+		Single.User.m_eCurFriendFloor = CobjectLocation.Floor1;
 		Single.User.ClearFriendVisitInfo();
         Single.User.InitUserLevel();
         WebManager.m_RetryCount = 0;

@@ -404,12 +404,12 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 			{
 				if ((bool)LayerManager.Instance)
 				{
-					LayerManager.Instance.SetFriendWarp(onOff: true);
+					LayerManager.Instance.SetFriendWarp(_enable: true);
 				}
 			}
 			else if ((bool)LayerManager.Instance)
 			{
-				LayerManager.Instance.SetFriendWarp(onOff: false);
+				LayerManager.Instance.SetFriendWarp(_enable: false);
 			}
 		}
 		GMThemePanel.bVisitOnce = true;
@@ -569,22 +569,22 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 						if (resultData.IsQuestKind1Reward)
 						{
 							PlayerPrefs.SetString("QUESTIsQuestKind1Reward", "true");
-							Single.User.CheckNewQuest(0u, is_day_reward: true);
+							Single.User.CheckNewQuest(0u, _all: true);
 						}
 						if (resultData.IsQuestKind2Reward)
 						{
 							PlayerPrefs.SetString("QUESTIsQuestKind2Reward", "true");
-							Single.User.CheckNewQuest(0u, is_day_reward: true);
+							Single.User.CheckNewQuest(0u, _all: true);
 						}
 						if (resultData.IsQuestKind3Reward)
 						{
 							PlayerPrefs.SetString("QUESTIsQuestKind3Reward", "true");
-							Single.User.CheckNewQuest(0u, is_day_reward: true);
+							Single.User.CheckNewQuest(0u, _all: true);
 						}
 						if (resultData.IsQuestKind4Reward)
 						{
 							PlayerPrefs.SetString("QUESTIsQuestKind4Reward", "true");
-							Single.User.CheckNewQuest(0u, is_day_reward: true);
+							Single.User.CheckNewQuest(0u, _all: true);
 						}
 					}
 				}
@@ -602,7 +602,7 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 
 	private void OnLevelUp()
 	{
-		Single.UIRestaurant.SetShowLevelup(isShow: true);
+		Single.UIRestaurant.SetShowLevelup(show: true);
 		Single.UIRestaurant.ConfirmGraduation();
 		if (Single.User.Level == 11)
 		{
@@ -629,7 +629,7 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 			if (Single.Scene.GetCurrentScene() == eSceneType.Restaurant && Single.UIRestaurant != null)
 			{
 				string @string = Single.Table.GetString(1010011u);
-				@string = Cook2.StringUtility.ReplaceByParameter(@string, Single.User.OfflineCoin.ToString());
+				@string = StringUtility.ReplaceByParameter(@string, Single.User.OfflineCoin.ToString());
 				Single.UIPanel.OpenOkWindow(@string);
 			}
 			Single.User.OfflineCoin = 0;
@@ -786,7 +786,7 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 		LayerManager.Instance.AddEventListener("complete", onCompleteClearLayers);
 		LayerManager.Instance.ClearAllLayer();
 		Single.UIRestaurant.SetFriendAndNewLeafButtons(0uL, false);
-		Single.UIRestaurant.SetGMRoomBookMarkAndLikeEnable(Single.User.GmIDCheck == Constants.FRIEND_GM_ROOM_ID);
+		Single.UIRestaurant.SetGMRoomBookMarkAndLikeEnable((ulong)Single.User.GmIDCheck == Constants.FRIEND_GM_ROOM_ID);
 	}
 
 	private void onCompleteClearLayers(BaseEvent _event)
@@ -812,7 +812,7 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 			CharacterManager.Instance.AddEventListener("leave", this.onEventCharacterManager);
 			CharacterManager.Instance.AddEventListener("clean", this.onEventCharacterManager);
 			CharacterManager.Instance.SetSpawnTime(Single.User.GetVisitedFriendSpawnTime());
-			Single.UIRestaurant.SetVisibleFriendMainUI(visible: true, Single.User.GetVisitedFriendUniqueID());
+			Single.UIRestaurant.SetVisibleFriendMainUI(_enable: true, Single.User.GetVisitedFriendUniqueID());
 			Single.UIRestaurant.AddEventListener("friend visit", this.onEventVisitFriend);
 			LayerManager.Instance.AddEventListener(ProgressEvent.PROGRESS, this.onProgressLayerManager);
 			LayerManager.Instance.AddEventListener("initialize", this.onInitializeLayerManager);
@@ -821,8 +821,8 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 		}
 		else
 		{
-			Single.UIRestaurant.SetVisibleFriendMainUI(visible: false, 0uL);
-			Single.UIRestaurant.SetChefMenuModeHideBtns(isActive: true);
+			Single.UIRestaurant.SetVisibleFriendMainUI(_enable: false, 0uL);
+			Single.UIRestaurant.SetChefMenuModeHideBtns(_enable: true);
 			StartCoroutine(CheckRequestGetFoodList());
 			Single.User.SetFeverPoint(Single.User.Feverpoint);
 		}
@@ -978,7 +978,7 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 			{
 				int seconds = num * 180;
 				string text = Single.Table.GetString(15030016u);
-				text = Cook2.StringUtility.ReplaceByParameter(text, Single.User.NickName);
+				text = StringUtility.ReplaceByParameter(text, Single.User.NickName);
 				SelleDorManager.Instance.SetLocalPush(3, seconds, text);
 			}
 		}

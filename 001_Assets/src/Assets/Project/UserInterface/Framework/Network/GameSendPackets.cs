@@ -13,6 +13,11 @@ namespace Cook2Network
             return PacketFactory.SendDataProtoBuf(_dispatchObject, protodef, packet, receiveMethod);
         }
 
+        public static WWWData RequestPacket<T>(DispatcherObject _dispatchObject, PROTODEF protodef, T packet, EventListener receiveMethod)
+        {
+            return PacketFactory.SendDataProtoBuf(_dispatchObject, protodef, packet, receiveMethod);
+        }
+
         /// <summary>
         /// XML 타입의 서버 패킷 요청 함수(WWW 래핑 처리)
         /// </summary>

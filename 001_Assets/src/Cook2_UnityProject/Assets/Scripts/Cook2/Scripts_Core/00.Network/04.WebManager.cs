@@ -311,7 +311,7 @@ public partial class WebManager : CKSingleton<WebManager>
             UserId = Single.User.ID,
             AuthToken = Single.User.AuthToken,
             ProtocolSeq = GetProtocolSeq(),
-            GoodsType = (int)MONEY.TAG.PIYOPI, // PIYOPI
+            GoodsType = (int)CGoodsType.PiyoStamp, // PIYOPI
             Price = price
         };
 
