@@ -1,0 +1,5 @@
+using UnityEngine;
+namespace Cook2.Framework.UI {
+public class CKToggle : MonoBehaviour {
+}
+}

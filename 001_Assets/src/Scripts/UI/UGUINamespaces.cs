@@ -1,0 +1,2 @@
+namespace UGUI { class NamespaceAnchor {} }
+namespace UGUIControl { class NamespaceAnchor {} }
