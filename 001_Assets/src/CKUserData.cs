@@ -47,7 +47,7 @@ public partial class CKUserData : CKBaseData
 
             this.m_pUserBasicInfo.bodyPowerPoint = value;
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
 
             if (Single.Scene.GetCurrentScene() == eSceneType.Tutorial)
             {
@@ -96,7 +96,7 @@ public partial class CKUserData : CKBaseData
             }
 
             this.m_pUserBasicInfo.maxBodyPowerPoint = value;
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -106,7 +106,7 @@ public partial class CKUserData : CKBaseData
         set
         {
             this.m_pUserBasicInfo.maxBodyPowerPointEndTime = value;
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -163,7 +163,7 @@ public partial class CKUserData : CKBaseData
 
             this.m_pUserBasicInfo.cookPoint = value;
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -186,7 +186,7 @@ public partial class CKUserData : CKBaseData
             }
 
             this.m_pUserBasicInfo.maxCookPoint = value;
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -196,7 +196,7 @@ public partial class CKUserData : CKBaseData
         set
         {
             this.m_pUserBasicInfo.maxCookPointEndTime = value;
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -236,7 +236,7 @@ public partial class CKUserData : CKBaseData
             }
 
             // 이벤트 발생시킴.
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -251,7 +251,7 @@ public partial class CKUserData : CKBaseData
             this.m_pUserBasicInfo.ruby = Mathf.Clamp(value, 0, value);
 
             // 이벤트 발생시킴.
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -263,7 +263,7 @@ public partial class CKUserData : CKBaseData
             this.m_pUserBasicInfo.freeruby = value;
 
             // 이벤트 발생시킴.
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -275,7 +275,7 @@ public partial class CKUserData : CKBaseData
             this.m_pUserBasicInfo.gachaPoint = Mathf.Clamp(value, 0, value);
 
             // 이벤트 발생시킴.
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -286,7 +286,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.pecoriMedal = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -297,7 +297,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.magicPoint = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -308,7 +308,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.piyoStamp = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -319,7 +319,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.gachaTicket = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -330,7 +330,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.blackgachaTicket = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -341,7 +341,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.friendfoodAlleatStick = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -352,7 +352,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.friendshefAllpalmStick = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -363,7 +363,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.makanaiTicket = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -373,8 +373,8 @@ public partial class CKUserData : CKBaseData
         set
         {
             this.m_pUserBasicInfo.cpDrink = Mathf.Clamp(value, 0, value);
-            eventDataChange(this);
-            eventCPDrink(this);
+            eventDataChange.Invoke(this);
+            eventCPDrink.Invoke(this);
         }
     }
 
@@ -385,7 +385,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.bathTicket = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -408,25 +408,25 @@ public partial class CKUserData : CKBaseData
                 }
             }
 
-            AcademyView_MainRecipeWindow window = FindObjectOfType(typeof (AcademyView_MainRecipeWindow)) as AcademyView_MainRecipeWindow;
+            AcademyView_MainRecipeWindow window = UnityEngine.Object.FindObjectOfType(typeof (AcademyView_MainRecipeWindow)) as AcademyView_MainRecipeWindow;
             if(window != null)
             {
                 window.UpdateCapacityLabel();
             }
 
-            AcademyView_SubRecipeWindow subwindow = FindObjectOfType(typeof (AcademyView_SubRecipeWindow)) as AcademyView_SubRecipeWindow;
+            AcademyView_SubRecipeWindow subwindow = UnityEngine.Object.FindObjectOfType(typeof (AcademyView_SubRecipeWindow)) as AcademyView_SubRecipeWindow;
             if(subwindow != null)
             {
                 subwindow.UpdateCapacityLabel();
             }
 
-            AcademyView_PowderRecipeWindow powwindow = FindObjectOfType(typeof (AcademyView_PowderRecipeWindow)) as AcademyView_PowderRecipeWindow;
+            AcademyView_PowderRecipeWindow powwindow = UnityEngine.Object.FindObjectOfType(typeof (AcademyView_PowderRecipeWindow)) as AcademyView_PowderRecipeWindow;
             if(powwindow != null)
             {
                 powwindow.UpdateCapacityLabel();
             }
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -440,7 +440,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.countRecipeStorage = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -468,7 +468,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.mapGridSize = value;
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -482,7 +482,7 @@ public partial class CKUserData : CKBaseData
         {
             this.m_pUserBasicInfo.spawnTimePerSec = Mathf.Clamp(value, 0f, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -503,7 +503,7 @@ public partial class CKUserData : CKBaseData
             this.m_pUserBasicInfo.reputationPoint = Mathf.Clamp(value, 0, Int32.MaxValue);
 
             if (eventDataChange != null)
-                eventDataChange(this);
+                eventDataChange.Invoke(this);
         }
     }
 
@@ -523,7 +523,7 @@ public partial class CKUserData : CKBaseData
 
             this.m_pUserBasicInfo.mapSlotCount = value;
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -543,8 +543,8 @@ public partial class CKUserData : CKBaseData
 
             this.m_pUserBasicInfo.friendMaxSlot = value;
 
-            eventDataChange(this);
-            eventFriendMaxSlot(this);
+            eventDataChange.Invoke(this);
+            eventFriendMaxSlot.Invoke(this);
         }
     }
 
@@ -557,7 +557,7 @@ public partial class CKUserData : CKBaseData
         set {
             this.m_pUserBasicInfo.newbieMaxSlot = Mathf.Clamp(value, 0, value);
 
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -571,7 +571,7 @@ public partial class CKUserData : CKBaseData
             }
 
             this.m_pUserBasicInfo.teacherMaxSlot = value;
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -580,7 +580,7 @@ public partial class CKUserData : CKBaseData
         get { return this.m_pUserBasicInfo.isRewardNewbieGraduation; }
         set { 
             this.m_pUserBasicInfo.isRewardNewbieGraduation = value;
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -595,7 +595,7 @@ public partial class CKUserData : CKBaseData
             }
 
             this.m_pUserBasicInfo.mapInfo = value;
-            eventDataChange(this);
+            eventDataChange.Invoke(this);
         }
     }
 
@@ -688,7 +688,7 @@ public partial class CKUserData : CKBaseData
     {
         this.m_pUserBasicInfo.SetRecipeExpertExp(category, exp);
 
-        eventDataChange(this);
+        eventDataChange.Invoke(this);
     }
 
     public void ClearFriendExp()
@@ -785,7 +785,7 @@ public partial class CKUserData : CKBaseData
     {
         this.m_pUserBasicInfo.SetRecipeCookPointData(recipe_id, cook_point);
 
-        eventDataChange(this);
+        eventDataChange.Invoke(this);
     }
 
     public int GetRecipeCookPointData(uint recipe_id)

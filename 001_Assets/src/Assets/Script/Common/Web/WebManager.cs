@@ -524,7 +524,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
 		if(null != _list && 0 < _list.Count)
 		{
-			List<CCharacterInfo> charList = Single.Table.GetCharacterInfoToType(CharacterType.Chef);
+			List<CCharacterInfo> charList = Single.Table.GetCharacterInfoToType(Cook2.CharacterType.Chef);
 			List<RecipeData> recipeList = Single.Table.GetRecipeDatas().Values.ToList();
 
 			for(int i = 0; i < _list.Count; ++i)
@@ -599,13 +599,13 @@ public partial class WebManager : CKSingleton<WebManager>
 					}
 
 					// Synthesis 레시피 초기화
-					var arrayValues = Enum.GetValues(typeof(Town.SynthesisCategory));
+					var arrayValues = Enum.GetValues(typeof(Cook2.Town.SynthesisCategory));
 					foreach(var value in arrayValues)
 					{
-						if((Town.SynthesisCategory)value == Town.SynthesisCategory.Fail || (Town.SynthesisCategory)value == Town.SynthesisCategory.None)
+						if((Cook2.Town.SynthesisCategory)value == Cook2.Town.SynthesisCategory.Fail || (Cook2.Town.SynthesisCategory)value == Cook2.Town.SynthesisCategory.None)
 							continue;
 
-						var synthesisModels = Single.User.m_pSynthesisInven.ToList((Town.SynthesisCategory)value);
+						var synthesisModels = Single.User.m_pSynthesisInven.ToList((Cook2.Town.SynthesisCategory)value);
 						for(int j = 0 ; j < synthesisModels.Count ; ++j)
 						{
 							if(synthesisModels[j].ResultRecipe == null)

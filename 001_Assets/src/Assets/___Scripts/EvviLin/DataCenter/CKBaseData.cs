@@ -6,7 +6,7 @@ using System.Collections.Generic;
 //           씬 이동 전 GetLoadList(씬) 의 항목마다 Load 를 호출하며,
 //           Load 는 항목마다 pDone 을 한 번 호출해야 한다 (바로 또는 나중에).
 //==============================================
-public abstract class CKBaseData
+public abstract class CKBaseData : Cook2.MVC.IModel
 {
     /// <summary>데이터 매니저에 등록될 때</summary>
     public virtual void OnInitialize()

@@ -179,7 +179,7 @@ public class RecipeStoragePanel : BasePanel
 		}
 
 		// Set Data
-		Single.User.eventDataChange(Single.User);
+		Single.User.eventDataChange.Invoke(Single.User);
 		Single.UIGlobal.CloseLoadingPanel();
 
 		base.onStartBringIn();
@@ -1184,7 +1184,7 @@ public class RecipeStoragePanel : BasePanel
 		{
 			Single.UIPanel.OpenOkWindow(StringUtility.ReplaceByParameter(Single.Table.GetString(SUCCESS_PUSH_STORAGE_RECIPES_MESSAGE), SelectedRecipeDictionary.Count.ToString()), null, 18);
 		}
-		Single.User.eventDataChange(Single.User);
+		Single.User.eventDataChange.Invoke(Single.User);
 
 		clearSelectedRecipeDictionary();
 		UnRegistToggleEvent();
@@ -1252,7 +1252,7 @@ public class RecipeStoragePanel : BasePanel
 		{
 			Single.UIPanel.OpenOkWindow(StringUtility.ReplaceByParameter(Single.Table.GetString(SUCCESS_PUSH_INVENTORY_RECIPES_MESSAGE), SelectedRecipeDictionary.Count.ToString()), null, 18);
 		}
-		Single.User.eventDataChange(Single.User);
+		Single.User.eventDataChange.Invoke(Single.User);
 		clearSelectedRecipeDictionary();
 		UnRegistToggleEvent();
 		ContainerToggleGroup.SetSelectedOnAndDispatchEvent(1);

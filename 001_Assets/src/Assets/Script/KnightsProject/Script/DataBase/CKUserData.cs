@@ -78,13 +78,13 @@ public partial class CKUserData : CKBaseData
             {
                 if (map.Value.PriceCoin > 0)
                 {
-                    LayoutItemInfo coinItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)MoneyType.COIN, true, ExpandType.MapSize, CobjectLocation.Floor1);
+                    LayoutItemInfo coinItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)CGoodsType.Coin, true, ExpandType.MapSize, CobjectLocation.Floor1);
                     pInfo.Add(coinItem);
                 }
 
                 if (map.Value.PriceRuby > 0)
                 {
-                    LayoutItemInfo RubyItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)MoneyType.RUBY, true, ExpandType.MapSize, CobjectLocation.Floor1);
+                    LayoutItemInfo RubyItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)CGoodsType.Ruby, true, ExpandType.MapSize, CobjectLocation.Floor1);
                     pInfo.Add(RubyItem);
                 }
             }
@@ -92,13 +92,13 @@ public partial class CKUserData : CKBaseData
             {
                 if (map.Value.PriceCoin > 0)
                 {
-                    LayoutItemInfo coinItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)MoneyType.COIN, true, ExpandType.MapSize, CobjectLocation.BFloor1);
+                    LayoutItemInfo coinItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)CGoodsType.Coin, true, ExpandType.MapSize, CobjectLocation.BFloor1);
                     pInfo.Add(coinItem);
                 }
 
                 if (map.Value.PriceRuby > 0)
                 {
-                    LayoutItemInfo RubyItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)MoneyType.RUBY, true, ExpandType.MapSize, CobjectLocation.BFloor1);
+                    LayoutItemInfo RubyItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)CGoodsType.Ruby, true, ExpandType.MapSize, CobjectLocation.BFloor1);
                     pInfo.Add(RubyItem);
                 }
             }
@@ -124,13 +124,13 @@ public partial class CKUserData : CKBaseData
             var cur = CobjectLocation.BFloor1;
             if (map.Value.PriceCoin > 0)
             {
-                LayoutItemInfo coinItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)MoneyType.COIN, true, ExpandType.Floor, cur);
+                LayoutItemInfo coinItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)CGoodsType.Coin, true, ExpandType.Floor, cur);
                 pInfo.Add(coinItem);
             }
 
             if (map.Value.PriceRuby > 0)
             {
-                LayoutItemInfo rubyItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)MoneyType.RUBY, true, ExpandType.Floor, cur);
+                LayoutItemInfo rubyItem = new LayoutItemInfo(map.Value.Id, map.Key, LayoutCategory.Floor_Expansion, (int)CGoodsType.Ruby, true, ExpandType.Floor, cur);
                 pInfo.Add(rubyItem);
             }
             break;

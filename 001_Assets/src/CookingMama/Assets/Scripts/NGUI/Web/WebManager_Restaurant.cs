@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using Cook2;
 using Cook2Network;
 using GameProtocol;
-using CGameTime = Cook2.GameTime;
 using AssetBundles;
 
 using UnityEngine.SceneManagement;
