@@ -81,10 +81,17 @@ namespace GameServer
 			return Find("res", protocol);
 		}
 
+		// A protocol name is the stem of its Req_/Res_ class (REQ_/RES_ without underscores); a few names carry a
+		// Get/Set verb that the class name lacks (GetXMLVersion -> Req_XMLVersion).
 		private static Type Find(string prefix, string protocol)
 		{
 			Type t;
-			return s_Types.TryGetValue(prefix + protocol.ToLowerInvariant().Replace("_", ""), out t) ? t : null;
+			string stem = protocol.ToLowerInvariant().Replace("_", "");
+			if (s_Types.TryGetValue(prefix + stem, out t))
+			{
+				return t;
+			}
+			return (stem.StartsWith("get") || stem.StartsWith("set")) && s_Types.TryGetValue(prefix + stem.Substring(3), out t) ? t : null;
 		}
 
 		private void Serve()

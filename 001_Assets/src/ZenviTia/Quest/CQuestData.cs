@@ -25,4 +25,5 @@ public class CQuestData
 	public uint   ChanceId;
 	public uint   NextQuest;
 	public bool   KeyQuest;
+	public int    IsEvent;
 }

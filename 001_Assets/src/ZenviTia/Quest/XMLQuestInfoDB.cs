@@ -33,6 +33,7 @@ public class XMLQuestInfoDB : CKBaseTable
 		RewardGroup	= 21,
         NextQuest = 22,
         KeyQuest = 23,
+        IsEvent = 24,
     };
     //-----------------------------------------------------------------------
     Dictionary<uint, CQuestData> m_pData = new Dictionary<uint, CQuestData>();
@@ -86,6 +87,7 @@ public class XMLQuestInfoDB : CKBaseTable
 		pData.ChanceId			 = GetuInt(pNode, eColumList.RewardGroup.ToString());
         pData.NextQuest          = GetuInt(pNode, eColumList.NextQuest.ToString());
         pData.KeyQuest           = GetBool(pNode, eColumList.KeyQuest.ToString());
+        pData.IsEvent            = GetInt(pNode, eColumList.IsEvent.ToString());
         //--------------------------------------------------------
         AddData(pData.Id, pData);
 
@@ -134,6 +136,7 @@ public class XMLQuestInfoDB : CKBaseTable
 			pData.ChanceId			 = pSerializer.DeserializeuInt();
             pData.NextQuest          = pSerializer.DeserializeuInt();
             pData.KeyQuest           = pSerializer.DeserializeBool();
+            pData.IsEvent            = pSerializer.DeserializeInt();
             //--------------------------------------------------------
             AddData(iKey, pData);
         }
@@ -181,6 +184,7 @@ public class XMLQuestInfoDB : CKBaseTable
 			pSerializer.Serialize(pair.Value.ChanceId);
             pSerializer.Serialize(pair.Value.NextQuest);
             pSerializer.Serialize(pair.Value.KeyQuest);
+            pSerializer.Serialize(pair.Value.IsEvent);
         }
 
         return pSerializer.ByteArray;

@@ -116,7 +116,7 @@ public partial class CKUserData : CKBaseData
     public SynthesisInvenModel m_pSynthesisInven = new SynthesisInvenModel();
 
     public List<RankingData> m_pRankingData = new List<RankingData>();
-    public Dictionary<ulong, Cook2.RankingPecoriData> m_pRankingPecoriData = new Dictionary<ulong, Cook2.RankingPecoriData>();
+    public Dictionary<ulong, RankingPecoriData> m_pRankingPecoriData = new Dictionary<ulong, RankingPecoriData>();
     public Dictionary<Cook2.PecoriWords, bool> m_pPecoriWordsShow = new Dictionary<Cook2.PecoriWords, bool>();
     public Dictionary<Cook2.PecoriWords, uint> m_pPecoriWordsString = new Dictionary<Cook2.PecoriWords, uint>();
     public Dictionary<Cook2.PecoriWords, string> m_pPecoriWordsUrl = new Dictionary<Cook2.PecoriWords, string>();

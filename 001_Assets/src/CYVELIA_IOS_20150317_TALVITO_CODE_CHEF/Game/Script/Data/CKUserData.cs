@@ -29,7 +29,7 @@ public partial class CKUserData : CKBaseData
 
 		if( _all == true )
 		{
-			Dictionary<UInt32, CQuestData> pTableQuestList = CKSingleton<CKCookBattleManager>.Instance.Table.GetQuestDatas();
+			Dictionary<UInt32, CQuestData> pTableQuestList = Single.Table.GetQuestDatas();
 			if(pTableQuestList != null && pTableQuestList.Count > 0)
 			{
 				List<CQuestData> pTablelist = new List<CQuestData>(pTableQuestList.Values);
@@ -40,9 +40,9 @@ public partial class CKUserData : CKBaseData
 						continue;
 					DateTime vPresetTime;
 					if(pTablelist[i].IsEvent == 1)
-						vPresetTime = CKSingleton<CKCookBattleManager>.Instance.Time.Now;
+						vPresetTime = DateTime.Now;
 					else
-						vPresetTime = CKSingleton<CKCookBattleManager>.Instance.ServerTime.Now;
+						vPresetTime = ServerTime.Now;
 
 					DayOfWeek day = vPresetTime.DayOfWeek;
 					DateTime tEndTime = System.Convert.ToDateTime(pTablelist[i].EndTime);
@@ -67,18 +67,18 @@ public partial class CKUserData : CKBaseData
 						{
 							if(pTablelist[i].Kind == 1 || pTablelist[i].Kind == 5)
 							{
-								if(CKSingleton<CKCookBattleManager>.Instance.User.QuestIdList_Day.ContainsKey(pTablelist[i].Id))
+								if(Single.User.QuestIdList_Day.ContainsKey(pTablelist[i].Id))
 									bFindNewQuest = true;
 							}
 							if(pTablelist[i].Kind == 2)
 							{
-								if(CKSingleton<CKCookBattleManager>.Instance.User.QuestIdList_General.ContainsKey(pTablelist[i].Id))
+								if(Single.User.QuestIdList_General.ContainsKey(pTablelist[i].Id))
 									bFindNewQuest = true;
 							}
 
 							if(pTablelist[i].Kind == 3)
 							{
-								if(CKSingleton<CKCookBattleManager>.Instance.User.QuestIdList_Perori.ContainsKey(pTablelist[i].Id))
+								if(Single.User.QuestIdList_Perori.ContainsKey(pTablelist[i].Id))
 									bFindNewQuest = true;
 							}
 							
@@ -93,9 +93,9 @@ public partial class CKUserData : CKBaseData
 						{
 							if(iSaveID != pTablelist[i].Id)
 							{
-								if(CKSingleton<CKCookBattleManager>.Instance.User.QuestIdList_Day.ContainsKey(pTablelist[i].Id))
+								if(Single.User.QuestIdList_Day.ContainsKey(pTablelist[i].Id))
 								{
-									CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().PlayAnimation(0);
+									Single.UIPanel.Get<QuestPanel>().PlayAnimation(0);
 									bPanelDay = true;
 								}
 							}
@@ -104,9 +104,9 @@ public partial class CKUserData : CKBaseData
 						{
 							if(iSaveID != pTablelist[i].Id)
 							{
-								if(CKSingleton<CKCookBattleManager>.Instance.User.QuestIdList_General.ContainsKey(pTablelist[i].Id))
+								if(Single.User.QuestIdList_General.ContainsKey(pTablelist[i].Id))
 								{
-									CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().PlayAnimation(1);
+									Single.UIPanel.Get<QuestPanel>().PlayAnimation(1);
 									bPanelGeneral = true;
 								}
 							}
@@ -116,9 +116,9 @@ public partial class CKUserData : CKBaseData
 							{
 								if(iSaveID != pTablelist[i].Id)
 								{
-									if(CKSingleton<CKCookBattleManager>.Instance.User.QuestIdList_Perori.ContainsKey(pTablelist[i].Id))
+									if(Single.User.QuestIdList_Perori.ContainsKey(pTablelist[i].Id))
 									{
-										CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().PlayAnimation(2);
+										Single.UIPanel.Get<QuestPanel>().PlayAnimation(2);
 										bPanelPerori = true;
 									}
 								}
@@ -150,66 +150,66 @@ public partial class CKUserData : CKBaseData
 				//메인UI 버튼 체크
 				if(CKSingleton<CKSceneManager>.Instance.GetCurrentScene() == eSceneType.Restaurant)
 				{
-					if(CKSingleton<CKCookBattleManager>.Instance.UIRestaurant.Indicator_MainUI != null)
+					if(Single.UIRestaurant.Indicator_MainUI != null)
 					{
-						if(IsNewQuest == true && CKBase.User.IsPossibleContent(LimitType.Quest) == 0)
+						if(IsNewQuest == true && Single.User.IsPossibleContent(LimitType.Quest) == 0)
 						{
-							CKSingleton<CKCookBattleManager>.Instance.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.PlayAnimation(0);
-							CKSingleton<CKCookBattleManager>.Instance.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.PlayAnimation(2);
+							Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.PlayAnimation(0);
+							Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.PlayAnimation(2);
 
 
 							if( bPanelDay == false && string.IsNullOrEmpty( UnityEngine.PlayerPrefs.GetString("QUESTIsQuestKind1Reward") ) )
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().StopAnimation(0);
+								Single.UIPanel.Get<QuestPanel>().StopAnimation(0);
 							}
 							if( bPanelGeneral == false && string.IsNullOrEmpty( UnityEngine.PlayerPrefs.GetString("QUESTIsQuestKind2Reward") ) )
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().StopAnimation(1);
+								Single.UIPanel.Get<QuestPanel>().StopAnimation(1);
 							}
 							if( bPanelPerori == false && string.IsNullOrEmpty( UnityEngine.PlayerPrefs.GetString("QUESTIsQuestKind3Reward") ) )
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().StopAnimation(2);
+								Single.UIPanel.Get<QuestPanel>().StopAnimation(2);
 							}
 							if( string.IsNullOrEmpty( UnityEngine.PlayerPrefs.GetString("QUESTIsQuestKind4Reward") ) )
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().StopAnimation(3);
+								Single.UIPanel.Get<QuestPanel>().StopAnimation(3);
 							}
 
 							if( !string.IsNullOrEmpty( UnityEngine.PlayerPrefs.GetString("QUESTIsQuestKind1Reward") ) )
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().PlayAnimation(0);
+								Single.UIPanel.Get<QuestPanel>().PlayAnimation(0);
 
 							if( !string.IsNullOrEmpty( UnityEngine.PlayerPrefs.GetString("QUESTIsQuestKind2Reward") ) )
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().PlayAnimation(1);
+								Single.UIPanel.Get<QuestPanel>().PlayAnimation(1);
 
 							if( !string.IsNullOrEmpty( UnityEngine.PlayerPrefs.GetString("QUESTIsQuestKind3Reward") ) )
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().PlayAnimation(2);
+								Single.UIPanel.Get<QuestPanel>().PlayAnimation(2);
 
 							if( !string.IsNullOrEmpty( UnityEngine.PlayerPrefs.GetString("QUESTIsQuestKind4Reward") ) )
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().PlayAnimation(3);
+								Single.UIPanel.Get<QuestPanel>().PlayAnimation(3);
 						}
 						else
 						{
 							if(bPanelDay == false)
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().StopAnimation(0);
+								Single.UIPanel.Get<QuestPanel>().StopAnimation(0);
 							}
 							if(bPanelGeneral == false)
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().StopAnimation(1);
+								Single.UIPanel.Get<QuestPanel>().StopAnimation(1);
 							}
 							if(bPanelPerori == false)
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().StopAnimation(2);
+								Single.UIPanel.Get<QuestPanel>().StopAnimation(2);
 							}
-							CKSingleton<CKCookBattleManager>.Instance.UIPanel.Get<QuestPanel>().StopAnimation(3);
+							Single.UIPanel.Get<QuestPanel>().StopAnimation(3);
 
 							if(IsNewQuest == false)
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.StopAnimation(2);
+								Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.StopAnimation(2);
 							}
 							if(IsNewQuest == false && IsHelpFriend == false)
 							{
-								CKSingleton<CKCookBattleManager>.Instance.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.StopAnimation(0);
+								Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.StopAnimation(0);
 							}
 						}
 					}
@@ -219,16 +219,16 @@ public partial class CKUserData : CKBaseData
 		}
 		else	//1개씩조회
 		{
-			CQuestData stTempData = CKSingleton<CKCookBattleManager>.Instance.Table.GetQuestData(_id);
+			CQuestData stTempData = Single.Table.GetQuestData(_id);
 
 			//퀘스트 이벤트기간 및 일자 체크
 			if(stTempData.Active == 1)
 			{
 				DateTime vPresetTime;
 				if(stTempData.IsEvent == 1)
-					vPresetTime = CKSingleton<CKCookBattleManager>.Instance.Time.Now;
+					vPresetTime = DateTime.Now;
 				else
-					vPresetTime = CKSingleton<CKCookBattleManager>.Instance.ServerTime.Now;
+					vPresetTime = ServerTime.Now;
 
 				DayOfWeek day = vPresetTime.DayOfWeek;
 				DateTime tEndTime = System.Convert.ToDateTime(stTempData.EndTime);
@@ -261,7 +261,7 @@ public partial class CKUserData : CKBaseData
 	}
 
 	//알람정보 리스트에 정보 추가
-	public  void AddAlramInfoList(AlramType type, string data)
+	public  void AddAlramInfoList(AlramType type, string data = "")
 	{
 		//우선 이미존재하는지 체크
 		for(int i = 0; i < m_AlramInfoList.Count; i++)
@@ -329,7 +329,7 @@ public partial class CKUserData : CKBaseData
 			}
 			break;
 		}
-		Dictionary<ulong, RankingPecoriData> pCheckList = User.m_pRankingPecoriData;
+		Dictionary<ulong, RankingPecoriData> pCheckList = Single.User.m_pRankingPecoriData;
 		if(pCheckList != null && pCheckList.Count > 0)
 		{
 			List<RankingPecoriData> pTempList = new List<RankingPecoriData>(pCheckList.Values);
@@ -342,9 +342,9 @@ public partial class CKUserData : CKBaseData
 					{
 						pTempList[i].bAlreadyShow = false;
 						//꺼내서 다시 넣어주는 행위는 참조참조라서 안넣어줘도 적용된다는데 왜인지 안됨..
-						if( User.m_pRankingPecoriData.ContainsKey(pTempList[i].RankingUniqueId) )
+						if( Single.User.m_pRankingPecoriData.ContainsKey(pTempList[i].RankingUniqueId) )
 						{
-							User.m_pRankingPecoriData[ pTempList[i].RankingUniqueId ] = pTempList[i];
+							Single.User.m_pRankingPecoriData[ pTempList[i].RankingUniqueId ] = pTempList[i];
 						}
 					}
 				}
@@ -357,9 +357,9 @@ public partial class CKUserData : CKBaseData
 						{
 							pTempList[i].bAlreadyShow = false;
 							//꺼내서 다시 넣어주는 행위는 참조참조라서 안넣어줘도 적용된다는데 왜인지 안됨..
-							if( User.m_pRankingPecoriData.ContainsKey(pTempList[i].RankingUniqueId) )
+							if( Single.User.m_pRankingPecoriData.ContainsKey(pTempList[i].RankingUniqueId) )
 							{
-								User.m_pRankingPecoriData[ pTempList[i].RankingUniqueId ] = pTempList[i];
+								Single.User.m_pRankingPecoriData[ pTempList[i].RankingUniqueId ] = pTempList[i];
 							}
 						}
 					}
@@ -433,31 +433,31 @@ public partial class CKUserData : CKBaseData
 
 	public void DequeueFood(ulong _foodUID)
 	{
-		if(User.FoodSalesDic.ContainsKey(_foodUID) && User.FoodSalesDic[_foodUID] != null && User.FoodSalesDic[_foodUID].Count > 0)
+		if(Single.User.FoodSalesDic.ContainsKey(_foodUID) && Single.User.FoodSalesDic[_foodUID] != null && Single.User.FoodSalesDic[_foodUID].Count > 0)
 		{
-			User.FoodSalesDic[_foodUID].Dequeue();
+			Single.User.FoodSalesDic[_foodUID].Dequeue();
 		}
 	}
 
 	public void DequeueFoodSales(ulong _foodUID)
 	{
-		if(User.FoodSalesDic.ContainsKey(_foodUID) && User.FoodSalesDic[_foodUID].Count > 0)
+		if(Single.User.FoodSalesDic.ContainsKey(_foodUID) && Single.User.FoodSalesDic[_foodUID].Count > 0)
 		{
-			int gaincoin = User.FoodSalesDic[_foodUID].Dequeue();
+			int gaincoin = Single.User.FoodSalesDic[_foodUID].Dequeue();
 
-			if(User.CoinLack > 0)
+			if(Single.User.CoinLack > 0)
 			{
-				User.CoinLack -= gaincoin;
+				Single.User.CoinLack -= gaincoin;
 					
-				User.bCoinLackAdd = false;
-				User.Coin += gaincoin;
-				User.bCoinLackAdd = true;
+				Single.User.bCoinLackAdd = false;
+				Single.User.Coin += gaincoin;
+				Single.User.bCoinLackAdd = true;
 			}
 			else
 			{
-				User.bCoinLackAdd = false;
-				User.Coin += gaincoin;
-				User.bCoinLackAdd = true;
+				Single.User.bCoinLackAdd = false;
+				Single.User.Coin += gaincoin;
+				Single.User.bCoinLackAdd = true;
 			}
 		}
 	}
@@ -634,7 +634,7 @@ public partial class CKUserData : CKBaseData
 		{
 			if(IsPercentVital)
 			{
-				float body = Single.Table.GetLevelDataInfo((uint)User.Level).MaxVital * (_premiumAddBodyPoint / 100.0f);
+				float body = Single.Table.GetLevelDataInfo((uint)Single.User.Level).MaxVital * (_premiumAddBodyPoint / 100.0f);
 				return (int)body;
 			}
 			return _premiumAddBodyPoint;
@@ -668,7 +668,7 @@ public partial class CKUserData : CKBaseData
 		{
 			if(IsPercentCookPoint)
 			{
-				float cook = Single.Table.GetLevelDataInfo((uint)User.Level).MaxCooking * (_premiumAddCookPoint / 100.0f);
+				float cook = Single.Table.GetLevelDataInfo((uint)Single.User.Level).MaxCooking * (_premiumAddCookPoint / 100.0f);
 				return (int)cook;
 			}
 			return _premiumAddCookPoint;
@@ -868,7 +868,7 @@ public partial class CKUserData : CKBaseData
 		foreach(KeyValuePair<UInt64, CUserChallengeInfo> pair in m_dicChallengeInfo)
 		{
 			//0=  광고, 보상 등등, -1 = 보상 만 주는 시스템 입니다.!, 그리고 나 빼고
-			if(pair.Value.UserId == 0 || pair.Value.UserId == User.ID)
+			if(pair.Value.UserId == 0 || pair.Value.UserId == Single.User.ID)
 			{
 				list.Add(pair.Value);
 				continue;
@@ -892,7 +892,7 @@ public partial class CKUserData : CKBaseData
 		
 		foreach(KeyValuePair<UInt64, CUserChallengeInfo> pair in m_dicChallengeInfo)
 		{
-			if(pair.Value.UserId == User.ID)
+			if(pair.Value.UserId == Single.User.ID)
 				continue;
 			
 			//0=  광고, 보상 등등, -1 = 보상 만 주는 시스템 입니다.!, 그리고 나 빼고
@@ -964,7 +964,7 @@ public partial class CKUserData : CKBaseData
 		
 		foreach(KeyValuePair<UInt64, CUserChallengeInfo> pair in m_dicChallengeInfo)
 		{
-			if(pair.Value.UserId == User.ID)
+			if(pair.Value.UserId == Single.User.ID)
 				continue;
 			
 			//0=  광고, 보상 등등, -1 = 보상 만 주는 시스템 입니다.!, 그리고 나 빼고
@@ -1084,7 +1084,7 @@ public partial class CKUserData : CKBaseData
 		CCharacterInfo pCharacterInfo = Single.Table.GetCharacterInfo( pInfo.CharacterID );
 
 		if( pCharacterInfo != null )
-			if (pCharacterInfo.Type == CharacterType.Chef)
+			if (pCharacterInfo.Type == Cook2.CharacterType.Chef)
 				m_pEventChefAdd.CallBack(this, pInfo);
 
 		return true;

@@ -1656,7 +1656,7 @@ public class UIPanelManager : CKSingleton<UIPanelManager>
             {
                 if (HunterLikeFoodCategoryList[j].LikeFoodCategory == cateogryValue)
                 {
-                    judgeValue = HunterLikeFoodCategoryList[j].Point;
+                    judgeValue = (float)HunterLikeFoodCategoryList[j].Point;
                     LikeList.Add(judgeValue);
                     j = HunterLikeFoodCategoryList.Count;
                 }
@@ -1666,7 +1666,7 @@ public class UIPanelManager : CKSingleton<UIPanelManager>
             {
                 if (HunterLikeMainCategoryList[j].LikeMainCategory == maincategoryvalue)
                 {
-                    judgeValue = HunterLikeMainCategoryList[j].Point;
+                    judgeValue = (float)HunterLikeMainCategoryList[j].Point;
                     LikeList.Add(judgeValue);
                     j = HunterLikeMainCategoryList.Count;
                 }

@@ -311,7 +311,7 @@ public partial class WebManager : CKSingleton<WebManager>
             UserId = Single.User.ID,
             AuthToken = Single.User.AuthToken,
             ProtocolSeq = GetProtocolSeq(),
-            GoodsType = (int)CGoodsType.PiyoStamp, // PIYOPI
+            GoodsType = (int)Cook2.CGoodsType.PiyoStamp, // PIYOPI
             Price = price
         };
 
