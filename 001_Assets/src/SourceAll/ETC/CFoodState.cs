@@ -7,9 +7,9 @@ namespace Cook2
 	{
 		Empty = 0,		// 비어있음 (요리 선택)
 		Cooking = 1,	// 조리 중
-		Ready = 2,		// 조리 완료
-		Fresh = 3,		// 제공 가능
-		Dump = 4,		// 상함 (초기값)
+		Fresh = 2,		// 제공 가능
+		Dump = 3,		// 상함 (초기값)
+		Ready = 4,		// 조리 완료
 		SALE = 5,		// 판매상품
 		SERVING = 6,	// 제공상품
 	}

@@ -383,6 +383,13 @@ namespace Cook2
 		Sign,        // マイルストン
 		Wall,			// 壁
 		Trophy,		// トロフィー
+		Picture,		// 絵
+		Furniture,		// 家具
+		Kitchen,		// キッチン
+		Exterior,		// 外装
+		ServingStaff,	// 配膳スタッフ
+		Ceiling,		// 天井
+		Book,			// 本
 	}
 
 	/// <summary>
@@ -391,6 +398,7 @@ namespace Cook2
 	public enum ObjectDirection
 	{
 		Empty = 0,
+		None = Empty,	// 방향 없음 (선택 전)
 		Front_Left,
 		Front_Right,
 		Rear_Right,
