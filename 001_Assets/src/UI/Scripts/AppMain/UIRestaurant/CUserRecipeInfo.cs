@@ -147,6 +147,36 @@ public class CUserRecipeInfo : Cook2.MVC.IModel
 		return (uint)((theme != 0) ? theme : 10);
 	}
 
+	// 카드 바탕: 레어도(별 수)마다 UI/Image/card1 ~ card5
+	public Sprite GetCardSprite()
+	{
+		int rare = Mathf.Clamp(GetRareStar(), 1, 5);
+		return Single.Resource.GetSprite("UI/Image/card" + rare);
+	}
+
+	// 레벨 테이블의 경험치는 그 레벨을 마치는 누적값: 현재 레벨 안에서 쌓은 경험치
+	public int GetCurrentExp()
+	{
+		return m_iExp - getLevelExp(m_iLevel - 1);
+	}
+
+	// 현재 레벨을 마치는 데 필요한 경험치 (0 이 되지 않게)
+	public int GetCurrentMaxExp()
+	{
+		return Mathf.Max(1, getLevelExp(m_iLevel) - getLevelExp(m_iLevel - 1));
+	}
+
+	private int getLevelExp(int _level)
+	{
+		if (_level <= 0)
+			return 0;
+		RecipeExperienceData data = Single.Table.GetRecipeExpInfo(_level);
+		int rare = GetRareStar();
+		if (data == null || data.exp == null || rare < 1 || data.exp.Length < rare)
+			return 0;
+		return data.exp[rare - 1];
+	}
+
 	public Sprite GetRecipeSprite()
 	{
 		return (m_pRecipeData != null) ? Single.Resource.GetSprite(m_pRecipeData.iconFile) : null;
