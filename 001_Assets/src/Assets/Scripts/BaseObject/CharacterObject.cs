@@ -478,6 +478,12 @@ public class CharacterObject : BaseObject
         initializeSkeletonData();
 	}
 
+	// 갈퀴로 찾아 선택했던 셰프를 선택 상태에서 푼다
+	public void StopRake ()
+	{
+		EnableSelectedMode (false);
+	}
+
 	public void SetIndex (uint _index)
 	{
 		if (m_index.Equals (_index) == false)

@@ -42,6 +42,7 @@ namespace Cook2
 	public enum CRecipeShowType
 	{
 		Gonro,      // ごろにゃん
+		Normal = Gonro,	// コンロの通常レシピ
 		GurumeHunter,
 		Composition,
 		Collection,

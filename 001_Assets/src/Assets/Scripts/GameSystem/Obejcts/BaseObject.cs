@@ -135,6 +135,18 @@ public class BaseObject : DispatcherObject, IObject
         return m_Disposed;
     }
 
+    protected ObjectState m_state = ObjectState.Stop;
+
+    public virtual void SetState(ObjectState _state, bool _loop)
+    {
+        m_state = _state;
+    }
+
+    public ObjectState GetState()
+    {
+        return m_state;
+    }
+
     public virtual void ChangeTransparent()
     {
         return;

@@ -9,7 +9,7 @@ using Cook2Network;
 using GameProtocol;
 
 [RequireComponent(typeof(Canvas))]
-public class UIManager : CKSingleton<UIManager>
+public partial class UIManager : CKSingleton<UIManager>
 {
 	private const float InchToCm = 2.54f;
 

@@ -406,7 +406,7 @@ public partial class LayerManager : DispatcherObject {
                 CheckOpenDoor("CHECK_DOOR");
                 if (Single.Quest.GetCurrentQuest() != null && Single.Quest.GetCurrentQuest().State != QuestState.Clear) {
                     if (Single.Quest.GetCurrentQuest().ClearCondition.ClearCondition == QuestClear.Locate) {
-                        List<BaseObject> dests = (LayerList[(int)LayerCategory.Interior] as InteriorLayer).GetDisposeObjectList();
+                        List<BaseObject> dests = getInteriorLayer().GetDisposeObjectList();
                         for (int i = 0; i < dests.Count; i++) {
                             if (Single.Quest.GetCurrentQuest().ClearCondition.ClearObjectID == dests[i].GetID()) {
                                 Single.Quest.CompleteQuest(Single.Quest.GetCurrentQuest());
