@@ -218,23 +218,25 @@ public class FoodStateManager : DispatcherObject
 		return false;
 	}
 
-	public List<CUserFoodInfo> GetUserFoodInfoListByRecipeIDAndFoodStateAtDistribution(uint _recipeID, CFoodState _state)
+	/// <summary>
+	/// 같은 요리·같은 상태의 음식이 놓인 배식대의 음식 (없으면 FoodUniqueID 0)
+	/// </summary>
+	public CUserFoodInfo GetUserFoodInfoListByRecipeIDAndFoodStateAtDistribution(uint _recipeID, CFoodState _state)
 	{
-		List<CUserFoodInfo> list = new List<CUserFoodInfo>();
 		foreach (KeyValuePair<ulong, CUserFoodInfo> pair in m_userFoodInfoList)
 		{
 			if (pair.Value.RecipeID == _recipeID && pair.Value.State == _state
 				&& getObjectCategory(pair.Value.ObjectUniqueID) == ObjectCategory.Distribution)
 			{
-				list.Add(pair.Value);
+				return pair.Value;
 			}
 		}
-		return list;
+		return emptyFoodInfo();
 	}
 
 	public bool HasUserFoodInfoByRecipeIDAndFoodStateAtDistribution(uint _recipeID, CFoodState _state)
 	{
-		return 0 < GetUserFoodInfoListByRecipeIDAndFoodStateAtDistribution(_recipeID, _state).Count;
+		return GetUserFoodInfoListByRecipeIDAndFoodStateAtDistribution(_recipeID, _state).FoodUniqueID != 0ul;
 	}
 
 	/// <summary>
