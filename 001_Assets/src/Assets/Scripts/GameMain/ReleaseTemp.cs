@@ -179,6 +179,7 @@ namespace Cook2
 		BAD,
 		ALMOST_FEVER,
 		FEVER,
+		None,
 	}
 
 	/// <summary>

@@ -119,6 +119,10 @@ public partial class LayerManager : DispatcherObject {
         getInteriorLayer().EraseChefEffectHere( _bfevererase );
     }
 
+    public void SetChefEffect( bool _enable ) {
+        getInteriorLayer().SetChefEffect( _enable );
+    }
+
     public void ChefEffectShow( bool _enable, bool _bBackFromLayout = false ) {
         getInteriorLayer().ChefEffectShow( _enable, _bBackFromLayout );
     }

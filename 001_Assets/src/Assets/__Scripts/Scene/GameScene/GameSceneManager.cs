@@ -1315,7 +1315,7 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 		if ((bool)LayerManager.Instance && (bool)CharacterManager.Instance)
 		{
 			LayerManager.Instance.AddFriendFoodToEat(m_SelectedPecoriQuestObject);
-			CharacterManager.Instance.SpawnPecoriToEat();
+			CharacterManager.Instance.SpawnPecoriToEat(CharacterState.SpawnToEat, PecoriState.DEFAULT);
 		}
 	}
 
