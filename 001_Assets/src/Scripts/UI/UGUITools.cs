@@ -9,7 +9,7 @@ public static class UGUITools {
     }
 
     public static GameObject CreateChild (Component parentComponent, GameObject prefab) {
-        GameObject objectInstance = Resource.Instantiate<GameObject> (prefab);
+        GameObject objectInstance = Single.Resource.Instantiate<GameObject> (prefab);
         return AddChild (parentComponent, objectInstance.transform);
     }
 

@@ -6,8 +6,6 @@ using Cook2;
 using Cook2Network;
 using GameProtocol;
 using Cook2.Town;
-using PLAYER_ATTR_TYPE = Cook2.PLAYER_ATTR_TYPE;
-using WaiterSkillTargetType = Cook2.WaiterSkillTargetType;
 using UnityEngine.Events;
 using UnityEngine;
 

@@ -685,7 +685,7 @@ public partial class WebManager : CKSingleton<WebManager>
 			{
 				Single.User.m_FriendHelpList.Remove(list[j]);
 			}
-			if (!Single.Scene.IsLoadingToLoginFromRestaurant() && Single.Scene.GetCurrentScene() == eSceneType.Restaurant && Single.User.m_FriendHelpList != null && Single.User.m_FriendHelpList.Count > 0 && Single.User.IsPossibleContent(LimitType.Friend) == LimitType.None)
+			if (!Single.Scene.IsLoadingToLoginFromRestaurant() && Single.Scene.GetCurrentScene() == eSceneType.Restaurant && Single.User.m_FriendHelpList != null && Single.User.m_FriendHelpList.Count > 0 && Single.User.IsPossibleContent(LimitType.Friend) == LimitContentReturn.OK)
 			{
 				if (Single.UIRestaurant != null && Single.UIRestaurant.Indicator_MainUI != null && Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main)
 				{
