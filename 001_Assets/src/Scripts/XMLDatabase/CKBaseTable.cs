@@ -16,7 +16,7 @@ public abstract class CKBaseTable
 	// XML 파일 이름
 	protected string m_strFileName = string.Empty;
 	// Byte 파일 이름
-	protected string m_strByteFileName = string.Empty;
+	public string m_strByteFileName = string.Empty;
 	// 테이블 버전(XML 루트의 Version 속성)
 	protected string m_Version = string.Empty;
 

@@ -55,7 +55,7 @@ public partial class WebManager : CKSingleton<WebManager>
 							if( Single.Scene.IsLoadingToLoginFromRestaurant() == false &&
 								Single.Scene.GetCurrentScene() == eSceneType.Restaurant &&
 								Single.User.m_FriendHelpList.Count > 0 &&
-								Single.User.IsPossibleContent( LimitType.Friend ) == LimitContentReturn.OK )
+								Single.User.IsPossibleContent( LimitType.Friend ) == Cook2.LimitContentReturn.OK )
 							{
 								if( Single.UIRestaurant != null &&Single.UIRestaurant.Indicator_MainUI != null )
 									Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.PlayAnimation(0);

@@ -283,13 +283,13 @@ public partial class WebManager : CKSingleton<WebManager> {
                     if (response.RankingDataList[i].StartDateTicks > ServerTime.Now.Ticks && OptionManager.m_NotifyEvent)
                     {
                         var remainTime = TimeSpan.FromTicks(response.RankingDataList[i].StartDateTicks) - TimeSpan.FromTicks(ServerTime.Now.Ticks);
-                        var _StringTable_Disposal = Single.Table.GetString((uint)STRING_TABLE_INDEX.RANKING_EVENT_START_ALARM);
+                        var _StringTable_Disposal = Single.Table.GetString((uint)TABLE_UNIQUE_NUMBER.EVENT_LOCAL_PUSH);
                         SelleDorManager.Instance.SetLocalPush(5, (long)remainTime.TotalSeconds, _StringTable_Disposal, response.RankingDataList[i].RankingUniqueId, LOCAL_PUSH_TYPE.NONE);
                     }
                     if (response.RankingDataList[i].EndDateTicks > ServerTime.Now.Ticks && OptionManager.m_NotifyEvent)
                     {
                         var remainTime = TimeSpan.FromTicks(response.RankingDataList[i].EndDateTicks) - TimeSpan.FromTicks(ServerTime.Now.Ticks);
-                        var _StringTable_Disposal = Single.Table.GetString((uint)STRING_TABLE_INDEX.RANKING_EVENT_END_ALARM);
+                        var _StringTable_Disposal = Single.Table.GetString((uint)TABLE_UNIQUE_NUMBER.EVENT_LOCAL_PUSH_END);
                         SelleDorManager.Instance.SetLocalPush(8, (long)remainTime.TotalSeconds, _StringTable_Disposal, response.RankingDataList[i].RankingUniqueId, LOCAL_PUSH_TYPE.NONE);
                     }
                 }

@@ -401,7 +401,7 @@ public partial class CKUserData : CKBaseData
 		return 0;
 	}
 
-	public List<UserCharRetentionInfo> GetFriendCharRetentionInfoListByType(CharacterType _type)
+	public List<UserCharRetentionInfo> GetFriendCharRetentionInfoListByType(Cook2.CharacterType _type)
 	{
 		List<UserCharRetentionInfo> list = new List<UserCharRetentionInfo>();
 		foreach(KeyValuePair<ulong, UserCharRetentionInfo> info in m_pFriendVisitInfo.CharacterRetentionInfoList)

@@ -66,6 +66,11 @@ public class BasePanel : BaseUIObject, IBringIn, IDismiss {
     Initialize();
   }
 
+  // Awake 전에 밖에서 먼저 초기화할 때 (파생 패널이 재정의)
+  public virtual void OnAwakeToExplicit()
+  {
+  }
+
   protected virtual void Initialize()
   {
     InitializeSound();

@@ -5,8 +5,8 @@ namespace Cook2
 {
 	public class YesNoWindow : UGUIWindow
 	{
-		public Cook2.Localize.UGUILabel labelTitle;
-		public Cook2.Localize.UGUILabel labelDescription;
+		public UGUILabel labelTitle;
+		public UGUILabel labelDescription;
 		public UGUIButton buttonYes;
 		public UGUIButton buttonNo;
 
