@@ -8,7 +8,7 @@ using UnityEngine.Events;
 using Cook2.MVC;
 
 
-namespace Cook2.Garden
+namespace Cook2.Town
 {
 	public class StorageController_MaterialWindow : IController<StorageModel, StorageView_MaterialWindow>
 	{

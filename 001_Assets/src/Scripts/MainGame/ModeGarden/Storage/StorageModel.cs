@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using GameProtocol;
 
 
-namespace Cook2.Garden
+namespace Cook2.Town
 {
 	public class StorageModel : Cook2.MVC.IModel
 	{

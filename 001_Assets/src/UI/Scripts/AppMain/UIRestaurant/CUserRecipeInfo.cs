@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// 유저가 가진 레시피 카드 하나: 서버 NRecipeInfo 값 + 테이블 RecipeData
 /// </summary>
-public class CUserRecipeInfo : Cook2.MVC.IModel
+public partial class CUserRecipeInfo : Cook2.MVC.IModel
 {
 	public ulong		m_ulRecipeUID;				// 레시피 고유 ID
 	public uint			m_uiRecipeID;				// 레시피 테이블 ID

@@ -49,7 +49,7 @@ namespace Cook2.Town
 				if(SelectServerSetting.m_ShowLog) 		Debug.Log("<color=red>MaxSize = "+ materials[i].IsMaxSizeEvent() + "           TotalSize = "+ materials[i].IsTotalSizeEvnet() + "</color>");
 				if (materials[i].IsMaxSizeEvent() || materials[i].IsTotalSizeEvnet())	{
 					MaterialView_HarvestUI materialUI = MaterialView_HarvestUI.Create(card.model, new Vector2(790.0f, 250.0f));
-					yield return MaterialView_FishHarvest.Progress(materialUI, i <= 0 ? MaterialView_FishHarvest.State.Idle : MaterialView_FishHarvest.State.SelfProductionIndicates);
+					yield return MaterialView_FishHarvest.Progress(materialUI, i <= 0 ? MaterialView_FishHarvest.State.Begin : MaterialView_FishHarvest.State.Process);
 
 				}
 			}

@@ -39,6 +39,13 @@ public class FishingToolTimer : CKSingleton<FishingToolTimer>
 		Stop();
 	}
 
+	// 타운을 나갈 때 : 타이머를 멈추고 (DontDestroy 인) 싱글톤 오브젝트를 없앰
+	public void DoDestroy()
+	{
+		Stop();
+		UnityEngine.Object.Destroy(base.gameObject);
+	}
+
 	private void Update()
 	{
 		if (_timer != null && _timer.state != Timer.State.STOP && _timer.state != Timer.State.COMPLETE)

@@ -100,7 +100,7 @@ public class EventPlantationTimer : CKSingleton<EventPlantationTimer>
 		model.Release();
 		Single.Coroutine.WaitTime(delegate
 		{
-			Single.Web.GetPlantationList(GameProtocol.PlantationTag.All, delegate(Res_GetPlantationList result)
+			Single.Web.GetPlantationList(PlantationTag.All, delegate(Res_GetPlantationList result)
 			{
 				for (int i = 0; i < result.PlantationList.Count; i++)
 				{
