@@ -53,7 +53,7 @@ namespace Cook2.Town
 			return result;
 		}
 
-		public void CheckCompletePlantation(PlantationModel model)
+		public void CheckCompletePlantation(PlantationModel model = null)
 		{
 			bool result_Farm = CheckCompletePlantation(PlantationTag.Farm);
 			bool result_Ranch = CheckCompletePlantation(PlantationTag.Ranch);

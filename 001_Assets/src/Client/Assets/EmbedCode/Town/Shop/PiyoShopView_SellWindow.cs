@@ -163,7 +163,9 @@ public class PiyoShopView_SellWindow : IWindowView
 
     public enum Category
     {
-        Layout,
+        Cobject,
+        Recipe,
+        Item,
         Max,
     }
 

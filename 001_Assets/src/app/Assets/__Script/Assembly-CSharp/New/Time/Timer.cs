@@ -34,6 +34,18 @@ public class Timer
 	private long m_lStartTicks = 0;
 	private long m_lEndTicks = 0;
 
+	// 시작한 뒤 지난 초 (시작 전이나 멈춘 뒤는 0)
+	public float elapsedTime
+	{
+		get
+		{
+			if (state != State.RUNNING && state != State.COMPLETE)
+				return 0f;
+			long ticks = System.Math.Min(ServerTime.Now.Ticks, m_lEndTicks) - m_lStartTicks;
+			return (ticks > 0) ? (float)((double)ticks / System.TimeSpan.TicksPerSecond) : 0f;
+		}
+	}
+
 	// 지금부터 _endTicks 까지
 	public void Start(long _endTicks)
 	{
