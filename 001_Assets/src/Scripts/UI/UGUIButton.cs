@@ -18,6 +18,15 @@ public class UGUIButton : Button {
         set { if (image != null) image.sprite = value; }
     }
 
+    public Color color {
+        get { return image != null ? image.color : Color.white; }
+        set { if (image != null) image.color = value; }
+    }
+
+    public void SetActive (bool active) {
+        gameObject.SetActive (active);
+    }
+
     protected override void Awake () {
         base.Awake ();
         base.onClick.AddListener (OnClick_Button);

@@ -1,3 +1,0 @@
-using UnityEngine;
-public class UIButton : MonoBehaviour {
-}
