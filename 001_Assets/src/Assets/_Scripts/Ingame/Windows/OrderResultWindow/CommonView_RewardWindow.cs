@@ -7,6 +7,7 @@ using Cook2Network;
 using GameProtocol;
 using UnityEngine;
 using UnityEngine.UI;
+using CommonReward = Cook2.CommonReward;
 
 
 public class CommonView_RewardWindow : IWindowView
