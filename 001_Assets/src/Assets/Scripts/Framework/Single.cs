@@ -26,6 +26,7 @@ public abstract class Single
     public static WebManager Web                        { get { return CKSingleton<WebManager>.Instance; } }
     public static CKNetworkError NetworkError           { get { return CKSingleton<CKNetworkError>.Instance; } }
     public static InputManager Input                    { get { return CKSingleton<InputManager>.Instance; } }
+    public static CKSystemManager System                { get { return CKSingleton<CKSystemManager>.Instance; } }
     #endregion
 
     #region UI

@@ -321,6 +321,10 @@ namespace Cook2
 		Item,           // アイテム
 		Cobject,        // 調理器具
 		Character,      // キャラクター
+		Chef,           // シェフ
+		Waiter,         // ウェイター
+		Tool,           // ツール
+		Material,       // 材料
 	}
 
 	/// <summary>
@@ -588,6 +592,7 @@ namespace Cook2
 		Tool,			// ツール
 		Exp,           // 経験値
 		Premium,        // プレミアム通貨
+		ExpPremium,     // プレミアムの経験値ボーナス
 	}
 
 	/// <summary>

@@ -1,4 +1,5 @@
 using System.Text;
+using Cook2;
 
 public class CollectionChefDetailInfoPanel : BasePanel
 {

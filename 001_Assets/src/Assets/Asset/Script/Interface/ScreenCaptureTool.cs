@@ -13,6 +13,16 @@ public class ScreenCaptureTool : CKSingleton<ScreenCaptureTool>
 
 	private bool m_bCapturing = false;
 
+	public override void OnInitialize()
+	{
+		SetDontDestroy();
+	}
+
+	public override void OnFinalize()
+	{
+		CapturedTexture2D = null;
+	}
+
 	public void ScreenCapture(Camera _camera)
 	{
 		if (m_bCapturing)

@@ -40,7 +40,7 @@ public class TwitterPostPanel : BasePanel
 		public const string Post = "post";
 	}
 
-	public RawImage Image_Capture;
+	public Image Image_Capture;
 
 	public BaseUIButton Button_Post;
 
@@ -60,7 +60,8 @@ public class TwitterPostPanel : BasePanel
 	{
 		if (Image_Capture != null)
 		{
-			Image_Capture.texture = ScreenCaptureTool.Instance.CapturedTexture2D;
+			Texture2D texture = ScreenCaptureTool.Instance.CapturedTexture2D;
+			Image_Capture.sprite = (null != texture) ? Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f)) : null;
 		}
 
 		if (Button_Post != null)

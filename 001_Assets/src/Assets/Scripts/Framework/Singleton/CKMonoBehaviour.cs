@@ -19,4 +19,9 @@ public class CKMonoBehaviour : MonoBehaviour
     {
         return null != gameObject && gameObject.activeSelf;
     }
+
+    /// <summary>씬 밖에서 만든(프리팹에서 꺼낸) 컴포넌트를 명시적으로 초기화 (Awake 대신 부르는 곳에서 호출)</summary>
+    public virtual void OnAwakeToExplicit()
+    {
+    }
 }

@@ -234,7 +234,7 @@ public class AttendanceRewardItemButton : BaseUIObject
                 RewardItemSpineGraphic.transform.localScale = new Vector3(0.005f, 0.005f, 1.0f);
                 RewardItemSpineGraphic.AnimationState.SetAnimation(0, "1", true);
             }
-            else if (objectInfo.Category >= ObjectCategory.Prop_Start && objectInfo.Category <= ObjectCategory.Prop_End)
+            else if (objectInfo.Category >= ObjectCategory.Matt && objectInfo.Category <= ObjectCategory.Trophy)
             {
                 if (objectInfo.Category == ObjectCategory.Door)
                 {

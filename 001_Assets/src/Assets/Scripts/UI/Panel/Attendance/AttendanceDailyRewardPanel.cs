@@ -474,7 +474,7 @@ public class AttendanceDailyRewardPanel : BasePanel
                 RewardItemSpineGraphic.transform.localScale = new Vector3(0.01f, 0.01f, 1);
                 RewardItemSpineGraphic.AnimationState.SetAnimation(0, "1", true);
             }
-            else if ((int)objectInfo.Category >= (int)ObjectCategory.Matt && (int)objectInfo.Category <= (int)ObjectCategory.Candy)
+            else if ((int)objectInfo.Category >= (int)ObjectCategory.Matt && (int)objectInfo.Category <= (int)ObjectCategory.Trophy)
             {
                 if (objectInfo.Category == ObjectCategory.Door)
                 {

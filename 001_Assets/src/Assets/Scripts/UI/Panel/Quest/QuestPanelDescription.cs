@@ -448,7 +448,7 @@ public class QuestPanelDescription : BasePanel {
             }
         }
         //여타
-        else if (objectInfo.Category >= ObjectCategory.Redwork && objectInfo.Category <= ObjectCategory.Arm_chair)
+        else if (objectInfo.Category >= ObjectCategory.Matt && objectInfo.Category <= ObjectCategory.Trophy)
         {
             _spineUI.skeletonDataAsset = Single.Resource.GetSkeleton(objectInfo.ResourcePathByObject);
             if (_spineUI.skeletonDataAsset != null)

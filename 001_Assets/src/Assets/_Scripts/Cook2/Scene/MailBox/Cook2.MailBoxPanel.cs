@@ -752,7 +752,7 @@ public class MailBoxPanel : BasePanel
     #endregion Ballon UI Objects 1
 
     // - Enums
-    public enum MAIL_CATEGORY { MESSAGE, RECIPE, FOOD, }
+    public enum MAIL_CATEGORY { MESSAGE, RECIPE, FOOD, EVENT, }
     public MAIL_CATEGORY MailCategory = MAIL_CATEGORY.MESSAGE;
 
     #region Local Push

@@ -485,7 +485,7 @@ public class AttendanceTotalRewardPanel : BasePanel
                 RewardItemSpineGraphic.transform.localScale = new Vector3(0.01f, 0.01f, 1.0f);
                 RewardItemSpineGraphic.AnimationState.SetAnimation(0, "1", true);
             }
-            else if (objectInfo.Category >= ObjectCategory.Noren && objectInfo.Category <= ObjectCategory.Other)
+            else if (objectInfo.Category >= ObjectCategory.Matt && objectInfo.Category <= ObjectCategory.Trophy)
             {
                 if (objectInfo.Category == ObjectCategory.Door)
                 {
