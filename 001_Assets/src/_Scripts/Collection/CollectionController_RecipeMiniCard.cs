@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Assertions;
 using Cook2.MVC;
-using CookRecipeTable = GameProtocol.MessagePackTable.CookRecipeTable;
 
 /// <summary>
 /// レシピ情報のミニカード用コントローラー.

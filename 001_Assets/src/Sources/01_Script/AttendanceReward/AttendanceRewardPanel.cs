@@ -89,7 +89,7 @@ public class AttendanceRewardPanel : BasePanel
 		{
 			List<RetryPurchaseInfo> retryList = new List<RetryPurchaseInfo>(SelleDorManager.Instance.m_RetryPurchaseInfo.Values);
 
-			Single.GameScene.RequestServing(isShow: false);
+			Single.GameScene.RequestServing(false);
 
 			if (CKSingleton<UIManager>.IsExists)
 			{
@@ -263,7 +263,7 @@ public class AttendanceRewardPanel : BasePanel
 			IsFirstOpen = false;
 			Single.Coroutine.WaitTime(() =>
 			{
-				CKSingleton<PremiumTimer>.Instance.onShowEffect();
+				CKSingleton<PremiumTimer>.Instance.onShowEffect.Invoke();
 			}, 1f);
 		}
 	}

@@ -114,7 +114,7 @@ public class CollectionSynthesisDetailInfoPanel : BasePanel
 
     private void SetRecipeName(string name)
     {
-        this.Name.text = StringUtility.CheckRecipeName(name);
+        this.Name.text = StringUtility.CheckRecipeName(name, 10);
     }
 
     private void SetRecipeImage(string path, RecipeEffectType type, bool retention)

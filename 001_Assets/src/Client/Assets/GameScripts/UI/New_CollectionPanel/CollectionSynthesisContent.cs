@@ -200,7 +200,7 @@ public class CollectionSynthesisContent : BaseContent
                 window.Initialize();
 
                 window.SetController<AcademyController_MixerWindow>(
-                    new AcademyController_MixerWindow((int)CurrentRecipeId, CurrentSynthesisIndex));
+                    new AcademyController_MixerWindow((int)CurrentRecipeId, CurrentSynthesisIndex, SynthesisCategory.None));
             },
             () =>
             {
