@@ -72,7 +72,7 @@ namespace UnityEngine
 		{
 			if (type == null || type.IsAbstract || type == typeof(Object)) return null;
 			Object o;
-			if (typeof(ScriptableObject).IsAssignableFrom(type)) o = ScriptableObject.CreateInstance(type);
+			if (typeof(ScriptableObject).IsAssignableFrom(type)) { o = ScriptableObject.CreateInstance(type); FillPlainClasses(o); }
 			else
 			{
 				try { o = (Object)Activator.CreateInstance(type, true); }
@@ -80,6 +80,13 @@ namespace UnityEngine
 			}
 			o.name = name;
 			return o;
+		}
+
+		// A serialized field of a [Serializable] plain class is never null in a Unity asset: Unity's serializer makes it.
+		static void FillPlainClasses(object target)
+		{
+			foreach (FieldInfo f in SerializedFields(target.GetType()))
+				if (f.GetValue(target) == null && IsSerializableClass(f.FieldType)) f.SetValue(target, Activator.CreateInstance(f.FieldType, true));
 		}
 
 		internal static FieldInfo[] SerializedFields(Type type)

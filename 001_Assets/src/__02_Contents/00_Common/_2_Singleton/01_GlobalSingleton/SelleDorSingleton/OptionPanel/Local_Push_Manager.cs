@@ -42,12 +42,12 @@ public class LocalPushInfo
 
     public long GetIntervalTime()
     {
-        long result = (popup_date_time - ServerTime.Now.Ticks) / TimeSpan.TICKS_PER_SECOND;
+        long result = (popup_date_time - ServerTime.Now.Ticks) / System.TimeSpan.TicksPerSecond;
 
         if (result < 0)
             result = 0;
 
-        return result * TimeSpan.MILLISECONDS_PER_SECOND;
+        return result * 1000L;
     }
 
     public string toString()
