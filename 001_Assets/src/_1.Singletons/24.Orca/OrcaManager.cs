@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GameProtocol;
+using Cook2Network;
 
 public class OrcaManager : CKSingleton<OrcaManager>
 {
