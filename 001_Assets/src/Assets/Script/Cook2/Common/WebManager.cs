@@ -11,7 +11,6 @@ using JsonFx.Json;
 using Cook2;
 using Cook2Network;
 using Cook2.Town;
-using Cook2UI;
 using Cook2.Restaurant;
 
 using GameProtocol;
@@ -766,8 +765,8 @@ public partial class WebManager : CKSingleton<WebManager>
             Single.UIPanel.Restore();
         }
 
-		Single.User.m_eCurFloor = CobjectLocation.GARDEN;
-		Single.User.m_eCurFriendFloor = CobjectLocation.GARDEN;
+		Single.User.m_eCurFloor = CobjectLocation.Floor1;
+		Single.User.m_eCurFriendFloor = CobjectLocation.Floor1;
 		Single.User.ClearFriendVisitInfo();
         Single.User.InitUserLevel();
         WebManager.m_RetryCount = 0;
