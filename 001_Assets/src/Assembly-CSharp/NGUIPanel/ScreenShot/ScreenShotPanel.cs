@@ -357,7 +357,7 @@ public class ScreenShotPanel : BasePanel {
 
 	private void onCompleteBuyMapSlot(BaseEvent _event)
 	{
-		string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.BuyMapSlot);
+		string stringResult = Single.Web.GetStringResultData(PROTODEF.BuyMapSlot);
 		GameProtocol.Res_BuyMapSlot resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_BuyMapSlot>(stringResult);
 		
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
@@ -386,7 +386,7 @@ public class ScreenShotPanel : BasePanel {
 
 	private void OnRefreshScreenShotPanel(BaseEvent _event)
 	{
-		string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.GetMapScreenShot);
+		string stringResult = Single.Web.GetStringResultData(PROTODEF.GetMapScreenShot);
 		GameProtocol.Res_GetMapScreenShot resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_GetMapScreenShot>(stringResult);
 		
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
@@ -402,7 +402,7 @@ public class ScreenShotPanel : BasePanel {
 	
 	private void onCompleteSaveMap(BaseEvent _event)
 	{
-		string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.SaveMap);
+		string stringResult = Single.Web.GetStringResultData(PROTODEF.SaveMap);
 		GameProtocol.Res_SaveMap resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_SaveMap>(stringResult);
 
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
@@ -569,7 +569,7 @@ public class ScreenShotPanel : BasePanel {
 	
 	private void onCompleteLoadMap(BaseEvent _event)
 	{
-		string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.LoadMap);
+		string stringResult = Single.Web.GetStringResultData(PROTODEF.LoadMap);
 		GameProtocol.Res_LoadMap resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_LoadMap>(stringResult);
 
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
@@ -710,7 +710,7 @@ public class ScreenShotPanel : BasePanel {
                 {
                     grid_isDisposeCookObject_dictionary[Cook2.Grid.Zero()] = true; // 임시 카운터 설정.
                 }
-                IPathFinder pathFinder = new DijkstraPathFinder(grid_isDisposeCookObject_dictionary);
+                Cook2.IPathFinder pathFinder = new Cook2.DijkstraPathFinder(grid_isDisposeCookObject_dictionary);
                 pathFinder.ComputingPath(targetGrid, Cook2.Grid.Zero()); // 레스토랑 입구까지 경로
                 List<Cook2.Grid> pathGridList = pathFinder.GetFindOutPathList();
                 if (null != pathGridList && 0 < pathGridList.Count)
@@ -806,7 +806,7 @@ public class ScreenShotPanel : BasePanel {
     private void onCompleteGetValidDistributionOnFoodList(BaseEvent _event)
     {
 
-        string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.GetValidDistributeOnFoodList);
+        string stringResult = Single.Web.GetStringResultData(PROTODEF.GetValidDistributeOnFoodList);
         GameProtocol.Res_GetValidDistributeOnFoodList resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_GetValidDistributeOnFoodList>(stringResult);
 
         if (null == resultData
@@ -845,7 +845,7 @@ public class ScreenShotPanel : BasePanel {
         {
             Single.UIGlobal.CloseLoadingPanel();
         }
-        string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.GetAllCobjectOptionEffectList);
+        string stringResult = Single.Web.GetStringResultData(PROTODEF.GetAllCobjectOptionEffectList);
         GameProtocol.Res_GetAllCobjectOptionEffectList resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_GetAllCobjectOptionEffectList>(stringResult);
 
         if (resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
