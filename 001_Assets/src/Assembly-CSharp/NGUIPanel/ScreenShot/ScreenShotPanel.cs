@@ -357,7 +357,7 @@ public class ScreenShotPanel : BasePanel {
 
 	private void onCompleteBuyMapSlot(BaseEvent _event)
 	{
-		string stringResult = Single.Web.GetStringResultData(PROTODEF.BuyMapSlot);
+		string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.BuyMapSlot);
 		GameProtocol.Res_BuyMapSlot resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_BuyMapSlot>(stringResult);
 		
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
@@ -386,7 +386,7 @@ public class ScreenShotPanel : BasePanel {
 
 	private void OnRefreshScreenShotPanel(BaseEvent _event)
 	{
-		string stringResult = Single.Web.GetStringResultData(PROTODEF.GetMapScreenShot);
+		string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.GetMapScreenShot);
 		GameProtocol.Res_GetMapScreenShot resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_GetMapScreenShot>(stringResult);
 		
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
@@ -402,7 +402,7 @@ public class ScreenShotPanel : BasePanel {
 	
 	private void onCompleteSaveMap(BaseEvent _event)
 	{
-		string stringResult = Single.Web.GetStringResultData(PROTODEF.SaveMap);
+		string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.SaveMap);
 		GameProtocol.Res_SaveMap resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_SaveMap>(stringResult);
 
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
@@ -569,7 +569,7 @@ public class ScreenShotPanel : BasePanel {
 	
 	private void onCompleteLoadMap(BaseEvent _event)
 	{
-		string stringResult = Single.Web.GetStringResultData(PROTODEF.LoadMap);
+		string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.LoadMap);
 		GameProtocol.Res_LoadMap resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_LoadMap>(stringResult);
 
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
@@ -806,7 +806,7 @@ public class ScreenShotPanel : BasePanel {
     private void onCompleteGetValidDistributionOnFoodList(BaseEvent _event)
     {
 
-        string stringResult = Single.Web.GetStringResultData(PROTODEF.GetValidDistributeOnFoodList);
+        string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.GetValidDistributeOnFoodList);
         GameProtocol.Res_GetValidDistributeOnFoodList resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_GetValidDistributeOnFoodList>(stringResult);
 
         if (null == resultData
@@ -845,7 +845,7 @@ public class ScreenShotPanel : BasePanel {
         {
             Single.UIGlobal.CloseLoadingPanel();
         }
-        string stringResult = Single.Web.GetStringResultData(PROTODEF.GetAllCobjectOptionEffectList);
+        string stringResult = Single.Web.GetStringResultData(Cook2Network.PROTODEF.GetAllCobjectOptionEffectList);
         GameProtocol.Res_GetAllCobjectOptionEffectList resultData = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_GetAllCobjectOptionEffectList>(stringResult);
 
         if (resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))

@@ -123,7 +123,7 @@ public class MoveDataOnTitlePanel : BasePanel
 
     void OnCompleteMoveData(BaseEvent _event)
     {
-        string resultData = Single.Web.GetStringResultData(PROTODEF.NoLoginTransferPhone);
+        string resultData = Single.Web.GetStringResultData(Cook2Network.PROTODEF.NoLoginTransferPhone);
 
         GameProtocol.Res_NoLoginTransferPhone response = Cook2Network.GameReceivePacket.ResponsePacketData<GameProtocol.Res_NoLoginTransferPhone>(resultData);
 
