@@ -61,9 +61,6 @@ public class SelleDorManager : CKSingleton<SelleDorManager>
 		pp.OnRetryPurchase += OnRetryPurchase;
 		pp.OnReceiveNotification += OnReceiveNotification;
 
-		if (false == SelleDorSettings.IsValid())
-			Debug.LogWarning("SelleDorManager : SelleDor settings are not valid");
-
 		PropertyBuilder property = new PropertyBuilder(SelleDorSettings.BribevelAppId, SelleDorSettings.BribevelAppKey, SelleDorSettings.BribevelAppSecret)
 			.TargetServer(SelleDorSettings.TargetServer)
 			.LogLevel(SelleDorSettings.LogLevel)
