@@ -710,7 +710,7 @@ public class ScreenShotPanel : BasePanel {
                 {
                     grid_isDisposeCookObject_dictionary[Cook2.Grid.Zero()] = true; // 임시 카운터 설정.
                 }
-                IPathFinder pathFinder = new DijkstraPathFinder(grid_isDisposeCookObject_dictionary);
+                Cook2.IPathFinder pathFinder = new Cook2.DijkstraPathFinder(grid_isDisposeCookObject_dictionary);
                 pathFinder.ComputingPath(targetGrid, Cook2.Grid.Zero()); // 레스토랑 입구까지 경로
                 List<Cook2.Grid> pathGridList = pathFinder.GetFindOutPathList();
                 if (null != pathGridList && 0 < pathGridList.Count)
