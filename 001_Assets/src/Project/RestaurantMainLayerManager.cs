@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Cook2;
 using Cook2Network;
+using CharacterType = Cook2.CharacterType;
 
 public partial class LayerManager : DispatcherObject 
 {
@@ -50,7 +51,7 @@ public partial class LayerManager : DispatcherObject
 			
 			CharacterManager.Instance.CalcPathListByPairedChair(delegate() {
 				FoodStateManager.Instance.CalcVaildPathByDistribution(delegate() {
-					processInitializeDoneCallback();
+					DispatchInitialize();
 				});
 			});
 		}
@@ -698,7 +699,7 @@ public partial class LayerManager : DispatcherObject
 			foucingPos.x = revisionFoucingLocalPos.x - m_transform.localPosition.x;
 			foucingPos.y = revisionFoucingLocalPos.y - m_transform.localPosition.y +  (LayerManager.REVISION_POS_Y_BY_STOVE_AND_DISTRIBUTION_FOCUS * CKSingleton<CameraManager>.Instance.GetZoomRatio());
 
-			processingAutoWorkLayer(foucingPos, _focusTime:1.5f, _updateFocusHandler:onUpdateFocusing, _finishWorkHandler:onCompleteFocusingChef);
+			processingAutoWorkLayer(foucingPos, 1.5f, onUpdateFocusing, onCompleteFocusingChef);
 		}
 	}
 	#endregion

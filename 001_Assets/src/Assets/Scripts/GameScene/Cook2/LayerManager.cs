@@ -5,6 +5,7 @@ using JsonFx.Json;
 using GameProtocol;
 using Cook2Network;
 using Cook2;
+using CharacterType = Cook2.CharacterType;
 
 public partial class LayerManager : DispatcherObject
 {

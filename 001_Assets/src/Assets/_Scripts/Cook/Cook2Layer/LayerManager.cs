@@ -369,6 +369,7 @@ public partial class LayerManager : DispatcherObject {
                     Single.UIRestaurant.AddEventListener("opened", onEventCommonButtons);
                     Single.UIRestaurant.OpenCommonButtons();
 
+#if COOK2_OTHER_VERSION // ChefObject/InteractionManager belong to another version of this file; the current one has no chef indicator icons
                     foreach( ChefObject obj in LayerList[ ( int ) LayerCategory.Interior ].m_liChefObject )
                     {
                         if( obj == null )
@@ -382,6 +383,7 @@ public partial class LayerManager : DispatcherObject {
                             obj.m_TempIndicator = null;
                         }
                     }
+#endif
 
                 }
 
@@ -404,6 +406,7 @@ public partial class LayerManager : DispatcherObject {
                 m_selectedChef = null;
 
                 CheckOpenDoor("CHECK_DOOR");
+#if COOK2_OTHER_VERSION // Single.Quest/QuestClear are another version's quests; the current one checks quests through GuideQuestManager.ProcessGuideQuest below
                 if (Single.Quest.GetCurrentQuest() != null && Single.Quest.GetCurrentQuest().State != QuestState.Clear) {
                     if (Single.Quest.GetCurrentQuest().ClearCondition.ClearCondition == QuestClear.Locate) {
                         List<BaseObject> dests = getInteriorLayer().GetDisposeObjectList();
@@ -414,6 +417,7 @@ public partial class LayerManager : DispatcherObject {
                         }
                     }
                 }
+#endif
 
                 if (!m_touchMode.Equals(LayerModeType.LayerWork)) GuideQuestManager.Instance.ProcessGuideQuest();
                 break;
@@ -449,8 +453,10 @@ public partial class LayerManager : DispatcherObject {
                     }
                 }
 
+#if COOK2_OTHER_VERSION // Problem/DistributionFoodTutorial are another version's
                 Problem.Hide();
                 DistributionFoodTutorial.Hide();
+#endif
 
                 Single.UIRestaurant.AddEventListener("restore",     onRestoreObject);
                 Single.UIRestaurant.AddEventListener("restore all", onRestoreObject);
@@ -477,6 +483,7 @@ public partial class LayerManager : DispatcherObject {
                     Single.UIRestaurant.AddEventListener( "opened", onEventCommonButtons );
                     Single.UIRestaurant.OpenCommonButtons();
                     
+#if COOK2_OTHER_VERSION // as above: chef indicator icons and the serve balloon are another version's
                     foreach ( ChefObject obj in LayerList[ ( int )LayerCategory.Interior ].m_liChefObject )
                     {
                         if ( obj == null )
@@ -492,6 +499,7 @@ public partial class LayerManager : DispatcherObject {
                     }
 
                     GuideQuestManager.Instance.HideServeBalloon();
+#endif
                 }
 
                 if ( m_selectedSave != null ) {
