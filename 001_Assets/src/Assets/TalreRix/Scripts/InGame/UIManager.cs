@@ -1146,7 +1146,7 @@ public partial class UIManager : CKSingleton<UIManager>
 			break;
 		case "main menu notification":
 			Indicator_MainUI.Menu_Main.Close(false);
-			if (Single.User.IsPossibleContent(LimitType.Notice) == DiagnosticType.OK)
+			if (Single.User.IsPossibleContent(LimitType.Notice) == Cook2.LimitContentReturn.Enable)
 			{
 				Single.UIPanel.OpenPanel<WebViewPanel>(delegate(WebViewPanel w)
 				{
@@ -1319,7 +1319,7 @@ public partial class UIManager : CKSingleton<UIManager>
 			break;
 		case "layout store all":
 			m_WarningMessage = WarningMessageText.AllItemStore;
-			Single.UIPanel.OpenMultiCommonMessagePanel(m_WarningMessage);
+			Single.UIPanel.OpenMultiCommonMessagePanel(m_WarningMessage, false);
 			break;
 		case "layout resell":
 			if ((bool)selectedObject)
