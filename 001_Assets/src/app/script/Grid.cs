@@ -24,6 +24,11 @@ namespace Cook2
 			return X == 0 && Y == 0;
 		}
 
+		// 아직 맵 위에 놓이지 않은 (배치 중인) 객체의 좌표 : 음수 칸 (미정은 (-1, -1))
+		public bool IsDisposting()
+		{
+			return X < 0 || Y < 0;
+		}
 		public Grid Clone()
 		{
 			return new Grid(X, Y);

@@ -68,7 +68,7 @@ public class ChefController_UserDataDetailInfo : IController<ChefModel, ChefView
             isDeny = true;
         }
         
-        if(model.GetLocation()	>=	CharacterLocation.TasteNodeRed	&&	model.GetLocation()	<=	CharacterLocation.TasteNodeYellow)
+        if(model.GetLocation()	>=	CharacterLocation.Farm	&&	model.GetLocation()	<=	CharacterLocation.Store)
         {
             isDeny = true;
         }

@@ -765,7 +765,7 @@ public class RecipeCardIndicator : MonoBehaviour
                 object_Card.cobjectSpine.AnimationState.SetAnimation(0, "pause", true);
             }
         }
-        else if (objectInfo.Category >= ObjectCategory.Decoration && objectInfo.Category <= ObjectCategory.Partition)
+        else if (objectInfo.Category >= ObjectCategory.Door && objectInfo.Category <= ObjectCategory.Partition)
         {
             object_Card.cobjectSpine.skeletonDataAsset = Single.Resource.GetSkeleton(objectInfo.ResourcePathByObject);
             if (object_Card.cobjectSpine.skeletonDataAsset != null)

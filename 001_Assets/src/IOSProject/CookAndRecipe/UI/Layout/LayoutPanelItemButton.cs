@@ -666,7 +666,7 @@ public class LayoutPanelItemButton : BaseUIButton
 				m_SkeletonGraphic.AnimationState.SetAnimation(0, "pause", true);
 			}
 		}
-		else if (objectInfo.Category >= Cook2.ObjectCategory.CookingTable && objectInfo.Category <= Cook2.ObjectCategory.FencePost)
+		else if (objectInfo.Category >= Cook2.ObjectCategory.Door && objectInfo.Category <= Cook2.ObjectCategory.Partition)
 		{
 			Image_Item.gameObject.SetActive(false);
 			m_SkeletonGraphic.skeletonDataAsset = Single.Resource.GetSkeleton(objectInfo.ResourcePathByObject);

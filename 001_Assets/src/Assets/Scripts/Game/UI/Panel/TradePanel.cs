@@ -669,7 +669,7 @@ public class TradePanel : BasePanel
                 m_SkeletonGraphic.AnimationState.SetAnimation(0, "pause", true);
             }
         }
-        else if (objectInfo.Category >= ObjectCategory.Door && objectInfo.Category <= ObjectCategory.Cloth)
+        else if (objectInfo.Category >= ObjectCategory.Door && objectInfo.Category <= ObjectCategory.Partition)
         {
             Image_Item.gameObject.SetActive(false);
             m_SkeletonGraphic.gameObject.SetActive(true);

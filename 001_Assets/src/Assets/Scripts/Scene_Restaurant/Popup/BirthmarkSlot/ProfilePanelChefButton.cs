@@ -1,4 +1,5 @@
 using Cook2;
+using static Single;
 using Cook2Network;
 
 using System;
@@ -314,11 +315,11 @@ IPointerExitHandler
             }
 
             CharacterLocation characterLocation = (CharacterLocation)m_ChefInfo.ChefLocation;
-            if (characterLocation == CharacterLocation.None)
+            if (characterLocation == CharacterLocation.Inventory)
             {
                 Image_Cover.gameObject.SetActive(false);
             }
-            else if (characterLocation >= CharacterLocation.Cook && characterLocation <= CharacterLocation.Fishing)
+            else if (characterLocation >= CharacterLocation.Floor1 && characterLocation <= CharacterLocation.Fishing)
             {
                 Image_Cover.gameObject.SetActive(true);
                 if (Image_Working != null && Image_Working.Length > 0)

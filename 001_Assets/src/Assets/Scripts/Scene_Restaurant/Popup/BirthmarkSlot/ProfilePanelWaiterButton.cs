@@ -1,5 +1,6 @@
 using System;
 using Cook2;
+using static Single;
 using Cook2Network;
 
 using System.Collections;

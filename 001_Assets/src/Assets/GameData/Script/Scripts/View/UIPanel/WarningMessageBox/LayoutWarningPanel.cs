@@ -669,7 +669,7 @@ public class LayoutWarningPanel : BasePanel
 				m_SkeletonGraphic.AnimationState.SetAnimation( 0, "pause", true );
 			}
 		}
-		else if( objectInfo.Category >= ObjectCategory.BurnerArea &&  objectInfo.Category <= ObjectCategory.Partition )// 일반 오브젝트
+		else if( objectInfo.Category >= ObjectCategory.Door &&  objectInfo.Category <= ObjectCategory.Partition )// 일반 오브젝트
 		{
 			Image_Item.gameObject.SetActive( false );
 
