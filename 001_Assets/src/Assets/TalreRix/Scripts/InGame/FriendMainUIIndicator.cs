@@ -30,6 +30,9 @@ public class FriendMainUIIndicator : BaseUIObject
 	public Text Text_Name;
 	public Text Text_Like;
 
+	// 집으로 버튼을 눌렀음 : 셰프 메뉴가 돌아오는 길에 셰프 버튼을 띄우지 않는다 (ChefMenu가 보고 끈다)
+	public static bool bGotoHomeClick = false;
+
 	// 친구 버튼들이 GM 방에서 옆으로 비켜나는 거리
 	public float m_MoveFriendBtnX = 120f;
 
@@ -98,6 +101,9 @@ public class FriendMainUIIndicator : BaseUIObject
 		string eventType;
 		if (button == null || !m_dicButtonEvent.TryGetValue(button, out eventType))
 			return;
+
+		if (button == Button_GoToHome)
+			bGotoHomeClick = true;
 
 		// 연타 방지 : UIManager가 0.5초 뒤 EnableBtn(true)
 		EnableBtn(false);
