@@ -383,6 +383,8 @@ namespace Cook2
 		Sign,        // マイルストン
 		Wall,			// 壁
 		Trophy,		// トロフィー
+		Layout = Matt,	// 다른 판의 이름 (Floor 다음의 배치 오브젝트 범위 Layout..Table)
+		Intercom = Trophy,	// 다른 판의 이름 (배치 오브젝트의 마지막 종류: Door..Intercom)
 	}
 
 	/// <summary>
@@ -428,6 +430,7 @@ namespace Cook2
 		BringIn,         // 出現
 		Open,           // 表示
 		Dismiss,        // 削除
+		Closing = Dismiss,	// 다른 판의 이름 (닫히는 중)
 	}
 
 	public enum PecoriState
@@ -568,6 +571,7 @@ namespace Cook2
 
 	public enum UIRewardState
 	{
+		NONE = -1,	// 보상 연출 전
 		fl_action_0 = 0,
 		fl_action_1 = 1,
 		fl_action_2 = 2,

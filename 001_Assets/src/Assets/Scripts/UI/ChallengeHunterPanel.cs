@@ -686,7 +686,7 @@ public class ChallengeHunterPanel : BasePanel
 		List<Cook2.CUserFriendInfo> listFriend = Single.User.GetFriendInfoListByFriendType(CFriendType.Friend);
 
 		if (listFriend.Count == 1) {
-			Single.UIPanel.OpenOkWindow (Single.Table.GetString (7010045u), null, DialogWindow.DialogImageType.Information );
+			Single.UIPanel.OpenOkWindow (Single.Table.GetString (7010045u), null);
 			return;
 		}
 

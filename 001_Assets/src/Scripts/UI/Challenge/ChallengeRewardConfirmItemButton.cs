@@ -180,8 +180,8 @@ public class ChallengeRewardConfirmItemButton : BaseUIButton
 			break;
 		case Cook2.UnitType.Tool:
 		{
-			Cook2.Town.ToolModel tool = Single.User.GetToolItem( (int)m_itemInfo.UnitID );
-			ToolData toolData = Single.Table.GetToolData( (int)m_itemInfo.UnitID );			
+			Cook2.Town.ToolModel tool = Single.User.GetToolItem( (uint)m_itemInfo.UnitID );
+			ToolData toolData = Single.Table.GetToolData( (uint)m_itemInfo.UnitID );			
 			Text_ItemCount.text = "x" + m_itemInfo.Count.ToString();
 			Image_Item.sprite = Single.Resource.GetSprite( toolData.resourceName );
 			Text_Name.text = Single.Table.GetString ( toolData.nameStringID );

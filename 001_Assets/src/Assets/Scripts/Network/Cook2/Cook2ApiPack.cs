@@ -68,6 +68,8 @@ namespace Cook2Network
 	public enum ChallengeBoardState
 	{
 		NoJoin,		// 未登録者
+		Register = NoJoin,	// 다른 판의 이름: 게시판에 올라가 아직 참여자가 없는 노트 (참여하면 서포터가 된다)
+		Supporter = NoJoin,	// 다른 판의 이름: 서포터로 참여할 수 있는 노트
 		Join,		// 投稿中
 		Complete,	// 審査開始して終了
 	}
@@ -83,6 +85,7 @@ namespace Cook2Network
 	public enum ChallengeOpenType
 	{
 		Self,
+		Session = Self,	// 다른 판의 이름 (혼자 하는 챌린지)
 		Board,
 		Friend,
 	}
@@ -101,6 +104,7 @@ namespace Cook2Network
 	public enum ChallengeState
 	{
 		Waiting,       // 審査待ち
+		YetRunning = Waiting,	// 다른 판의 이름 (아직 시작하지 않음)
 		Running,		// 審査中(DB的に存在しない)
 		Complete,      // 審査完了
 		Fail,			// 審査失敗(DB的に存在しない)
@@ -109,6 +113,7 @@ namespace Cook2Network
 	public enum ChallengeType
 	{
 		Basic = 0, // 基本クエスト
+		Normal = Basic,	// 다른 판의 이름 (일반 챌린지)
 		Week = 1, // ウィークリークエスト
 		StartCooking = 2, // 料理を開始した
 		LevelUp = 3, // レベルを上げた

@@ -11,7 +11,7 @@ using GameProtocol;
 using Cook2;
 using Cook2Network;
 
-public class ChallengePanel : BasePanel
+public partial class ChallengePanel : BasePanel
 {
     private const uint STRING_INDEX_NO_LIST = 1010035;
     private const int LIMIT_TIME_CHALLENGE = 300;
@@ -3861,7 +3861,7 @@ public class ChallengePanel : BasePanel
     }
     private void onCompleteGetCompleteChallengeList(BaseEvent _event)
     {
-        ObjectManager.Instance.UIGlobal.CloseLoadingPanel();
+        Single.UIGlobal.CloseLoadingPanel();
 
         string result_data = Single.Web.GetStringResultData(Cook2Network.PROTODEF.GetCompleteChallengeList);
 
@@ -4099,7 +4099,7 @@ public class ChallengePanel : BasePanel
         if (true == ShowHunterDetailOrList(m_HunterKind))
         {
             SetActiveGameObject(ScrollRect_Challenge.gameObject, false);
-            ObjectManager.Instance.UIGlobal.OpenLoadingPanel();
+            Single.UIGlobal.OpenLoadingPanel();
             StartCoroutine(CheckRequestGetDetailChallenge(TempChallengeId, (uint)TempUserId));
         }
         else

@@ -527,7 +527,7 @@ namespace Cook2
         public Cook2Network.ChallengeState          State;                          // 챌린지 상태 
 		public Cook2Network.ChallengeType           Type;                           // 챌린지 분류
         public double                               RemainTimePerSec;               // 초 단위 잔여 시간
-        public double                               EndTimeSec;
+        public long                                 EndTimeSec;
 		public CGoodsType                           MoneyType;                      // 결제 화폐 타입
         public int                                  Price;                          // 가격
         public List<RewardItem>                     RewardItemList;                 // 보상 아이템

@@ -2553,7 +2553,7 @@ public class FriendPanel : BasePanel
         if (Single.Web.GetServerSendCount() == 0)
         {
             Single.Web.AddEventListener("common web complete", onCompleteVisitSocial);
-            Single.Web.RequestVisitSocial(Single.Web.GetProtocolSeq(), _socialid);
+            Single.Web.RequestVisitSocial(Single.Web.GetProtocolSeq(), _socialid, false);
         }
     }
     /// <summary>

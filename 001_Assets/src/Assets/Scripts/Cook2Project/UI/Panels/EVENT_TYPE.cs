@@ -1,16 +1,13 @@
 namespace Cook2
 {
 	/// <summary>
-	/// 이벤트 패널의 이벤트 종류
+	/// 이벤트 패널의 랭킹 이벤트 종류 (값은 EventPanel 의 랭킹 목록 순서: 0 수집 수, 1 최대 크기, 2 총 크기, 3 배달)
 	/// </summary>
 	public enum EVENT_TYPE
 	{
-		Close = 0,
+		Collection_Quantity = 0,
 		Collection_MaxSize = 1,
-		Collection_Quantity = 2,
-		Collection_TotalSize = 3,
-		Confirm = 4,
-		Delivery = 5,
-		Update = 6,
+		Collection_TotalSize = 2,
+		Delivery = 3,
 	}
 }
