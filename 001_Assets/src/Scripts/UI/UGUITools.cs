@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using static Single;
 
 public static class UGUITools {
 
@@ -9,7 +10,7 @@ public static class UGUITools {
     }
 
     public static GameObject CreateChild (Component parentComponent, GameObject prefab) {
-        GameObject objectInstance = Resource.Instantiate<GameObject> (prefab);
+        GameObject objectInstance = Single.Resource.Instantiate<GameObject> (prefab);
         return AddChild (parentComponent, objectInstance.transform);
     }
 

@@ -42,6 +42,7 @@ namespace Cook2
 	public enum CRecipeShowType
 	{
 		Gonro,      // ごろにゃん
+		Normal = Gonro,	// コンロの通常レシピ
 		GurumeHunter,
 		Composition,
 		Collection,
@@ -178,6 +179,7 @@ namespace Cook2
 		BAD,
 		ALMOST_FEVER,
 		FEVER,
+		None,
 	}
 
 	/// <summary>
@@ -383,8 +385,15 @@ namespace Cook2
 		Sign,        // マイルストン
 		Wall,			// 壁
 		Trophy,		// トロフィー
+		Picture,		// 絵
+		Furniture,		// 家具
+		Kitchen,		// キッチン
+		Exterior,		// 外装
+		ServingStaff,	// 配膳スタッフ
+		Ceiling,		// 天井
+		Book,			// 本
 		Layout = Matt,	// 다른 판의 이름 (Floor 다음의 배치 오브젝트 범위 Layout..Table)
-		Intercom = Trophy,	// 다른 판의 이름 (배치 오브젝트의 마지막 종류: Door..Intercom)
+		Intercom = Book,	// 다른 판의 이름 (배치 오브젝트의 마지막 종류: Door..Intercom)
 	}
 
 	/// <summary>
@@ -393,6 +402,7 @@ namespace Cook2
 	public enum ObjectDirection
 	{
 		Empty = 0,
+		None = Empty,	// 방향 없음 (선택 전)
 		Front_Left,
 		Front_Right,
 		Rear_Right,
