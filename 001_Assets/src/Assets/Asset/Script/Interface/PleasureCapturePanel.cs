@@ -29,6 +29,13 @@ public class PleasureCapturePanel : BasePanel
 		Plantation,
 	}
 
+	// 이 패널이 보내는 이벤트 이름 (찍기 확인 "confirm", 캡처 갱신 "update")
+	public static class EVENT_TYPE
+	{
+		public const string Confirm = "confirm";
+		public const string Update = "update";
+	}
+
 	private const uint STR_ID_POPUP_SAVE_FAILURE = 10030003U;
 
 	private const int TWEEN_FLASH_ID = 353536;

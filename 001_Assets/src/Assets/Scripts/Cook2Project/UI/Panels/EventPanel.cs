@@ -477,9 +477,9 @@ public class EventPanel : BasePanel
 
             if (Cook2.Single.UIPanel.Get<PleasureCapturePanel>().IsOpened().Equals(false) && SelectServerSetting.m_DisableCaptureScreen.Equals(false))
             {
-                Cook2.Single.UIPanel.OpenPopup<Cook2.PleasureCapturePanel>(w =>
+                Cook2.Single.UIPanel.OpenPopup<PleasureCapturePanel>(w =>
                     {
-                        w.PleasureType = Cook2.TwitterPostPanel.PLEASURE_SCREEN_TYPE.Event;
+                        w.PleasureType = TwitterPostPanel.PLEASURE_SCREEN_TYPE.Event;
                         w.AddEventListener(PleasureCapturePanel.EVENT_TYPE.Confirm, this.onEventPleasureCapture);
                         w.AddEventListener(PleasureCapturePanel.EVENT_TYPE.Update, this.onEventPleasureCapture);
                     });
