@@ -189,7 +189,7 @@ public class ChallengeRewardConfirmItemButton : BaseUIButton
 			break;
 		case Cook2.UnitType.Material:
 		{
-			Cook2.Town.MaterialModel material = Single.User.m_pStorage.GetMaterial ( (int)m_itemInfo.UnitID );
+			Cook2.Town.MaterialModel material = Single.User.m_pStorage.GetMaterial ( (uint)m_itemInfo.UnitID );
 			MaterialData materialData = Single.Table.GetMaterialData( (int)m_itemInfo.UnitID );			
 			Text_ItemCount.text = "x" + m_itemInfo.Count.ToString();
 			Image_Item.sprite = Single.Resource.GetSprite( materialData.resourceName );
