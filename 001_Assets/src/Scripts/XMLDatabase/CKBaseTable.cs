@@ -83,6 +83,12 @@ public abstract class CKBaseTable
 	// 로드
 	//=====================================================================================>>
 	// XML 파일을 읽어 줄마다 LoadXMLTable 호출
+	// 앱에 들어 있는 테이블 파일(m_strFileName)을 읽는다
+	public bool? LoadStatic()
+	{
+		return LoadXML(m_strFileName);
+	}
+
 	public bool LoadXML(string strFileName)
 	{
 		string strText = ReadText(strFileName);
