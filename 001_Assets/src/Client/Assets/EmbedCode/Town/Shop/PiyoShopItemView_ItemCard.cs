@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Cook2.MVC;
 using Cook2.Town;
-using MathExpansion;
 
 namespace Cook2 {
 namespace Town {

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using Cook2.MVC;
-using Cook2.Network;
 using Cook2.Framework.UI;
 
 public class PremiumController_NoticeWindow : IController<PremiumView_NoticeWindow>
