@@ -104,6 +104,29 @@ public static class CKUtil
         }
     }
 
+    /// <summary>배경 이미지 알파 : 0 에서 fAlpha 까지 (bReverse 면 fAlpha 에서 0 까지), 끝나면 pComplete</summary>
+    public static IEnumerator AlphaBGShaded(Image pImage, float fAlpha, float fSpeed, System.Action pComplete, bool bReverse = false)
+    {
+        if (null != pImage)
+        {
+            Color cColor = pImage.color;
+            cColor.a = bReverse ? fAlpha : 0.0f;
+            pImage.color = cColor;
+
+            while (bReverse ? cColor.a > 0.0f : cColor.a < fAlpha)
+            {
+                yield return null;
+
+                float fStep = fSpeed / 255.0f * Time.deltaTime;
+                cColor.a = bReverse ? Mathf.Max(0.0f, cColor.a - fStep) : Mathf.Min(fAlpha, cColor.a + fStep);
+                pImage.color = cColor;
+            }
+        }
+
+        if (null != pComplete)
+            pComplete();
+    }
+
     /// <summary>패널이 닫히는 동안 클릭 막기</summary>
     public static IEnumerator PreventClickWhenClose()
     {

@@ -131,7 +131,7 @@ namespace Cook2.Tutorial
 
                     CharacterObject characterObj = Single.TutorialLayer.InteriorLayer.GetCharacterObjectByIndex(self.PecoriIndex);
                     Vector3 startPosition = new Vector3(1000, 300, 1);
-                    Vector3 targetPosition = new Vector3(characterObj.GetLocalPosition().x, characterObj.GetLocalPosition().y, 1);
+                    Vector3 targetPosition = new Vector3(characterObj.GetLocalPos().x, characterObj.GetLocalPos().y, 1);
 
                     characterObj.SetLocalPos(startPosition);
                     float origCameraSize = Camera.main.orthographicSize;

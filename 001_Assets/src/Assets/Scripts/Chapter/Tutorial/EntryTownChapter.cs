@@ -92,7 +92,7 @@ public class EntryTownChapter : ISceneStep
 		public override void OnEnter()
 		{
 			var pecorio = Single.TutorialLayer.InteriorLayer.GetCharacterObjectByIndex(self.PecoriIndex);
-			var pos = pecorio.GetLocalPosition(); var start = new Vector3(pos.x, pecorio.GetLocalPosition().y, 1); var end = new Vector3(-1000, 300, 1);
+			var pos = pecorio.GetLocalPos(); var start = new Vector3(pos.x, pecorio.GetLocalPos().y, 1); var end = new Vector3(-1000, 300, 1);
 			pecorio.SetLocalPos(start); pecorio.SetAnimation(AnimationType.RL_Walk);
 
 			LeanTween.moveLocal(pecorio.gameObject, end, 2).setOnComplete(()=>{

@@ -136,7 +136,7 @@ namespace Cook2.Tutorial
 
                     var pecori = Single.TutorialLayer.InteriorLayer.GetCharacterObjectByIndex(self.PecoriIndex);
                     Vector3 destination_1 = new Vector3(1000, 300, 1);
-                    Vector3 destination_2 = new Vector3(pecori.GetLocalPosition().x, pecori.GetLocalPosition().y, 1);
+                    Vector3 destination_2 = new Vector3(pecori.GetLocalPos().x, pecori.GetLocalPos().y, 1);
 
                     pecori.SetLocalPos(destination_1);
 

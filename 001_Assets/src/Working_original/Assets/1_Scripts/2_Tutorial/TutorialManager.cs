@@ -5,9 +5,9 @@ using System.Collections.Generic;
 namespace Cook2.Tutorial {
 	public class TutorialManager : CKSingleton<TutorialManager>
 	{
-		public BaseChapter CurrentChapter { get; set; }
+		public Cook2.Town.ISceneStep CurrentChapter { get; set; }
 
-		private Dictionary<Cook2Network.TutorialChapter, BaseChapter> ChapterContainer = new Dictionary<Cook2Network.TutorialChapter, BaseChapter>();
+		private Dictionary<Cook2Network.TutorialChapter, Cook2.Town.ISceneStep> ChapterContainer = new Dictionary<Cook2Network.TutorialChapter, Cook2.Town.ISceneStep>();
 		public List<Cook2Network.TutorialChapter> History = new List<Cook2Network.TutorialChapter>();
 
 	    public List<UserCharRetentionInfo> ChefList = new List<UserCharRetentionInfo>();
@@ -15,6 +15,13 @@ namespace Cook2.Tutorial {
 
 		public ScreenMaskPanel ScreenMaskPanel { get; set; }
 		public DialoguePanel DialoguePanel { get; set; }
+
+		// 튜토리얼에 나오는 캐릭터/레시피 ID (Registry 의 튜토리얼 값)
+		public readonly uint PECORI_ID = Constants.PECORI;
+		public readonly uint GUEST_ID = (uint)Registry.TUTORIAL_GUEST_INDEX;
+		public readonly uint WAITER_ID = (uint)Registry.TUTORIAL_WAITER_INDEX;
+		public readonly uint POWDER_RECIPE_ID = (uint)Registry.TUTORIAL_POWDER_INDEX;
+		public readonly uint NOODLE_RECIPE_ID = (uint)Registry.TUTORIAL_EXTRA_RECIPE_INDEX;
 
 		public override void OnInitialize()
 		{
@@ -37,7 +44,7 @@ namespace Cook2.Tutorial {
 
 			CurrentChapter = null;
 			
-			foreach(BaseChapter chapter in ChapterContainer.Values)
+			foreach(Cook2.Town.ISceneStep chapter in ChapterContainer.Values)
 			{
 				Destroy(chapter.gameObject);
 			}
@@ -49,6 +56,112 @@ namespace Cook2.Tutorial {
 
 		public void OnCompleteChapter(Cook2Network.TutorialChapter key)
 		{
+			// 튜토리얼 끝 : 로그인부터 다시 (서버에 완료 저장된 상태)
+			if(key == Cook2Network.TutorialChapter.Complete)
+			{
+				Single.Scene.GoTo(eSceneType.Login);
+			}
+		}
+
+		// 튜토리얼 씬 시작 : 유저가 멈춘 챕터의 화면을 깔고 그 챕터부터
+		private void Start()
+		{
+			Cook2Network.TutorialChapter chapter = Single.User.m_eCurrentTutorialChapter;
+			if(chapter <= Cook2Network.TutorialChapter.None)
+			{
+				chapter = Cook2Network.TutorialChapter.Welcome_8;
+			}
+
+			Single.TutorialLayer.Load(chapter);
+			GoTo(chapter);
+		}
+
+		// 챕터 바꾸기 : 지금 챕터를 닫고 다음 챕터를 연다 (챕터가 없는 단계는 다음 단계로)
+		public void GoTo(Cook2Network.TutorialChapter chapter)
+		{
+			if(CurrentChapter != null)
+			{
+				CurrentChapter.Close();
+				CurrentChapter = null;
+			}
+
+			History.Add(chapter);
+			Single.User.m_eCurrentTutorialChapter = chapter;
+
+			if(chapter >= Cook2Network.TutorialChapter.Complete)
+			{
+				StartCoroutine(CheckTutorialSave());
+				return;
+			}
+
+			Cook2.Town.ISceneStep step = GetChapter(chapter);
+			if(step == null)
+			{
+				if(SelectServerSetting.m_ShowLog)
+				{
+					Debug.LogWarningFormat("[TutorialManager] GoTo({0}) : no chapter, next", chapter);
+				}
+				GoTo(chapter + 1);
+				return;
+			}
+
+			CurrentChapter = step;
+			step.Open();
+		}
+
+		public Cook2.Town.ISceneStep GetChapter(Cook2Network.TutorialChapter chapter)
+		{
+			if(ChapterContainer.ContainsKey(chapter) == false)
+			{
+				string prefabName = GetChapterPrefabName(chapter);
+				if(string.IsNullOrEmpty(prefabName))
+				{
+					return null;
+				}
+
+				Cook2.Town.ISceneStep step = Single.Resource.GetObjectComponent<Cook2.Town.ISceneStep>(prefabName);
+				if(step == null)
+				{
+					return null;
+				}
+
+				step.transform.SetParent(transform);
+				step.SetVisible(false);
+				ChapterContainer.Add(chapter, step);
+			}
+
+			return ChapterContainer[chapter];
+		}
+
+		private string GetChapterPrefabName(Cook2Network.TutorialChapter chapter)
+		{
+			switch(chapter)
+			{
+			case Cook2Network.TutorialChapter.Input_Name:					return "InputNameChapter";
+			case Cook2Network.TutorialChapter.Gacha:						return "GachaChapter";
+			case Cook2Network.TutorialChapter.Learn_Cook:					return "LearnCookChapter";
+			case Cook2Network.TutorialChapter.ImmediatelyCompleteCooking:	return "ImmediatelyCookingChapter";
+			case Cook2Network.TutorialChapter.Distribute_Food:				return "DistributeFoodChapter";
+			case Cook2Network.TutorialChapter.Extension_Restaurant:			return "ExtensionRestaurantChapter";
+			case Cook2Network.TutorialChapter.Layout_Dispose:				return "LayoutDisposeChapter";
+			case Cook2Network.TutorialChapter.Challenge_1:					return "Challenge1Chapter";
+			case Cook2Network.TutorialChapter.Challenge_2:					return "Challenge2Chapter";
+			case Cook2Network.TutorialChapter.Synthesis_1:					return "RestaurantSynthesisChapter";
+			case Cook2Network.TutorialChapter.Challenge_3:					return "Challenge3Chapter";
+			case Cook2Network.TutorialChapter.Entry_Town:					return "EntryTownChapter";
+			case Cook2Network.TutorialChapter.GoFarm:						return "GoFarmChapter";
+			case Cook2Network.TutorialChapter.Harvest_Farm:					return "HarvestChapter";
+			case Cook2Network.TutorialChapter.GoAcademy:					return "GoAcademyChapter";
+			case Cook2Network.TutorialChapter.TownSynthesis:				return "TownSynthesisChapter";
+			case Cook2Network.TutorialChapter.Quest1:						return "Quest1Chapter";
+			case Cook2Network.TutorialChapter.Quest2:						return "Quest2Chapter";
+			case Cook2Network.TutorialChapter.Quest3:						return "Quest3Chapter";
+			case Cook2Network.TutorialChapter.ExpandMyRoom:					return "ExpandMyRoomChapter";
+			case Cook2Network.TutorialChapter.EntryMyRoom:					return "EntryMyRoomChapter";
+			case Cook2Network.TutorialChapter.DisposeTrophy:				return "DisposeTrophyChapter";
+			case Cook2Network.TutorialChapter.BackRestaurant:				return "BackRestaurantChapter";
+			default:														return string.Empty;
+			}
 		}
 
 		public void CreateScreenMaskPanel(Transform parent, Canvas canvas)

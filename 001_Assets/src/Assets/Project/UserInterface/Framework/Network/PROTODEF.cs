@@ -1,3 +1,5 @@
+namespace Cook2Network
+{
 /// <summary>
 /// 서버 프로토콜 이름: URL 끝(CKPath.GetURLToServer() + "/" + 이름)과 응답의 ProtocolId(값).
 /// 각 이름은 GameProtocol 의 Req_/Res_ 클래스 이름의 줄기(stem)다 (REQ_/RES_ 대문자 클래스는 밑줄 없이,
@@ -158,4 +160,5 @@ public enum PROTODEF
 	VisitSocialByFriendCode = 150,
 	WaiterList = 151,
 	WriteUserComment = 152,
+}
 }

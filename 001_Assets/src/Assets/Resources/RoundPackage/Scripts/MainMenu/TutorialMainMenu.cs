@@ -53,7 +53,7 @@ public class Tutorial_MainMenu : IView
         );
     }
 
-    public void CloseMenu(System.Action Complete)
+    public void CloseMenu(System.Action Complete = null)
     {
         if (State == STATE.Close)
         {
