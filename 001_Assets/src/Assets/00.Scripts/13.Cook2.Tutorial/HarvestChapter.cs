@@ -369,7 +369,7 @@ namespace Cook2.Tutorial
 			{
 				Single.Web.RequestTutorialSaveChapter((result) =>
 				{
-					if (result.Result != (int)EMessage.EM_ERROR_OK)
+					if (result.Result != (int)GameErrorCode.ERROR_SUCCESS)
 					{
 						return;
 					}

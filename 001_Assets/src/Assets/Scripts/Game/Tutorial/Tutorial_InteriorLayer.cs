@@ -1015,7 +1015,7 @@ namespace Cook2.Tutorial
             Vector3 objworldpos = UnityEngine.Camera.main.WorldToViewportPoint(obj.transform.position);
             Vector3 objpos = new Vector3(objworldpos.x * 1280 - 1280 / 2, (objworldpos.y * 720 - (720 / 2)) + EFFECT_UP_Y, 1.0f);
 
-            Cook2.ImageObject imageObject = m_imageObjectPool[0];
+            ImageObject imageObject = m_imageObjectPool[0];
             if (imageObject == null)
             {
                 return;

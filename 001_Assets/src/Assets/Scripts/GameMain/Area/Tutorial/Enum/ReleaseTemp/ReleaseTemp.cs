@@ -80,6 +80,7 @@ namespace Cook2.Tutorial
 	public enum DIALOGUE_INDEX
 	{
 		None = -1,
+		First = 0,
 		Opening_Speech = 0,
 		Invalid_Name = 1,
 		Gacha_Start = 0,
