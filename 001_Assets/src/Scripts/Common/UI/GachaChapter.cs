@@ -83,7 +83,7 @@ namespace Cook2.Tutorial
 		{
 			public override void OnEnter()
 			{
-				StartCoroutine( CheckGetPlayerName() );
+				self.StartCoroutine( CheckGetPlayerName() );
 			}
 
 			IEnumerator CheckGetPlayerName()
