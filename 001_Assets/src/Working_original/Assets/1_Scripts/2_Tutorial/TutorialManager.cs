@@ -64,8 +64,10 @@ namespace Cook2.Tutorial {
 		}
 
 		// 튜토리얼 씬 시작 : 유저가 멈춘 챕터의 화면을 깔고 그 챕터부터
-		private void Start()
+		public override void Start()
 		{
+			base.Start();
+
 			Cook2Network.TutorialChapter chapter = Single.User.m_eCurrentTutorialChapter;
 			if(chapter <= Cook2Network.TutorialChapter.None)
 			{
