@@ -74,6 +74,12 @@ namespace Cook2.Tutorial {
 				chapter = Cook2Network.TutorialChapter.Welcome_8;
 			}
 
+			// 챕터가 없는 단계(Welcome_8 등)는 건너뛰고 첫 챕터의 화면부터
+			while(chapter < Cook2Network.TutorialChapter.Complete && string.IsNullOrEmpty(GetChapterPrefabName(chapter)))
+			{
+				chapter++;
+			}
+
 			Single.TutorialLayer.Load(chapter);
 			GoTo(chapter);
 		}
