@@ -111,7 +111,7 @@ public partial class GachaPanel : BasePanel
 	public UnityEngine.Sprite[] Sprite_TitleList;
 
 
-	public enum GachaOneButtonType
+	public enum GachaOneButtonType_Stale
 	{
 		GACHA_GOLD,
 		GACHA_RUBY,
@@ -123,11 +123,11 @@ public partial class GachaPanel : BasePanel
 
 	
 
-	public GachaOneButtonType m_GachaOneButtonType = GachaOneButtonType.GACHA_GOLD;
+	public GachaOneButtonType m_GachaOneButtonType = GachaOneButtonType.NONE;
 	#endregion
 	#region
 
-	public enum EggAnimationState
+	public enum EggAnimationState_Stale
 	{
 		shake,   //卵が揺れる
 		open,  //卵が開く
@@ -139,11 +139,11 @@ public partial class GachaPanel : BasePanel
 
 	}
 
-	public EggAnimationState m_EggAnimationState = EggAnimationState.shake;
+	public EggAnimationState m_EggAnimationState = EggAnimationState.fl_normal;
 
 
 
-	public enum ShineAnimationState
+	public enum ShineAnimationState_Stale
 	{
 		gleam1,
 		gleam2,
@@ -152,27 +152,27 @@ public partial class GachaPanel : BasePanel
 	}
 
 	
-	public ShineAnimationState m_ShineAnimationState = ShineAnimationState.gleam1;
+	public ShineAnimationState m_ShineAnimationState = ShineAnimationState.fl_action_gacha_0;
 
 	
 	
-	public enum NPCAnimationState
+	public enum NPCAnimationState_Stale
 	{
 		normal,
 		rare,
 	}
 
-	public NPCAnimationState m_NPCAnimationState = NPCAnimationState.normal;
+	public NPCAnimationState m_NPCAnimationState = NPCAnimationState.fl_start;
 
 
 	
 
-	public enum StoveAnimationState
+	public enum StoveAnimationState_Stale
 	{
 		normal,   //通常の待機アニメ
 	}
 	
-	public StoveAnimationState m_StoveAnimationState = StoveAnimationState.normal;
+	public StoveAnimationState m_StoveAnimationState = StoveAnimationState.fl_start;
 
 	
 	
@@ -180,7 +180,7 @@ public partial class GachaPanel : BasePanel
 	private string m_NextAnimationName = string.Empty;
 	private bool m_bNextAnimation = false;
 
-	public enum ShefKind
+	public enum ShefKind_Stale
 	{
 		IGOR,
 		RAMSAY,
@@ -192,7 +192,7 @@ public partial class GachaPanel : BasePanel
 		RIVERA
 	}
 
-	public enum Warning
+	public enum Warning_Stale
 	{
 		NONE,
 		COIN,
@@ -200,9 +200,9 @@ public partial class GachaPanel : BasePanel
 		BOTH
 
 	}
-	public ShefKind m_ShefKind = ShefKind.IGOR;
+	public ShefKind m_ShefKind = ShefKind.Cook;
 
-	public enum GachaEggType {
+	public enum GachaEggType_Stale {
 		normal = 0,
 		silver,
 		gold,
@@ -211,7 +211,7 @@ public partial class GachaPanel : BasePanel
 
 	public GachaEggType m_GachaEggType = GachaEggType.silver;
 
-	public enum SPINE_UI_TYPE {
+	public enum SPINE_UI_TYPE_Stale {
 		NONE,
 		EGG,
 		SHINE,
@@ -222,7 +222,7 @@ public partial class GachaPanel : BasePanel
 
 	public Dictionary< SPINE_UI_TYPE, SpineUIGacha[] > m_dicSpineUI = new Dictionary<SPINE_UI_TYPE, SpineUIGacha[]>();
 	#endregion
-	public Warning m_Warning = Warning.NONE;
+	public Warning m_Warning = Warning.DEFAULT;
 
 	
 	GachaContent GachaContentobj;

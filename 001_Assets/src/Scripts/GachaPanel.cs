@@ -162,7 +162,7 @@ public partial class GachaPanel : BasePanel
                 else
                 {
                     Single.User.AddCharacterInfo(resultData.NewChefList[i].CharacterUniqueId,
-                        resultData.NewChefList[i].CharacterId);
+                        resultData.NewChefList[i].CharacterId, false);
                 }
             }
         }

@@ -383,6 +383,8 @@ namespace Cook2
 		Sign,        // マイルストン
 		Wall,			// 壁
 		Trophy,		// トロフィー
+		Pet = Trophy,	// 다른 판의 이름 (배치 오브젝트의 마지막 종류: Floor..Pet 은 모든 배치 오브젝트)
+		Bed = Matt, Decoration = Partition,	// 다른 판의 이름 (Floor/Wall 다음의 배치 오브젝트 범위 Bed..Decoration)
 	}
 
 	/// <summary>

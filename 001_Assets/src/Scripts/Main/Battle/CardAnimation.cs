@@ -187,7 +187,7 @@ public class CardAnimation : MonoBehaviour
 			}
 			else
 			{
-				uint rareStar = _item.recipeInfo.RareStar;
+				uint rareStar = (uint)_item.recipeInfo.RareStar;
 				if (rareStar != 5u)
 				{
 					if (rareStar != 4u)

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public partial class GachaPanel : BasePanel
 {
-    IEnumerator SetEggUIByAbleTypeFirst(GachaEggInfo _info, SpAtlas _atlas = null, bool _isOne = true)
+    IEnumerator SetEggUIByAbleTypeFirst(GachaEggInfo _info, UnityEngine.U2D.SpriteAtlas _atlas = null, bool _isOne = true)
     {
         Image_Icon1.gameObject.SetActive(false);
         Image_Icon10.gameObject.SetActive(false);

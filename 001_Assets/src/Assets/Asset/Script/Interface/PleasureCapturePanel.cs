@@ -51,7 +51,7 @@ public class PleasureCapturePanel : BasePanel
 
 	public Dictionary<CHECK_CLOSE, bool> m_CheckCloseDic = new Dictionary<CHECK_CLOSE, bool>();
 
-	public void SetCheckClose(CHECK_CLOSE _checkclose, bool bcheck)
+	public void SetCheckClose(CHECK_CLOSE _checkclose, bool bcheck = false)
 	{
 		m_CheckClose = _checkclose;
 		if (!this.m_CheckCloseDic.ContainsKey(_checkclose))

@@ -99,7 +99,8 @@ public class AudioManager : CKSingleton<AudioManager>
         if (string.IsNullOrEmpty(strName) || 0.0f >= m_fFXVolume)
             return;
 
-        string strFX = System.IO.Path.GetFileNameWithoutExtension(strName);
+        // 같은 효과음을 여러 개 울릴 때는 키로 구분 (StopFX 에 같은 키)
+        string strFX = System.IO.Path.GetFileNameWithoutExtension(strName) + strKey;
         if (loop && m_pPlayingFX.Contains(strFX))
             return;
 
@@ -107,12 +108,12 @@ public class AudioManager : CKSingleton<AudioManager>
             m_pPlayingFX.Add(strFX);
     }
 
-    public void StopFX(string strName)
+    public void StopFX(string strName, string strKey = "")
     {
         if (string.IsNullOrEmpty(strName))
             return;
 
-        m_pPlayingFX.Remove(System.IO.Path.GetFileNameWithoutExtension(strName));
+        m_pPlayingFX.Remove(System.IO.Path.GetFileNameWithoutExtension(strName) + strKey);
     }
 
     public void StopAllFX()

@@ -19,4 +19,9 @@ public class CKMonoBehaviour : MonoBehaviour
     {
         return null != gameObject && gameObject.activeSelf;
     }
+
+    /// <summary>프리팹에서 만든 직후 부르는 명시적 초기화 (Awake 대신, 패널이 직접 부름)</summary>
+    public virtual void OnAwakeToExplicit()
+    {
+    }
 }

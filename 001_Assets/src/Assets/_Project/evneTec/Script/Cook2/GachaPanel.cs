@@ -184,7 +184,7 @@ public partial class GachaPanel : BasePanel {
         Single.User.Level = resultData.RefreshPlayerLevel;
         if (resultData.NewCobjectList != null) {
             for (int i = 0; i < resultData.NewCobjectList.Count; i++) {
-                GameProtocol.NCObjectInfo addCObject = resultData.NewCobjectList[i];
+                GameProtocol.NCobjectInfo addCObject = resultData.NewCobjectList[i];
                 ObjectInfo objectinfo = Single.Table.GetObjectInfo( addCObject.CobjectId );
                 CGachaGetItem getitem = new CGachaGetItem( 0 );
                 getitem.objectInfo = objectinfo;

@@ -223,10 +223,10 @@ public class GachaRecipeGetOnePanel : BasePanel
 		{
 			case(CGachaItemKind.RECIPE):
 				Text_Delicacy.text = Single.Table.GetString(TASTE);
-				Text_Delicacy.text = Cook2.StringUtility.ReplaceByParameter( Text_Delicacy.text , _item.recipeInfo.DeepFlavor.ToString() );
+				Text_Delicacy.text = StringUtility.ReplaceByParameter( Text_Delicacy.text , _item.recipeInfo.DeepFlavor.ToString() );
 
 				Text_EXP.text = Single.Table.GetString(LEVEL);
-				Text_EXP.text = Cook2.StringUtility.ReplaceByParameter( Text_EXP.text , _item.recipeInfo.Level.ToString() );
+				Text_EXP.text = StringUtility.ReplaceByParameter( Text_EXP.text , _item.recipeInfo.Level.ToString() );
 
 				Cloud1.gameObject.SetActive( _item.recipeInfo.DeepFlavor >= 1 );
 
