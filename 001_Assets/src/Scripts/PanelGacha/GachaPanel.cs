@@ -68,7 +68,7 @@ public partial class GachaPanel : BasePanel
 				if (GachaContentobj.eggInfo.StartLevel != 0 && GachaContentobj.eggInfo.EndLevel !=0) {
 					if (Single.User.Level < GachaContentobj.eggInfo.StartLevel ||
 						Single.User.Level > GachaContentobj.eggInfo.EndLevel) {
-						Single.UIPanel.OpenOkWindow(Single.Table.GetString(8010030), null, (int)MessageMode.MODE_GACHA_LEVEL_CHECK);
+						Single.UIPanel.OpenOkWindow(Single.Table.GetString(8010030), null);
 						return ;
 					}
 				}
@@ -252,7 +252,7 @@ public partial class GachaPanel : BasePanel
 				if (GachaContentobj.eggInfo.StartLevel != 0 && GachaContentobj.eggInfo.EndLevel !=0) {
 					if (Single.User.Level < GachaContentobj.eggInfo.StartLevel ||
 						Single.User.Level > GachaContentobj.eggInfo.EndLevel) {
-						Single.UIPanel.OpenOkWindow(Single.Table.GetString(8010030), null, (int)MessageMode.MODE_GACHA_LEVEL_CHECK);
+						Single.UIPanel.OpenOkWindow(Single.Table.GetString(8010030), null);
 						return ;
 					}
 				}

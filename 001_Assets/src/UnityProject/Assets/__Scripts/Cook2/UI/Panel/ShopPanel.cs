@@ -604,7 +604,7 @@ public class ShopPanel : BasePanel
         if ((Single.User.GetPremiumRemainTimeForSec() + data.Count * 86400) >= uint.MaxValue)
         {
 			if(Single.UIPanel != null)
-				Single.UIPanel.OpenOkWindow( Single.Table.GetString(9010007), null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+				Single.UIPanel.OpenOkWindow( Single.Table.GetString(9010007), null);
 
             return;
         }
@@ -612,7 +612,7 @@ public class ShopPanel : BasePanel
 		if(data.RestrictionCount > 0 && Single.User.GetLimitedItemCountByItemID(data.ShopID) >= data.RestrictionCount)
 		{
 			//이 상품은 현재 상한에 도달하여 구매할 수 없습니다
-			Single.UIPanel.OpenOkWindow( Single.Table.GetString(9010059), null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+			Single.UIPanel.OpenOkWindow( Single.Table.GetString(9010059), null);
 			return;
 		}
 		if( data.MoneyType == Cook2.CGoodsType.Cash_YEN
@@ -665,7 +665,7 @@ public class ShopPanel : BasePanel
 		if(data.RestrictionCount > 0 && Single.User.GetLimitedItemCountByItemID(data.ShopID) >= data.RestrictionCount)
 		{
 			//이 상품은 현재 상한에 도달하여 구매할 수 없습니다
-			Single.UIPanel.OpenOkWindow( Single.Table.GetString(9010059), null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+			Single.UIPanel.OpenOkWindow( Single.Table.GetString(9010059), null);
 			return;	
 		}
 
@@ -677,7 +677,7 @@ public class ShopPanel : BasePanel
 			{
 				if (Single.User.Coin < data.Price)
 				{
-					Single.UIPanel.OpenOkWindow( Single.Table.GetString(STRING_INDEX_LACK_COIN), null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+					Single.UIPanel.OpenOkWindow( Single.Table.GetString(STRING_INDEX_LACK_COIN), null);
 					return;
 				}
 				break;
@@ -697,7 +697,7 @@ public class ShopPanel : BasePanel
 				{
 					subMessage = StringUtility.ReplaceByParameter(Single.Table.GetString(1010010), new string[] { Single.Table.GetString(9070003) });
 
-					Single.UIPanel.OpenOkWindow( subMessage, null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+					Single.UIPanel.OpenOkWindow( subMessage, null);
 					return;
 				}
 				break;
@@ -708,7 +708,7 @@ public class ShopPanel : BasePanel
 				{
 					subMessage = StringUtility.ReplaceByParameter(Single.Table.GetString(1010010), new string[] { Single.Table.GetString(9070005) });
 
-					Single.UIPanel.OpenOkWindow( subMessage, null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+					Single.UIPanel.OpenOkWindow( subMessage, null);
 					return;
 				}
 				break;
@@ -719,7 +719,7 @@ public class ShopPanel : BasePanel
 				{
 					subMessage = StringUtility.ReplaceByParameter(Single.Table.GetString(1010010), new string[] { Single.Table.GetString(9070004) });
 
-					Single.UIPanel.OpenOkWindow( subMessage, null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+					Single.UIPanel.OpenOkWindow( subMessage, null);
 					return;
 				}
 				break;
@@ -921,12 +921,12 @@ public class ShopPanel : BasePanel
 		else if( result == PURCHASE_RESULT_CODE.CANCEL )
 		{
 			Single.UIGlobal.CloseLoadingPanel();
-			Single.UIPanel.OpenOkWindow( Single.Table.GetString(1010122), null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+			Single.UIPanel.OpenOkWindow( Single.Table.GetString(1010122), null);
 		}
 		else if( result == PURCHASE_RESULT_CODE.ERROR )
 		{
 			Single.UIGlobal.CloseLoadingPanel();
-			Single.UIPanel.OpenOkWindow( Single.Table.GetString(1010123), null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+			Single.UIPanel.OpenOkWindow( Single.Table.GetString(1010123), null);
 		}
 
 		PurchaseRestrictionsPanel purchaseRestrictionsPanel = Single.UIPanel.Get<PurchaseRestrictionsPanel>();
@@ -941,7 +941,7 @@ public class ShopPanel : BasePanel
 
 		if( Single.Web.GetServerSendCount() == 0 )
 		{
-			Single.Web.AddEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteSelleDorReceipt);
+			Single.Web.AddEventListener("common web complete", this.OnCompleteSelleDorReceipt);
 			Single.Web.RequestCheckReceipt( Single.Web.GetProtocolSeq(), developer_payload, purchase_token, transaction_id, product_id, shopID );
 		}
 	}
@@ -953,11 +953,11 @@ public class ShopPanel : BasePanel
 		if (resultDataInfo == null || resultDataInfo.Result != 0 || string.IsNullOrEmpty(resultData))
 		{			
 			Single.UIGlobal.CloseLoadingPanel();
-			Single.Web.RemoveEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteSelleDorReceipt);
+			Single.Web.RemoveEventListener("common web complete", this.OnCompleteSelleDorReceipt);
 			return;
 		}
 
-		Single.Web.RemoveEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteSelleDorReceipt);
+		Single.Web.RemoveEventListener("common web complete", this.OnCompleteSelleDorReceipt);
 		
 		if( SelectServerSetting.m_ShowLog == true )
 			Debug.Log("*** OnCompleteSelleDorReceipt() -> Product_Id : " + resultDataInfo.ProductId + ", IsSupply : " + resultDataInfo.IsSupply + ", RemainedPremiumTicks : " + resultDataInfo.RemainedPremiumTicks + ", resultData.TotalGoods.type : " + resultDataInfo.TotalGoods.GoodsType.ToString() + ", resultData.TotalGoods.value : " + resultDataInfo.TotalGoods.Resource);
@@ -1015,7 +1015,7 @@ public class ShopPanel : BasePanel
 		if( Single.Scene.GetCurrentScene() == eSceneType.Restaurant )
 			Single.UIRestaurant.OpenMessageBox(showMessage, MESSAGE_BOX_TYPE.OK, OnRetryPurchaseResult);
 		else if( Single.Scene.GetCurrentScene() == eSceneType.Town )
-			Single.UIPanel.OpenOkWindow( showMessage, OnRetryPurchaseResultOnTown, (int)CJoystickHelper.JoyStickCMD.Cancel );
+			Single.UIPanel.OpenOkWindow( showMessage, OnRetryPurchaseResultOnTown);
 
 		Single.Coroutine.StartCoroutine( this.CheckGetItemCountListAfterBuyItem() );
 	}
@@ -1030,7 +1030,7 @@ public class ShopPanel : BasePanel
 			if( Single.Scene.GetCurrentScene() == eSceneType.Restaurant )
 				Single.UIRestaurant.OpenMessageBox(Single.Table.GetString(1010125), MESSAGE_BOX_TYPE.OK, RetryPurchase);
 			else if( Single.Scene.GetCurrentScene() == eSceneType.Town )
-				Single.UIPanel.OpenOkWindow( Single.Table.GetString(1010125), RetryPurchaseOnTown, (int)CJoystickHelper.JoyStickCMD.Cancel );
+				Single.UIPanel.OpenOkWindow( Single.Table.GetString(1010125), RetryPurchaseOnTown);
 		}
 	}
 
@@ -1044,7 +1044,7 @@ public class ShopPanel : BasePanel
 			if( Single.Scene.GetCurrentScene() == eSceneType.Restaurant )
 				Single.UIRestaurant.OpenMessageBox(Single.Table.GetString(1010125), MESSAGE_BOX_TYPE.OK, RetryPurchase);
 			else if( Single.Scene.GetCurrentScene() == eSceneType.Town )
-				Single.UIPanel.OpenOkWindow( Single.Table.GetString(1010125), RetryPurchaseOnTown, (int)CJoystickHelper.JoyStickCMD.Cancel );
+				Single.UIPanel.OpenOkWindow( Single.Table.GetString(1010125), RetryPurchaseOnTown);
 		}
 	}
 
@@ -1065,14 +1065,14 @@ public class ShopPanel : BasePanel
 		if(Single.Web.GetServerSendCount() == 0)
 		{
 			Single.UIGlobal.OpenLoadingPanel();
-			Single.Web.AddEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteGetPremiumRemainedTime );
+			Single.Web.AddEventListener("common web complete", this.OnCompleteGetPremiumRemainedTime );
 			Single.Web.RequestGetPremiumRemainedTime(Single.Web.GetProtocolSeq());
 		}
 	}
 
 	private void OnCompleteGetPremiumRemainedTime(BaseEvent _event)
 	{
-		Single.Web.RemoveEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteGetPremiumRemainedTime );
+		Single.Web.RemoveEventListener("common web complete", this.OnCompleteGetPremiumRemainedTime );
 
 		string resultData = Single.Web.GetStringResultData( Cook2Network.PROTODEF.GetPremiumRemainedTime );
 		GameProtocol.Res_GetPremiumRemainedTime resultDataInfo = Cook2Network.GameReceivePacket.ResponsePacketData< GameProtocol.Res_GetPremiumRemainedTime > (resultData);
@@ -1096,7 +1096,7 @@ public class ShopPanel : BasePanel
 
 		if(Single.Web.GetServerSendCount() == 0)
 		{
-			Single.Web.AddEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteGetItemCountList );
+			Single.Web.AddEventListener("common web complete", this.OnCompleteGetItemCountList );
 			Single.Web.RequestGetItemCountList(Single.Web.GetProtocolSeq());
 		}
 	}
@@ -1110,7 +1110,7 @@ public class ShopPanel : BasePanel
 
 		string resultData = Single.Web.GetStringResultData( Cook2Network.PROTODEF.GetItemCountList );
 		GameProtocol.Res_GetItemCountList resultDataInfo = Cook2Network.GameReceivePacket.ResponsePacketData< GameProtocol.Res_GetItemCountList > (resultData);
-		Single.Web.RemoveEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteGetItemCountList );
+		Single.Web.RemoveEventListener("common web complete", this.OnCompleteGetItemCountList );
 
 		if (resultDataInfo == null || resultDataInfo.Result != 0 || string.IsNullOrEmpty(resultData))
 		{
@@ -1145,7 +1145,7 @@ public class ShopPanel : BasePanel
 
 		if(Single.Web.GetServerSendCount() == 0)
 		{
-			Single.Web.AddEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteGetItemCountListAfterBuyItem );
+			Single.Web.AddEventListener("common web complete", this.OnCompleteGetItemCountListAfterBuyItem );
 			Single.Web.RequestGetItemCountList(Single.Web.GetProtocolSeq());
 		}
 	}
@@ -1159,7 +1159,7 @@ public class ShopPanel : BasePanel
 
 		string resultData = Single.Web.GetStringResultData( Cook2Network.PROTODEF.GetItemCountList );
 		GameProtocol.Res_GetItemCountList resultDataInfo = Cook2Network.GameReceivePacket.ResponsePacketData< GameProtocol.Res_GetItemCountList > (resultData);
-		Single.Web.RemoveEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompleteGetItemCountListAfterBuyItem );
+		Single.Web.RemoveEventListener("common web complete", this.OnCompleteGetItemCountListAfterBuyItem );
 
 		if (resultDataInfo == null || resultDataInfo.Result != 0 || string.IsNullOrEmpty(resultData))
 		{
@@ -1257,7 +1257,7 @@ public class ShopPanel : BasePanel
 		{
 			if( SelectServerSetting.m_ShowLog == true )
 				Debug.Log("shop purchase : amount(" + _amount + ") goodsType(" + _goodstype + ") itemID(" + _itemid + ") price(" + _price + ") shopID(" + _shopid + ") shopUnitType(" + _shopunittype + ")");
-			Single.Web.AddEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompletePurchaseShopItem );
+			Single.Web.AddEventListener("common web complete", this.OnCompletePurchaseShopItem );
 			Single.Web.RequestBuyShopItem( Single.Web.GetProtocolSeq(), _amount, _goodstype, _itemid, _price, _shopid, _shopunittype );
 		}
 	}
@@ -1271,7 +1271,7 @@ public class ShopPanel : BasePanel
 
 		string resultData = Single.Web.GetStringResultData( Cook2Network.PROTODEF.BuyShopItem );
 		GameProtocol.Res_BuyShopItem resultDataInfo = Cook2Network.GameReceivePacket.ResponsePacketData< GameProtocol.Res_BuyShopItem > (resultData);
-		Single.Web.RemoveEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnCompletePurchaseShopItem );
+		Single.Web.RemoveEventListener("common web complete", this.OnCompletePurchaseShopItem );
 
 		if (resultDataInfo == null || resultDataInfo.Result != 0 || string.IsNullOrEmpty(resultData))
 		{
@@ -1341,7 +1341,7 @@ public class ShopPanel : BasePanel
 					param[2] = Single.User.CountRecipeInventory.ToString();
 				}
 
-				Single.UIPanel.OpenOkWindow( StringUtility.ReplaceByParameter(message, param), null, (int)CJoystickHelper.JoyStickCMD.Cancel );
+				Single.UIPanel.OpenOkWindow( StringUtility.ReplaceByParameter(message, param), null);
 			}
 		}
 		else if ( (shopInfo = Single.Table.GetShopInfo(this.PurchaseShopID)) != null && shopInfo.MenuTab == Cook2.CShopMenuTabType.Premium)
@@ -1383,7 +1383,7 @@ public class ShopPanel : BasePanel
 		}
 		else
 		{
-            Single.UIPanel.OpenOkWindow(Single.Table.GetString(12010001), null, (int)CJoystickHelper.JoyStickCMD.Enter);
+            Single.UIPanel.OpenOkWindow(Single.Table.GetString(12010001), null);
 		}
 
 		if( SelectServerSetting.m_Billing == false && shopInfo != null)
@@ -1424,7 +1424,7 @@ public class ShopPanel : BasePanel
 		
 		if(Single.Web.GetServerSendCount() == 0)
 		{
-			Single.Web.AddEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnGetAllCobjectOptionEffectList );
+			Single.Web.AddEventListener("common web complete", this.OnGetAllCobjectOptionEffectList );
 			Single.Web.RequestGetAllCobjectOptionEffectList(Single.Web.GetProtocolSeq());
 		}
 	}
@@ -1440,11 +1440,11 @@ public class ShopPanel : BasePanel
 		GameProtocol.Res_GetAllCobjectOptionEffectList resultDataInfo = Cook2Network.GameReceivePacket.ResponsePacketData< GameProtocol.Res_GetAllCobjectOptionEffectList > ( resultData );
 		if (resultDataInfo == null || resultDataInfo.Result != 0 || string.IsNullOrEmpty(resultData))
 		{
-			Single.Web.RemoveEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnGetAllCobjectOptionEffectList );
+			Single.Web.RemoveEventListener("common web complete", this.OnGetAllCobjectOptionEffectList );
 			return;
 		}
 		
-		Single.Web.RemoveEventListener(CWebManager.COMMON_WEB_COMPLETE, this.OnGetAllCobjectOptionEffectList );
+		Single.Web.RemoveEventListener("common web complete", this.OnGetAllCobjectOptionEffectList );
 
 		Single.User.SetCobjectOption(resultDataInfo.m_pCobjectOption);
 		Single.User.SetCobjectOptionCobjectTheme(resultDataInfo.m_pCobjectThemeOption);
