@@ -311,6 +311,7 @@ namespace Cook2
 		LimitLevel,	// レベルが足りていない
 		LimitDate,	// まだ期間外
 		Success = OK, Possible = OK, Normal = OK, Enable = OK, Available = OK, PASS = OK,	// 다른 판의 이름 (열림)
+		NOWORK = OK,	// 다른 판의 이름 (제한이 걸리지 않음: 상점의 무료 루비 버튼)
 	}
 
 	/// <summary>

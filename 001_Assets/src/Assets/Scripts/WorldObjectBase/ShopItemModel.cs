@@ -44,7 +44,7 @@ namespace Cook2.Town
 
         public MONEY GetMoney()
         {
-            return new MONEY((GameProtocol.CGoodsType)m_tableData.MoneyType, (int)(m_tableData.Price), m_tableData.Discount);
+            return new MONEY((Cook2.CGoodsType)m_tableData.MoneyType, (int)(m_tableData.Price), m_tableData.Discount);
         }
 
         public CShopMenuTabType GetMenuType()

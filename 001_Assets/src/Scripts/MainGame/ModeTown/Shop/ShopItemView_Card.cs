@@ -68,7 +68,7 @@ namespace Cook2.Town
 
 			// 특별판매 금액 display/hide 설정
 			eventPriceText.text = model.GetMoney().GetValue().ToString();
-			bool isEventTag = (ShopItemValue.Tag.Event == model.GetMoney().GetTag());
+			bool isEventTag = (ShopTagType.Discount == model.GetItemTag());
 
 			eventPriceImage.SetVisible(isEventTag);
 			eventPriceText.SetVisible(isEventTag);

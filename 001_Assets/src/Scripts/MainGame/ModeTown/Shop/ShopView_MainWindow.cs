@@ -221,7 +221,7 @@ namespace Cook2.Town
 			string eventName = Single.Web.GetStringResultData(PROTODEF.CheckReceipt);
  			GameProtocol.Res_CheckReceipt resultData = GameReceivePacket.ResponsePacketData<GameProtocol.Res_CheckReceipt>(eventName);
 
-			if((null == resultData) || (Defines.RESULT_COMMON.RESULT_COMMON_OK != resultData.Result) || ( string.IsNullOrEmpty(eventName) ))
+			if((null == resultData) || (0 != resultData.Result) || ( string.IsNullOrEmpty(eventName) ))
  			{
 				Single.Web.RemoveEventListener ("common web complete", OnCompleteSelleDorReceipt);
 				return;

@@ -157,7 +157,7 @@ public class HeadHuntingServiceContent : BaseUIButton
 
     private void ResetSpineObject(string resourcePath)
     {
-        Spine.Unity.SkeletonDataAsset skeletonData = Single.Resource.GetSkeleton(resourcePath);
+        global::SkeletonDataAsset skeletonData = Single.Resource.GetSkeleton(resourcePath);
         if (null == skeletonData)
         {
             if (true == SelectServerSetting.m_ShowLog)

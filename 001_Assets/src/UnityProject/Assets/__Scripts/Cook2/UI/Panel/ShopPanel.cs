@@ -443,7 +443,7 @@ public class ShopPanel : BasePanel
 
 		if( _buyPremium == true )
 		{
-			PremiumTimer.Instance.onShowEffect();
+			PremiumTimer.Instance.onShowEffect.Invoke();
 		}
 		_buyPremium = false;
 	}
