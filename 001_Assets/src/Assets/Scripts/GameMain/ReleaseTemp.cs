@@ -312,6 +312,7 @@ namespace Cook2
 		LimitLevel,	// レベルが足りていない
 		LimitDate,	// まだ期間外
 		Success = OK, Possible = OK, Normal = OK, Enable = OK, Available = OK, PASS = OK,	// 다른 판의 이름 (열림)
+		NOWORK = OK,	// 다른 판의 이름 (제한이 걸리지 않음: 상점의 무료 루비 버튼)
 	}
 
 	/// <summary>
@@ -323,6 +324,10 @@ namespace Cook2
 		Item,           // アイテム
 		Cobject,        // 調理器具
 		Character,      // キャラクター
+		Chef,           // シェフ
+		Waiter,         // ウェイター
+		Tool,           // ツール
+		Material,       // 材料
 	}
 
 	/// <summary>
@@ -602,6 +607,7 @@ namespace Cook2
 		Tool,			// ツール
 		Exp,           // 経験値
 		Premium,        // プレミアム通貨
+		ExpPremium,     // プレミアムの経験値ボーナス
 	}
 
 	/// <summary>

@@ -2,10 +2,10 @@ using UnityEngine.UI;
 
 namespace Cook2.Framework.UI
 {
-    //==============================================
-    // comment : 게임 입력창 (InputWindow 의 입력 필드)
-    //==============================================
-    public class CKInputField : InputField
-    {
-    }
+	//==============================================
+	// comment : 게임 입력 필드 (이름 입력 등) : UGUI InputField 그대로
+	//==============================================
+	public class CKInputField : InputField
+	{
+	}
 }

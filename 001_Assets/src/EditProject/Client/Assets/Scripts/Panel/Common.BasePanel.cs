@@ -67,7 +67,7 @@ public class BasePanel : BaseUIObject, IBringIn, IDismiss {
   }
 
   // Awake 전에 밖에서 먼저 초기화할 때 (파생 패널이 재정의)
-  public virtual void OnAwakeToExplicit()
+  public override void OnAwakeToExplicit()
   {
   }
 
