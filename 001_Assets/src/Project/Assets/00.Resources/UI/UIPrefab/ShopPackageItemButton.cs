@@ -242,7 +242,7 @@ public class ShopPackageItemButton : BaseUIButton
 				m_SkeletonGraphic.AnimationState.SetAnimation(0, "pause", true);
 			}
 		}
-		else if (objectInfo.Category >= ObjectCategory.Bed && objectInfo.Category <= ObjectCategory.Decoration)
+		else if (objectInfo.Category >= ObjectCategory.Matt && objectInfo.Category <= ObjectCategory.Book)
 		{
 			m_SkeletonGraphic.skeletonDataAsset = Single.Resource.GetSkeleton(objectInfo.ResourcePathByObject);
 			if (m_SkeletonGraphic.skeletonDataAsset != null)
