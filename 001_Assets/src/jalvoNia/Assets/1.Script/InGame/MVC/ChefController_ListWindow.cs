@@ -58,7 +58,7 @@ namespace Cook2.Town
 
 		void OnClick_Card(ChefView_CardUI card)
 		{
-			if (card.model.state == CChefInfo.eChefInvenState.IDLE)
+			if (card.model.state == Cook2.ChefState.None)
 			{
 				Single.UIPanel.Get<PlantationView_WorkWindow>().SelectChef(card.model);
 				Single.UIPanel.Get<ChefView_ListWindow>().Dismiss();
