@@ -12,6 +12,9 @@ namespace Cook2 {
         public static void SetLocalPosition (this Component component, Vector3 position) {
             component.transform.localPosition = position;
         }
+        public static Vector3 GetLocalPosition (this Component component) {
+            return component.transform.localPosition;
+        }
         public static void SetLocalScale (this Component component, Vector3 scale) {
             component.transform.localScale = scale;
         }

@@ -453,7 +453,7 @@ public class DecoLayer : BaseLayer
 		if( null == m_SignLimitObject )
 			return;
 		
-		if ( Cook2Network.LimitType.Town == Single.User.IsPossibleContent(Cook2Network.LimitType.Town) || Single.User.IsVisitFriend() )
+		if ( Cook2.LimitContentReturn.Enable == Single.User.IsPossibleContent(Cook2Network.LimitType.Town) || Single.User.IsVisitFriend() )
 		{
 			m_SignLimitObject.gameObject.SetActive(false);
 		}

@@ -458,7 +458,7 @@ public class BodyPointIndicator : BaseUIObject
 
 		if( Single.Web.GetServerSendCount() == 0 )
 		{
-			Single.Web.AddEventListener( WebEvent.COMMON_WEB_COMPLETE, onCompleteChargeVitalByMealTicket );
+			Single.Web.AddEventListener( MainSR.COMMON_WEB_COMPLETE, onCompleteChargeVitalByMealTicket );
 
 			Single.Web.RequestChargeVitalByMealTicket( Single.Web.GetProtocolSeq(), _isticket, _price, _type, _location );
 		}
@@ -471,13 +471,13 @@ public class BodyPointIndicator : BaseUIObject
 		string strResult = Single.Web.GetStringResultData( PROTODEF.ChargeVitalByMealTicket );
 
 		Res_ChargeVitalByMealTicket resPacket = GameReceivePacket.ResponsePacketData< Res_ChargeVitalByMealTicket >( strResult );
-		if( null == resPacket || resPacket.Result != (int)CErrorType.E_Result_Success || string.IsNullOrEmpty( strResult ) )
+		if( null == resPacket || resPacket.Result != 0 || string.IsNullOrEmpty( strResult ) )
 		{
-			Single.Web.RemoveEventListener( WebEvent.COMMON_WEB_COMPLETE, onCompleteChargeVitalByMealTicket );
+			Single.Web.RemoveEventListener( MainSR.COMMON_WEB_COMPLETE, onCompleteChargeVitalByMealTicket );
 			return;
 		}
 
-		Single.Web.RemoveEventListener( WebEvent.COMMON_WEB_COMPLETE, onCompleteChargeVitalByMealTicket );
+		Single.Web.RemoveEventListener( MainSR.COMMON_WEB_COMPLETE, onCompleteChargeVitalByMealTicket );
 
 		// 피버 게이지
 		Single.User.SetFeverPoint( Single.User.Feverpoint + resPacket.AddFeverPoint );

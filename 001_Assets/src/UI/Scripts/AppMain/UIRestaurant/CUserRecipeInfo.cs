@@ -147,12 +147,7 @@ public partial class CUserRecipeInfo : Cook2.MVC.IModel
 		return (uint)((theme != 0) ? theme : 10);
 	}
 
-	// 카드 바탕: 레어도(별 수)마다 UI/Image/card1 ~ card5
-	public Sprite GetCardSprite()
-	{
-		int rare = Mathf.Clamp(GetRareStar(), 1, 5);
-		return Single.Resource.GetSprite("UI/Image/card" + rare);
-	}
+	// 카드 바탕 GetCardSprite : CUserRecipeInfo_Academy.cs
 
 	// 레벨 테이블의 경험치는 그 레벨을 마치는 누적값: 현재 레벨 안에서 쌓은 경험치
 	public int GetCurrentExp()
@@ -191,6 +186,12 @@ public partial class CUserRecipeInfo : Cook2.MVC.IModel
 	public bool IsMaxFlavor()
 	{
 		return GetDeepFlavor() >= GetMaxDeepFlavor();
+	}
+
+	// 테이블의 최대 수량 (레벨·전문가 보정을 더한 수량이 이것을 넘으면 최대)
+	public int MaxQuantity()
+	{
+		return (m_pRecipeData != null) ? m_pRecipeData.maxQuantity : 0;
 	}
 
 	public bool IsMaxQuantity()

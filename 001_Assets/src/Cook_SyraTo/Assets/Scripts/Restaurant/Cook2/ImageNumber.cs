@@ -45,6 +45,15 @@ public class ImageNumber : MonoBehaviour
 	}
 
 	/// <summary>
+	/// 피버 배율 ("x0.5" 등) : 보통 획득 연출과 같은 글자 크기로 놓고 보이기를 정한다.
+	/// </summary>
+	public void SetNumber_Fever(string _number, bool _enable)
+	{
+		SetNumber(_number, 30f, 30f, 1f);
+		EnableNumber(_enable);
+	}
+
+	/// <summary>
 	/// 글자 표시를 켜고 끈다.
 	/// </summary>
 	public void EnableNumber(bool _enable)

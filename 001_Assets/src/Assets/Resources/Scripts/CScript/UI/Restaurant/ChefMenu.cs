@@ -1148,7 +1148,7 @@ public class ChefMenu : BaseUIObject
 				chefBtnLocalPos.y = BUTTON_SHEF_Y_POS_ON_MODE;
 				Button_Chef.transform.localPosition = chefBtnLocalPos;
 
-				DispatchEvent(new BaseEvent(Define.OPENED, this));
+				DispatchEvent(new BaseEvent(BaseEvent.OPENED, this));
 			}
 			else///이건 두번째로 깃발 찌른 상태
 			{
@@ -1407,7 +1407,7 @@ public class ChefMenu : BaseUIObject
 				{
 					if ( Single.User.BodyPowerPoint >= Single.User.MaxBodyPowerPoint && Single.Table.GetHappyFeverPointInfo().m_HappyFeverMax <= Single.User.Feverpoint )
 					{
-						Single.UIPanel.OpenOkWindow( Single.Table.GetString( 1010160 ) , null, WindowLayer.POPUP);
+						Single.UIPanel.OpenOkWindow( Single.Table.GetString( 1010160 ) , null);
 					}
 					else
 					{
@@ -1475,7 +1475,7 @@ public class ChefMenu : BaseUIObject
 					// Message : 아이템상점으로 가서 주방용품을 구입하시겠습니까?
 					warningMessage = StringUtility.ReplaceByParameter( Single.Table.GetString( 1010010 ), new string[] { Single.Table.GetString( STRING_BATH_TICKET ) } );
 					
-					Single.UIPanel.OpenOkWindow( warningMessage , null, WindowLayer.POPUP);
+					Single.UIPanel.OpenOkWindow( warningMessage , null);
 				}
 			}
 			else if ( button == Indicator_ChefMenu.Button_Chobap)
@@ -1488,7 +1488,7 @@ public class ChefMenu : BaseUIObject
 				{
 					if ( Single.User.BodyPowerPoint >= Single.User.MaxBodyPowerPoint && Single.Table.GetHappyFeverPointInfo().m_HappyFeverMax <= Single.User.Feverpoint )
 					{
-						Single.UIPanel.OpenOkWindow( Single.Table.GetString( 1010160 ) , null, WindowLayer.POPUP);
+						Single.UIPanel.OpenOkWindow( Single.Table.GetString( 1010160 ) , null);
 						return;
 					}
 					else if ( Single.User.MaxBodyPowerPoint <= Single.User.BodyPowerPoint )

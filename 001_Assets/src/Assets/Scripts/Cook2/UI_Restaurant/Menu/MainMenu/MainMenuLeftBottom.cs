@@ -905,11 +905,11 @@ public class MainMenuLeftBottom : BaseUIObject
     {
         if(Single.User.IsPossibleContent(LimitType.InAcademy) == LimitContentReturn.LimitDate)
         {
-            Single.UIRestaurant.OpenMessageBox(1010146);	// [C40000]준비기간입니다.
+            Single.UIRestaurant.OpenMessageBox(1010146, MESSAGE_BOX_TYPE.OK);	// [C40000]준비기간입니다.
         }
         else
         {
-            Single.UIRestaurant.OpenMessageBox(1010145);	// [C40000]해금되어있지 않습니다.
+            Single.UIRestaurant.OpenMessageBox(1010145, MESSAGE_BOX_TYPE.OK);	// [C40000]해금되어있지 않습니다.
         }
     }
 
@@ -917,11 +917,11 @@ public class MainMenuLeftBottom : BaseUIObject
     {
         if(Single.User.IsPossibleContent(LimitType.Gacha) == LimitContentReturn.LimitDate)
         {
-            Single.UIRestaurant.OpenMessageBox(1010146);	// [C40000]준비기간입니다.
+            Single.UIRestaurant.OpenMessageBox(1010146, MESSAGE_BOX_TYPE.OK);	// [C40000]준비기간입니다.
         }
         else
         {
-            Single.UIRestaurant.OpenMessageBox(1010145);	// [C40000]해금되어있지 않습니다.
+            Single.UIRestaurant.OpenMessageBox(1010145, MESSAGE_BOX_TYPE.OK);	// [C40000]해금되어있지 않습니다.
         }
     }
 
@@ -929,11 +929,11 @@ public class MainMenuLeftBottom : BaseUIObject
     {
         if(Single.User.IsPossibleContent(LimitType.RankingEvent) == LimitContentReturn.LimitDate)
         {
-            Single.UIRestaurant.OpenMessageBox(1010146);	// [C40000]준비기간입니다.
+            Single.UIRestaurant.OpenMessageBox(1010146, MESSAGE_BOX_TYPE.OK);	// [C40000]준비기간입니다.
         }
         else
         {
-            Single.UIRestaurant.OpenMessageBox(1010145);	// [C40000]해금되어있지 않습니다.
+            Single.UIRestaurant.OpenMessageBox(1010145, MESSAGE_BOX_TYPE.OK);	// [C40000]해금되어있지 않습니다.
         }
     }
 
@@ -941,11 +941,11 @@ public class MainMenuLeftBottom : BaseUIObject
     {
         if(Single.User.IsPossibleContent(LimitType.Quest) == LimitContentReturn.LimitDate)
         {
-            Single.UIRestaurant.OpenMessageBox(1010146);	// [C40000]준비기간입니다.
+            Single.UIRestaurant.OpenMessageBox(1010146, MESSAGE_BOX_TYPE.OK);	// [C40000]준비기간입니다.
         }
         else
         {
-            Single.UIRestaurant.OpenMessageBox(1010145);	// [C40000]해금되어있지 않습니다.
+            Single.UIRestaurant.OpenMessageBox(1010145, MESSAGE_BOX_TYPE.OK);	// [C40000]해금되어있지 않습니다.
         }
     }
 
@@ -953,11 +953,11 @@ public class MainMenuLeftBottom : BaseUIObject
     {
         if(Single.User.IsPossibleContent(LimitType.Challenge) == LimitContentReturn.LimitDate)
         {
-            Single.UIRestaurant.OpenMessageBox(1010146);	// [C40000]준비기간입니다.
+            Single.UIRestaurant.OpenMessageBox(1010146, MESSAGE_BOX_TYPE.OK);	// [C40000]준비기간입니다.
         }
         else
         {
-            Single.UIRestaurant.OpenMessageBox(1010145);	// [C40000]해금되어있지 않습니다.
+            Single.UIRestaurant.OpenMessageBox(1010145, MESSAGE_BOX_TYPE.OK);	// [C40000]해금되어있지 않습니다.
         }
     }
 

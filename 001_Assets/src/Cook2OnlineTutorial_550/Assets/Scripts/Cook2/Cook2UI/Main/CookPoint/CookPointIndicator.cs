@@ -394,7 +394,7 @@ public class CookPointIndicator : BaseUIObject
                     else
                     {
                         Single.UIRestaurant.m_WarningMessage = WarningMessageText.USE_CP_DRINK;
-                        Single.UIPanel.OpenCommonMessagePanel(Single.UIRestaurant.m_WarningMessage);
+                        Single.UIPanel.OpenCommonMessagePanel(Single.UIRestaurant.m_WarningMessage, false);
                     }
                 }
             }
@@ -452,7 +452,7 @@ public class CookPointIndicator : BaseUIObject
 
         if (Single.Web.GetServerSendCount() == 0)
         {
-            Single.Web.AddEventListener(BaseEvent.EventType.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
+            Single.Web.AddEventListener(BaseEvent.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
             Single.Web.RequestChargeCookPointByDrink(Single.Web.GetProtocolSeq());
         }
     }
@@ -471,7 +471,7 @@ public class CookPointIndicator : BaseUIObject
                 case 0: // 성공
                     if (string.IsNullOrEmpty(data) == false)
                     {
-                        Single.Web.RemoveEventListener(BaseEvent.EventType.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
+                        Single.Web.RemoveEventListener(BaseEvent.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
                         Single.User.CPDrink = res.RemainedItemCount;
 
                         SetAfterCharge();
@@ -490,18 +490,18 @@ public class CookPointIndicator : BaseUIObject
                     }
                     else
                     {
-                        Single.Web.RemoveEventListener(BaseEvent.EventType.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
+                        Single.Web.RemoveEventListener(BaseEvent.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
                     }
 
                     break;
                 default: // defalut will be error 
-                    Single.Web.RemoveEventListener(BaseEvent.EventType.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
+                    Single.Web.RemoveEventListener(BaseEvent.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
                     break;
             }
         }
         else
         {
-            Single.Web.RemoveEventListener(BaseEvent.EventType.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
+            Single.Web.RemoveEventListener(BaseEvent.COMMON_WEB_COMPLETE, onCompleteChargeCookPointByDrink);
         }
     }
 
