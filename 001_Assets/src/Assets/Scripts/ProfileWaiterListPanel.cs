@@ -1037,7 +1037,7 @@ public class ProfileWaiterListPanel : BasePanel
             if (m_WaiterInfoList[m_CurrentIndex].IsEatFood)
             {
                 goods_type = Cook2Network.GoodsType.Ruby;
-                price = waiter_give_food_data.Ruby;
+                price = (int)waiter_give_food_data.Ruby;
 
                 if (Single.User.Ruby < price)
                 {
@@ -1051,7 +1051,7 @@ public class ProfileWaiterListPanel : BasePanel
                 else if (Single.User.RemainedWaiterFoodCount <= 0)
                 {
                     goods_type = Cook2Network.GoodsType.Ruby;
-                    price = waiter_give_food_data.Ruby;
+                    price = (int)waiter_give_food_data.Ruby;
 
                     if (Single.User.Ruby < WAITER_FOOD_COUNT_RESET_RUBY_COST)
                     {
@@ -1067,7 +1067,7 @@ public class ProfileWaiterListPanel : BasePanel
             else if (Single.User.RemainedWaiterFoodCount <= 0)
             {
                 goods_type = Cook2Network.GoodsType.Ruby;
-                price = waiter_give_food_data.Ruby;
+                price = (int)waiter_give_food_data.Ruby;
 
                 if (Single.User.Ruby < WAITER_FOOD_COUNT_RESET_RUBY_COST)
                 {
@@ -1082,7 +1082,7 @@ public class ProfileWaiterListPanel : BasePanel
             else
             {
                 goods_type = Cook2Network.GoodsType.Coin;
-                price = waiter_give_food_data.Coin;
+                price = (int)waiter_give_food_data.Coin;
 
                 if (Single.User.Coin < price)
                 {

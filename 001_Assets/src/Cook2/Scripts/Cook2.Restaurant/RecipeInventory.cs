@@ -23,7 +23,7 @@ namespace Cook2.Restaurant
 
         public List<CUserRecipeInfo> ToList(CRecipeCategory mainCategory)
         {
-            if (mainCategory == CRecipeCategory.NULL)
+            if (mainCategory == CRecipeCategory.Empty)
             {
                 return new List<CUserRecipeInfo>(1);
             }

@@ -669,9 +669,9 @@ public class LayoutSearch : CKMonoBehaviour
 				}
 			}
 
-			if ( listTheme.Contains( info.Theme ) == false )
+			if ( listTheme.Contains( (uint)info.Theme ) == false )
 			{
-				listTheme.Add( info.Theme );
+				listTheme.Add( (uint)info.Theme );
 			}
 		}
 

@@ -381,7 +381,7 @@ public class MainMenu : BaseUIObject, UnityEngine.EventSystems.IPointerEnterHand
 		if(dispatchCheck == true)
 		{
 			DispatchEvent(new BaseEvent("close", gameObject));
-			KeiDebugger.Log("Close Right");
+			Debug.Log("Close Right");
 		}
 	}
 

@@ -311,7 +311,7 @@ public class LayoutPanel : BasePanel
 	protected override void onStartBringIn()
 	{
         OnAwakeToExplicit();
-		Single.UIGlobal.OpenNetLoading();
+		Single.UIGlobal.OpenNetLoading(null);
         
         m_Baloon.SetActive(false);
         Text_Comment.gameObject.SetActive(false);
@@ -1923,7 +1923,7 @@ public class LayoutPanel : BasePanel
             }
 		}
 
-		Single.UIGlobal.CloseNetLoading();
+		Single.UIGlobal.CloseNetLoading(null);
         return sortinglist;
     }
 

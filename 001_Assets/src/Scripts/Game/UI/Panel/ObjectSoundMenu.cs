@@ -80,21 +80,21 @@ public class ObjectSoundMenu : BaseUIObject
             {
                 case 2:
                 {
-                    Single.Audio.PlayObjectBGM(m_ObjectInfo.Sound);
+                    Single.Audio.PlayObjectBGM(m_ObjectInfo.Sound.ToString());
                     Close();
                 }
                 break;
 
                 case 3:
                 {
-                    Single.Audio.PlayObjectBGMOnce(m_ObjectInfo.Sound);
+                    Single.Audio.PlayObjectBGMOnce(m_ObjectInfo.Sound.ToString());
                     Close();
                 }
                 break;
 
                 case 4:
                 {
-                    Single.Audio.PlayFX(m_ObjectInfo.Sound);
+                    Single.Audio.PlayFX(m_ObjectInfo.Sound.ToString());
                     Close();
                 }
                 break;

@@ -33,9 +33,9 @@ public class RecipeThemeContent : ToggleButton
 		// 선택되어있는 ThemeList 설정
 		SetToggle(ThemeData.Toggle);
 
-		if (!HasEventListener(BaseButtonEvent.DOWN, OnToggleSelectCallback))
+		if (!HasEventListener(BaseEvent.BUTTON_DOWN, OnToggleSelectCallback))
 		{
-			AddEventListener(BaseButtonEvent.DOWN, OnToggleSelectCallback);
+			AddEventListener(BaseEvent.BUTTON_DOWN, OnToggleSelectCallback);
 		}
 	}
 

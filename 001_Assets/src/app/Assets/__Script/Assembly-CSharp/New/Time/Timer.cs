@@ -18,6 +18,24 @@ public class Timer
 		COMPLETE,	// 끝남
 	}
 
+	// 초를 일/시/분/초로 나눈 것 (레시피 조리 시간 표시)
+	public struct Time
+	{
+		public int day;
+		public int hour;
+		public int minute;
+		public int second;
+
+		public Time(int _totalSecond)
+		{
+			int total = Math.Max(0, _totalSecond);
+			day = total / 86400;
+			hour = (total % 86400) / 3600;
+			minute = (total % 3600) / 60;
+			second = total % 60;
+		}
+	}
+
 	public State state { get; private set; }
 
 	public TimerEvent onStart = new TimerEvent();
