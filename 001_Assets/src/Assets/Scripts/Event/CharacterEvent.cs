@@ -75,27 +75,27 @@ public class CharacterEvent : BaseEvent
             {
                 // 接客系のスキルを消す
                 // 急速
-                if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)GameWebAPI.RespDataMA_WaiterSkillM.WaiterSkillIDKind.QUICK)
+                if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)Cook2.WaiterSkill.IncreaseMoveSpeedWithFood)
                 {
                     m_ListNUseWaiterSkill.Remove(tmpListUseWaiterSkill[i]);
                 }
                 // 盛付
-                else if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)GameWebAPI.RespDataMA_WaiterSkillM.WaiterSkillIDKind.GROWING)
+                else if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)Cook2.WaiterSkill.ServeFewFood)
                 {
                     m_ListNUseWaiterSkill.Remove(tmpListUseWaiterSkill[i]);
                 }
                 // 美味
-                else if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)GameWebAPI.RespDataMA_WaiterSkillM.WaiterSkillIDKind.DELICIOUS)
+                else if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)Cook2.WaiterSkill.IncreasePayAmount)
                 {
                     m_ListNUseWaiterSkill.Remove(tmpListUseWaiterSkill[i]);
                 }
                 // 満腹
-                else if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)GameWebAPI.RespDataMA_WaiterSkillM.WaiterSkillIDKind.FULL)
+                else if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)Cook2.WaiterSkill.DecreaseEatSpeed)
                 {
                     m_ListNUseWaiterSkill.Remove(tmpListUseWaiterSkill[i]);
                 }
                 // 高品質
-                else if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)GameWebAPI.RespDataMA_WaiterSkillM.WaiterSkillIDKind.HIGH_QUALITY)
+                else if (tmpListUseWaiterSkill[i].WaiterSkillId == (uint)Cook2.WaiterSkill.NotDecreaseFoodCount)
                 {
                     m_ListNUseWaiterSkill.Remove(tmpListUseWaiterSkill[i]);
                 }
