@@ -42,6 +42,7 @@ namespace Cook2
 	public enum CRecipeShowType
 	{
 		Gonro,      // ごろにゃん
+		Normal = Gonro,	// コンロの通常レシピ
 		GurumeHunter,
 		Composition,
 		Collection,
@@ -178,6 +179,7 @@ namespace Cook2
 		BAD,
 		ALMOST_FEVER,
 		FEVER,
+		None,
 	}
 
 	/// <summary>
@@ -310,6 +312,7 @@ namespace Cook2
 		LimitLevel,	// レベルが足りていない
 		LimitDate,	// まだ期間外
 		Success = OK, Possible = OK, Normal = OK, Enable = OK, Available = OK, PASS = OK,	// 다른 판의 이름 (열림)
+		NOWORK = OK,	// 다른 판의 이름 (제한이 걸리지 않음: 상점의 무료 루비 버튼)
 	}
 
 	/// <summary>
@@ -387,6 +390,15 @@ namespace Cook2
 		Sign,        // マイルストン
 		Wall,			// 壁
 		Trophy,		// トロフィー
+		Picture,		// 絵
+		Furniture,		// 家具
+		Kitchen,		// キッチン
+		Exterior,		// 外装
+		ServingStaff,	// 配膳スタッフ
+		Ceiling,		// 天井
+		Book,			// 本
+		Layout = Matt,	// 다른 판의 이름 (Floor 다음의 배치 오브젝트 범위 Layout..Table)
+		Intercom = Book,	// 다른 판의 이름 (배치 오브젝트의 마지막 종류: Door..Intercom)
 	}
 
 	/// <summary>
@@ -395,6 +407,7 @@ namespace Cook2
 	public enum ObjectDirection
 	{
 		Empty = 0,
+		None = Empty,	// 방향 없음 (선택 전)
 		Front_Left,
 		Front_Right,
 		Rear_Right,
@@ -432,6 +445,7 @@ namespace Cook2
 		BringIn,         // 出現
 		Open,           // 表示
 		Dismiss,        // 削除
+		Closing = Dismiss,	// 다른 판의 이름 (닫히는 중)
 	}
 
 	public enum PecoriState
@@ -572,6 +586,7 @@ namespace Cook2
 
 	public enum UIRewardState
 	{
+		NONE = -1,	// 보상 연출 전
 		fl_action_0 = 0,
 		fl_action_1 = 1,
 		fl_action_2 = 2,
