@@ -27,23 +27,22 @@ public class NoahVideoAdsManager : CKSingleton<NoahVideoAdsManager>
 	}
 
 	/// <summary>
-	/// 보상 동영상. 연결되지 않았거나 준비되지 않았으면 보여주지 않는다 (false)
+	/// 보상 동영상. 연결되지 않았거나 준비되지 않았으면 보여주지 않는다
 	/// </summary>
-	public bool NoahGlossomShowRewardVideo()
+	public void NoahGlossomShowRewardVideo()
 	{
 		if (false == m_pPlugin.IsConnecting())
 		{
 			Debug.LogWarning("NoahVideoAds : not connected - " + m_pPlugin.GetLastErrorMessage());
-			return false;
+			return;
 		}
 
 		if (false == m_pPlugin.IsReady(ZONE_REWARD))
 		{
 			Debug.LogWarning("NoahVideoAds : reward video is not ready");
-			return false;
+			return;
 		}
 
 		m_pPlugin.ShowRewardVideo(ZONE_REWARD);
-		return true;
 	}
 }
