@@ -22,8 +22,13 @@ public class SelleDorManager : CKSingleton<SelleDorManager>
 	private const long RESPONSE_CODE_USER_CANCELED = 1;
 
 	#region variables
-	/// <summary>SDK 로그인 토큰 (서버 로그인 응답의 BribevelToken)</summary>
-	public string SelleDorToken = string.Empty;
+	/// <summary>SDK 로그인 토큰 (서버 로그인 응답의 BribevelToken). 없으면 빈 문자열 (호출하는 쪽이 Length 를 본다)</summary>
+	public string SelleDorToken
+	{
+		get { return m_strSelleDorToken; }
+		set { m_strSelleDorToken = value ?? string.Empty; }
+	}
+	private string m_strSelleDorToken = string.Empty;
 	/// <summary>SDK 회원 ID</summary>
 	public string SelleDorUserID = string.Empty;
 	/// <summary>게스트 로그인으로 들어왔는가</summary>
