@@ -62,13 +62,6 @@ public partial class CUserRecipeInfo
 		return Mathf.Max(1, GetRareStar()) * WAFFLE_PRICE_PER_STAR;
 	}
 
-	// 등급별 카드 바탕 (UI/Image/card1 ~ card5)
-	public Sprite GetCardSprite()
-	{
-		int star = Mathf.Clamp(GetRareStar(), 1, 5);
-		return Single.Resource.GetSprite("UI/Image/card" + star);
-	}
-
 	// 카드 덮개 글 : 고른 카드, 고를 수 없는 카드, 보호(잠금)된 카드
 	public string GetSelectedText()
 	{

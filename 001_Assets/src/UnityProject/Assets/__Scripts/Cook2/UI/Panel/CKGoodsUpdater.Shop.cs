@@ -8,15 +8,6 @@ using GameProtocol;
 //==============================================
 public partial class CKGoodsUpdater
 {
-	// 개수로 세는 아이템 (상점 아이템 ID)
-	private const uint ITEM_GACHA_TICKET = 3010000;
-	private const uint ITEM_BLACK_GACHA_TICKET = 3020000;
-	private const uint ITEM_MAKANAI_TICKET = 3110000;
-	private const uint ITEM_CP_DRINK = 3120000;
-	private const uint ITEM_BATH_TICKET = 3130000;
-	private const uint ITEM_FRIEND_FOOD_ALL_EAT_STICK = 3140000;
-	private const uint ITEM_FRIEND_CHEF_ALL_PALM_STICK = 3150000;
-
 	/// <summary>
 	/// 상점 구매 결과 반영
 	/// </summary>
