@@ -10,7 +10,7 @@ public class TouchEvent : BaseEvent
     public const string STATIONARY = "touch stationary";
     public const string MOVE = "touch move";
     public const string UP = "touch up";
-    public const string ZOOM = "touch zoom";
+    public const string ZOOM = BaseEvent.CHANGE_ZOOM_SCALE;
 
     public TouchEvent(string strType, GameObject pTarget) : base(strType, pTarget)
     {
