@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using Cook2.MVC;
 using UGUIControl;
+using Cook2.Framework.UI;
 using UnityEngine;
 using UnityEngine.UI;
 
