@@ -1,85 +1,67 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Cook2;
-using Cook2Network;
 
-/// <summary>
-/// 페코리 메뉴의 헌터(챌린지를 가져오는 손님) Spine : 등장 애니메이션이 끝나면 말풍선을 띄우고,
-/// 페코리의 말이 끝나면(HunterOpenEvent) 데려온 챌린지(ChallengeUniqueId)의 상세를 받아 챌린지 창을 연다.
-/// CharacterManager 가 데려올 챌린지와 헌터 종류를 정적 값으로 정한다.
-/// </summary>
+//==============================================
+// comment : 피코리 메뉴의 헌터 등장 스파인
+//           ChallengeUniqueId / HunterType / m_HunterKind : 피코리가 데려온 헌터 (CharacterManager 가 정한다)
+//           PlayAnimation : 등장 애니메이션 뒤 말풍선 보이기,  HunterOpenEvent : 도전 패널을 열어 그 헌터를 보여준다
+//==============================================
 public class SpineHunterPanel : BaseUIObject
 {
-	public static ulong ChallengeUniqueId = 0;
-	public static ChallengeType HunterType = ChallengeType.StartCooking;
-	public static HunterKind m_HunterKind = HunterKind.RANDOM;
+    public static ulong ChallengeUniqueId = 0;
+    public static Cook2Network.ChallengeType HunterType = Cook2Network.ChallengeType.StartCooking;
+    public static HunterKind m_HunterKind = HunterKind.RANDOM;
 
-	public SkeletonGraphic m_SpineHunter;
+    public SpineUI Spine_Hunter;        // 헌터 스파인
 
-	private GameObject m_Balloon = null;
-	private bool m_Initialized = false;
+    public void Init()
+    {
+        if (Spine_Hunter == null)
+        {
+            Spine_Hunter = GetComponentInChildren<SpineUI>(true);
+        }
 
-	public void Init()
-	{
-		m_Balloon = null;
-		if (m_SpineHunter != null && !m_Initialized)
-		{
-			m_SpineHunter.Initialize(true);
-			m_SpineHunter.AnimationState.Complete += onCompleteAnimation;
-			m_Initialized = true;
-		}
-	}
+        if (Spine_Hunter != null)
+        {
+            Spine_Hunter.GraphicInitialize();
+            Spine_Hunter.SetRaycastTarget(false);
+        }
+    }
 
-	public void PlayAnimation(string _animation, GameObject _balloon, bool _loop)
-	{
-		Init();
+    /// <summary>
+    /// 헌터 등장 애니메이션. 끝나면 말풍선(_balloon)을 보인다
+    /// </summary>
+    public void PlayAnimation(string _animationName, GameObject _balloon, bool _loop)
+    {
+        if (_balloon != null)
+        {
+            _balloon.SetActive(false);
+        }
 
-		m_Balloon = _balloon;
-		if (m_Balloon != null)
-			m_Balloon.SetActive(false);
+        if (Spine_Hunter == null)
+        {
+            if (_balloon != null)
+                _balloon.SetActive(true);
+            return;
+        }
 
-		gameObject.SetActive(true);
-		if (m_SpineHunter != null)
-			m_SpineHunter.AnimationState.SetAnimation(0, _animation, _loop);
-		else
-			showBalloon();
-	}
+        Spine_Hunter.gameObject.SetActive(true);
+        Spine_Hunter.PlayAnimation(_animationName, null, () =>
+        {
+            if (_balloon != null)
+                _balloon.SetActive(true);
+        }, _loop);
+    }
 
-	private void onCompleteAnimation(Spine.AnimationState _state, int _trackIndex, int _loopCount)
-	{
-		showBalloon();
-	}
-
-	private void showBalloon()
-	{
-		if (m_Balloon != null)
-		{
-			m_Balloon.SetActive(true);
-			m_Balloon = null;
-		}
-	}
-
-	/// <summary>
-	/// 데려온 챌린지의 상세를 받아 챌린지 창을 연다 (헌터 종류에 맞는 연출)
-	/// </summary>
-	public void HunterOpenEvent()
-	{
-		if (ChallengeUniqueId == 0)
-			return;
-
-		ulong challengeUniqueId = ChallengeUniqueId;
-		ChallengeUniqueId = 0;
-
-		ChallengePanel._tempChallengeUniqueId = challengeUniqueId;
-		Single.UIGlobal.OpenLoadingPanel();
-		Single.SinglePlay.RequestDetailChallenge(challengeUniqueId, Single.User.ID, (packet) =>
-		{
-			Single.UIGlobal.CloseLoadingPanel();
-			if (packet == null || packet.Result != 0)
-				return;
-
-			ChallengePanel challengePanel = Single.UIPanel.Get<ChallengePanel>();
-			challengePanel.m_HunterKind = m_HunterKind;
-			challengePanel.ProcessChallengeDetail(packet, false);
-		});
-	}
+    /// <summary>
+    /// 도전 패널을 열고 피코리가 데려온 헌터를 보여준다
+    /// </summary>
+    public void HunterOpenEvent()
+    {
+        Single.UIPanel.OpenPanel<ChallengePanel>((ChallengePanel panel) =>
+        {
+            panel.HunterOpenEvent(m_HunterKind);
+        });
+    }
 }
