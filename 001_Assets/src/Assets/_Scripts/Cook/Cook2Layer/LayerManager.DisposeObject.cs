@@ -40,7 +40,8 @@ public partial class LayerManager
 		if (m_touchMode.Equals(LayerModeType.DisposeObject))
 		{
 			// 인벤토리에서 꺼낸 객체 : 새로 배치
-			Single.User.DisposeObjectByObjectIDAndGridAtUserObjectInvenInfoFirstIndex(objID, gridPos, direction);
+			if (Single.User.DisposeObjectByObjectIDAndGridAtUserObjectInvenInfoFirstIndex(objID, gridPos, direction))
+				m_selectedObject.SetUniqueID(Single.User.GetUniqueIDByObjectIDAndGridAtDisposeObject(objID, gridPos));
 		}
 		else
 		{
