@@ -1,4 +1,5 @@
 using UnityEngine;
+using Cook2;
 
 public class MailBoxBackgroundProcess : CKSingleton<MailBoxBackgroundProcess>
 {
