@@ -5,8 +5,6 @@ namespace Cook2
     /// </summary>
     public class Constants
     {
-        public const string EVENT_SELECTED = "selected";               // BaseUIButton 선택 이벤트
-
         public static bool PECORI_SHOW_READY = false;               // 매끄럽게? 보여줄 준비가 되었는가.
         public static bool PECORI_RANKING_SHOW_OK = false;            // 랭킹을 보여줘도 괜찮은가??
 
