@@ -214,7 +214,7 @@ public class GuideQuestPecoriScripter : BaseUIObject, IBringIn, IDismiss
         Spine_Effect_Click.transform.localPosition = effectClickLocalPos;
 
         Spine_Effect_Click.gameObject.SetActive(true);
-        Spine_Effect_Click.PlayAnimationLoop(clickEffectAniName, callback_start: null, callback_end: null);
+        Spine_Effect_Click.PlayAnimationLoop(clickEffectAniName, onStart: null, onEnd: null);
 
         if (m_script.Length <= m_currentSpellingIndex)
         {
