@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using Cook2.MVC;
+using Cook2.Framework.UI;
 using UnityEngine;
 using UnityEngine.UI;
 
