@@ -74,7 +74,7 @@ public partial class GachaPanel : BasePanel
         }
         else
         if(    objectInfo.Category >= ObjectCategory.Floor
-            && objectInfo.Category <= ObjectCategory.Pet )
+            && objectInfo.Category <= ObjectCategory.Book )
         {
             _graphic.skeletonDataAsset = Single.Resource.GetSkeleton( objectInfo.ResourcePathByObject ) ;
 
