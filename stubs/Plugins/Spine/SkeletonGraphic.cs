@@ -24,6 +24,16 @@ namespace Spine.Unity
 			}
 		}
 
+		// the skeleton's data (none without data)
+		public SkeletonData SkeletonData
+		{
+			get
+			{
+				Initialize(false);
+				return skeleton == null ? null : skeleton.Data;
+			}
+		}
+
 		public AnimationState AnimationState
 		{
 			get

@@ -37,14 +37,14 @@ namespace Cook2.Town
 		{
 			if (null == toolFrame)
 				return;
-			toolFrame.transform.anchoredPosition = vPos;
+			((RectTransform)toolFrame.transform).anchoredPosition = vPos;
 		}
 
 		public void SetPositionOfFrame(Vector2 vPos)
 		{
 			if (null == frameImage)
 				return;
-            frameImage.transform.anchoredPosition = vPos;
+            ((RectTransform)frameImage.transform).anchoredPosition = vPos;
 		}
 
 		public void PlayToolAnimation()

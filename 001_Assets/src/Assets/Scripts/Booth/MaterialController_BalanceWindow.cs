@@ -93,7 +93,7 @@ public class MaterialController_BalanceWindow : IController<MaterialView_Balance
         public override void OnEnter()
         {
             self._materialImage.rectTransform.anchoredPosition = Vector2.zero;
-            self._materialSpine.transform.anchoredPosition = Vector2.zero;
+            ((RectTransform)self._materialSpine.transform).anchoredPosition = Vector2.zero;
             self._background.color = self._endColor;
 
             Single.Audio.StopAllFX();
@@ -133,7 +133,7 @@ public class MaterialController_BalanceWindow : IController<MaterialView_Balance
         public override void OnEnter()
         {
             self._materialImage.rectTransform.anchoredPosition = Vector2.zero;
-            self._materialSpine.transform.anchoredPosition = Vector2.zero;
+            ((RectTransform)self._materialSpine.transform).anchoredPosition = Vector2.zero;
             self._background.color = self._endColor;
 
             self._sizeLabel.SetVisible(true);

@@ -523,6 +523,8 @@ namespace Cook2
 	{
 		Ascending = 0,      // 昇順(小 → 大)
 		Descending,         // 降順(大 → 小)
+		None,               // 未選択 (ピヨショップの絞り込み: 押すと降順から)
+		Shopping_Order_Senior,  // ピヨショップ売却: カテゴリ毎に ID 昇順
 	}
 
 	public enum ShopTagType

@@ -70,6 +70,11 @@ namespace Cook2.MVC
 			set { transform.position = value; }
 		}
 
+		public Vector3 right
+		{
+			get { return transform.right; }
+		}
+
 		public Vector3 localPosition
 		{
 			get { return transform.localPosition; }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Cook2.MVC;
-using SinglePanel = Cook2.Framework.UI.UIPanel;
 
 namespace Cook2.Town
 {

@@ -196,9 +196,9 @@ namespace Cook2.Town
 				UGUIExpansion.SetVisible(m_pSingleSubCardBack, false);
 				UGUIExpansion.SetVisible(m_pDoubleSubCardBack, true);
 			}
-			Vector2 sizeDelta = subCardScroll.transform.sizeDelta;
+			Vector2 sizeDelta = ((RectTransform)subCardScroll.transform).sizeDelta;
 			sizeDelta.x = ((1 >= recipes.Length) ? iSubCardSingleScrollSize : iSubCardDoubleScrollSize);
-			subCardScroll.transform.sizeDelta = sizeDelta;
+			((RectTransform)subCardScroll.transform).sizeDelta = sizeDelta;
 			subCardScroll.ResizeContent();
 			subCardScroll.Reposition();
 		}

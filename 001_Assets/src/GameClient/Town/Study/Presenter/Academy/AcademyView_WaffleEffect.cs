@@ -28,7 +28,7 @@ namespace Cook2.Town
 
 		public UGUIPanel panel;
 
-		public CKButton closeButton;
+		public Cook2.Framework.UI.CKButton closeButton;
 
 		protected override void OnInitialize()
 		{

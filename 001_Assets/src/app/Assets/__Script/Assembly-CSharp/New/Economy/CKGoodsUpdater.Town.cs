@@ -1,0 +1,67 @@
+using Cook2;
+using Cook2.Town;
+using GameProtocol;
+
+//==============================================
+// comment : 재화 반영 조각 (마을 : 삐요 상점 레시피 구매, 도구 구매, 재료 판매)
+//           서버가 보낸 결과를 유저 데이터에 반영 (Single.User)
+//==============================================
+public partial class CKGoodsUpdater
+{
+	/// <summary>
+	/// 재화 합계 반영 (연출 하나로 모든 재화)
+	/// </summary>
+	/// <param name="pGoods">서버 재화 합계</param>
+	/// <param name="addEffect">재화 연출</param>
+	public int TotalGoods(NTotalGoods pGoods, bool addEffect)
+	{
+		return TotalGoods(pGoods, addEffect, addEffect, addEffect, addEffect);
+	}
+
+	/// <summary>
+	/// 새로 받은 레시피 더하기
+	/// </summary>
+	/// <param name="pRecipe">서버 레시피 정보</param>
+	/// <param name="addEffect">연출</param>
+	public void NewRecipe(NRecipeInfo pRecipe, bool addEffect)
+	{
+		if (null == pRecipe)
+			return;
+
+		AddRecipe(pRecipe);
+	}
+
+	/// <summary>
+	/// 구매 후 서버가 보낸 도구 정보로 보유 개수를 맞춘다 (Qty 는 보유 합계)
+	/// </summary>
+	/// <param name="pTool">서버 도구 정보</param>
+	/// <param name="addEffect">연출</param>
+	public void NewTool(NToolInfo pTool, bool addEffect)
+	{
+		if (null == pTool)
+			return;
+
+		ToolModel pToolItem = Single.User.GetToolItem(pTool.ToolId);
+		if (null == pToolItem)
+		{
+			pToolItem = new ToolModel(pTool.ToolId, pTool.Qty);
+			Single.User.m_pToolInven.AddItem(pTool.ToolId, pToolItem);
+			return;
+		}
+
+		pToolItem.SetQuantity(pTool.Qty);
+	}
+
+	/// <summary>
+	/// 판매 후 서버가 보낸 재료 정보로 창고의 보유 개수를 맞춘다 (Qty 는 보유 합계)
+	/// </summary>
+	/// <param name="pMaterial">서버 재료 정보</param>
+	public void SetMaterial(NMaterialInfo pMaterial)
+	{
+		if (null == pMaterial)
+			return;
+
+		Single.User.m_pStorage.SetMaterial(new MaterialModel(pMaterial));
+		Single.User.m_pStorage.UpdateAllMaterialsQuantity();
+	}
+}
