@@ -117,6 +117,33 @@ public class UGUIScrollList : ScrollRect {
         return verticalNormalizedPosition;
     }
 
+    public void SetScrollPosY (float posY) {
+        verticalNormalizedPosition = Mathf.Clamp01 (posY);
+    }
+
+    // 필터 버튼 목록 : 보이는 자식을 각자의 크기만큼 차례로 (세로 : 위에서 아래로, 가로 : 왼쪽에서 오른쪽으로)
+    public void RepositionFilteringContent () {
+        float offset = 0f;
+        List<Transform> children = GetChildList ();
+        for (int i = 0 ; i < children.Count ; i++) {
+            RectTransform child = children [i] as RectTransform;
+            if (child == null || child.gameObject.activeSelf == false) {
+                continue;
+            }
+
+            child.anchorMin = new Vector2 (0f, 1f);
+            child.anchorMax = new Vector2 (0f, 1f);
+            Vector2 size = child.rect.size;
+            if (vertical) {
+                child.anchoredPosition = new Vector2 (size.x * 0.5f, -(offset + size.y * 0.5f));
+                offset += size.y;
+            } else {
+                child.anchoredPosition = new Vector2 (offset + size.x * 0.5f, -size.y * 0.5f);
+                offset += size.x;
+            }
+        }
+    }
+
     // 보이는 자식을 왼쪽 위부터 (세로 스크롤 : 줄은 아래로, 가로 스크롤 : 줄은 오른쪽으로)
     public void Reposition () {
         List<Transform> children = GetChildList ();

@@ -73,8 +73,8 @@ public static class CKUtil
         pText.alignment = (pText.text.Length > iMaxLength) ? TextAnchor.MiddleLeft : TextAnchor.MiddleCenter;
     }
 
-    /// <summary>스파인 UI 의 위치를 fDelay 초 뒤 (x, y) 로 맞춘다 (애니메이션 시작 후)</summary>
-    public static IEnumerator AdjustPosAnimation(SkeletonGraphic pGraphic, float fDelay, float x, float y)
+    /// <summary>스파인 UI 의 위치를 fDelay 초 뒤 (x, y) 로 맞춘다 (애니메이션 시작 후, 없으면 가운데 0, 0)</summary>
+    public static IEnumerator AdjustPosAnimation(SkeletonGraphic pGraphic, float fDelay, float x = 0f, float y = 0f)
     {
         yield return new WaitForSeconds(fDelay);
 

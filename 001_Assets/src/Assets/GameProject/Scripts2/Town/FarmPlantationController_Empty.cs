@@ -67,7 +67,7 @@ namespace Cook2.Town
                 if (model.currentEventSpecialty == Cook2Network.PlantSpecialtyType.Farm ||
                   model.currentEventSpecialty == Cook2Network.PlantSpecialtyType.All)
                 {
-                    if (model.plantationType == model.currentEventplantationType || model.currentEventplantationType == PlantationTag.Error)
+                    if (model.plantationType == model.currentEventplantationType || model.currentEventplantationType == Cook2Network.PlantationType.PLANTATION_TYPE_NONE)
                     {
                         view._eventSignBoard.SetVisible(true);
                     }

@@ -90,13 +90,13 @@ namespace Cook2
         //-------------------------------------------------------------------------
         public void OpenLoadingPanel()
         {
-            Single.UIGlobal.OpenNetLoading();
+            Single.UIGlobal.OpenNetLoading(null);
         }
 
         //-------------------------------------------------------------------------
         public void CloseLoadingPanel()
         {
-            Single.UIGlobal.CloseNetLoading();
+            Single.UIGlobal.CloseNetLoading(null);
         }
 #endregion
 #region PrivateFunc

@@ -62,11 +62,10 @@ public partial class CUserRecipeInfo
 		return Mathf.Max(1, GetRareStar()) * WAFFLE_PRICE_PER_STAR;
 	}
 
-	// 등급별 카드 바탕 (UI/Image/card1 ~ card5)
-	public Sprite GetCardSprite()
+	// 한 메인 카테고리에 드는지 (RecipeData.HasCategory 의 비트 플래그 규칙 : All 은 모두에)
+	public bool HasCategory(Cook2.CRecipeCategory _category)
 	{
-		int star = Mathf.Clamp(GetRareStar(), 1, 5);
-		return Single.Resource.GetSprite("UI/Image/card" + star);
+		return HasCategory(1 << (int)_category);
 	}
 
 	// 카드 덮개 글 : 고른 카드, 고를 수 없는 카드, 보호(잠금)된 카드
