@@ -29,7 +29,7 @@ public partial class CKGoodsUpdater
 		for (int i = 0; i < pResult.ItemList.Count; ++i)
 		{
 			if (null != pResult.ItemList[i])
-				AddItem(pResult.ItemList[i].ItemId, pResult.ItemList[i].Count);
+				AddItemCount(pResult.ItemList[i].ItemId, pResult.ItemList[i].Count);
 		}
 
 		for (int i = 0; i < pResult.CobjectList.Count; ++i)
@@ -69,20 +69,6 @@ public partial class CKGoodsUpdater
 			var pToolItem = Single.User.GetToolItem(pTool.ToolId);
 			if (null != pToolItem)
 				pToolItem.SetQuantity(pToolItem.GetQuantity() + pTool.Qty);
-		}
-	}
-
-	private static void AddItem(uint uiItemID, int iCount)
-	{
-		switch (uiItemID)
-		{
-			case ITEM_GACHA_TICKET:					Single.User.GachaTicket += iCount; break;
-			case ITEM_BLACK_GACHA_TICKET:			Single.User.BlackGachaTicket += iCount; break;
-			case ITEM_MAKANAI_TICKET:				Single.User.MakanaiTicket += iCount; break;
-			case ITEM_CP_DRINK:						Single.User.CPDrink += iCount; break;
-			case ITEM_BATH_TICKET:					Single.User.BathTicket += iCount; break;
-			case ITEM_FRIEND_FOOD_ALL_EAT_STICK:	Single.User.FriendFoodAllEatStick += iCount; break;
-			case ITEM_FRIEND_CHEF_ALL_PALM_STICK:	Single.User.FriendChefAllPalmStick += iCount; break;
 		}
 	}
 }
