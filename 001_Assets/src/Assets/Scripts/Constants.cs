@@ -5,6 +5,7 @@ namespace Cook2
     /// </summary>
     public class Constants
     {
+
         public static bool PECORI_SHOW_READY = false;               // 매끄럽게? 보여줄 준비가 되었는가.
         public static bool PECORI_RANKING_SHOW_OK = false;            // 랭킹을 보여줘도 괜찮은가??
 
@@ -50,6 +51,12 @@ namespace Cook2
         public const string LINE_CONTEXT_MESSAGE = "msg";
         public const string LINE_CONTEXT_TEXT = "/text/?";
         public const string LINE_NEW_LINE_CHAR = "%0D%0A";
+        #endregion
+
+        #region 버튼/팝업 이벤트 (BaseUIButton 이 보내는 "selected", 경고 팝업이 보내는 "confirm"/"cancel")
+        public const string EVENT_SELECTED = BaseEvent.SELECTED;
+        public const string EVENT_CONFIRM = BaseEvent.CONFIRM;
+        public const string EVENT_CANCEL = BaseEvent.CANCEL;
         #endregion
 
         #region 클릭 부다키기 이펙트

@@ -16,7 +16,7 @@ public abstract class CKBaseTable
 	// XML 파일 이름
 	protected string m_strFileName = string.Empty;
 	// Byte 파일 이름
-	protected string m_strByteFileName = string.Empty;
+	public string m_strByteFileName = string.Empty;
 	// 테이블 버전(XML 루트의 Version 속성)
 	protected string m_Version = string.Empty;
 
@@ -83,6 +83,12 @@ public abstract class CKBaseTable
 	// 로드
 	//=====================================================================================>>
 	// XML 파일을 읽어 줄마다 LoadXMLTable 호출
+	// 앱에 들어 있는 테이블 파일(m_strFileName)을 읽는다
+	public bool? LoadStatic()
+	{
+		return LoadXML(m_strFileName);
+	}
+
 	public bool LoadXML(string strFileName)
 	{
 		string strText = ReadText(strFileName);

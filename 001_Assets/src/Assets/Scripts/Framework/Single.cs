@@ -6,7 +6,7 @@ using Cook2.Tutorial;
 //           씬 UI 매니저(UILogin, UILoading, UIRestaurant, UITown, UITutorial)는 그 씬에 있을 때만 (없으면 null)
 //           나머지는 처음 접근할 때 생성한다.
 //==============================================
-public static class Single
+public abstract class Single
 {
     #region Data
     public static CKDataManager Data                    { get { return CKSingleton<CKDataManager>.Instance; } }
@@ -26,6 +26,7 @@ public static class Single
     public static WebManager Web                        { get { return CKSingleton<WebManager>.Instance; } }
     public static CKNetworkError NetworkError           { get { return CKSingleton<CKNetworkError>.Instance; } }
     public static InputManager Input                    { get { return CKSingleton<InputManager>.Instance; } }
+    public static CKSystemManager System                { get { return CKSingleton<CKSystemManager>.Instance; } }
     #endregion
 
     #region UI

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Cook2;
-using Cook2.Constants;
 using Cook2Network;
 using System.Collections;
 using System.Collections.Generic;
@@ -90,7 +89,7 @@ public class AttendanceRewardPanel : BasePanel
 		{
 			List<RetryPurchaseInfo> retryList = new List<RetryPurchaseInfo>(SelleDorManager.Instance.m_RetryPurchaseInfo.Values);
 
-			Single.GameScene.RequestServing(isShow: false);
+			Single.GameScene.RequestServing(false);
 
 			if (CKSingleton<UIManager>.IsExists)
 			{
@@ -264,7 +263,7 @@ public class AttendanceRewardPanel : BasePanel
 			IsFirstOpen = false;
 			Single.Coroutine.WaitTime(() =>
 			{
-				CKSingleton<PremiumTimer>.Instance.onShowEffect();
+				CKSingleton<PremiumTimer>.Instance.onShowEffect.Invoke();
 			}, 1f);
 		}
 	}

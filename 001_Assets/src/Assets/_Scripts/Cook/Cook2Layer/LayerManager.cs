@@ -4,18 +4,9 @@ using System.Collections;
 using System.Collections.Generic;
 using Cook2;
 using Cook2.Town;
-using Cook2Answer;
-using Cook2Login;
 using Cook2Network;
-using Cook2Profile;
-using Cook2Result;
-using Cook2Restaurant;
-using DataUtil;
-using DeliveryActionList;
 using GameProtocol;
-using GameProtocol.Base;
 using JsonFx.Json;
-using Cook2Contents;
 
 public partial class LayerManager : DispatcherObject {
 
@@ -415,7 +406,7 @@ public partial class LayerManager : DispatcherObject {
                 CheckOpenDoor("CHECK_DOOR");
                 if (Single.Quest.GetCurrentQuest() != null && Single.Quest.GetCurrentQuest().State != QuestState.Clear) {
                     if (Single.Quest.GetCurrentQuest().ClearCondition.ClearCondition == QuestClear.Locate) {
-                        List<BaseObject> dests = (LayerList[(int)LayerCategory.Interior] as InteriorLayer).GetDisposeObjectList();
+                        List<BaseObject> dests = getInteriorLayer().GetDisposeObjectList();
                         for (int i = 0; i < dests.Count; i++) {
                             if (Single.Quest.GetCurrentQuest().ClearCondition.ClearObjectID == dests[i].GetID()) {
                                 Single.Quest.CompleteQuest(Single.Quest.GetCurrentQuest());

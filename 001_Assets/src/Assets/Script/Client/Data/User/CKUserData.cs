@@ -1,12 +1,9 @@
-using EventHub;
 using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Cook2;
 using GameProtocol;
 using Cook2Network;
-using Cook2Network.GamePackets;
-using Cook2Network.GamePackets.S2C;
 using UniLinq;
 
 public partial class CKUserData : CKBaseData
@@ -404,7 +401,7 @@ public partial class CKUserData : CKBaseData
 		return 0;
 	}
 
-	public List<UserCharRetentionInfo> GetFriendCharRetentionInfoListByType(CharacterType _type)
+	public List<UserCharRetentionInfo> GetFriendCharRetentionInfoListByType(Cook2.CharacterType _type)
 	{
 		List<UserCharRetentionInfo> list = new List<UserCharRetentionInfo>();
 		foreach(KeyValuePair<ulong, UserCharRetentionInfo> info in m_pFriendVisitInfo.CharacterRetentionInfoList)

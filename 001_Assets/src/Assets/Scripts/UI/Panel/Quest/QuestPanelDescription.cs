@@ -7,7 +7,6 @@ using Cook2.Town;
 using GameProtocol;
 using Cook2;
 using Cook2Network;
-using Cook2.Resource.Value;
 using System.Text;
 
 
@@ -449,7 +448,7 @@ public class QuestPanelDescription : BasePanel {
             }
         }
         //여타
-        else if (objectInfo.Category >= ObjectCategory.Redwork && objectInfo.Category <= ObjectCategory.Arm_chair)
+        else if (objectInfo.Category >= ObjectCategory.Matt && objectInfo.Category <= ObjectCategory.Trophy)
         {
             _spineUI.skeletonDataAsset = Single.Resource.GetSkeleton(objectInfo.ResourcePathByObject);
             if (_spineUI.skeletonDataAsset != null)

@@ -6,11 +6,8 @@ using Cook2.Town;
 using DG.Tweening;
 using System.Text;
 using Cook2Network;
-using Cook2.InitThings;
 using System;
-using Cook2.Futures;
 using UnityEngine.SocialPlatforms;
-using GameSettingData;
 using GameProtocol;
 
 #pragma warning disable 0219
@@ -187,7 +184,7 @@ public partial class GachaPanel : BasePanel {
         Single.User.Level = resultData.RefreshPlayerLevel;
         if (resultData.NewCobjectList != null) {
             for (int i = 0; i < resultData.NewCobjectList.Count; i++) {
-                GameProtocol.NCObjectInfo addCObject = resultData.NewCobjectList[i];
+                GameProtocol.NCobjectInfo addCObject = resultData.NewCobjectList[i];
                 ObjectInfo objectinfo = Single.Table.GetObjectInfo( addCObject.CobjectId );
                 CGachaGetItem getitem = new CGachaGetItem( 0 );
                 getitem.objectInfo = objectinfo;

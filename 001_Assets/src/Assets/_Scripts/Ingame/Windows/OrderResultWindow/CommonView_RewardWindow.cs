@@ -4,10 +4,10 @@ using Cook2;
 using Cook2.Town;
 using Cook2.Framework.UI;
 using Cook2Network;
-using Cook2Tool.Pages.Cook2;
 using GameProtocol;
 using UnityEngine;
 using UnityEngine.UI;
+using CommonReward = Cook2.CommonReward;
 
 
 public class CommonView_RewardWindow : IWindowView

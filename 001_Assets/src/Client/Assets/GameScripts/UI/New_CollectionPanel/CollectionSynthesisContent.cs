@@ -1,5 +1,4 @@
 using Cook2.Town;
-using GameContents;
 using UniLinq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -201,7 +200,7 @@ public class CollectionSynthesisContent : BaseContent
                 window.Initialize();
 
                 window.SetController<AcademyController_MixerWindow>(
-                    new AcademyController_MixerWindow((int)CurrentRecipeId, CurrentSynthesisIndex));
+                    new AcademyController_MixerWindow((int)CurrentRecipeId, CurrentSynthesisIndex, SynthesisCategory.None));
             },
             () =>
             {

@@ -9,7 +9,6 @@ using System.IO;
 using Cook2;
 using Cook2.MVC;
 using Cook2.Town;
-using Cook2.Extension;
 using Cook2Network;
 using GameProtocol;
 
@@ -1657,7 +1656,7 @@ public class UIPanelManager : CKSingleton<UIPanelManager>
             {
                 if (HunterLikeFoodCategoryList[j].LikeFoodCategory == cateogryValue)
                 {
-                    judgeValue = HunterLikeFoodCategoryList[j].Point;
+                    judgeValue = (float)HunterLikeFoodCategoryList[j].Point;
                     LikeList.Add(judgeValue);
                     j = HunterLikeFoodCategoryList.Count;
                 }
@@ -1667,7 +1666,7 @@ public class UIPanelManager : CKSingleton<UIPanelManager>
             {
                 if (HunterLikeMainCategoryList[j].LikeMainCategory == maincategoryvalue)
                 {
-                    judgeValue = HunterLikeMainCategoryList[j].Point;
+                    judgeValue = (float)HunterLikeMainCategoryList[j].Point;
                     LikeList.Add(judgeValue);
                     j = HunterLikeMainCategoryList.Count;
                 }

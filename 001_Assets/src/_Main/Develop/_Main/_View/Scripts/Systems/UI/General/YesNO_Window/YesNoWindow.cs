@@ -1,13 +1,12 @@
 using UnityEngine;
 using UnityEngine.Events;
-using Cook2.Localize;
 
 namespace Cook2
 {
 	public class YesNoWindow : UGUIWindow
 	{
-		public Cook2.Localize.UGUILabel labelTitle;
-		public Cook2.Localize.UGUILabel labelDescription;
+		public UGUILabel labelTitle;
+		public UGUILabel labelDescription;
 		public UGUIButton buttonYes;
 		public UGUIButton buttonNo;
 
