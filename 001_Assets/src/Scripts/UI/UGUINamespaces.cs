@@ -1,2 +1,0 @@
-namespace UGUI { class NamespaceAnchor {} }
-namespace UGUIControl { class NamespaceAnchor {} }
