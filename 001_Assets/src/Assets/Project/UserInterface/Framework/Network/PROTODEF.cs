@@ -1,15 +1,4 @@
 namespace Cook2Network
-<<<<<<< HEAD
-=======
-{
-/// <summary>
-/// 서버 프로토콜 이름: URL 끝(CKPath.GetURLToServer() + "/" + 이름)과 응답의 ProtocolId(값).
-/// 각 이름은 GameProtocol 의 Req_/Res_ 클래스 이름의 줄기(stem)다 (REQ_/RES_ 대문자 클래스는 밑줄 없이,
-/// 예: LoadPlayerData -> REQ_LOADPLAYER_DATA). 예외: GetXMLVersion -> Req_XMLVersion / Res_XMLVersion,
-/// GetObbemexGuide -> Res_ObbemexGuide, SetObbemexGuideDownloadAppTouch -> Res_ObbemexGuideDownloadApp.
-/// </summary>
-public enum PROTODEF
->>>>>>> rewards
 {
 	/// <summary>
 	/// 서버 프로토콜 이름: URL 끝(CKPath.GetURLToServer() + "/" + 이름)과 응답의 ProtocolId(값).
@@ -172,5 +161,4 @@ public enum PROTODEF
 		WaiterList = 151,
 		WriteUserComment = 152,
 	}
-}
 }
