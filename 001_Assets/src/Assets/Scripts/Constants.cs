@@ -54,8 +54,7 @@ namespace Cook2
         public const string LINE_NEW_LINE_CHAR = "%0D%0A";
         #endregion
 
-        #region 버튼/팝업 이벤트 (BaseUIButton 이 보내는 "selected", 경고 팝업이 보내는 "confirm"/"cancel")
-        public const string EVENT_SELECTED = BaseEvent.SELECTED;
+        #region 경고 팝업이 보내는 이벤트 ("confirm"/"cancel")
         public const string EVENT_CONFIRM = BaseEvent.CONFIRM;
         public const string EVENT_CANCEL = BaseEvent.CANCEL;
         #endregion

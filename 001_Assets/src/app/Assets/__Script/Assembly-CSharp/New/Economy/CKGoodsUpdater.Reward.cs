@@ -5,21 +5,12 @@ using GameProtocol;
 
 //==============================================
 // comment : 보상 응답(챌린지, 랭킹, 친구 슬롯)을 유저 데이터에 반영 (Single.User)
-//           재화/경험치는 서버가 보낸 합계로, 아이템/오브젝트/레시피/재료/도구/요리사/웨이터는 새로 받은 것을 더한다.
+//           재화/경험치/프리미엄은 서버가 보낸 합계로, 아이템/오브젝트/레시피/재료/도구/요리사/웨이터는 새로 받은 것을 더한다.
 //           우편함으로 간 보상(Exception == REWARD_EXCEPTION_SEND_MAIL)은 더하지 않는다.
 //==============================================
 public partial class CKGoodsUpdater
 {
     public const int REWARD_EXCEPTION_SEND_MAIL = 100;     // 보관함이 차서 우편함으로 보냄
-
-    // 아이템 ID (WebManager.GetItemCountList 와 같은 번호)
-    public const uint ITEM_GACHA_TICKET = 3010000u;
-    public const uint ITEM_BLACK_GACHA_TICKET = 3020000u;
-    public const uint ITEM_MAKANAI_TICKET = 3110000u;
-    public const uint ITEM_CP_DRINK = 3120000u;
-    public const uint ITEM_BATH_TICKET = 3130000u;
-    public const uint ITEM_FRIEND_FOOD_ALL_EAT_STICK = 3140000u;
-    public const uint ITEM_FRIEND_CHEF_ALL_PALM_STICK = 3150000u;
 
     // 챌린지 보상 받기
     public void Update(Res_RewardChallenge pReward)
@@ -27,7 +18,7 @@ public partial class CKGoodsUpdater
         if (null == pReward)
             return;
 
-        UpdateReward(pReward.TotalGoodsList, pReward.TotalPlayerExp, pReward.NewItemList, pReward.NewCobjectList, pReward.NewRecipeList,
+        UpdateReward(pReward.TotalGoodsList, pReward.TotalPlayerExp, pReward.PremiumEndTimeTicks, pReward.NewItemList, pReward.NewCobjectList, pReward.NewRecipeList,
             pReward.NewMaterialList, pReward.NewToolList, pReward.NewChefList, pReward.NewWaiterList);
     }
 
@@ -43,7 +34,7 @@ public partial class CKGoodsUpdater
             if (null == pData)
                 continue;
 
-            UpdateReward(pData.TotalGoodsList, pData.TotalPlayerExp, pData.NewItemList, pData.NewCobjectList, pData.NewRecipeList,
+            UpdateReward(pData.TotalGoodsList, pData.TotalPlayerExp, pData.PremiumEndTimeTicks, pData.NewItemList, pData.NewCobjectList, pData.NewRecipeList,
                 pData.NewMaterialList, pData.NewToolList, pData.NewChefList, pData.NewWaiterList);
         }
     }
@@ -54,7 +45,7 @@ public partial class CKGoodsUpdater
         if (null == pReward)
             return;
 
-        UpdateReward(pReward.TotalGoodsList, (long)pReward.TotalPlayerExp, pReward.NewItemList, pReward.NewCobjectList, pReward.NewRecipeList,
+        UpdateReward(pReward.TotalGoodsList, (long)pReward.TotalPlayerExp, pReward.PremiumEndTimeTicks, pReward.NewItemList, pReward.NewCobjectList, pReward.NewRecipeList,
             pReward.NewMaterialList, pReward.NewToolList, pReward.NewChefList, null);
     }
 
@@ -64,14 +55,14 @@ public partial class CKGoodsUpdater
         if (null == pReward)
             return;
 
-        UpdateReward(pReward.TotalGoodsList, (long)pReward.TotalPlayerExp, pReward.NewItemList, pReward.NewCobjectList, pReward.NewRecipeList,
+        UpdateReward(pReward.TotalGoodsList, (long)pReward.TotalPlayerExp, pReward.PremiumEndTimeTicks, pReward.NewItemList, pReward.NewCobjectList, pReward.NewRecipeList,
             pReward.NewMaterialList, pReward.NewToolList, pReward.NewChefList, pReward.NewWaiterList);
     }
 
     /// <summary>
     /// 보상 목록 반영 (없는 목록은 null)
     /// </summary>
-    public void UpdateReward(List<NTotalGoods> totalGoodsList, long lTotalPlayerExp, List<NItemInfo> itemList, List<NCobjectInfo> cobjectList,
+    public void UpdateReward(List<NTotalGoods> totalGoodsList, long lTotalPlayerExp, long lPremiumEndTicks, List<NItemInfo> itemList, List<NCobjectInfo> cobjectList,
         List<NRecipeInfo> recipeList, List<NMaterialInfo> materialList, List<NToolInfo> toolList, List<NChefInfo> chefList, List<NWaiterInfo> waiterList)
     {
         if (null != totalGoodsList)
@@ -80,6 +71,13 @@ public partial class CKGoodsUpdater
             {
                 TotalGoods(totalGoodsList[i]);
             }
+        }
+
+        if (0 < lPremiumEndTicks)
+        {
+            long lRemain = lPremiumEndTicks - ServerTime.Now.Ticks;
+            if (0 < lRemain)
+                Single.User.SetPremiumRemainTimeTicks(lRemain);
         }
 
         // 경험치 합계 (레벨은 경험치를 따라 오른다)
@@ -93,7 +91,7 @@ public partial class CKGoodsUpdater
             for (int i = 0; i < itemList.Count; i++)
             {
                 if (null != itemList[i] && REWARD_EXCEPTION_SEND_MAIL != itemList[i].Exception)
-                    AddItemCount(itemList[i].ItemId, itemList[i].Count);
+                    AddItem(itemList[i].ItemId, itemList[i].Count);
             }
         }
 
@@ -101,18 +99,20 @@ public partial class CKGoodsUpdater
         {
             for (int i = 0; i < cobjectList.Count; i++)
             {
-                if (null != cobjectList[i] && REWARD_EXCEPTION_SEND_MAIL != cobjectList[i].Exception)
+                if (null != cobjectList[i] && 0 < cobjectList[i].CobjectUniqueId && REWARD_EXCEPTION_SEND_MAIL != cobjectList[i].Exception)
                     Single.User.AddObjectInventoryInfo(cobjectList[i].CobjectUniqueId, cobjectList[i].CobjectId);
             }
         }
 
         if (null != recipeList)
         {
+            List<NRecipeInfo> listRecipe = new List<NRecipeInfo>();
             for (int i = 0; i < recipeList.Count; i++)
             {
                 if (null != recipeList[i] && REWARD_EXCEPTION_SEND_MAIL != recipeList[i].Exception)
-                    AddRecipe(recipeList[i]);
+                    listRecipe.Add(recipeList[i]);
             }
+            AddRecipes(listRecipe);
         }
 
         if (null != materialList)
@@ -141,8 +141,8 @@ public partial class CKGoodsUpdater
         {
             for (int i = 0; i < chefList.Count; i++)
             {
-                if (null != chefList[i] && REWARD_EXCEPTION_SEND_MAIL != chefList[i].Exception)
-                    Single.User.m_pTownChefInven.AddChef(new ChefModel(chefList[i]));
+                if (null != chefList[i] && 0 < chefList[i].CharacterUniqueId && REWARD_EXCEPTION_SEND_MAIL != chefList[i].Exception)
+                    Single.User.AddCharacterInfo(chefList[i].CharacterUniqueId, chefList[i].CharacterId, false);
             }
         }
 
@@ -150,41 +150,9 @@ public partial class CKGoodsUpdater
         {
             for (int i = 0; i < waiterList.Count; i++)
             {
-                if (null != waiterList[i] && REWARD_EXCEPTION_SEND_MAIL != waiterList[i].Exception)
+                if (null != waiterList[i] && 0 < waiterList[i].CharacterUniqueId && REWARD_EXCEPTION_SEND_MAIL != waiterList[i].Exception)
                     Single.User.AddWaiterInfo(waiterList[i]);
             }
         }
-    }
-
-    // 아이템 개수 더하기
-    private static void AddItemCount(uint uiItemID, int iCount)
-    {
-        switch (uiItemID)
-        {
-            case ITEM_GACHA_TICKET:                 Single.User.GachaTicket += iCount; break;
-            case ITEM_BLACK_GACHA_TICKET:           Single.User.BlackGachaTicket += iCount; break;
-            case ITEM_MAKANAI_TICKET:               Single.User.MakanaiTicket += iCount; break;
-            case ITEM_CP_DRINK:                     Single.User.CPDrink += iCount; break;
-            case ITEM_BATH_TICKET:                  Single.User.BathTicket += iCount; break;
-            case ITEM_FRIEND_FOOD_ALL_EAT_STICK:    Single.User.FriendFoodAllEatStick += iCount; break;
-            case ITEM_FRIEND_CHEF_ALL_PALM_STICK:   Single.User.FriendChefAllPalmStick += iCount; break;
-        }
-    }
-
-    // 새 레시피 더하기
-    private static void AddRecipe(NRecipeInfo pRecipe)
-    {
-        RecipeData pData = Single.Table.GetRecipeData((int)pRecipe.RecipeId);
-        if (null == pData)
-            return;
-
-        int iFlavor = Single.Table.GetRecipeFlavor(pRecipe.Level, pRecipe.RareStar) + pRecipe.DeepFlavor;
-        CUserRecipeInfo pInfo = CUserRecipeInfo.Create(pData, pRecipe.RecipeUniqueId, iFlavor, pRecipe.Level, pRecipe.MaxLevel,
-            pRecipe.Exp, pRecipe.CookPoint, pRecipe.CoolTimeTicks, pRecipe.IsProtection);
-
-        pInfo.m_iAddedQuantity = pRecipe.AddQuantity;
-        pInfo.m_iImprovedFlavor = pRecipe.ImprovedDefault;
-
-        Single.User.AddRecipeInfo(pInfo, true);
     }
 }
