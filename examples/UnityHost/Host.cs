@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using Cook2Network;
 using GameServer;
+using SelleDor.Native;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -26,6 +27,22 @@ namespace UnityHost
 			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
 
+		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
+		public static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
+		{
+			{ "Canvas_Global", "CKGlobalCanvas" },
+			{ "Panel_ScreenMask", "ScreenMaskPanel" },
+			{ "Panel_TutorialDialogue", "DialoguePanel" },
+			{ "Animation_Card", "CardAnimation" },
+			{ "ChefObject", "ChefView_Object" },
+			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
+			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
+			{ "SpineCharacterObject", "CharacterObject" },
+		};
+
+		// The member id the device's sign-in service gives a new guest account.
+		public const long GuestMemberId = 100001;
+
 		public static GameServerStub Server { get; private set; }
 
 		// Starts the world: data root, persistent path, frame step, the server stand-in and the scene builders.
@@ -43,6 +60,11 @@ namespace UnityHost
 			Server.ProtocolId = name => (int)(PROTODEF)Enum.Parse(typeof(PROTODEF), name);
 			Server.Start();
 			CKPath.SetURLToServer(Server.Url);
+			SelleDorNative.Install(GuestMemberId);
+			foreach (KeyValuePair<string, string> prefab in Prefabs)
+			{
+				Resources.RegisterPrefab(prefab.Key, prefab.Value);
+			}
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{

@@ -46,11 +46,14 @@ namespace UnityEngine
 			return t;
 		}
 
-		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it.
+		// Prefab name -> the type name of the component it carries, where the two differ (said by the host, as the asset database would).
+		internal static readonly Dictionary<string, string> s_PrefabComponents = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it (or registered for it).
 		internal static GameObject Prefab(string name, Type component)
 		{
 			GameObject go = new GameObject(name, true, true);
-			Type t = component ?? ComponentTypeByName(name);
+			Type t = component ?? ComponentTypeByName(s_PrefabComponents.TryGetValue(name, out string registered) ? registered : name);
 			if (t != null) AddFilled(go, t, 0);
 			return go;
 		}

@@ -12,6 +12,7 @@
 //   PlayerLoop.RunFrames(n);                      run n frames (stops early after Application.Quit)
 //   PlayerLoop.RunUntil(() => cond, maxFrames);   run frames until cond is true; returns frames run
 //   PlayerLoop.FrameEnded += () => ...;           called at the end of every frame
+//   Resources.RegisterPrefab("Canvas_Global", "CKGlobalCanvas");   a prefab whose name is not its component's type name
 //   PlayerLoop.Spawn<T>("Name") / Spawn("TypeName")   for scene builders: a scene object made as from a prefab
 //                                                 carrying T, its serialized references wired to blank objects
 //   Application.isQuitting / PlayerLoop.QuitRequested   set by Application.Quit()

@@ -54,6 +54,13 @@ namespace UnityEngine
 			return i < 0 ? path : path.Substring(i + 1);
 		}
 
+		/// <summary>Host-facing (not Unity's API): the prefab of that name (last path part) carries the component of that type name.</summary>
+		public static void RegisterPrefab(string name, string componentTypeName)
+		{
+			Placeholders.s_PrefabComponents[name] = componentTypeName;
+			s_Cache.Clear();
+		}
+
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 		public static Object Load(string path, Type systemTypeInstance)
