@@ -5,10 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Cook2Network;
+using GameProtocol;
 using GameServer;
 using SelleDor.Native;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
 
 namespace UnityHost
 {
@@ -75,9 +77,61 @@ namespace UnityHost
 					{
 						PlayerLoop.Spawn(root);
 					}
+					Wire(scene.Key);
 				});
 			}
 			return Server;
+		}
+
+		// The persistent calls the editor would have saved on the scene's objects (a button's OnClick target).
+		static void Wire(string scene)
+		{
+			if (scene == "Login")
+			{
+				TitlePanel title = Title;
+				if (title != null && title.m_pBtnStart != null)
+				{
+					title.m_pBtnStart.onClick.AddListener(title.OnEventToStartButton);
+				}
+			}
+		}
+
+		// The Login scene's title panel (null outside Login).
+		public static TitlePanel Title
+		{
+			get
+			{
+				CKLoginSceneUIManager ui = Object.FindObjectOfType<CKLoginSceneUIManager>();
+				return ui != null && ui.m_pPanel != null ? ui.m_pPanel.m_pTitle : null;
+			}
+		}
+
+		// What the player sees on the title: its start button (shown once the data is loaded).
+		public static bool IsStartButtonShown()
+		{
+			TitlePanel title = Title;
+			return title != null && title.m_pBtnStart != null && title.m_pBtnStart.gameObject.activeInHierarchy;
+		}
+
+		// The player taps the title's start button.
+		public static void PressStartButton()
+		{
+			Title.m_pBtnStart.onClick.Invoke();
+		}
+
+		// The server's login answer for a returning player: terms agreed, tutorial done.
+		public static RES_LOGIN ReturningPlayerLogin(int userId = 1, string name = "Cook")
+		{
+			return new RES_LOGIN
+			{
+				AuthToken = "token-" + userId,
+				UserId = userId,
+				Name = name,
+				Level = 1,
+				IsAgree = true,
+				TutorialChapter = (int)TutorialChapter.Complete - 1,
+				ServerTicks = DateTime.UtcNow.Ticks,
+			};
 		}
 
 		public static void Stop()

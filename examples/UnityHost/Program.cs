@@ -1,6 +1,9 @@
-// The host example: plays Unity's part and starts the game at its first scene, printing each scene change,
-// until the game quits or the frame limit (first argument, default 3000 frames) is reached.
+// The host example: plays Unity's part and starts the game at its first scene, printing each scene change and
+// each request the server stand-in gets, until the game quits or the frame limit (first argument, default 3000
+// frames) is reached. The server answers as for a returning player (terms agreed, tutorial done); when the
+// title shows its start button, the player presses it.
 using System;
+using GameProtocol;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -12,7 +15,10 @@ namespace UnityHost
 		{
 			int frames = args.Length > 0 ? int.Parse(args[0]) : 3000;
 			Host.Start();
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
 			string last = null;
+			int requests = 0;
+			bool pressed = false;
 			PlayerLoop.FrameEnded += () =>
 			{
 				string scene = SceneManager.GetActiveScene().name;
@@ -20,6 +26,17 @@ namespace UnityHost
 				{
 					Console.WriteLine("[frame {0}, {1:0.0}s] scene: {2}", Time.frameCount, Time.time, scene);
 					last = scene;
+				}
+				lock (Host.Server.Requests)
+				{
+					for (; requests < Host.Server.Requests.Count; requests++)
+						Console.WriteLine("[frame {0}, {1:0.0}s] request: {2}", Time.frameCount, Time.time, Host.Server.Requests[requests].Protocol);
+				}
+				if (!pressed && Host.IsStartButtonShown())
+				{
+					pressed = true;
+					Console.WriteLine("[frame {0}, {1:0.0}s] title: start button shown; pressing it", Time.frameCount, Time.time);
+					Host.PressStartButton();
 				}
 			};
 			SceneManager.LoadScene("Intro");
