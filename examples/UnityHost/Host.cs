@@ -16,7 +16,7 @@ namespace UnityHost
 {
 	public static class Host
 	{
-		// The root objects of each scene: each carries the project's component of that name, as a scene made in the
+		// The root objects of each scene (in the order their Awake runs: UI managers before the scene managers that use them): each carries the project's component of that name, as a scene made in the
 		// editor would (its serialized references wired to blank objects).
 		public static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
 		{
@@ -24,7 +24,7 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "GameSceneManager", "UIManager", "LayerManager", "CharacterManager" } },
+			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
 			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};

@@ -149,7 +149,11 @@ namespace UnityEngine
 				Type concrete = ft.IsAbstract ? null : ft;
 				if (concrete == null) return null;
 				GameObject ch = Child(owner, name);
-				return AddFilled(ch, concrete, depth + 1);
+				Component made = AddFilled(ch, concrete, depth + 1);
+				// a button or toggle made in the editor carries an Image, its target graphic
+				if (made is UI.Selectable sel && sel.targetGraphic == null && ch.GetComponent(typeof(UI.Graphic)) == null)
+					sel.targetGraphic = (UI.Graphic)AddFilled(ch, typeof(UI.Image), depth + 1);
+				return made;
 			}
 			if (typeof(Object).IsAssignableFrom(ft)) return Asset(ft, name);
 			if (IsSerializableClass(ft) && depth < MaxDepth + 3)
