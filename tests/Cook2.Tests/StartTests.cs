@@ -1,0 +1,164 @@
+using System;
+using System.Linq;
+using GameProtocol;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Cook2.Town;
+using UnityHost;
+using Xunit;
+
+// The game world (PlayerLoop, singletons, scenes) is one per process: its tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Cook2.Tests
+{
+	// Part start (issue 5): the game driven as the host drives it, checked as the player sees it.
+	public class StartTests : IDisposable
+	{
+		public StartTests()
+		{
+			Host.Start();
+		}
+
+		public void Dispose()
+		{
+			PlayerLoop.Reset();
+			Host.Stop();
+		}
+
+		static string Scene()
+		{
+			return SceneManager.GetActiveScene().name;
+		}
+
+		static bool Requested(string protocol)
+		{
+			lock (Host.Server.Requests)
+			{
+				return Host.Server.Requests.Any(r => r.Protocol == protocol);
+			}
+		}
+
+		// Intro -> Patch -> Login, up to the title showing its start button.
+		static void RunToTitle()
+		{
+			SceneManager.LoadScene("Intro");
+			PlayerLoop.RunUntil(Host.IsStartButtonShown, 900);
+			Assert.Equal("Login", Scene());
+			Assert.True(Host.IsStartButtonShown(), "the title shows its start button");
+		}
+
+		// S1: a returning player starts the game: title, start button, loading, restaurant with the player's values on the HUD.
+		[Fact]
+		public void S1_StartReachesRestaurantWithThePlayersValues()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin(7, "Hanako"));
+			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Name = "Hanako", Level = 12, Coin = 12345, Ruby = 67 });
+			RunToTitle();
+			Assert.True(Requested("Login") && Requested("LoadPlayerData"), "login and player data are requested while the title loads");
+
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => Requested("GetChargeTime"), 300);
+			PlayerLoop.RunFrames(10);
+
+			Assert.Equal("Restaurant", Scene());
+			Assert.True(Requested("GetLimitList") && Requested("GetFoodList"), "the restaurant's first requests are sent");
+			Assert.Equal(7, Single.User.ID);
+			Assert.Equal(12, Single.User.Level);
+			Assert.Equal(12345, Single.User.Coin);
+			Assert.Equal(67, Single.User.Ruby);
+			Assert.NotNull(Single.UIGlobal.m_pGlobalCanvas.m_pHUD);
+		}
+
+		// S2: the server answers login with an error Result: the network warning shows its message; OK goes back to Intro.
+		[Fact]
+		public void S2_ErrorResultShowsTheWarningAndOkGoesBackToIntro()
+		{
+			RES_LOGIN kicked = Host.ReturningPlayerLogin();
+			kicked.Result = NETWORK_ERROR.KICK_ERROR;
+			Host.Server.Queue("Login", kicked);
+			SceneManager.LoadScene("Intro");
+			PlayerLoop.RunUntil(() => Single.UIGlobal.IsOpenedWarning(), 900);
+
+			NetworkWarningPanel warning = Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning;
+			Assert.True(Single.UIGlobal.IsOpenedWarning(), "the network warning is open");
+			Assert.Equal(Single.Table.GetString(1010099), warning.m_pMessage.text);
+			Assert.False(Host.IsStartButtonShown());
+
+			warning.RightBtn.onClick.Invoke();
+			PlayerLoop.RunUntil(() => Scene() == "Intro", 300);
+			Assert.Equal("Intro", Scene());
+		}
+
+		// S3: the common OK and Yes/No windows show their text and call back on OK, Yes and No.
+		[Fact]
+		public void S3_CommonWindowsShowTextAndCallBack()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			RunToTitle();
+
+			bool closed = false;
+			Single.UIPanel.OpenOkWindow("Saved.", () => closed = true);
+			PlayerLoop.RunFrames(30);
+			CommonView_OkWindow ok = Single.UIPanel.Get<CommonView_OkWindow>();
+			Assert.True(ok.IsOpened());
+			Assert.Equal("Saved.", ok.descriptionLabel.text);
+			ok.Dismiss();
+			PlayerLoop.RunFrames(30);
+			Assert.True(closed, "OK closes the window and calls back");
+
+			int yes = 0, no = 0;
+			Single.UIPanel.OpenYesNoWindow("Sell it?", () => yes++, () => no++);
+			PlayerLoop.RunFrames(30);
+			CommonView_YesNoWindow yesNo = Single.UIPanel.Get<CommonView_YesNoWindow>();
+			Assert.Equal("Sell it?", yesNo.descriptionText.text);
+			yesNo.yesButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(1, yes);
+
+			Single.UIPanel.OpenYesNoWindow("Sell it?", () => yes++, () => no++);
+			PlayerLoop.RunFrames(30);
+			yesNo.noButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(1, yes);
+			Assert.Equal(1, no);
+		}
+
+		// S4: Restaurant -> Town -> Restaurant; a player who has not done the tutorial goes to the Tutorial scene.
+		[Fact]
+		public void S4_SceneMovesToTownBackAndToTutorial()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			RunToTitle();
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => Requested("GetChargeTime"), 300);
+			PlayerLoop.RunFrames(10);
+			Assert.Equal("Restaurant", Scene());
+
+			LayerManager.Instance.DispatchEvent(new BaseEvent("visit town", null));
+			PlayerLoop.RunUntil(() => Scene() == "Town", 600);
+			Assert.Equal("Town", Scene());
+			PlayerLoop.RunFrames(60);
+
+			Cook2.Town.TownStep_WorldMap map = UnityEngine.Object.FindObjectOfType<Cook2.Town.TownStep_WorldMap>();
+			Assert.NotNull(map);
+			map.OnClick_Restaurant();
+			PlayerLoop.RunUntil(() => Scene() == "Restaurant", 600);
+			Assert.Equal("Restaurant", Scene());
+
+			PlayerLoop.Reset();
+			Host.Start();
+			RES_LOGIN beginner = Host.ReturningPlayerLogin();
+			beginner.TutorialChapter = 0;
+			Host.Server.Queue("Login", beginner);
+			SceneManager.LoadScene("Intro");
+			PlayerLoop.RunUntil(() => Scene() == "Tutorial" || Host.IsStartButtonShown(), 900);
+			if (Host.IsStartButtonShown())
+			{
+				Host.PressStartButton();
+			}
+			PlayerLoop.RunUntil(() => Scene() == "Tutorial", 600);
+			Assert.Equal("Tutorial", Scene());
+		}
+	}
+}
