@@ -140,7 +140,7 @@ namespace Cook2.Tests
 			Assert.Equal("Town", Scene());
 			PlayerLoop.RunFrames(60);
 
-			Cook2.Town.TownStep_WorldMap map = UnityEngine.Object.FindObjectOfType<Cook2.Town.TownStep_WorldMap>();
+			TownStep_WorldMap map = Single.TownStep.GetStep(eTownStep.WorldMap) as TownStep_WorldMap;
 			Assert.NotNull(map);
 			map.OnClick_Restaurant();
 			PlayerLoop.RunUntil(() => Scene() == "Restaurant", 600);
