@@ -24,7 +24,7 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "GameSceneManager" } },
+			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
 			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
@@ -86,6 +86,14 @@ namespace UnityHost
 		// The persistent calls the editor would have saved on the scene's objects (a button's OnClick target).
 		static void Wire(string scene)
 		{
+			if (scene == "Restaurant")
+			{
+				LayerManager layers = Object.FindObjectOfType<LayerManager>();
+				if (layers != null)
+				{
+					layers.LayerList = Layers(layers.transform, RestaurantLayers);
+				}
+			}
 			if (scene == "Login")
 			{
 				TitlePanel title = Title;
@@ -94,6 +102,44 @@ namespace UnityHost
 					title.m_pBtnStart.onClick.AddListener(title.OnEventToStartButton);
 				}
 			}
+		}
+
+		// The restaurant's layers under its LayerManager, one per LayerCategory from Sky (1) to Wall (8) (Matt has no layer class of
+		// its own); the floor and wall layers hold their pooled tiles as children, as the scene has them.
+		static readonly string[] RestaurantLayers = { "SkyLayer", "IslandLayer", "DecoLayer", "FloorLayer", "GridLayer", "InteriorLayer", "EnvironmentLayer", "WallLayer" };
+		public static int FloorTiles = 400, WallTiles = 40;
+
+		static LayerManager.Layer[] Layers(Transform parent, string[] types)
+		{
+			LayerManager.Layer[] list = new LayerManager.Layer[types.Length];
+			for (int i = 0; i < types.Length; i++)
+			{
+				GameObject go = PlayerLoop.Spawn(types[i]);
+				go.transform.SetParent(parent, false);
+				int tiles = types[i] == "FloorLayer" ? FloorTiles : types[i] == "WallLayer" ? WallTiles : 0;
+				for (int t = 0; t < tiles; t++)
+				{
+					PlayerLoop.Spawn(types[i] == "FloorLayer" ? "TileObject" : "WallObject").transform.SetParent(go.transform, false);
+				}
+				// the layers' named objects (island, warp gates, mailbox, sign, ...) are spine objects in the scene
+				BaseLayer layer = go.GetComponent<BaseLayer>();
+				foreach (System.Reflection.FieldInfo f in layer.GetType().GetFields())
+				{
+					if (f.FieldType == typeof(BaseObject))
+					{
+						f.SetValue(layer, Child<SpineObject>(go.transform, f.Name));
+					}
+				}
+				list[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = go.GetComponent<BaseLayer>() };
+			}
+			return list;
+		}
+
+		static T Child<T>(Transform parent, string name) where T : Component
+		{
+			T c = PlayerLoop.Spawn<T>(name);
+			c.transform.SetParent(parent, false);
+			return c;
 		}
 
 		// The Login scene's title panel (null outside Login).
