@@ -40,6 +40,24 @@ namespace UnityHost
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
+			{ "Panel_SortChefCategory", "ChefSortCategoryPanel" },
+			{ "Panel_CollectionReward", "CollectionRewardPanel" },
+			{ "FriendPanel_detail", "FriendDetailPanel" },
+			{ "Panel_FriendReward", "FriendRewardPanel" },
+			{ "Panel_FriendWarning", "FriendWarningPanel" },
+			{ "Panel_GachaOmakeTen", "GachaGetOmakePanel" },
+			{ "Panel_GachaOmakeOne", "GachaGetOneOmakePanel" },
+			{ "Panel_GachaOne", "GachaRecipeGetOnePanel" },
+			{ "Panel_GachaOne_Ten", "GachaRecipeGetOnePanel" },
+			{ "Panel_GachaPecoriOne", "GachaRecipeGetPecoriPanel" },
+			{ "Panel_GachaPecoriTen", "GachaRecipeGetPecoriPanel" },
+			{ "Panel_GachaTen", "GachaRecipeGetTenPanel" },
+			{ "Panel_GachaWarning", "GachaWarningPanel" },
+			{ "Panel_LayoutItemDescription", "ItemDescriptionPanel" },
+			{ "Panel_LayoutSearch", "LayoutSearch" },
+			{ "Panel_LayoutSearchUnder", "LayoutSearch" },
+			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
+			{ "Panel_LayoutTheme", "ThemePanel" },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -67,6 +85,7 @@ namespace UnityHost
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
 			}
+			FillHUDPrefab();
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -140,6 +159,27 @@ namespace UnityHost
 			T c = PlayerLoop.Spawn<T>(name);
 			c.transform.SetParent(parent, false);
 			return c;
+		}
+
+		// The HUD prefab's goods indicators hold one icon per goods type, their two backgrounds and a value text reading "0".
+		static void FillHUDPrefab()
+		{
+			HUDView hud = Resources.Load<GameObject>("HUDView").GetComponent<HUDView>();
+			foreach (IndicatorView_Goods goods in new[] { hud.m_GoodsView, hud.m_RubyView })
+			{
+				if (goods == null)
+				{
+					continue;
+				}
+				goods.m_ValueText.text = "0";
+				int types = Enum.GetValues(typeof(IndicatorView_Goods.TYPE)).Length;
+				goods.m_GoodsSprites = new UnityEngine.UI.Image[types];
+				for (int i = 0; i < types; i++)
+				{
+					goods.m_GoodsSprites[i] = Child<UnityEngine.UI.Image>(goods.transform, "Goods" + i);
+				}
+				goods.m_BackgroundSprite = new[] { Resources.Load<Sprite>("Background0"), Resources.Load<Sprite>("Background1") };
+			}
 		}
 
 		// The Login scene's title panel (null outside Login).

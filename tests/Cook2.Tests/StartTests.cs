@@ -67,7 +67,12 @@ namespace Cook2.Tests
 			Assert.Equal(12, Single.User.Level);
 			Assert.Equal(12345, Single.User.Coin);
 			Assert.Equal(67, Single.User.Ruby);
-			Assert.NotNull(Single.UIGlobal.m_pGlobalCanvas.m_pHUD);
+			HUDView hud = Single.UIGlobal.m_pGlobalCanvas.m_pHUD;
+			PlayerLoop.RunUntil(() => hud.m_State == HUDView.State.Restaurant, 300);
+			Assert.Equal(HUDView.State.Restaurant, hud.m_State);
+			Assert.Equal("12345", hud.m_GoodsView.m_ValueText.text);
+			Assert.Equal("67", hud.m_RubyView.m_ValueText.text);
+			Assert.Equal("12", hud.m_UserInfoView.m_LevelText.text);
 		}
 
 		// S2: the server answers login with an error Result: the network warning shows its message; OK goes back to Intro.

@@ -111,14 +111,18 @@ public class CKSceneManager : CKSingleton<CKSceneManager>
 	{
 		ChangeScene(eSceneType.Restaurant);
 
-		if (Single.Data.Loader.IsDone())
+		// 커튼을 내린 뒤 이동 (레스토랑이 준비되면 커튼을 올리며 HUD 를 바꾼다)
+		Single.UIGlobal.DownCurtainUI(() =>
 		{
-			LoadScene(eSceneType.Restaurant, null);
-		}
-		else
-		{
-			SceneManager.LoadScene(eSceneType.Loading.ToString());
-		}
+			if (Single.Data.Loader.IsDone())
+			{
+				LoadScene(eSceneType.Restaurant, null);
+			}
+			else
+			{
+				SceneManager.LoadScene(eSceneType.Loading.ToString());
+			}
+		});
 	}
 
 	/// <summary>씬을 겹쳐서 로드 (로그인 씬의 Loading)</summary>
