@@ -54,6 +54,7 @@ namespace Cook2
         #endregion
 
         #region 경고 팝업이 보내는 이벤트 ("confirm"/"cancel")
+        public const string EVENT_SELECTED = BaseEvent.SELECTED;
         public const string EVENT_CONFIRM = BaseEvent.CONFIRM;
         public const string EVENT_CANCEL = BaseEvent.CANCEL;
         #endregion

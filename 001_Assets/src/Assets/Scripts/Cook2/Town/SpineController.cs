@@ -57,7 +57,7 @@ public class SpineController : MonoBehaviour
 		animation.Initialize(true);
 	}
 
-	public Spine.TrackEntry PlayAnimation(string animationName, bool loop)
+	public Spine.TrackEntry PlayAnimation(string animationName, bool loop = false)
 	{
 		if (animation.state == null || string.IsNullOrEmpty(animationName))
 		{

@@ -26,7 +26,7 @@ public class Tutorial_Cursor : CKMonoBehaviour
     {
         if (Cursor == null) throw new Exception("[Tutorial_Cursor - Play] Cursor Is Null!!");
 
-        Cursor.transform.anchoredPosition = position;
+        ((RectTransform)Cursor.transform).anchoredPosition = position;
 
         if (flip)
             Cursor.transform.localScale = new Vector2(-1, 1);
