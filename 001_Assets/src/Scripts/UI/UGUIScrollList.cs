@@ -113,8 +113,35 @@ public class UGUIScrollList : ScrollRect {
         content.sizeDelta = size;
     }
 
+    // 필터 버튼 목록 : 보이는 자식을 각자의 크기만큼 띄워 차례로 (세로 : 위에서 아래로, 가로 : 왼쪽에서 오른쪽으로)
+    public void RepositionFilteringContent () {
+        float offset = 0f;
+        List<Transform> children = GetChildList ();
+        for (int i = 0 ; i < children.Count ; i++) {
+            RectTransform child = children [i] as RectTransform;
+            if (child == null || child.gameObject.activeSelf == false) {
+                continue;
+            }
+
+            Rect rect = child.rect;
+            child.anchorMin = new Vector2 (0f, 1f);
+            child.anchorMax = new Vector2 (0f, 1f);
+            if (vertical) {
+                child.anchoredPosition = new Vector2 (rect.width * 0.5f, -(offset + rect.height * 0.5f));
+                offset += rect.height;
+            } else {
+                child.anchoredPosition = new Vector2 (offset + rect.width * 0.5f, -rect.height * 0.5f);
+                offset += rect.width;
+            }
+        }
+    }
+
     public float GetScrollPosY () {
         return verticalNormalizedPosition;
+    }
+
+    public void SetScrollPosY (float posY) {
+        verticalNormalizedPosition = posY;
     }
 
     // 보이는 자식을 왼쪽 위부터 (세로 스크롤 : 줄은 아래로, 가로 스크롤 : 줄은 오른쪽으로)
