@@ -147,7 +147,12 @@ public partial class CUserRecipeInfo : Cook2.MVC.IModel
 		return (uint)((theme != 0) ? theme : 10);
 	}
 
-	// 카드 바탕 GetCardSprite : CUserRecipeInfo_Academy.cs
+	// 카드 바탕: 레어도(별 수)마다 UI/Image/card1 ~ card5
+	public Sprite GetCardSprite()
+	{
+		int rare = Mathf.Clamp(GetRareStar(), 1, 5);
+		return Single.Resource.GetSprite("UI/Image/card" + rare);
+	}
 
 	// 카드 바탕: 레어도(별 수)마다 UI/Image/card1 ~ card5
 	public Sprite GetCardSprite()
