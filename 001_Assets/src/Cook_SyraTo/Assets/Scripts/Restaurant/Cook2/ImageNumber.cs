@@ -21,7 +21,7 @@ public class ImageNumber : MonoBehaviour
 
 		while (m_letterList.Count < m_StringNumber.Length)
 		{
-			GameObject letter = new GameObject("Letter" + m_letterList.Count);
+			GameObject letter = new GameObject("Letter" + m_letterList.Count, typeof(RectTransform));
 			letter.transform.SetParent(transform, false);
 			m_letterList.Add(letter.AddComponent<Image>());
 		}
