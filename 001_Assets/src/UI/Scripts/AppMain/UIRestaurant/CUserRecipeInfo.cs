@@ -154,13 +154,6 @@ public partial class CUserRecipeInfo : Cook2.MVC.IModel
 		return Single.Resource.GetSprite("UI/Image/card" + rare);
 	}
 
-	// 카드 바탕: 레어도(별 수)마다 UI/Image/card1 ~ card5
-	public Sprite GetCardSprite()
-	{
-		int rare = Mathf.Clamp(GetRareStar(), 1, 5);
-		return Single.Resource.GetSprite("UI/Image/card" + rare);
-	}
-
 	// 레벨 테이블의 경험치는 그 레벨을 마치는 누적값: 현재 레벨 안에서 쌓은 경험치
 	public int GetCurrentExp()
 	{

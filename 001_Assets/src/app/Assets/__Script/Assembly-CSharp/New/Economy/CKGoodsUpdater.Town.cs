@@ -28,7 +28,7 @@ public partial class CKGoodsUpdater
 		if (null == pRecipe)
 			return;
 
-		AddRecipe(pRecipe);
+		AddRecipes(new System.Collections.Generic.List<NRecipeInfo> { pRecipe });
 	}
 
 	/// <summary>
