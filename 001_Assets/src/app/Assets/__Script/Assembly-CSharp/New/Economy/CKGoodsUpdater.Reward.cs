@@ -106,13 +106,11 @@ public partial class CKGoodsUpdater
 
         if (null != recipeList)
         {
-            List<NRecipeInfo> listRecipe = new List<NRecipeInfo>();
             for (int i = 0; i < recipeList.Count; i++)
             {
                 if (null != recipeList[i] && REWARD_EXCEPTION_SEND_MAIL != recipeList[i].Exception)
-                    listRecipe.Add(recipeList[i]);
+                    AddRecipe(recipeList[i]);
             }
-            AddRecipes(listRecipe);
         }
 
         if (null != materialList)
@@ -154,5 +152,22 @@ public partial class CKGoodsUpdater
                     Single.User.AddWaiterInfo(waiterList[i]);
             }
         }
+    }
+
+    // 새 레시피 더하기 (맛은 레벨/희귀도의 기본 맛 + 깊은 맛)
+    private static void AddRecipe(NRecipeInfo pRecipe)
+    {
+        RecipeData pData = Single.Table.GetRecipeData((int)pRecipe.RecipeId);
+        if (null == pData)
+            return;
+
+        int iFlavor = Single.Table.GetRecipeFlavor(pRecipe.Level, pRecipe.RareStar) + pRecipe.DeepFlavor;
+        CUserRecipeInfo pInfo = CUserRecipeInfo.Create(pData, pRecipe.RecipeUniqueId, iFlavor, pRecipe.Level, pRecipe.MaxLevel,
+            pRecipe.Exp, pRecipe.CookPoint, pRecipe.CoolTimeTicks, pRecipe.IsProtection);
+
+        pInfo.m_iAddedQuantity = pRecipe.AddQuantity;
+        pInfo.m_iImprovedFlavor = pRecipe.ImprovedDefault;
+
+        Single.User.AddRecipeInfo(pInfo, true);
     }
 }
