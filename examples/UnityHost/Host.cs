@@ -5,9 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Cook2Network;
+using GameProtocol;
 using GameServer;
+using SelleDor.Native;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
 
 namespace UnityHost
 {
@@ -25,6 +28,22 @@ namespace UnityHost
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
 			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
+
+		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
+		public static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
+		{
+			{ "Canvas_Global", "CKGlobalCanvas" },
+			{ "Panel_ScreenMask", "ScreenMaskPanel" },
+			{ "Panel_TutorialDialogue", "DialoguePanel" },
+			{ "Animation_Card", "CardAnimation" },
+			{ "ChefObject", "ChefView_Object" },
+			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
+			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
+			{ "SpineCharacterObject", "CharacterObject" },
+		};
+
+		// The member id the device's sign-in service gives a new guest account.
+		public const long GuestMemberId = 100001;
 
 		public static GameServerStub Server { get; private set; }
 
@@ -45,6 +64,11 @@ namespace UnityHost
 			Server.ProtocolId = name => (int)(PROTODEF)Enum.Parse(typeof(PROTODEF), name);
 			Server.Start();
 			CKPath.SetURLToServer(Server.Url);
+			SelleDorNative.Install(GuestMemberId);
+			foreach (KeyValuePair<string, string> prefab in Prefabs)
+			{
+				Resources.RegisterPrefab(prefab.Key, prefab.Value);
+			}
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -55,9 +79,61 @@ namespace UnityHost
 					{
 						PlayerLoop.Spawn(root);
 					}
+					Wire(scene.Key);
 				});
 			}
 			return Server;
+		}
+
+		// The persistent calls the editor would have saved on the scene's objects (a button's OnClick target).
+		static void Wire(string scene)
+		{
+			if (scene == "Login")
+			{
+				TitlePanel title = Title;
+				if (title != null && title.m_pBtnStart != null)
+				{
+					title.m_pBtnStart.onClick.AddListener(title.OnEventToStartButton);
+				}
+			}
+		}
+
+		// The Login scene's title panel (null outside Login).
+		public static TitlePanel Title
+		{
+			get
+			{
+				CKLoginSceneUIManager ui = Object.FindObjectOfType<CKLoginSceneUIManager>();
+				return ui != null && ui.m_pPanel != null ? ui.m_pPanel.m_pTitle : null;
+			}
+		}
+
+		// What the player sees on the title: its start button (shown once the data is loaded).
+		public static bool IsStartButtonShown()
+		{
+			TitlePanel title = Title;
+			return title != null && title.m_pBtnStart != null && title.m_pBtnStart.gameObject.activeInHierarchy;
+		}
+
+		// The player taps the title's start button.
+		public static void PressStartButton()
+		{
+			Title.m_pBtnStart.onClick.Invoke();
+		}
+
+		// The server's login answer for a returning player: terms agreed, tutorial done.
+		public static RES_LOGIN ReturningPlayerLogin(int userId = 1, string name = "Cook")
+		{
+			return new RES_LOGIN
+			{
+				AuthToken = "token-" + userId,
+				UserId = userId,
+				Name = name,
+				Level = 1,
+				IsAgree = true,
+				TutorialChapter = (int)TutorialChapter.Complete - 1,
+				ServerTicks = DateTime.UtcNow.Ticks,
+			};
 		}
 
 		public static void Stop()
