@@ -42,6 +42,12 @@ namespace UnityHost
 			{ "SpineCharacterObject", "CharacterObject" },
 		};
 
+		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
+		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
+		{
+			{ "MainMenuLeftBottom.Image_MarkList", 4 },
+		};
+
 		// The member id the device's sign-in service gives a new guest account.
 		public const long GuestMemberId = 100001;
 
@@ -68,6 +74,10 @@ namespace UnityHost
 			foreach (KeyValuePair<string, string> prefab in Prefabs)
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
+			}
+			foreach (KeyValuePair<string, int> array in ArrayLengths)
+			{
+				Resources.RegisterArrayLength(array.Key, array.Value);
 			}
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)

@@ -49,6 +49,9 @@ namespace UnityEngine
 		// Prefab name -> the type name of the component it carries, where the two differ (said by the host, as the asset database would).
 		internal static readonly Dictionary<string, string> s_PrefabComponents = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
+		// "Type.field" -> how many elements that serialized array holds in its prefab (said by the host; unsaid arrays are empty).
+		internal static readonly Dictionary<string, int> s_ArrayLengths = new Dictionary<string, int>();
+
 		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it (or registered for it).
 		internal static GameObject Prefab(string name, Type component)
 		{
@@ -67,6 +70,9 @@ namespace UnityEngine
 			if (existing != null) return existing;
 			Component c = go.AddComponentRaw(t);
 			FillSerialized(c, go, depth);
+			// a button made in the editor carries an Image as its target graphic
+			if (c is UI.Button b && b.targetGraphic == null)
+				b.targetGraphic = (UI.Graphic)(go.GetComponent(typeof(UI.Graphic)) ?? AddFilled(go, typeof(UI.Image), depth));
 			return c;
 		}
 
@@ -127,9 +133,18 @@ namespace UnityEngine
 				if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
 				object cur = f.GetValue(target);
 				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
-				object v = MakeValue(f.FieldType, f.Name, owner, depth);
+				object v = f.FieldType.IsArray && s_ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int length)
+					? MakeArray(f.FieldType.GetElementType(), f.Name, length, owner, depth)
+					: MakeValue(f.FieldType, f.Name, owner, depth);
 				if (v != null) f.SetValue(target, v);
 			}
+		}
+
+		static Array MakeArray(Type et, string name, int length, GameObject owner, int depth)
+		{
+			Array a = Array.CreateInstance(et, length);
+			for (int i = 0; i < length; i++) a.SetValue(MakeValue(et, name + i, owner, depth), i);
+			return a;
 		}
 
 		static object MakeValue(Type ft, string name, GameObject owner, int depth)

@@ -61,6 +61,13 @@ namespace UnityEngine
 			s_Cache.Clear();
 		}
 
+		/// <summary>Host-facing (not Unity's API): the serialized array field "Type.field" holds that many wired elements in its prefab.</summary>
+		public static void RegisterArrayLength(string typeAndField, int length)
+		{
+			Placeholders.s_ArrayLengths[typeAndField] = length;
+			s_Cache.Clear();
+		}
+
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 		public static Object Load(string path, Type systemTypeInstance)

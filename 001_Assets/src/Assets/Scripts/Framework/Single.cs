@@ -60,6 +60,7 @@ public abstract class Single
 
     private static T GetIfExists<T>() where T : CKSingleton<T>
     {
-        return CKSingleton<T>.IsExists ? CKSingleton<T>.Instance : null;
+        // 씬에 놓였지만 아직 Awake 전이면 찾아서 등록
+        return CKSingleton<T>.IsExists || null != UnityEngine.Object.FindObjectOfType<T>() ? CKSingleton<T>.Instance : null;
     }
 }
