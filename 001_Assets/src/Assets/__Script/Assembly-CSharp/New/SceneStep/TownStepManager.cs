@@ -42,6 +42,20 @@ public class TownStepManager : CKSingleton<TownStepManager>
 		Single.FishingToolTimer.DoDestroy();
 	}
 
+	private void Start()
+	{
+		// 마을 씬에 들어오면 월드맵부터
+		if (m_eCurrentStep == eTownStep.None)
+		{
+			GoTo(eTownStep.WorldMap);
+		}
+	}
+
+	private void Update()
+	{
+		update(Time.deltaTime);
+	}
+
 	public Cook2.Town.ISceneStep GetStep(eTownStep eStep)
 	{
 		if (eStep == eTownStep.None)
