@@ -40,6 +40,7 @@ namespace UnityHost
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
+			{ "Panel_GachaWarning", "GachaWarningPanel" },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.

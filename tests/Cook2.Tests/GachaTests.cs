@@ -38,7 +38,7 @@ namespace Cook2.Tests
 			BootToRestaurant();
 			try
 			{
-				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0 });
+				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = 1, TenAbleType = 1 } } });
 				// UIManager's "main menu gacha" handler (the restaurant's start does not reach UIManager.Initialize yet).
 				Single.UIPanel.OpenPanel<GachaPanel>();
 				PlayerLoop.RunFrames(60);
