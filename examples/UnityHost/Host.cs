@@ -41,6 +41,7 @@ namespace UnityHost
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "Panel_GachaWarning", "GachaWarningPanel" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
