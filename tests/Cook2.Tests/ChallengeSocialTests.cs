@@ -41,18 +41,57 @@ namespace Cook2.Tests
 			return panel != null && panel.gameObject.activeInHierarchy;
 		}
 
+		// The player taps a main-menu button: UIManager's own handler for that menu event.
+		static void MainMenu(string eventType)
+		{
+			typeof(UIManager).GetMethod("onEventMainUI", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(Single.UIRestaurant, new object[] { new BaseEvent(eventType) });
+		}
+
+		// The server's challenge-board state: 3 of 5 rewards left today, the periods running for another hour.
+		static Res_GetChallengeBoardInfo BoardInfo(int remained = 3)
+		{
+			long later = DateTime.UtcNow.AddHours(1).Ticks;
+			return new Res_GetChallengeBoardInfo { MaxRewardCount = 5, RemainedRewardCount = remained, RewardCountResetTicks = later,
+				ChallengeJoinCount = 2, JoinCountStartTicks = DateTime.UtcNow.Ticks, JoinCountEndTicks = later, DailyJoinCount = 1 };
+		}
+
 		[Fact]
-		public void C1_ChallengePanel_ListsChallenges()
+		public void C1_ChallengePanel_ListsChallengesAndRewardCount()
 		{
 			BootToRestaurant();
 			try
 			{
+				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
 				Host.Server.Queue("GetChallengeList", new Res_GetChallengeList());
-				Single.UIPanel.OpenPanel<ChallengePanel>();
+				MainMenu("main menu challenge");
+				PlayerLoop.RunFrames(60);
+				ChallengePanel panel = UnityEngine.Object.FindObjectOfType<ChallengePanel>();
+				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+				Assert.NotNull(Host.Server.LastRequest<Req_GetChallengeList>());
+				Assert.Equal("2 / 5", panel.rewardCount.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void C2_ChallengeBoard_ShowsRemainingRewards()
+		{
+			BootToRestaurant();
+			try
+			{
+				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo(4));
+				Host.Server.Queue("GetChallengeBoardList", new Res_GetChallengeBoardList());
+				MainMenu("main menu challengeboard");
 				PlayerLoop.RunFrames(60);
 				foreach (var r in Host.Server.Requests) m_Out.WriteLine(r.Protocol);
-				Assert.True(IsOpen<ChallengePanel>());
-				Assert.NotNull(Host.Server.LastRequest<Req_GetChallengeList>());
+				ChallengeBoardView_MainWindow board = UnityEngine.Object.FindObjectOfType<ChallengeBoardView_MainWindow>();
+				Assert.True(board != null && board.gameObject.activeInHierarchy);
+				Assert.Equal("1 / 5", board.todayRemainRewardCount.text);
+				Assert.Equal("2", board.participationCount.text);
 			}
 			finally
 			{
