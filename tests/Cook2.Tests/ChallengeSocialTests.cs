@@ -98,5 +98,83 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		[Fact]
+		public void F1_FriendPanel_AsksForTheFriendList()
+		{
+			BootToRestaurant();
+			try
+			{
+				MainMenu("main friend");
+				PlayerLoop.RunFrames(60);
+				FriendPanel panel = UnityEngine.Object.FindObjectOfType<FriendPanel>();
+				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+				Req_GetSocialList req = Host.Server.LastRequest<Req_GetSocialList>();
+				Assert.Equal((int)SocialType.Friend, req.SocialType);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void F2_UserInfo_OpensOwnProfile()
+		{
+			BootToRestaurant();
+			try
+			{
+				Cook2.Restaurant.UserInfoIndicator info = UnityEngine.Object.FindObjectOfType<Cook2.Restaurant.UserInfoIndicator>();
+				typeof(Cook2.Restaurant.UserInfoIndicator).GetMethod("OnClick_SelectButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(info, null);
+				PlayerLoop.RunFrames(60);
+				ProfileUIPanel panel = UnityEngine.Object.FindObjectOfType<ProfileUIPanel>();
+				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void F3_EventButton_OpensRankingEvents()
+		{
+			BootToRestaurant();
+			try
+			{
+				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
+				PlayerLoop.RunFrames(60);
+				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
+				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void F4_GuestBook_ShowsTheTimeLine()
+		{
+			BootToRestaurant();
+			try
+			{
+				Res_GetTimeLineList list = new Res_GetTimeLineList();
+				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 7, UserName = "Piyo", Level = 12, TimeLineTypeId = 1, ActionDateTicks = DateTime.UtcNow.Ticks });
+				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 8, UserName = "Mimi", Level = 3, TimeLineTypeId = 2, ActionDateTicks = DateTime.UtcNow.Ticks });
+				Host.Server.Queue("GetTimeLineList", list);
+				MainMenu("main menu guestbook");
+				PlayerLoop.RunFrames(60);
+				GuestBookView_MainWindow book = UnityEngine.Object.FindObjectOfType<GuestBookView_MainWindow>();
+				Assert.True(book != null && book.gameObject.activeInHierarchy);
+				Assert.Equal(new[] { "Piyo", "Mimi" }, Single.GuestBook.TimeLineModels.ConvertAll(m => m.UserName));
+				Assert.False(book.EmptyBalloon.Go.activeSelf);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
