@@ -46,6 +46,7 @@ namespace UnityHost
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
+			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
