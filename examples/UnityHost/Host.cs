@@ -32,7 +32,7 @@ namespace UnityHost
 		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
 		public static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
 		{
-			{ "Canvas_Global", "CKGlobalCanvas" },
+			{ "Canvas_Global", "CKGlobalCanvas, Canvas" },
 			{ "Panel_ScreenMask", "ScreenMaskPanel" },
 			{ "Panel_TutorialDialogue", "DialoguePanel" },
 			{ "Animation_Card", "CardAnimation" },

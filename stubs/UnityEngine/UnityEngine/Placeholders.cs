@@ -53,7 +53,17 @@ namespace UnityEngine
 		internal static GameObject Prefab(string name, Type component)
 		{
 			GameObject go = new GameObject(name, true, true);
-			Type t = component ?? ComponentTypeByName(s_PrefabComponents.TryGetValue(name, out string registered) ? registered : name);
+			if (component == null && s_PrefabComponents.TryGetValue(name, out string registered))
+			{
+				// several components, comma-separated (e.g. a canvas prefab: its script and its Canvas)
+				foreach (string part in registered.Split(','))
+				{
+					Type r = ComponentTypeByName(part.Trim());
+					if (r != null) AddFilled(go, r, 0);
+				}
+				return go;
+			}
+			Type t = component ?? ComponentTypeByName(name);
 			if (t != null) AddFilled(go, t, 0);
 			return go;
 		}

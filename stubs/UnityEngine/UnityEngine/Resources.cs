@@ -54,7 +54,7 @@ namespace UnityEngine
 			return i < 0 ? path : path.Substring(i + 1);
 		}
 
-		/// <summary>Host-facing (not Unity's API): the prefab of that name (last path part) carries the component of that type name.</summary>
+		/// <summary>Host-facing (not Unity's API): the prefab of that name (last path part) carries the component of that type name (or several, comma-separated).</summary>
 		public static void RegisterPrefab(string name, string componentTypeName)
 		{
 			Placeholders.s_PrefabComponents[name] = componentTypeName;
