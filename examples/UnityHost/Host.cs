@@ -26,7 +26,7 @@ namespace UnityHost
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
 			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
-			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
+			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
 
 		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
@@ -40,6 +40,15 @@ namespace UnityHost
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
+		};
+
+		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
+		// tutorial's Tutorial_ twins).
+		public static readonly Dictionary<string, string> SpineFields = new Dictionary<string, string>
+		{
+			{ "IslandLayer", "IslandObject UnderObject" },
+			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
+			{ "EnvironmentLayer", "EnvironmentObject" },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -70,6 +79,15 @@ namespace UnityHost
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
 			}
 
+			foreach (KeyValuePair<string, string> layer in SpineFields)
+			{
+				foreach (string field in layer.Value.Split(' '))
+				{
+					Resources.RegisterField(layer.Key + "." + field, "SpineObject");
+					Resources.RegisterField("Tutorial_" + layer.Key + "." + field, "SpineObject");
+				}
+			}
+
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
 				string[] roots = scene.Value;
@@ -94,6 +112,17 @@ namespace UnityHost
 				if (title != null && title.m_pBtnStart != null)
 				{
 					title.m_pBtnStart.onClick.AddListener(title.OnEventToStartButton);
+				}
+			}
+			if (scene == "Tutorial")
+			{
+				// The floor's tiles and the walls, placed in the scene (the tutorial's largest restaurant is 6 x 6).
+				Cook2.Tutorial.TutorialLayerManager layers = Object.FindObjectOfType<Cook2.Tutorial.TutorialLayerManager>();
+				for (int i = 0; layers != null && i < 6 * 6; i++)
+				{
+					PlayerLoop.Spawn("TileObject").transform.SetParent(layers.FloorLayer.transform, false);
+					if (i < 6 + 6)
+						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
 			}
 		}

@@ -49,6 +49,9 @@ namespace UnityEngine
 		// Prefab name -> the type name of the component it carries, where the two differ (said by the host, as the asset database would).
 		internal static readonly Dictionary<string, string> s_PrefabComponents = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
+		// "OwnerType.field" -> the type name of the component the editor wired there, where it is a subclass of the field's type (said by the host).
+		internal static readonly Dictionary<string, string> s_FieldComponents = new Dictionary<string, string>();
+
 		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it (or registered for it).
 		internal static GameObject Prefab(string name, Type component)
 		{
@@ -137,7 +140,13 @@ namespace UnityEngine
 				if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
 				object cur = f.GetValue(target);
 				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
-				object v = MakeValue(f.FieldType, f.Name, owner, depth);
+				Type ft = f.FieldType;
+				if (s_FieldComponents.TryGetValue(target.GetType().Name + "." + f.Name, out string wired))
+				{
+					Type w = ComponentTypeByName(wired);
+					if (w != null && ft.IsAssignableFrom(w)) ft = w;
+				}
+				object v = MakeValue(ft, f.Name, owner, depth);
 				if (v != null) f.SetValue(target, v);
 			}
 		}
