@@ -26,13 +26,13 @@ namespace UnityHost
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
 			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
-			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
+			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
 
 		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
 		public static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
 		{
-			{ "Canvas_Global", "CKGlobalCanvas" },
+			{ "Canvas_Global", "CKGlobalCanvas, Canvas" },
 			{ "Panel_ScreenMask", "ScreenMaskPanel" },
 			{ "Panel_TutorialDialogue", "DialoguePanel" },
 			{ "Animation_Card", "CardAnimation" },
@@ -58,6 +58,23 @@ namespace UnityHost
 			{ "Panel_LayoutSearchUnder", "LayoutSearch" },
 			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
 			{ "Panel_LayoutTheme", "ThemePanel" },
+			{ "TownStep_StoreHouse", "TownStep_Storage" },
+		};
+
+		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
+		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
+		{
+			{ "MainMenuLeftBottom.Image_MarkList", 4 },
+			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
+		};
+
+		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
+		// tutorial's Tutorial_ twins).
+		public static readonly Dictionary<string, string> SpineFields = new Dictionary<string, string>
+		{
+			{ "IslandLayer", "IslandObject UnderObject" },
+			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
+			{ "EnvironmentLayer", "EnvironmentObject" },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -72,6 +89,8 @@ namespace UnityHost
 			PlayerLoop.Reset();
 			PlayerLoop.DataRoot = dataRoot ?? FindDataRoot();
 			PlayerLoop.FrameStep = 1f / 30f;
+			// The installed app is the product build: cash purchases go through the store's billing.
+			Application.identifier = Cook2.Constants.PRODUCT_BUNDLEID;
 			Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "Cook2Host-" + Guid.NewGuid().ToString("N"));
 
 			Server = new GameServerStub();
@@ -84,6 +103,19 @@ namespace UnityHost
 			foreach (KeyValuePair<string, string> prefab in Prefabs)
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
+			}
+			foreach (KeyValuePair<string, int> array in ArrayLengths)
+			{
+				Resources.RegisterArrayLength(array.Key, array.Value);
+			}
+
+			foreach (KeyValuePair<string, string> layer in SpineFields)
+			{
+				foreach (string field in layer.Value.Split(' '))
+				{
+					Resources.RegisterField(layer.Key + "." + field, "SpineObject");
+					Resources.RegisterField("Tutorial_" + layer.Key + "." + field, "SpineObject");
+				}
 			}
 			FillHUDPrefab();
 
@@ -121,6 +153,17 @@ namespace UnityHost
 					title.m_pBtnStart.onClick.AddListener(title.OnEventToStartButton);
 				}
 			}
+			if (scene == "Tutorial")
+			{
+				// The floor's tiles and the walls, placed in the scene (the tutorial's largest restaurant is 6 x 6).
+				Cook2.Tutorial.TutorialLayerManager layers = Object.FindObjectOfType<Cook2.Tutorial.TutorialLayerManager>();
+				for (int i = 0; layers != null && i < 6 * 6; i++)
+				{
+					PlayerLoop.Spawn("TileObject").transform.SetParent(layers.FloorLayer.transform, false);
+					if (i < 6 + 6)
+						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
+				}
+			}
 		}
 
 		// The restaurant's layers under its LayerManager, one per LayerCategory from Sky (1) to Wall (8) (Matt has no layer class of
@@ -139,15 +182,6 @@ namespace UnityHost
 				for (int t = 0; t < tiles; t++)
 				{
 					PlayerLoop.Spawn(types[i] == "FloorLayer" ? "TileObject" : "WallObject").transform.SetParent(go.transform, false);
-				}
-				// the layers' named objects (island, warp gates, mailbox, sign, ...) are spine objects in the scene
-				BaseLayer layer = go.GetComponent<BaseLayer>();
-				foreach (System.Reflection.FieldInfo f in layer.GetType().GetFields())
-				{
-					if (f.FieldType == typeof(BaseObject))
-					{
-						f.SetValue(layer, Child<SpineObject>(go.transform, f.Name));
-					}
 				}
 				list[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = go.GetComponent<BaseLayer>() };
 			}
