@@ -48,6 +48,9 @@ namespace UnityHost
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
 		};
 
+		// The largest restaurant map's side, in tiles (the scene's floor and wall pools hold that many pieces).
+		public const int MaxMapSize = 20;
+
 		// The member id the device's sign-in service gives a new guest account.
 		public const long GuestMemberId = 100001;
 
@@ -104,6 +107,28 @@ namespace UnityHost
 				if (title != null && title.m_pBtnStart != null)
 				{
 					title.m_pBtnStart.onClick.AddListener(title.OnEventToStartButton);
+				}
+			}
+			else if (scene == "Restaurant")
+			{
+				// the restaurant's layers under the layer manager, in LayerCategory order (Sky .. Wall)
+				LayerManager layers = Object.FindObjectOfType<LayerManager>();
+				string[] kinds = { "SkyLayer", "IslandLayer", "DecoLayer", "FloorLayer", "ObjectLayer", "InteriorLayer", "EnvironmentLayer", "WallLayer" };
+				layers.LayerList = new LayerManager.Layer[kinds.Length];
+				for (int i = 0; i < kinds.Length; i++)
+				{
+					GameObject layer = PlayerLoop.Spawn(kinds[i]);
+					layer.transform.SetParent(layers.transform, false);
+					layers.LayerList[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = layer.GetComponent<BaseLayer>() };
+				}
+				// the floor's tiles and the wall's pieces, enough for the largest map (the layers pool them)
+				for (int i = 0; i < MaxMapSize * MaxMapSize; i++)
+				{
+					PlayerLoop.Spawn("TileObject").transform.SetParent(layers.LayerList[3].LayerObject.transform, false);
+				}
+				for (int i = 0; i < 2 * (MaxMapSize - 1); i++)
+				{
+					PlayerLoop.Spawn("WallObject").transform.SetParent(layers.LayerList[7].LayerObject.transform, false);
 				}
 			}
 		}
