@@ -121,6 +121,12 @@ namespace UnityHost
 					layer.transform.SetParent(layers.transform, false);
 					layers.LayerList[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = layer.GetComponent<BaseLayer>() };
 				}
+				// the island deco's two warp gates are spine objects
+				DecoLayer deco = (DecoLayer)layers.LayerList[2].LayerObject;
+				deco.WarpObject = PlayerLoop.Spawn<SpineObject>("WarpObject");
+				deco.WarpObject2 = PlayerLoop.Spawn<SpineObject>("WarpObject2");
+				deco.WarpObject.transform.SetParent(deco.transform, false);
+				deco.WarpObject2.transform.SetParent(deco.transform, false);
 				// the floor's tiles and the wall's pieces, enough for the largest map (the layers pool them)
 				for (int i = 0; i < MaxMapSize * MaxMapSize; i++)
 				{
