@@ -38,6 +38,48 @@ namespace Cook2.Tests
 			}
 		}
 
+		// Boots to the restaurant and enters the town as GameSceneManager.onEventVisitTown does; returns its world map.
+		static Cook2.Town.TownStep_WorldMap EnterTown()
+		{
+			BootToRestaurant();
+			WireWorldMapPrefab();
+			Single.Scene.GoTo(eSceneType.Town);
+			PlayerLoop.RunUntil(() => InScene("Town"), 300);
+			PlayerLoop.RunFrames(10);
+			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_WorldMap>();
+		}
+
+		[Fact]
+		public void W4_StorageExpandsForARuby_AndWithoutRubyOnlyAsksToShop()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			map.OnClick_Storage();
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(eTownStep.StoreHouse, Single.TownStep.m_eCurrentStep);
+			Cook2.Town.StorageView_MaterialWindow storage = Single.UIPanel.Get<Cook2.Town.StorageView_MaterialWindow>();
+			Assert.NotNull(storage);
+
+			// No ruby: the yes/no window asks to go to the shop, nothing is sent.
+			Single.User.Ruby = 0;
+			storage.buttonCapacityPlus.onClick.Invoke(storage.buttonCapacityPlus);
+			PlayerLoop.RunFrames(10);
+			Assert.True(Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>() != null && Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().gameObject.activeInHierarchy);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetMaxMaterialInventoryUpgrade>());
+
+			// A ruby: the buy window, then the server's new capacity.
+			Single.User.Ruby = 3;
+			int before = Single.User.m_pStorage.capacity;
+			Host.Server.Queue("SetMaxMaterialInventoryUpgrade", new GameProtocol.Res_SetMaxMaterialInventoryUpgrade { RefreshMaxMaterialInventorySlot = before + 10, TotalGoods = new GameProtocol.NTotalGoods() });
+			storage.buttonCapacityPlus.onClick.Invoke(storage.buttonCapacityPlus);
+			PlayerLoop.RunFrames(10);
+			Cook2.Town.CommonView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunUntil(() => Single.User.m_pStorage.capacity != before, 300);
+			Assert.NotNull(Host.Server.LastRequest<GameProtocol.Req_SetMaxMaterialInventoryUpgrade>());
+			Assert.Equal(before + 10, Single.User.m_pStorage.capacity);
+			Host.Stop();
+		}
+
 		[Fact]
 		public void W1_RestaurantToTownAreasAndBack()
 		{
