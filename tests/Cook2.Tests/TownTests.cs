@@ -80,6 +80,42 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
+		static void Tap(Component target)
+		{
+			target.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+		}
+
+		// The shipped shop table is empty: the test puts one Piyopi-shop recipe row on it (the table's own XML loader).
+		static void AddPiyopiRecipeRow(uint shopId, uint recipeId, int price)
+		{
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(string.Format("<Row ProductID=\"{0}\" StartDate=\"2000-01-01\" EndDate=\"2100-01-01\" Active=\"1\" Market=\"{1}\" MenuTab=\"{2}\" Order=\"1\" Day=\"{3}\" Unit_Type=\"{4}\" Unit_ID=\"{5}\" Unit_Count=\"1\" Unit_Bonus=\"0\" MoneyType=\"{6}\" Price=\"{7}\" Discount=\"0\" ChargeCode=\"\" RestrictionCount=\"0\" Tag=\"0\" StringID_Name=\"0\" StringID_Description=\"0\" IconFile=\"\" />",
+				shopId, (int)MarketType.All, (int)CShopMenuTabType.Piyopi_Recipe, (int)eDay.All, (int)UnitType.Recipe, recipeId, (int)CGoodsType.PekoriMedal, price));
+			Single.Table.GetTable("XMLShopInfoDB").LoadXMLTable(doc.DocumentElement);
+			Single.User.m_pPiyoShop.Initialize();
+		}
+
+		[Fact]
+		public void W5_PiyoShopOpensItsBuyWindowWithTheTablesRecipe()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			AddPiyopiRecipeRow(9001, 1001, 10);
+			map.OnClick_Shop();
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(eTownStep.PiyopiShop, Single.TownStep.m_eCurrentStep);
+			Cook2.Town.PiyoShopView_MainWindow shop = Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>();
+			Assert.NotNull(shop);
+			Tap(shop.buyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
+			Assert.NotNull(buy);
+			Assert.True(buy.gameObject.activeInHierarchy);
+			Cook2.Town.PiyoShopItemModel item = Assert.Single(Single.User.m_pPiyoShop.GetItems(UnitType.Recipe));
+			Assert.Equal(1001u, item.recipe.GetRecipeID());
+			Assert.Equal(9001u, item.GetID());
+			Host.Stop();
+		}
+
 		[Fact]
 		public void W1_RestaurantToTownAreasAndBack()
 		{
