@@ -16,7 +16,7 @@ namespace UnityHost
 {
 	public static class Host
 	{
-		// The root objects of each scene: each carries the project's component of that name, as a scene made in the
+		// The root objects of each scene (in the order their Awake runs: UI managers before the scene managers that use them): each carries the project's component of that name, as a scene made in the
 		// editor would (its serialized references wired to blank objects).
 		public static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
 		{
@@ -24,15 +24,15 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "GameSceneManager", "UIManager", "LayerManager", "CharacterManager" } },
+			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
-			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
+			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
 
 		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
 		public static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
 		{
-			{ "Canvas_Global", "CKGlobalCanvas" },
+			{ "Canvas_Global", "CKGlobalCanvas, Canvas" },
 			{ "Panel_ScreenMask", "ScreenMaskPanel" },
 			{ "Panel_TutorialDialogue", "DialoguePanel" },
 			{ "Animation_Card", "CardAnimation" },
@@ -41,6 +41,23 @@ namespace UnityHost
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "Panel_GachaWarning", "GachaWarningPanel" },
+		};
+
+		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
+		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
+		{
+			{ "MainMenuLeftBottom.Image_MarkList", 4 },
+			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
+		};
+
+		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
+		// tutorial's Tutorial_ twins).
+		public static readonly Dictionary<string, string> SpineFields = new Dictionary<string, string>
+		{
+			{ "IslandLayer", "IslandObject UnderObject" },
+			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
+			{ "EnvironmentLayer", "EnvironmentObject" },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -70,6 +87,19 @@ namespace UnityHost
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
 			}
+			foreach (KeyValuePair<string, int> array in ArrayLengths)
+			{
+				Resources.RegisterArrayLength(array.Key, array.Value);
+			}
+
+			foreach (KeyValuePair<string, string> layer in SpineFields)
+			{
+				foreach (string field in layer.Value.Split(' '))
+				{
+					Resources.RegisterField(layer.Key + "." + field, "SpineObject");
+					Resources.RegisterField("Tutorial_" + layer.Key + "." + field, "SpineObject");
+				}
+			}
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -95,6 +125,17 @@ namespace UnityHost
 				if (title != null && title.m_pBtnStart != null)
 				{
 					title.m_pBtnStart.onClick.AddListener(title.OnEventToStartButton);
+				}
+			}
+			if (scene == "Tutorial")
+			{
+				// The floor's tiles and the walls, placed in the scene (the tutorial's largest restaurant is 6 x 6).
+				Cook2.Tutorial.TutorialLayerManager layers = Object.FindObjectOfType<Cook2.Tutorial.TutorialLayerManager>();
+				for (int i = 0; layers != null && i < 6 * 6; i++)
+				{
+					PlayerLoop.Spawn("TileObject").transform.SetParent(layers.FloorLayer.transform, false);
+					if (i < 6 + 6)
+						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
 			}
 		}

@@ -54,10 +54,23 @@ namespace UnityEngine
 			return i < 0 ? path : path.Substring(i + 1);
 		}
 
-		/// <summary>Host-facing (not Unity's API): the prefab of that name (last path part) carries the component of that type name.</summary>
+		/// <summary>Host-facing (not Unity's API): the prefab of that name (last path part) carries the component of that type name (or several, comma-separated).</summary>
+		/// <summary>Host-facing (not Unity's API): the serialized field ("OwnerType.field") holds a component of that type name, a subclass of the field's type.</summary>
+		public static void RegisterField(string ownerAndField, string componentTypeName)
+		{
+			Placeholders.s_FieldComponents[ownerAndField] = componentTypeName;
+		}
+
 		public static void RegisterPrefab(string name, string componentTypeName)
 		{
 			Placeholders.s_PrefabComponents[name] = componentTypeName;
+			s_Cache.Clear();
+		}
+
+		/// <summary>Host-facing (not Unity's API): the serialized array field "Type.field" holds that many wired elements in its prefab.</summary>
+		public static void RegisterArrayLength(string typeAndField, int length)
+		{
+			Placeholders.s_ArrayLengths[typeAndField] = length;
 			s_Cache.Clear();
 		}
 
