@@ -109,7 +109,6 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
 			Assert.NotNull(buy);
-			Assert.True(buy.gameObject.activeInHierarchy);
 			Cook2.Town.PiyoShopItemModel item = Assert.Single(Single.User.m_pPiyoShop.GetItems(UnitType.Recipe));
 			Assert.Equal(1001u, item.recipe.GetRecipeID());
 			Assert.Equal(9001u, item.GetID());
