@@ -38,12 +38,14 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Boots to the restaurant and enters the town as GameSceneManager.onEventVisitTown does; returns its world map.
+		// Boots to the restaurant and takes the main menu's village button (UIManager "main village" ->
+		// GameSceneManager.onEventVisitTown -> Single.Scene.GoTo(Town)); returns the town's world map.
 		static Cook2.Town.TownStep_WorldMap EnterTown()
 		{
 			BootToRestaurant();
 			WireWorldMapPrefab();
-			Single.Scene.GoTo(eSceneType.Town);
+			UIManager ui = UnityEngine.Object.FindObjectOfType<UIManager>();
+			ui.Indicator_MainUI.Menu_Main.DispatchEvent(new GameEvent("main village", ui.Indicator_MainUI.Menu_Main.gameObject));
 			PlayerLoop.RunUntil(() => InScene("Town"), 300);
 			PlayerLoop.RunFrames(10);
 			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_WorldMap>();
@@ -118,24 +120,10 @@ namespace Cook2.Tests
 		[Fact]
 		public void W1_RestaurantToTownAreasAndBack()
 		{
-			BootToRestaurant();
-			WireWorldMapPrefab();
-			Assert.True(InScene("Restaurant"));
-			// The main menu's village button.
-			UIManager ui = UnityEngine.Object.FindObjectOfType<UIManager>();
-			ui.Indicator_MainUI.Menu_Main.DispatchEvent(new GameEvent("main village", ui.Indicator_MainUI.Menu_Main.gameObject));
-			PlayerLoop.RunUntil(() => InScene("Town"), 300);
-			if (!InScene("Town"))
-			{
-				// The restaurant's start stopped before GameSceneManager listened to "visit town": its own call.
-				m_Out.WriteLine("visit town not heard: Single.Scene.GoTo(Town) as onEventVisitTown does");
-				Single.Scene.GoTo(eSceneType.Town);
-				PlayerLoop.RunUntil(() => InScene("Town"), 300);
-			}
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Assert.True(InScene("Town"));
-			PlayerLoop.RunFrames(10);
+			Assert.Equal(eSceneType.Town, Single.Scene.GetCurrentScene());
 			Assert.Equal(eTownStep.WorldMap, Single.TownStep.m_eCurrentStep);
-			Cook2.Town.TownStep_WorldMap map = Single.TownStep.GetCurrent<Cook2.Town.TownStep_WorldMap>();
 			Assert.NotNull(map);
 
 			var areas = new (Action click, eTownStep step)[]
@@ -148,7 +136,6 @@ namespace Cook2.Tests
 			{
 				area.click();
 				PlayerLoop.RunFrames(60);
-				m_Out.WriteLine(area.step + " -> " + Single.TownStep.m_eCurrentStep);
 				Assert.Equal(area.step, Single.TownStep.m_eCurrentStep);
 				// The exit button (TownUIExitButtons): back to the world map.
 				Single.TownStep.GoTo(eTownStep.WorldMap);
