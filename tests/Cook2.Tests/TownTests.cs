@@ -38,27 +38,92 @@ namespace Cook2.Tests
 			}
 		}
 
-		[Fact]
-		public void W1_RestaurantToTownAreasAndBack()
+		// Boots to the restaurant and takes the main menu's village button (UIManager "main village" ->
+		// GameSceneManager.onEventVisitTown -> Single.Scene.GoTo(Town)); returns the town's world map.
+		static Cook2.Town.TownStep_WorldMap EnterTown()
 		{
 			BootToRestaurant();
 			WireWorldMapPrefab();
-			Assert.True(InScene("Restaurant"));
-			// The main menu's village button.
 			UIManager ui = UnityEngine.Object.FindObjectOfType<UIManager>();
 			ui.Indicator_MainUI.Menu_Main.DispatchEvent(new GameEvent("main village", ui.Indicator_MainUI.Menu_Main.gameObject));
 			PlayerLoop.RunUntil(() => InScene("Town"), 300);
-			if (!InScene("Town"))
-			{
-				// The restaurant's start stopped before GameSceneManager listened to "visit town": its own call.
-				m_Out.WriteLine("visit town not heard: Single.Scene.GoTo(Town) as onEventVisitTown does");
-				Single.Scene.GoTo(eSceneType.Town);
-				PlayerLoop.RunUntil(() => InScene("Town"), 300);
-			}
-			Assert.True(InScene("Town"));
 			PlayerLoop.RunFrames(10);
+			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_WorldMap>();
+		}
+
+		[Fact]
+		public void W4_StorageExpandsForARuby_AndWithoutRubyOnlyAsksToShop()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			map.OnClick_Storage();
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(eTownStep.StoreHouse, Single.TownStep.m_eCurrentStep);
+			Cook2.Town.StorageView_MaterialWindow storage = Single.UIPanel.Get<Cook2.Town.StorageView_MaterialWindow>();
+			Assert.NotNull(storage);
+
+			// No ruby: the yes/no window asks to go to the shop, nothing is sent.
+			Single.User.Ruby = 0;
+			storage.buttonCapacityPlus.onClick.Invoke(storage.buttonCapacityPlus);
+			PlayerLoop.RunFrames(10);
+			Assert.True(Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>() != null && Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().gameObject.activeInHierarchy);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetMaxMaterialInventoryUpgrade>());
+
+			// A ruby: the buy window, then the server's new capacity.
+			Single.User.Ruby = 3;
+			int before = Single.User.m_pStorage.capacity;
+			Host.Server.Queue("SetMaxMaterialInventoryUpgrade", new GameProtocol.Res_SetMaxMaterialInventoryUpgrade { RefreshMaxMaterialInventorySlot = before + 10, TotalGoods = new GameProtocol.NTotalGoods() });
+			storage.buttonCapacityPlus.onClick.Invoke(storage.buttonCapacityPlus);
+			PlayerLoop.RunFrames(10);
+			Cook2.Town.CommonView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunUntil(() => Single.User.m_pStorage.capacity != before, 300);
+			Assert.NotNull(Host.Server.LastRequest<GameProtocol.Req_SetMaxMaterialInventoryUpgrade>());
+			Assert.Equal(before + 10, Single.User.m_pStorage.capacity);
+			Host.Stop();
+		}
+
+		static void Tap(Component target)
+		{
+			target.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+		}
+
+		// The shipped shop table is empty: the test puts one Piyopi-shop recipe row on it (the table's own XML loader).
+		static void AddPiyopiRecipeRow(uint shopId, uint recipeId, int price)
+		{
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(string.Format("<Row ProductID=\"{0}\" StartDate=\"2000-01-01\" EndDate=\"2100-01-01\" Active=\"1\" Market=\"{1}\" MenuTab=\"{2}\" Order=\"1\" Day=\"{3}\" Unit_Type=\"{4}\" Unit_ID=\"{5}\" Unit_Count=\"1\" Unit_Bonus=\"0\" MoneyType=\"{6}\" Price=\"{7}\" Discount=\"0\" ChargeCode=\"\" RestrictionCount=\"0\" Tag=\"0\" StringID_Name=\"0\" StringID_Description=\"0\" IconFile=\"\" />",
+				shopId, (int)MarketType.All, (int)CShopMenuTabType.Piyopi_Recipe, (int)eDay.All, (int)UnitType.Recipe, recipeId, (int)CGoodsType.PekoriMedal, price));
+			Single.Table.GetTable("XMLShopInfoDB").LoadXMLTable(doc.DocumentElement);
+			Single.User.m_pPiyoShop.Initialize();
+		}
+
+		[Fact]
+		public void W5_PiyoShopOpensItsBuyWindowWithTheTablesRecipe()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			AddPiyopiRecipeRow(9001, 1001, 10);
+			map.OnClick_Shop();
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(eTownStep.PiyopiShop, Single.TownStep.m_eCurrentStep);
+			Cook2.Town.PiyoShopView_MainWindow shop = Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>();
+			Assert.NotNull(shop);
+			Tap(shop.buyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
+			Assert.NotNull(buy);
+			Cook2.Town.PiyoShopItemModel item = Assert.Single(Single.User.m_pPiyoShop.GetItems(UnitType.Recipe));
+			Assert.Equal(1001u, item.recipe.GetRecipeID());
+			Assert.Equal(9001u, item.GetID());
+			Host.Stop();
+		}
+
+		[Fact]
+		public void W1_RestaurantToTownAreasAndBack()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Assert.True(InScene("Town"));
+			Assert.Equal(eSceneType.Town, Single.Scene.GetCurrentScene());
 			Assert.Equal(eTownStep.WorldMap, Single.TownStep.m_eCurrentStep);
-			Cook2.Town.TownStep_WorldMap map = Single.TownStep.GetCurrent<Cook2.Town.TownStep_WorldMap>();
 			Assert.NotNull(map);
 
 			var areas = new (Action click, eTownStep step)[]
@@ -71,7 +136,6 @@ namespace Cook2.Tests
 			{
 				area.click();
 				PlayerLoop.RunFrames(60);
-				m_Out.WriteLine(area.step + " -> " + Single.TownStep.m_eCurrentStep);
 				Assert.Equal(area.step, Single.TownStep.m_eCurrentStep);
 				// The exit button (TownUIExitButtons): back to the world map.
 				Single.TownStep.GoTo(eTownStep.WorldMap);
