@@ -10,10 +10,11 @@ using Object = UnityEngine.Object;
 namespace Cook2.Tests
 {
 	// Job G1: the gacha panel opened from the restaurant's main menu, as the player taps it.
+	[Collection("Host")]
 	public class GachaTests
 	{
 		// The game booted as the host boots it, the start button pressed, run until the restaurant has loaded.
-		static void BootToRestaurant()
+		internal static void BootToRestaurant()
 		{
 			Host.Start();
 			Host.Server.Queue("Login", Host.ReturningPlayerLogin());

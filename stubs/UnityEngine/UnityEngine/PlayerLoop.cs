@@ -58,8 +58,10 @@ namespace UnityEngine
 		/// <summary>A fresh world: every object destroyed (OnDisable/OnDestroy run), scenes, coroutines, invokes, time and quit state cleared. Scene builders stay registered.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in GameObject.AllSceneObjects())
-				if (!go.m_Destroyed && go.m_Transform.m_Parent == null) go.DestroyNow();
+			// An OnDestroy may make objects (a manager reached through its lazy Instance): those go too.
+			for (int pass = 0; pass < 8 && GameObject.AllSceneObjects().Count > 0; pass++)
+				foreach (GameObject go in GameObject.AllSceneObjects())
+					if (!go.m_Destroyed && go.m_Transform.m_Parent == null) go.DestroyNow();
 			s_Behaviours.Clear();
 			s_DestroyQueue.Clear();
 			s_DeferStack.Clear();
