@@ -49,6 +49,8 @@ namespace UnityHost
 		{
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
+			{ "GachaPanel.m_SpineUIGachaList", 14 },
+			{ "GachaScrollRect.List_GachaContents", 10 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
