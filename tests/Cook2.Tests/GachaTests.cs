@@ -1,7 +1,6 @@
 using System;
 using GameProtocol;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityHost;
 using Xunit;
@@ -25,21 +24,13 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 		}
 
-		// The player taps a button (pointer down then up).
-		static void Tap(BaseUIButton button)
-		{
-			PointerEventData data = new PointerEventData(EventSystem.current);
-			button.OnPointerDown(data);
-			button.OnPointerUp(data);
-		}
-
 		[Fact]
 		public void MainMenuGachaOpensThePanelAndAsksForTheList()
 		{
 			BootToRestaurant();
 			try
 			{
-				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = 1, TenAbleType = 1 } } });
+				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
 				// UIManager's "main menu gacha" handler (the restaurant's start does not reach UIManager.Initialize yet).
 				Single.UIPanel.OpenPanel<GachaPanel>();
 				PlayerLoop.RunFrames(60);
@@ -47,6 +38,7 @@ namespace Cook2.Tests
 				Assert.NotNull(panel);
 				Assert.True(panel.gameObject.activeInHierarchy);
 				Assert.NotNull(Host.Server.LastRequest<Req_GetGacha2List>());
+				Assert.Equal(2u, panel.GetSelectedItemInfo().EggID);
 			}
 			finally
 			{

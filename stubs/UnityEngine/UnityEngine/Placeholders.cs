@@ -186,6 +186,9 @@ namespace UnityEngine
 				// a button or toggle made in the editor carries an Image, its target graphic
 				if (made is UI.Selectable sel && sel.targetGraphic == null && ch.GetComponent(typeof(UI.Graphic)) == null)
 					sel.targetGraphic = (UI.Graphic)AddFilled(ch, typeof(UI.Image), depth + 1);
+				// a scroll view made in the editor carries its content, a child RectTransform
+				if (made is UI.ScrollRect scroll && scroll.content == null)
+					scroll.content = (RectTransform)Child(ch, "Content").transform;
 				return made;
 			}
 			if (typeof(Object).IsAssignableFrom(ft)) return Asset(ft, name);
