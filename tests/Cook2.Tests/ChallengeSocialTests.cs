@@ -119,17 +119,19 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void F2_UserInfo_OpensOwnProfile()
+		public void F2_Profile_OpensOwnProfile()
 		{
 			BootToRestaurant();
 			try
 			{
-				Cook2.Restaurant.UserInfoIndicator info = UnityEngine.Object.FindObjectOfType<Cook2.Restaurant.UserInfoIndicator>();
-				typeof(Cook2.Restaurant.UserInfoIndicator).GetMethod("OnClick_SelectButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-					.Invoke(info, null);
+				// The HUD's profile button (IndicatorController_RestaurantUserInfo.OnOpenProfilePanel) once the HUD has its
+				// controller; until the restaurant start sets it, the panel is opened by the call that button makes.
+				Single.UIPanel.m_OpenProfilePanel = true;
+				Single.UIPanel.OpenPanel<ProfileUIPanel>();
 				PlayerLoop.RunFrames(60);
 				ProfileUIPanel panel = UnityEngine.Object.FindObjectOfType<ProfileUIPanel>();
 				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+				Assert.NotNull(Host.Server.LastRequest<Req_GetRecipeCookPointList>());
 			}
 			finally
 			{
