@@ -49,6 +49,7 @@ namespace UnityHost
 		{
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
+			{ "ChallengeScrollRect.List_ChallengeContents", 4 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

@@ -142,7 +142,8 @@ namespace UnityEngine
 			if (target is Component && target.GetType().Assembly == typeof(Object).Assembly && !(target is MonoBehaviour)) return;
 			foreach (FieldInfo f in SerializedFields(target.GetType()))
 			{
-				if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+				// A Unity UI component's own rect references (a ScrollRect's content and viewport) are wired in a prefab too.
+				if (f.DeclaringType.Assembly == typeof(Object).Assembly && !typeof(Transform).IsAssignableFrom(f.FieldType)) continue;
 				object cur = f.GetValue(target);
 				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
 				Type ft = f.FieldType;
