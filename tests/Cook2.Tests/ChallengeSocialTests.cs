@@ -178,5 +178,45 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		[Fact]
+		public void C1_StartChallenge_NeedsTheCoinPrice()
+		{
+			BootToRestaurant();
+			try
+			{
+				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
+				MainMenu("main menu challenge");
+				PlayerLoop.RunFrames(60);
+				ChallengePanel panel = UnityEngine.Object.FindObjectOfType<ChallengePanel>();
+				CUserChallengeInfo info = new CUserChallengeInfo();
+				info.State = ChallengeState.Waiting;
+				info.Type = ChallengeType.Basic;
+				info.MoneyType = CGoodsType.Coin;
+				info.Price = (int)Single.User.Coin + 100;
+				info.ChallengeUniqueID = 5;
+				panel.SetChallengeInfo(info);
+				// The player confirms the start on the challenge warning panel.
+				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
+				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(panel, new object[] { new BaseEvent("confirm") });
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(WarningMessageText.LackOfCoin, Single.UIRestaurant.m_WarningMessage);
+				Assert.Null(Host.Server.LastRequest<Req_StartChallenge>());
+
+				// With the price in hand the start goes to the server.
+				info.Price = 0;
+				panel.SetChallengeInfo(info);
+				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
+				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(panel, new object[] { new BaseEvent("confirm") });
+				PlayerLoop.RunFrames(30);
+				Assert.NotNull(Host.Server.LastRequest<Req_StartChallenge>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
