@@ -42,6 +42,7 @@ namespace UnityHost
 			{ "SpineCharacterObject", "CharacterObject" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
 			{ "Panel_GachaWarning", "GachaWarningPanel" },
+			{ "Panel_FriendWarning", "FriendWarningPanel" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -50,6 +51,7 @@ namespace UnityHost
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
 			{ "ChallengeScrollRect.List_ChallengeContents", 4 },
+			{ "ToggleButtonGroup.ToggleButtonList", 4 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

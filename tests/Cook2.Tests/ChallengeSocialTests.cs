@@ -100,17 +100,25 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void F1_FriendPanel_AsksForTheFriendList()
+		public void F1_FriendPanel_ListsFriends()
 		{
 			BootToRestaurant();
 			try
 			{
+				Res_GetSocialList friends = new Res_GetSocialList { SocialType = (int)SocialType.Friend, FriendToDelete = "" };
+				foreach (string name in new[] { "Piyo", "Mimi", "Koko" })
+				{
+					friends.SocialList.Add(new NSocialInfo { UserId = 10 + friends.SocialList.Count, UserName = name, Level = 5, SocialState = (int)SocialState.Accept,
+						SocialType = (int)SocialType.Friend, RegistTime = "2026-12-01 10:00:00", UserComment = "" });
+				}
+				Host.Server.Queue("GetSocialList", friends);
 				MainMenu("main friend");
 				PlayerLoop.RunFrames(60);
 				FriendPanel panel = UnityEngine.Object.FindObjectOfType<FriendPanel>();
 				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
 				Req_GetSocialList req = Host.Server.LastRequest<Req_GetSocialList>();
 				Assert.Equal((int)SocialType.Friend, req.SocialType);
+				Assert.Equal(3, Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).FindAll(f => f.Name == "Piyo" || f.Name == "Mimi" || f.Name == "Koko").Count);
 			}
 			finally
 			{
