@@ -24,7 +24,7 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "GameSceneManager" } },
+			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
 			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
@@ -40,9 +40,25 @@ namespace UnityHost
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
-			{ "TownStep_StoreHouse", "TownStep_Storage" },
-			{ "Panel_GachaWarning", "GachaWarningPanel" },
+			{ "Panel_SortChefCategory", "ChefSortCategoryPanel" },
+			{ "Panel_CollectionReward", "CollectionRewardPanel" },
+			{ "FriendPanel_detail", "FriendDetailPanel" },
+			{ "Panel_FriendReward", "FriendRewardPanel" },
 			{ "Panel_FriendWarning", "FriendWarningPanel" },
+			{ "Panel_GachaOmakeTen", "GachaGetOmakePanel" },
+			{ "Panel_GachaOmakeOne", "GachaGetOneOmakePanel" },
+			{ "Panel_GachaOne", "GachaRecipeGetOnePanel" },
+			{ "Panel_GachaOne_Ten", "GachaRecipeGetOnePanel" },
+			{ "Panel_GachaPecoriOne", "GachaRecipeGetPecoriPanel" },
+			{ "Panel_GachaPecoriTen", "GachaRecipeGetPecoriPanel" },
+			{ "Panel_GachaTen", "GachaRecipeGetTenPanel" },
+			{ "Panel_GachaWarning", "GachaWarningPanel" },
+			{ "Panel_LayoutItemDescription", "ItemDescriptionPanel" },
+			{ "Panel_LayoutSearch", "LayoutSearch" },
+			{ "Panel_LayoutSearchUnder", "LayoutSearch" },
+			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
+			{ "Panel_LayoutTheme", "ThemePanel" },
+			{ "TownStep_StoreHouse", "TownStep_Storage" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -103,6 +119,7 @@ namespace UnityHost
 					Resources.RegisterField("Tutorial_" + layer.Key + "." + field, "SpineObject");
 				}
 			}
+			FillHUDPrefab();
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -122,6 +139,14 @@ namespace UnityHost
 		// The persistent calls the editor would have saved on the scene's objects (a button's OnClick target).
 		static void Wire(string scene)
 		{
+			if (scene == "Restaurant")
+			{
+				LayerManager layers = Object.FindObjectOfType<LayerManager>();
+				if (layers != null)
+				{
+					layers.LayerList = Layers(layers.transform, RestaurantLayers);
+				}
+			}
 			if (scene == "Login")
 			{
 				TitlePanel title = Title;
@@ -140,6 +165,56 @@ namespace UnityHost
 					if (i < 6 + 6)
 						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
+			}
+		}
+
+		// The restaurant's layers under its LayerManager, one per LayerCategory from Sky (1) to Wall (8) (Matt has no layer class of
+		// its own); the floor and wall layers hold their pooled tiles as children, as the scene has them.
+		static readonly string[] RestaurantLayers = { "SkyLayer", "IslandLayer", "DecoLayer", "FloorLayer", "GridLayer", "InteriorLayer", "EnvironmentLayer", "WallLayer" };
+		public static int FloorTiles = 400, WallTiles = 40;
+
+		static LayerManager.Layer[] Layers(Transform parent, string[] types)
+		{
+			LayerManager.Layer[] list = new LayerManager.Layer[types.Length];
+			for (int i = 0; i < types.Length; i++)
+			{
+				GameObject go = PlayerLoop.Spawn(types[i]);
+				go.transform.SetParent(parent, false);
+				int tiles = types[i] == "FloorLayer" ? FloorTiles : types[i] == "WallLayer" ? WallTiles : 0;
+				for (int t = 0; t < tiles; t++)
+				{
+					PlayerLoop.Spawn(types[i] == "FloorLayer" ? "TileObject" : "WallObject").transform.SetParent(go.transform, false);
+				}
+				list[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = go.GetComponent<BaseLayer>() };
+			}
+			return list;
+		}
+
+		static T Child<T>(Transform parent, string name) where T : Component
+		{
+			T c = PlayerLoop.Spawn<T>(name);
+			c.transform.SetParent(parent, false);
+			return c;
+		}
+
+		// The HUD prefab's goods indicators hold one icon per goods type, their two backgrounds and a value text reading "0".
+		static void FillHUDPrefab()
+		{
+			HUDView hud = Resources.Load<GameObject>("HUDView").GetComponent<HUDView>();
+			foreach (IndicatorView_Goods goods in new[] { hud.m_GoodsView, hud.m_RubyView })
+			{
+				if (goods == null)
+				{
+					continue;
+				}
+				goods.m_ValueText.text = "0";
+				int types = Enum.GetValues(typeof(IndicatorView_Goods.TYPE)).Length;
+				goods.m_GoodsSprites = new UnityEngine.UI.Image[types];
+				for (int i = 0; i < types; i++)
+				{
+					goods.m_GoodsSprites[i] = Child<UnityEngine.UI.Image>(goods.transform, "Goods" + i);
+				}
+				goods.m_BackgroundSprite = new[] { Resources.Load<Sprite>("Background0"), Resources.Load<Sprite>("Background1") };
 			}
 		}
 
