@@ -68,6 +68,8 @@ namespace UnityHost
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
 			{ "GachaPanel.m_SpineUIGachaList", 14 },
 			{ "GachaScrollRect.List_GachaContents", 10 },
+			{ "ChallengeScrollRect.List_ChallengeContents", 4 },
+			{ "ToggleButtonGroup.ToggleButtonList", 4 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

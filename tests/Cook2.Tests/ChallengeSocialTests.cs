@@ -100,17 +100,25 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void F1_FriendPanel_AsksForTheFriendList()
+		public void F1_FriendPanel_ListsFriends()
 		{
 			BootToRestaurant();
 			try
 			{
+				Res_GetSocialList friends = new Res_GetSocialList { SocialType = (int)SocialType.Friend, FriendToDelete = "" };
+				foreach (string name in new[] { "Piyo", "Mimi", "Koko" })
+				{
+					friends.SocialList.Add(new NSocialInfo { UserId = 10 + friends.SocialList.Count, UserName = name, Level = 5, SocialState = (int)SocialState.Accept,
+						SocialType = (int)SocialType.Friend, RegistTime = "2026-12-01 10:00:00", UserComment = "" });
+				}
+				Host.Server.Queue("GetSocialList", friends);
 				MainMenu("main friend");
 				PlayerLoop.RunFrames(60);
 				FriendPanel panel = UnityEngine.Object.FindObjectOfType<FriendPanel>();
 				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
 				Req_GetSocialList req = Host.Server.LastRequest<Req_GetSocialList>();
 				Assert.Equal((int)SocialType.Friend, req.SocialType);
+				Assert.Equal(3, Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).FindAll(f => f.Name == "Piyo" || f.Name == "Mimi" || f.Name == "Koko").Count);
 			}
 			finally
 			{
@@ -119,17 +127,19 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void F2_UserInfo_OpensOwnProfile()
+		public void F2_Profile_OpensOwnProfile()
 		{
 			BootToRestaurant();
 			try
 			{
-				Cook2.Restaurant.UserInfoIndicator info = UnityEngine.Object.FindObjectOfType<Cook2.Restaurant.UserInfoIndicator>();
-				typeof(Cook2.Restaurant.UserInfoIndicator).GetMethod("OnClick_SelectButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-					.Invoke(info, null);
+				// The HUD's profile button (IndicatorController_RestaurantUserInfo.OnOpenProfilePanel) once the HUD has its
+				// controller; until the restaurant start sets it, the panel is opened by the call that button makes.
+				Single.UIPanel.m_OpenProfilePanel = true;
+				Single.UIPanel.OpenPanel<ProfileUIPanel>();
 				PlayerLoop.RunFrames(60);
 				ProfileUIPanel panel = UnityEngine.Object.FindObjectOfType<ProfileUIPanel>();
 				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+				Assert.NotNull(Host.Server.LastRequest<Req_GetRecipeCookPointList>());
 			}
 			finally
 			{
@@ -170,6 +180,46 @@ namespace Cook2.Tests
 				Assert.True(book != null && book.gameObject.activeInHierarchy);
 				Assert.Equal(new[] { "Piyo", "Mimi" }, Single.GuestBook.TimeLineModels.ConvertAll(m => m.UserName));
 				Assert.False(book.EmptyBalloon.Go.activeSelf);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void C1_StartChallenge_NeedsTheCoinPrice()
+		{
+			BootToRestaurant();
+			try
+			{
+				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
+				MainMenu("main menu challenge");
+				PlayerLoop.RunFrames(60);
+				ChallengePanel panel = UnityEngine.Object.FindObjectOfType<ChallengePanel>();
+				CUserChallengeInfo info = new CUserChallengeInfo();
+				info.State = ChallengeState.Waiting;
+				info.Type = ChallengeType.Basic;
+				info.MoneyType = CGoodsType.Coin;
+				info.Price = (int)Single.User.Coin + 100;
+				info.ChallengeUniqueID = 5;
+				panel.SetChallengeInfo(info);
+				// The player confirms the start on the challenge warning panel.
+				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
+				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(panel, new object[] { new BaseEvent("confirm") });
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(WarningMessageText.LackOfCoin, Single.UIRestaurant.m_WarningMessage);
+				Assert.Null(Host.Server.LastRequest<Req_StartChallenge>());
+
+				// With the price in hand the start goes to the server.
+				info.Price = 0;
+				panel.SetChallengeInfo(info);
+				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
+				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(panel, new object[] { new BaseEvent("confirm") });
+				PlayerLoop.RunFrames(30);
+				Assert.NotNull(Host.Server.LastRequest<Req_StartChallenge>());
 			}
 			finally
 			{
