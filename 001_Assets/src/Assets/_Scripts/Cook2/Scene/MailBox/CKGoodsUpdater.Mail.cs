@@ -15,35 +15,9 @@ public partial class CKGoodsUpdater
 		if (null == pReward)
 			return;
 
-		for (int i = 0; i < pReward.TotalGoodsList.Count; ++i)
-		{
-			TotalGoods(pReward.TotalGoodsList[i]);
-		}
-
-		if (0 < pReward.TotalPlayerExp)
-		{
-			Single.User.RestaurantExp = (int)pReward.TotalPlayerExp;
-		}
-
-		if (0 < pReward.PremiumEndTimeTicks)
-		{
-			long lRemain = pReward.PremiumEndTimeTicks - ServerTime.Now.Ticks;
-			if (0 < lRemain)
-				Single.User.SetPremiumRemainTimeTicks(lRemain);
-		}
-
-		for (int i = 0; i < pReward.NewWaiterList.Count; ++i)
-		{
-			if (null != pReward.NewWaiterList[i] && 0 < pReward.NewWaiterList[i].CharacterUniqueId)
-				Single.User.AddWaiterInfo(pReward.NewWaiterList[i]);
-		}
-
-		for (int i = 0; i < pReward.NewCobjectList.Count; ++i)
-		{
-			NCobjectInfo pCobject = pReward.NewCobjectList[i];
-			if (null != pCobject && 0 < pCobject.CobjectUniqueId)
-				Single.User.AddObjectInventoryInfo(pCobject.CobjectUniqueId, pCobject.CobjectId);
-		}
+		// 재화, 경험치, 프리미엄, 아이템, 오브젝트, 재료, 도구, 셰프, 종업원 (보상 목록 반영과 같다)
+		UpdateReward(pReward.TotalGoodsList, (long)pReward.TotalPlayerExp, pReward.PremiumEndTimeTicks, pReward.NewItemList, pReward.NewCobjectList,
+			null, pReward.NewMaterialList, pReward.NewToolList, pReward.NewChefList, pReward.NewWaiterList);
 	}
 
 	/// <summary>
