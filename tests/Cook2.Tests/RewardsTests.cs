@@ -102,5 +102,68 @@ namespace Cook2.Tests
 			Assert.Empty(Single.User.GeneralMailContainer);
 			Assert.True(Single.UIPanel.IsPopupOpened<CommonView_RewardWindow>());
 		}
+
+		// The player taps one of the panel's buttons.
+		static void Tap(BaseUIButton button)
+		{
+			UnityEngine.EventSystems.PointerEventData touch = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(touch);
+			button.OnPointerUp(touch);
+			PlayerLoop.RunFrames(30);
+		}
+
+		// M1: receive all: the player confirms, every mail's reward reaches the user's data and the all-receive window shows.
+		[Fact]
+		public void ReceiveAllGivesEveryRewardAndShowsTheAllReceiveWindow()
+		{
+			Assert.True(BootToRestaurant());
+			Res_GetMailboxList mails = new Res_GetMailboxList();
+			mails.MailList.Add(ChefMail(31));
+			mails.MailList.Add(ChefMail(32));
+			MailBoxPanel panel = OpenMailBox(mails);
+
+			Res_SetMailOpenAll all = new Res_SetMailOpenAll();
+			all.DeleteUniqueList.AddRange(new ulong[] { 31, 32 });
+			all.NewChefList.Add(new NChefInfo { CharacterUniqueId = 9101, CharacterId = 10010, ChefLevel = 1 });
+			all.NewChefList.Add(new NChefInfo { CharacterUniqueId = 9102, CharacterId = 10010, ChefLevel = 1 });
+			all.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = Single.User.Ruby + 20 });
+			Host.Server.Queue("SetMailOpenAll", all);
+			int rubies = Single.User.Ruby;
+			Tap(panel.ReceiveAllButton);
+			Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+			PlayerLoop.RunFrames(60);
+
+			Req_SetMailOpenAll sent = Host.Server.LastRequest<Req_SetMailOpenAll>();
+			Assert.Equal(2, sent.SelectedCount);
+			Assert.Equal(32ul, sent.LastMailUniqueId);
+			Assert.True(Single.User.HasCharacterInfoByUniqueID(9101) && Single.User.HasCharacterInfoByUniqueID(9102));
+			Assert.Equal(rubies + 20, Single.User.Ruby);
+			Assert.Empty(Single.User.GeneralMailContainer);
+			Assert.True(Single.UIPanel.IsPopupOpened<AllReceivePanel>());
+		}
+
+		// M1: delete read mail: only the opened mails are sent for deletion and leave the box; with none read, nothing is sent.
+		[Fact]
+		public void DeleteReadMailRemovesOnlyTheOpenedMails()
+		{
+			Assert.True(BootToRestaurant());
+			Res_GetMailboxList mails = new Res_GetMailboxList();
+			mails.MailList.Add(new NReceiveMail { MailUniqueId = 41, ExpireTimeTicks = DateTime.UtcNow.AddDays(7).Ticks, IsOpen = true });
+			mails.MailList.Add(ChefMail(42));
+			MailBoxPanel panel = OpenMailBox(mails);
+
+			Res_SetMailDeleteAll deleted = new Res_SetMailDeleteAll();
+			deleted.DeleteUniqueList.Add(41);
+			Host.Server.Queue("SetMailDeleteAll", deleted);
+			Tap(panel.DeleteReadMailButton);
+			PlayerLoop.RunFrames(30);
+
+			Assert.Equal(new ulong[] { 41 }, Host.Server.LastRequest<Req_SetMailDeleteAll>().SelectedUniqueIdList);
+			Assert.Equal(new ulong[] { 42 }, Single.User.GeneralMailContainer.Keys);
+
+			int sent = Host.Server.Requests.Count;
+			Tap(panel.DeleteReadMailButton);
+			Assert.Equal(sent, Host.Server.Requests.Count);
+		}
 	}
 }
