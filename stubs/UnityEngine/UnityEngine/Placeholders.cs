@@ -51,12 +51,24 @@ namespace UnityEngine
 
 		// "Type.field" -> how many elements that serialized array holds in its prefab (said by the host; unsaid arrays are empty).
 		internal static readonly Dictionary<string, int> s_ArrayLengths = new Dictionary<string, int>();
+		// "OwnerType.field" -> the type name of the component the editor wired there, where it is a subclass of the field's type (said by the host).
+		internal static readonly Dictionary<string, string> s_FieldComponents = new Dictionary<string, string>();
 
 		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it (or registered for it).
 		internal static GameObject Prefab(string name, Type component)
 		{
 			GameObject go = new GameObject(name, true, true);
-			Type t = component ?? ComponentTypeByName(s_PrefabComponents.TryGetValue(name, out string registered) ? registered : name);
+			if (component == null && s_PrefabComponents.TryGetValue(name, out string registered))
+			{
+				// several components, comma-separated (e.g. a canvas prefab: its script and its Canvas)
+				foreach (string part in registered.Split(','))
+				{
+					Type r = ComponentTypeByName(part.Trim());
+					if (r != null) AddFilled(go, r, 0);
+				}
+				return go;
+			}
+			Type t = component ?? ComponentTypeByName(name);
 			if (t != null) AddFilled(go, t, 0);
 			return go;
 		}
@@ -133,9 +145,15 @@ namespace UnityEngine
 				if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
 				object cur = f.GetValue(target);
 				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
-				object v = f.FieldType.IsArray && s_ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int length)
-					? MakeArray(f.FieldType.GetElementType(), f.Name, length, owner, depth)
-					: MakeValue(f.FieldType, f.Name, owner, depth);
+				Type ft = f.FieldType;
+				if (s_FieldComponents.TryGetValue(target.GetType().Name + "." + f.Name, out string wired))
+				{
+					Type w = ComponentTypeByName(wired);
+					if (w != null && ft.IsAssignableFrom(w)) ft = w;
+				}
+				object v = ft.IsArray && s_ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int length)
+					? MakeArray(ft.GetElementType(), f.Name, length, owner, depth)
+					: MakeValue(ft, f.Name, owner, depth);
 				if (v != null) f.SetValue(target, v);
 			}
 		}
