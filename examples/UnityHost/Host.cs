@@ -51,6 +51,13 @@ namespace UnityHost
 			{ "EnvironmentLayer", "EnvironmentObject" },
 		};
 
+		// Serialized arrays the code indexes by a constant: how many elements the editor gave them.
+		public static readonly Dictionary<string, int> Arrays = new Dictionary<string, int>
+		{
+			{ "IndicatorView_Goods.m_GoodsSprites", 4 },		// one per CKUserData.MoneyType
+			{ "IndicatorView_Goods.m_BackgroundSprite", 2 },	// IndicatorView_Goods.BACKGROUND
+		};
+
 		// The member id the device's sign-in service gives a new guest account.
 		public const long GuestMemberId = 100001;
 
@@ -86,6 +93,11 @@ namespace UnityHost
 					Resources.RegisterField(layer.Key + "." + field, "SpineObject");
 					Resources.RegisterField("Tutorial_" + layer.Key + "." + field, "SpineObject");
 				}
+			}
+
+			foreach (KeyValuePair<string, int> array in Arrays)
+			{
+				Resources.RegisterField(array.Key, array.Value.ToString());
 			}
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)

@@ -49,7 +49,8 @@ namespace UnityEngine
 		// Prefab name -> the type name of the component it carries, where the two differ (said by the host, as the asset database would).
 		internal static readonly Dictionary<string, string> s_PrefabComponents = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-		// "OwnerType.field" -> the type name of the component the editor wired there, where it is a subclass of the field's type (said by the host).
+		// "OwnerType.field" -> the type name of the component the editor wired there, where it is a subclass of the field's type,
+		// or for an array field the number of elements the editor gave it (said by the host).
 		internal static readonly Dictionary<string, string> s_FieldComponents = new Dictionary<string, string>();
 
 		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it (or registered for it).
@@ -141,8 +142,17 @@ namespace UnityEngine
 				object cur = f.GetValue(target);
 				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
 				Type ft = f.FieldType;
-				if (s_FieldComponents.TryGetValue(target.GetType().Name + "." + f.Name, out string wired))
+				if (s_FieldComponents.TryGetValue(f.DeclaringType.Name + "." + f.Name, out string wired))
 				{
+					int count;
+					if (ft.IsArray && int.TryParse(wired, out count))
+					{
+						// an array the editor filled with that many elements
+						Array a = Array.CreateInstance(ft.GetElementType(), count);
+						for (int i = 0; i < count; i++) a.SetValue(MakeValue(ft.GetElementType(), f.Name + i, owner, depth), i);
+						f.SetValue(target, a);
+						continue;
+					}
 					Type w = ComponentTypeByName(wired);
 					if (w != null && ft.IsAssignableFrom(w)) ft = w;
 				}
