@@ -56,6 +56,8 @@ namespace UnityHost
 		{
 			{ "IndicatorView_Goods.m_GoodsSprites", 4 },		// one per CKUserData.MoneyType
 			{ "IndicatorView_Goods.m_BackgroundSprite", 2 },	// IndicatorView_Goods.BACKGROUND
+			{ "UIActorManager.Actors", 8 },					// the tutorial dialogue's actors, one per ACTOR_TYPE
+			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
 		};
 
 		// The member id the device's sign-in service gives a new guest account.

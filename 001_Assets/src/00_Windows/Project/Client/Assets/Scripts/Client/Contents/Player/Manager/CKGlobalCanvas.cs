@@ -304,7 +304,8 @@ public class CKGlobalCanvas : DispatcherObject, IDismiss {
         {
             m_pCurtain.Dismiss();
             m_pNetLoading.SetLoadingDesc(false);
-            Single.UIRestaurant.SetFriendClickOk(true);
+            if (Single.UIRestaurant != null)		// only the restaurant scene has it (the tutorial and town raise the curtain too)
+                Single.UIRestaurant.SetFriendClickOk(true);
 
             if (Single.Scene.GetCurrentScene() == eSceneType.Restaurant)
                 Single.Input.enabled = true;

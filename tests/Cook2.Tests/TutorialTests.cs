@@ -1,0 +1,78 @@
+using System;
+using Cook2.Tutorial;
+using Cook2Network;
+using GameProtocol;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityHost;
+using Xunit;
+
+namespace Cook2.Tests
+{
+	// Job U1: a player whose data says the tutorial is due goes from the login into the tutorial, chapter by chapter.
+	public class TutorialTests
+	{
+		// Boots the game for a new player (terms agreed, no chapter done), presses start and runs into the first chapter.
+		static void BootNewPlayerIntoTutorial()
+		{
+			RES_LOGIN login = Host.ReturningPlayerLogin();
+			login.TutorialChapter = (int)TutorialChapter.None;
+			Host.Server.Queue("Login", login);
+			SceneManager.LoadScene("Intro");
+			PlayerLoop.RunUntil(Host.IsStartButtonShown, 3000);
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => CKSingleton<TutorialManager>.IsExists && Single.Tutorial.CurrentChapter != null, 3000);
+		}
+
+		// The player taps the dialogue until it closes.
+		static void ReadDialogue()
+		{
+			Tutorial_DialoguePanel dialogue = Single.UITutorial.Get<Tutorial_DialoguePanel>();
+			PlayerLoop.RunUntil(() => dialogue.gameObject.activeInHierarchy, 600);
+			for (int i = 0; i < 50 && dialogue.gameObject.activeInHierarchy; i++)
+			{
+				PlayerLoop.RunFrames(30);
+				dialogue.ScreenButton.onClick.Invoke();
+			}
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The player types a name in the name panel and confirms it.
+		static Tutorial_InputNamePanel EnterName(string name)
+		{
+			Tutorial_InputNamePanel panel = Single.UITutorial.Get<Tutorial_InputNamePanel>();
+			PlayerLoop.RunUntil(() => panel.gameObject.activeInHierarchy, 600);
+			PlayerLoop.RunFrames(40);
+			panel.Panel.InputField.text = name;
+			panel.Panel.InputField.onEndEdit.Invoke(name);
+			panel.Panel.ConfirmButton.m_button.onClick.Invoke();
+			return panel;
+		}
+
+		[Fact]
+		public void NewPlayerNamesTheRestaurantAndGoesOnToTheGacha()
+		{
+			Host.Start();
+			try
+			{
+				BootNewPlayerIntoTutorial();
+				Assert.Equal("Tutorial", SceneManager.GetActiveScene().name);
+				Assert.Equal(TutorialChapter.Input_Name, Single.User.m_eCurrentTutorialChapter);
+
+				ReadDialogue();
+				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = true });
+				EnterName("Piyo");
+				PlayerLoop.RunUntil(() => Single.Tutorial.History.Contains(TutorialChapter.Gacha), 900);
+
+				Assert.Equal("Piyo", Host.Server.LastRequest<Req_FilterPlayerName>().Name);
+				Assert.Equal("Piyo", Single.User.NickName);
+				Assert.Equal((int)TutorialChapter.Input_Name, Host.Server.LastRequest<Req_SaveTutorial>().Chapter);
+				Assert.Equal(TutorialChapter.Gacha, Single.User.m_eCurrentTutorialChapter);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+	}
+}
