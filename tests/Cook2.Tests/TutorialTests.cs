@@ -74,5 +74,32 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+	
+		[Fact]
+		public void RefusedNameIsNotSavedAndTheNameIsAskedAgain()
+		{
+			Host.Start();
+			try
+			{
+				BootNewPlayerIntoTutorial();
+				ReadDialogue();
+				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = false });
+				Tutorial_InputNamePanel panel = EnterName("Bad");
+				PlayerLoop.RunFrames(120);
+
+				Assert.False(panel.FilterSuccess);
+				Assert.Equal("Bad", Host.Server.LastRequest<Req_FilterPlayerName>().Name);
+				Assert.Null(Host.Server.LastRequest<Req_UpdatePlayerName>());
+				Assert.Null(Host.Server.LastRequest<Req_SaveTutorial>());
+				Assert.Equal(TutorialChapter.Input_Name, Single.User.m_eCurrentTutorialChapter);
+				// back through the dialogue (its second talk; the shipped dialogue table has no lines) to the name panel again
+				Assert.Equal(InputNameChapter.State.InputName, ((InputNameChapter)Single.Tutorial.CurrentChapter).stateMachine.current);
+				Assert.True(panel.gameObject.activeInHierarchy);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
