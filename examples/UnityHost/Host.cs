@@ -40,6 +40,28 @@ namespace UnityHost
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
+			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "Panel_GachaWarning", "GachaWarningPanel" },
+		};
+
+		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
+		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
+		{
+			{ "MainMenuLeftBottom.Image_MarkList", 4 },
+			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
+			{ "IndicatorView_Goods.m_GoodsSprites", 4 },		// one per CKUserData.MoneyType
+			{ "IndicatorView_Goods.m_BackgroundSprite", 2 },	// IndicatorView_Goods.BACKGROUND
+			{ "UIActorManager.Actors", 8 },					// the tutorial dialogue's actors, one per ACTOR_TYPE
+			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
+		};
+
+		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
+		// tutorial's Tutorial_ twins).
+		public static readonly Dictionary<string, string> SpineFields = new Dictionary<string, string>
+		{
+			{ "IslandLayer", "IslandObject UnderObject" },
+			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
+			{ "EnvironmentLayer", "EnvironmentObject" },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -87,6 +109,10 @@ namespace UnityHost
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
 			}
+			foreach (KeyValuePair<string, int> array in ArrayLengths)
+			{
+				Resources.RegisterArrayLength(array.Key, array.Value);
+			}
 
 			foreach (KeyValuePair<string, string> layer in SpineFields)
 			{
@@ -95,11 +121,6 @@ namespace UnityHost
 					Resources.RegisterField(layer.Key + "." + field, "SpineObject");
 					Resources.RegisterField("Tutorial_" + layer.Key + "." + field, "SpineObject");
 				}
-			}
-
-			foreach (KeyValuePair<string, int> array in Arrays)
-			{
-				Resources.RegisterField(array.Key, array.Value.ToString());
 			}
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)

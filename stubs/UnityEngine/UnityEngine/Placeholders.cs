@@ -49,8 +49,9 @@ namespace UnityEngine
 		// Prefab name -> the type name of the component it carries, where the two differ (said by the host, as the asset database would).
 		internal static readonly Dictionary<string, string> s_PrefabComponents = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-		// "OwnerType.field" -> the type name of the component the editor wired there, where it is a subclass of the field's type,
-		// or for an array field the number of elements the editor gave it (said by the host).
+		// "Type.field" -> how many elements that serialized array holds in its prefab (said by the host; unsaid arrays are empty).
+		internal static readonly Dictionary<string, int> s_ArrayLengths = new Dictionary<string, int>();
+		// "OwnerType.field" -> the type name of the component the editor wired there, where it is a subclass of the field's type (said by the host).
 		internal static readonly Dictionary<string, string> s_FieldComponents = new Dictionary<string, string>();
 
 		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it (or registered for it).
@@ -81,6 +82,9 @@ namespace UnityEngine
 			if (existing != null) return existing;
 			Component c = go.AddComponentRaw(t);
 			FillSerialized(c, go, depth);
+			// a button made in the editor carries an Image as its target graphic
+			if (c is UI.Button b && b.targetGraphic == null)
+				b.targetGraphic = (UI.Graphic)(go.GetComponent(typeof(UI.Graphic)) ?? AddFilled(go, typeof(UI.Image), depth));
 			return c;
 		}
 
@@ -142,23 +146,23 @@ namespace UnityEngine
 				object cur = f.GetValue(target);
 				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
 				Type ft = f.FieldType;
-				if (s_FieldComponents.TryGetValue(f.DeclaringType.Name + "." + f.Name, out string wired))
+				if (s_FieldComponents.TryGetValue(target.GetType().Name + "." + f.Name, out string wired))
 				{
-					int count;
-					if (ft.IsArray && int.TryParse(wired, out count))
-					{
-						// an array the editor filled with that many elements
-						Array a = Array.CreateInstance(ft.GetElementType(), count);
-						for (int i = 0; i < count; i++) a.SetValue(MakeValue(ft.GetElementType(), f.Name + i, owner, depth), i);
-						f.SetValue(target, a);
-						continue;
-					}
 					Type w = ComponentTypeByName(wired);
 					if (w != null && ft.IsAssignableFrom(w)) ft = w;
 				}
-				object v = MakeValue(ft, f.Name, owner, depth);
+				object v = ft.IsArray && s_ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int length)
+					? MakeArray(ft.GetElementType(), f.Name, length, owner, depth)
+					: MakeValue(ft, f.Name, owner, depth);
 				if (v != null) f.SetValue(target, v);
 			}
+		}
+
+		static Array MakeArray(Type et, string name, int length, GameObject owner, int depth)
+		{
+			Array a = Array.CreateInstance(et, length);
+			for (int i = 0; i < length; i++) a.SetValue(MakeValue(et, name + i, owner, depth), i);
+			return a;
 		}
 
 		static object MakeValue(Type ft, string name, GameObject owner, int depth)

@@ -1,0 +1,180 @@
+using System;
+using Cook2Network;
+using GameProtocol;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityHost;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Cook2.Tests
+{
+	// Jobs C1/C2 (challenge) and F1-F4 (social): the game booted as the host boots it, the player in the restaurant,
+	// each reached through the main menu's own events.
+	[Collection("Host")]
+	public class ChallengeSocialTests
+	{
+		readonly ITestOutputHelper m_Out;
+
+		public ChallengeSocialTests(ITestOutputHelper output)
+		{
+			m_Out = output;
+		}
+
+		// Boots from Intro to the restaurant as a returning player (the start button pressed when shown).
+		static void BootToRestaurant()
+		{
+			Host.Start();
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			SceneManager.LoadScene("Intro");
+			Assert.True(PlayerLoop.RunUntil(Host.IsStartButtonShown, 1500) < 1500, "start button never shown");
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => Single.GameScene != null && Single.UIRestaurant != null && Single.UIRestaurant.Indicator_MainUI != null
+				&& Host.Server.Requests.Exists(r => r.Protocol == "GetChargeTime"), 1500);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal("Restaurant", SceneManager.GetActiveScene().name);
+		}
+
+		static bool IsOpen<T>() where T : Component
+		{
+			T panel = UnityEngine.Object.FindObjectOfType<T>();
+			return panel != null && panel.gameObject.activeInHierarchy;
+		}
+
+		// The player taps a main-menu button: UIManager's own handler for that menu event.
+		static void MainMenu(string eventType)
+		{
+			typeof(UIManager).GetMethod("onEventMainUI", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(Single.UIRestaurant, new object[] { new BaseEvent(eventType) });
+		}
+
+		// The server's challenge-board state: 3 of 5 rewards left today, the periods running for another hour.
+		static Res_GetChallengeBoardInfo BoardInfo(int remained = 3)
+		{
+			long later = DateTime.UtcNow.AddHours(1).Ticks;
+			return new Res_GetChallengeBoardInfo { MaxRewardCount = 5, RemainedRewardCount = remained, RewardCountResetTicks = later,
+				ChallengeJoinCount = 2, JoinCountStartTicks = DateTime.UtcNow.Ticks, JoinCountEndTicks = later, DailyJoinCount = 1 };
+		}
+
+		[Fact]
+		public void C1_ChallengePanel_ListsChallengesAndRewardCount()
+		{
+			BootToRestaurant();
+			try
+			{
+				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
+				Host.Server.Queue("GetChallengeList", new Res_GetChallengeList());
+				MainMenu("main menu challenge");
+				PlayerLoop.RunFrames(60);
+				ChallengePanel panel = UnityEngine.Object.FindObjectOfType<ChallengePanel>();
+				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+				Assert.NotNull(Host.Server.LastRequest<Req_GetChallengeList>());
+				Assert.Equal("2 / 5", panel.rewardCount.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void C2_ChallengeBoard_ShowsRemainingRewards()
+		{
+			BootToRestaurant();
+			try
+			{
+				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo(4));
+				Host.Server.Queue("GetChallengeBoardList", new Res_GetChallengeBoardList());
+				MainMenu("main menu challengeboard");
+				PlayerLoop.RunFrames(60);
+				foreach (var r in Host.Server.Requests) m_Out.WriteLine(r.Protocol);
+				ChallengeBoardView_MainWindow board = UnityEngine.Object.FindObjectOfType<ChallengeBoardView_MainWindow>();
+				Assert.True(board != null && board.gameObject.activeInHierarchy);
+				Assert.Equal("1 / 5", board.todayRemainRewardCount.text);
+				Assert.Equal("2", board.participationCount.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void F1_FriendPanel_AsksForTheFriendList()
+		{
+			BootToRestaurant();
+			try
+			{
+				MainMenu("main friend");
+				PlayerLoop.RunFrames(60);
+				FriendPanel panel = UnityEngine.Object.FindObjectOfType<FriendPanel>();
+				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+				Req_GetSocialList req = Host.Server.LastRequest<Req_GetSocialList>();
+				Assert.Equal((int)SocialType.Friend, req.SocialType);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void F2_UserInfo_OpensOwnProfile()
+		{
+			BootToRestaurant();
+			try
+			{
+				Cook2.Restaurant.UserInfoIndicator info = UnityEngine.Object.FindObjectOfType<Cook2.Restaurant.UserInfoIndicator>();
+				typeof(Cook2.Restaurant.UserInfoIndicator).GetMethod("OnClick_SelectButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(info, null);
+				PlayerLoop.RunFrames(60);
+				ProfileUIPanel panel = UnityEngine.Object.FindObjectOfType<ProfileUIPanel>();
+				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void F3_EventButton_OpensRankingEvents()
+		{
+			BootToRestaurant();
+			try
+			{
+				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
+				PlayerLoop.RunFrames(60);
+				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
+				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		[Fact]
+		public void F4_GuestBook_ShowsTheTimeLine()
+		{
+			BootToRestaurant();
+			try
+			{
+				Res_GetTimeLineList list = new Res_GetTimeLineList();
+				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 7, UserName = "Piyo", Level = 12, TimeLineTypeId = 1, ActionDateTicks = DateTime.UtcNow.Ticks });
+				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 8, UserName = "Mimi", Level = 3, TimeLineTypeId = 2, ActionDateTicks = DateTime.UtcNow.Ticks });
+				Host.Server.Queue("GetTimeLineList", list);
+				MainMenu("main menu guestbook");
+				PlayerLoop.RunFrames(60);
+				GuestBookView_MainWindow book = UnityEngine.Object.FindObjectOfType<GuestBookView_MainWindow>();
+				Assert.True(book != null && book.gameObject.activeInHierarchy);
+				Assert.Equal(new[] { "Piyo", "Mimi" }, Single.GuestBook.TimeLineModels.ConvertAll(m => m.UserName));
+				Assert.False(book.EmptyBalloon.Go.activeSelf);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+	}
+}
