@@ -64,24 +64,6 @@ namespace UnityHost
 			{ "EnvironmentLayer", "EnvironmentObject" },
 		};
 
-		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
-		// tutorial's Tutorial_ twins).
-		public static readonly Dictionary<string, string> SpineFields = new Dictionary<string, string>
-		{
-			{ "IslandLayer", "IslandObject UnderObject" },
-			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
-			{ "EnvironmentLayer", "EnvironmentObject" },
-		};
-
-		// Serialized arrays the code indexes by a constant: how many elements the editor gave them.
-		public static readonly Dictionary<string, int> Arrays = new Dictionary<string, int>
-		{
-			{ "IndicatorView_Goods.m_GoodsSprites", 4 },		// one per CKUserData.MoneyType
-			{ "IndicatorView_Goods.m_BackgroundSprite", 2 },	// IndicatorView_Goods.BACKGROUND
-			{ "UIActorManager.Actors", 8 },					// the tutorial dialogue's actors, one per ACTOR_TYPE
-			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
-		};
-
 		// The member id the device's sign-in service gives a new guest account.
 		public const long GuestMemberId = 100001;
 
