@@ -70,6 +70,10 @@ namespace UnityHost
 			{ "GachaScrollRect.List_GachaContents", 10 },
 			{ "ChallengeScrollRect.List_ChallengeContents", 4 },
 			{ "ToggleButtonGroup.ToggleButtonList", 4 },
+			{ "IndicatorView_Goods.m_GoodsSprites", 4 },		// one per CKUserData.MoneyType
+			{ "IndicatorView_Goods.m_BackgroundSprite", 2 },	// IndicatorView_Goods.BACKGROUND
+			{ "UIActorManager.Actors", 8 },					// the tutorial dialogue's actors, one per ACTOR_TYPE
+			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
