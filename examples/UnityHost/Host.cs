@@ -24,7 +24,7 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "GameSceneManager", "UIManager", "LayerManager", "CharacterManager" } },
+			{ "Restaurant", new[] { "GameSceneManager", "UIManager", "LayerManager", "CharacterManager", "FoodStateManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
 			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
