@@ -121,12 +121,19 @@ namespace UnityHost
 					layer.transform.SetParent(layers.transform, false);
 					layers.LayerList[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = layer.GetComponent<BaseLayer>() };
 				}
-				// the island deco's two warp gates are spine objects
-				DecoLayer deco = (DecoLayer)layers.LayerList[2].LayerObject;
-				deco.WarpObject = PlayerLoop.Spawn<SpineObject>("WarpObject");
-				deco.WarpObject2 = PlayerLoop.Spawn<SpineObject>("WarpObject2");
-				deco.WarpObject.transform.SetParent(deco.transform, false);
-				deco.WarpObject2.transform.SetParent(deco.transform, false);
+				// the layers' single objects (island, under-island, warp gates, ...) are spine objects in the scene
+				foreach (LayerManager.Layer entry in layers.LayerList)
+				{
+					foreach (System.Reflection.FieldInfo field in entry.LayerObject.GetType().GetFields())
+					{
+						if (field.FieldType == typeof(BaseObject))
+						{
+							SpineObject spine = PlayerLoop.Spawn<SpineObject>(field.Name);
+							spine.transform.SetParent(entry.LayerObject.transform, false);
+							field.SetValue(entry.LayerObject, spine);
+						}
+					}
+				}
 				// the floor's tiles and the wall's pieces, enough for the largest map (the layers pool them)
 				for (int i = 0; i < MaxMapSize * MaxMapSize; i++)
 				{
