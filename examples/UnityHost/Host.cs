@@ -25,6 +25,7 @@ namespace UnityHost
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
 			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
+			{ "Restaurant", new[] { "GameSceneManager", "UIManager", "LayerManager", "CharacterManager", "FoodStateManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
 			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
@@ -188,6 +189,21 @@ namespace UnityHost
 				go.transform.SetParent(parent, false);
 				int tiles = types[i] == "FloorLayer" ? FloorTiles : types[i] == "WallLayer" ? WallTiles : 0;
 				for (int t = 0; t < tiles; t++)
+				// the layers' single objects (island, under-island, warp gates, ...) are spine objects in the scene
+				foreach (LayerManager.Layer entry in layers.LayerList)
+				{
+					foreach (System.Reflection.FieldInfo field in entry.LayerObject.GetType().GetFields())
+					{
+						if (field.FieldType == typeof(BaseObject))
+						{
+							SpineObject spine = PlayerLoop.Spawn<SpineObject>(field.Name);
+							spine.transform.SetParent(entry.LayerObject.transform, false);
+							field.SetValue(entry.LayerObject, spine);
+						}
+					}
+				}
+				// the floor's tiles and the wall's pieces, enough for the largest map (the layers pool them)
+				for (int i = 0; i < MaxMapSize * MaxMapSize; i++)
 				{
 					PlayerLoop.Spawn(types[i] == "FloorLayer" ? "TileObject" : "WallObject").transform.SetParent(go.transform, false);
 				}
