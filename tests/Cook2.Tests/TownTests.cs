@@ -118,6 +118,21 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
+		public void W2_AcademyOpensItsMainWindowAndTheToastWindow()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			map.OnClick_Academy();
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(eTownStep.Academy, Single.TownStep.m_eCurrentStep);
+			Cook2.Town.AcademyView_MainWindow academy = Single.UIPanel.Get<Cook2.Town.AcademyView_MainWindow>();
+			Assert.NotNull(academy);
+			academy.toastGraphic.onClick.Invoke(academy.toastGraphic);
+			PlayerLoop.RunFrames(30);
+			Assert.NotNull(Single.UIPanel.Get<Cook2.Town.AcademyView_ToastWindow>());
+			Host.Stop();
+		}
+
+		[Fact]
 		public void W1_RestaurantToTownAreasAndBack()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
