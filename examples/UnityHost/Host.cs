@@ -40,8 +40,25 @@ namespace UnityHost
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
-			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "Panel_SortChefCategory", "ChefSortCategoryPanel" },
+			{ "Panel_CollectionReward", "CollectionRewardPanel" },
+			{ "FriendPanel_detail", "FriendDetailPanel" },
+			{ "Panel_FriendReward", "FriendRewardPanel" },
+			{ "Panel_FriendWarning", "FriendWarningPanel" },
+			{ "Panel_GachaOmakeTen", "GachaGetOmakePanel" },
+			{ "Panel_GachaOmakeOne", "GachaGetOneOmakePanel" },
+			{ "Panel_GachaOne", "GachaRecipeGetOnePanel" },
+			{ "Panel_GachaOne_Ten", "GachaRecipeGetOnePanel" },
+			{ "Panel_GachaPecoriOne", "GachaRecipeGetPecoriPanel" },
+			{ "Panel_GachaPecoriTen", "GachaRecipeGetPecoriPanel" },
+			{ "Panel_GachaTen", "GachaRecipeGetTenPanel" },
 			{ "Panel_GachaWarning", "GachaWarningPanel" },
+			{ "Panel_LayoutItemDescription", "ItemDescriptionPanel" },
+			{ "Panel_LayoutSearch", "LayoutSearch" },
+			{ "Panel_LayoutSearchUnder", "LayoutSearch" },
+			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
+			{ "Panel_LayoutTheme", "ThemePanel" },
+			{ "TownStep_StoreHouse", "TownStep_Storage" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -49,6 +66,14 @@ namespace UnityHost
 		{
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
+			{ "GachaPanel.m_SpineUIGachaList", 14 },
+			{ "GachaScrollRect.List_GachaContents", 10 },
+			{ "ChallengeScrollRect.List_ChallengeContents", 4 },
+			{ "ToggleButtonGroup.ToggleButtonList", 4 },
+			{ "IndicatorView_Goods.m_GoodsSprites", 4 },		// one per CKUserData.MoneyType
+			{ "IndicatorView_Goods.m_BackgroundSprite", 2 },	// IndicatorView_Goods.BACKGROUND
+			{ "UIActorManager.Actors", 8 },					// the tutorial dialogue's actors, one per ACTOR_TYPE
+			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -100,6 +125,7 @@ namespace UnityHost
 					Resources.RegisterField("Tutorial_" + layer.Key + "." + field, "SpineObject");
 				}
 			}
+			FillHUDPrefab();
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -165,15 +191,6 @@ namespace UnityHost
 				{
 					PlayerLoop.Spawn(types[i] == "FloorLayer" ? "TileObject" : "WallObject").transform.SetParent(go.transform, false);
 				}
-				// the layers' named objects (island, warp gates, mailbox, sign, ...) are spine objects in the scene
-				BaseLayer layer = go.GetComponent<BaseLayer>();
-				foreach (System.Reflection.FieldInfo f in layer.GetType().GetFields())
-				{
-					if (f.FieldType == typeof(BaseObject))
-					{
-						f.SetValue(layer, Child<SpineObject>(go.transform, f.Name));
-					}
-				}
 				list[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = go.GetComponent<BaseLayer>() };
 			}
 			return list;
@@ -184,6 +201,27 @@ namespace UnityHost
 			T c = PlayerLoop.Spawn<T>(name);
 			c.transform.SetParent(parent, false);
 			return c;
+		}
+
+		// The HUD prefab's goods indicators hold one icon per goods type, their two backgrounds and a value text reading "0".
+		static void FillHUDPrefab()
+		{
+			HUDView hud = Resources.Load<GameObject>("HUDView").GetComponent<HUDView>();
+			foreach (IndicatorView_Goods goods in new[] { hud.m_GoodsView, hud.m_RubyView })
+			{
+				if (goods == null)
+				{
+					continue;
+				}
+				goods.m_ValueText.text = "0";
+				int types = Enum.GetValues(typeof(IndicatorView_Goods.TYPE)).Length;
+				goods.m_GoodsSprites = new UnityEngine.UI.Image[types];
+				for (int i = 0; i < types; i++)
+				{
+					goods.m_GoodsSprites[i] = Child<UnityEngine.UI.Image>(goods.transform, "Goods" + i);
+				}
+				goods.m_BackgroundSprite = new[] { Resources.Load<Sprite>("Background0"), Resources.Load<Sprite>("Background1") };
+			}
 		}
 
 		// The Login scene's title panel (null outside Login).
