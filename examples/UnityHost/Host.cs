@@ -65,6 +65,7 @@ namespace UnityHost
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
+			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
 			{ "GachaPanel.m_SpineUIGachaList", 14 },
 			{ "GachaScrollRect.List_GachaContents", 10 },

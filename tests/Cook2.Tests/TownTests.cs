@@ -25,25 +25,11 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 		}
 
-		// The world map prefab as the editor saved it: one harvest mark per plantation tag (Farm 1 .. Mine 5).
-		static void WireWorldMapPrefab()
-		{
-			GameObject prefab = Resources.Load<GameObject>("TownStep_WorldMap");
-			Cook2.Town.TownStep_WorldMap map = prefab.GetComponent<Cook2.Town.TownStep_WorldMap>();
-			map.MarkList = new GameObject[(int)PlantationTag.All];
-			for (int i = 0; i < map.MarkList.Length; i++)
-			{
-				map.MarkList[i] = new GameObject("Mark" + i);
-				map.MarkList[i].transform.SetParent(prefab.transform);
-			}
-		}
-
 		// Boots to the restaurant and takes the main menu's village button (UIManager "main village" ->
 		// GameSceneManager.onEventVisitTown -> Single.Scene.GoTo(Town)); returns the town's world map.
 		static Cook2.Town.TownStep_WorldMap EnterTown()
 		{
 			BootToRestaurant();
-			WireWorldMapPrefab();
 			UIManager ui = UnityEngine.Object.FindObjectOfType<UIManager>();
 			ui.Indicator_MainUI.Menu_Main.DispatchEvent(new GameEvent("main village", ui.Indicator_MainUI.Menu_Main.gameObject));
 			PlayerLoop.RunUntil(() => InScene("Town"), 300);
