@@ -157,6 +157,7 @@ namespace Cook2.Tests
 				PlayerLoop.RunFrames(60);
 				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
 				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+				Assert.NotNull(Host.Server.LastRequest<Req_GetRankingList>());
 			}
 			finally
 			{
