@@ -68,6 +68,7 @@ namespace UnityHost
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
 			{ "ChallengeScrollRect.List_ChallengeContents", 4 },
 			{ "ToggleButtonGroup.ToggleButtonList", 4 },
+			{ "EventPanel.m_Team_Info_List", 2 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
