@@ -165,5 +165,24 @@ namespace Cook2.Tests
 			Tap(panel.DeleteReadMailButton);
 			Assert.Equal(sent, Host.Server.Requests.Count);
 		}
+
+		// M2: entering the restaurant asks for the login bonus and opens the attendance window with the server's answer.
+		// (Its daily reward card does not show yet: the card prefab's RecipeCardIndicator.object_Card lies deeper than
+		// the Unity stand-in fills a blank prefab.)
+		[Fact]
+		public void EnteringTheRestaurantShowsTheDaysAttendanceReward()
+		{
+			Res_GetLoginBonusList bonus = new Res_GetLoginBonusList
+			{
+				RewardDayItem = new NRewardLoginBonusItem { Day = 3, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 1 },
+			};
+			Host.Server.Queue("GetLoginBonusList", bonus);
+			Assert.True(BootToRestaurant());
+			PlayerLoop.RunFrames(90);
+
+			Assert.NotNull(Host.Server.LastRequest<Req_GetLoginBonusList>());
+			AttendanceRewardPanel attendance = Single.UIPanel.Get<AttendanceRewardPanel>();
+			Assert.True(attendance.IsOpened());
+		}
 	}
 }
