@@ -25,7 +25,6 @@ namespace UnityHost
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
 			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
-			{ "Restaurant", new[] { "GameSceneManager", "UIManager", "LayerManager", "CharacterManager", "FoodStateManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
 			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
@@ -66,7 +65,6 @@ namespace UnityHost
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
-			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
 			{ "GachaPanel.m_SpineUIGachaList", 14 },
 			{ "GachaScrollRect.List_GachaContents", 10 },
@@ -77,6 +75,7 @@ namespace UnityHost
 			{ "UIActorManager.Actors", 8 },					// the tutorial dialogue's actors, one per ACTOR_TYPE
 			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
 			{ "EventPanel.m_Team_Info_List", 2 },
+			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -191,21 +190,6 @@ namespace UnityHost
 				go.transform.SetParent(parent, false);
 				int tiles = types[i] == "FloorLayer" ? FloorTiles : types[i] == "WallLayer" ? WallTiles : 0;
 				for (int t = 0; t < tiles; t++)
-				// the layers' single objects (island, under-island, warp gates, ...) are spine objects in the scene
-				foreach (LayerManager.Layer entry in layers.LayerList)
-				{
-					foreach (System.Reflection.FieldInfo field in entry.LayerObject.GetType().GetFields())
-					{
-						if (field.FieldType == typeof(BaseObject))
-						{
-							SpineObject spine = PlayerLoop.Spawn<SpineObject>(field.Name);
-							spine.transform.SetParent(entry.LayerObject.transform, false);
-							field.SetValue(entry.LayerObject, spine);
-						}
-					}
-				}
-				// the floor's tiles and the wall's pieces, enough for the largest map (the layers pool them)
-				for (int i = 0; i < MaxMapSize * MaxMapSize; i++)
 				{
 					PlayerLoop.Spawn(types[i] == "FloorLayer" ? "TileObject" : "WallObject").transform.SetParent(go.transform, false);
 				}
