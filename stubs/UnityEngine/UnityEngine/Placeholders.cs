@@ -142,8 +142,7 @@ namespace UnityEngine
 			if (target is Component && target.GetType().Assembly == typeof(Object).Assembly && !(target is MonoBehaviour)) return;
 			foreach (FieldInfo f in SerializedFields(target.GetType()))
 			{
-				// A Unity UI component's own rect references (a ScrollRect's content and viewport) are wired in a prefab too.
-				if (f.DeclaringType.Assembly == typeof(Object).Assembly && !typeof(Transform).IsAssignableFrom(f.FieldType)) continue;
+				if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
 				object cur = f.GetValue(target);
 				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
 				Type ft = f.FieldType;
@@ -187,6 +186,9 @@ namespace UnityEngine
 				// a button or toggle made in the editor carries an Image, its target graphic
 				if (made is UI.Selectable sel && sel.targetGraphic == null && ch.GetComponent(typeof(UI.Graphic)) == null)
 					sel.targetGraphic = (UI.Graphic)AddFilled(ch, typeof(UI.Image), depth + 1);
+				// a scroll view made in the editor carries its content, a child RectTransform
+				if (made is UI.ScrollRect scroll && scroll.content == null)
+					scroll.content = (RectTransform)Child(ch, "Content").transform;
 				return made;
 			}
 			if (typeof(Object).IsAssignableFrom(ft)) return Asset(ft, name);
