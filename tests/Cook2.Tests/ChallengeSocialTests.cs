@@ -41,11 +41,15 @@ namespace Cook2.Tests
 			return panel != null && panel.gameObject.activeInHierarchy;
 		}
 
-		// The player taps a main-menu button: UIManager's own handler for that menu event.
+		// The player taps a main-menu button: the menu dispatches its event to UIManager's handler (the friend button is
+		// on the main menu, the others on the left-bottom menu).
 		static void MainMenu(string eventType)
 		{
-			typeof(UIManager).GetMethod("onEventMainUI", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(Single.UIRestaurant, new object[] { new BaseEvent(eventType) });
+			MainUIIndicator ui = Single.UIRestaurant.Indicator_MainUI;
+			if (eventType == "main friend")
+				ui.Menu_Main.DispatchEvent(new BaseEvent(eventType));
+			else
+				ui.MenuLeftBottom_Main.DispatchEvent(new BaseEvent(eventType));
 		}
 
 		// The server's challenge-board state: 3 of 5 rewards left today, the periods running for another hour.
