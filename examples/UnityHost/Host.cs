@@ -40,6 +40,7 @@ namespace UnityHost
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
+			{ "Panel_FriendWarning", "FriendWarningPanel" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
