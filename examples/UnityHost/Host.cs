@@ -16,7 +16,7 @@ namespace UnityHost
 {
 	public static class Host
 	{
-		// The root objects of each scene: each carries the project's component of that name, as a scene made in the
+		// The root objects of each scene (in the order their Awake runs: UI managers before the scene managers that use them): each carries the project's component of that name, as a scene made in the
 		// editor would (its serialized references wired to blank objects).
 		public static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
 		{
@@ -24,15 +24,15 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "GameSceneManager", "UIManager", "LayerManager", "CharacterManager", "FoodStateManager" } },
+			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
-			{ "Tutorial", new[] { "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
+			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
 		};
 
 		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
 		public static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string>
 		{
-			{ "Canvas_Global", "CKGlobalCanvas" },
+			{ "Canvas_Global", "CKGlobalCanvas, Canvas" },
 			{ "Panel_ScreenMask", "ScreenMaskPanel" },
 			{ "Panel_TutorialDialogue", "DialoguePanel" },
 			{ "Animation_Card", "CardAnimation" },
@@ -40,17 +40,50 @@ namespace UnityHost
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
+			{ "Panel_SortChefCategory", "ChefSortCategoryPanel" },
+			{ "Panel_CollectionReward", "CollectionRewardPanel" },
+			{ "FriendPanel_detail", "FriendDetailPanel" },
+			{ "Panel_FriendReward", "FriendRewardPanel" },
 			{ "Panel_FriendWarning", "FriendWarningPanel" },
+			{ "Panel_GachaOmakeTen", "GachaGetOmakePanel" },
+			{ "Panel_GachaOmakeOne", "GachaGetOneOmakePanel" },
+			{ "Panel_GachaOne", "GachaRecipeGetOnePanel" },
+			{ "Panel_GachaOne_Ten", "GachaRecipeGetOnePanel" },
+			{ "Panel_GachaPecoriOne", "GachaRecipeGetPecoriPanel" },
+			{ "Panel_GachaPecoriTen", "GachaRecipeGetPecoriPanel" },
+			{ "Panel_GachaTen", "GachaRecipeGetTenPanel" },
+			{ "Panel_GachaWarning", "GachaWarningPanel" },
+			{ "Panel_LayoutItemDescription", "ItemDescriptionPanel" },
+			{ "Panel_LayoutSearch", "LayoutSearch" },
+			{ "Panel_LayoutSearchUnder", "LayoutSearch" },
+			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
+			{ "Panel_LayoutTheme", "ThemePanel" },
+			{ "TownStep_StoreHouse", "TownStep_Storage" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
+			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
+			{ "GachaPanel.m_SpineUIGachaList", 14 },
+			{ "GachaScrollRect.List_GachaContents", 10 },
+			{ "ChallengeScrollRect.List_ChallengeContents", 4 },
+			{ "ToggleButtonGroup.ToggleButtonList", 4 },
+			{ "IndicatorView_Goods.m_GoodsSprites", 4 },		// one per CKUserData.MoneyType
+			{ "IndicatorView_Goods.m_BackgroundSprite", 2 },	// IndicatorView_Goods.BACKGROUND
+			{ "UIActorManager.Actors", 8 },					// the tutorial dialogue's actors, one per ACTOR_TYPE
+			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
 		};
 
-		// The largest restaurant map's side, in tiles (the scene's floor and wall pools hold that many pieces).
-		public const int MaxMapSize = 20;
+		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
+		// tutorial's Tutorial_ twins).
+		public static readonly Dictionary<string, string> SpineFields = new Dictionary<string, string>
+		{
+			{ "IslandLayer", "IslandObject UnderObject" },
+			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
+			{ "EnvironmentLayer", "EnvironmentObject" },
+		};
 
 		// The member id the device's sign-in service gives a new guest account.
 		public const long GuestMemberId = 100001;
@@ -84,6 +117,16 @@ namespace UnityHost
 				Resources.RegisterArrayLength(array.Key, array.Value);
 			}
 
+			foreach (KeyValuePair<string, string> layer in SpineFields)
+			{
+				foreach (string field in layer.Value.Split(' '))
+				{
+					Resources.RegisterField(layer.Key + "." + field, "SpineObject");
+					Resources.RegisterField("Tutorial_" + layer.Key + "." + field, "SpineObject");
+				}
+			}
+			FillHUDPrefab();
+
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
 				string[] roots = scene.Value;
@@ -102,6 +145,14 @@ namespace UnityHost
 		// The persistent calls the editor would have saved on the scene's objects (a button's OnClick target).
 		static void Wire(string scene)
 		{
+			if (scene == "Restaurant")
+			{
+				LayerManager layers = Object.FindObjectOfType<LayerManager>();
+				if (layers != null)
+				{
+					layers.LayerList = Layers(layers.transform, RestaurantLayers);
+				}
+			}
 			if (scene == "Login")
 			{
 				TitlePanel title = Title;
@@ -110,40 +161,66 @@ namespace UnityHost
 					title.m_pBtnStart.onClick.AddListener(title.OnEventToStartButton);
 				}
 			}
-			else if (scene == "Restaurant")
+			if (scene == "Tutorial")
 			{
-				// the restaurant's layers under the layer manager, in LayerCategory order (Sky .. Wall)
-				LayerManager layers = Object.FindObjectOfType<LayerManager>();
-				string[] kinds = { "SkyLayer", "IslandLayer", "DecoLayer", "FloorLayer", "ObjectLayer", "InteriorLayer", "EnvironmentLayer", "WallLayer" };
-				layers.LayerList = new LayerManager.Layer[kinds.Length];
-				for (int i = 0; i < kinds.Length; i++)
+				// The floor's tiles and the walls, placed in the scene (the tutorial's largest restaurant is 6 x 6).
+				Cook2.Tutorial.TutorialLayerManager layers = Object.FindObjectOfType<Cook2.Tutorial.TutorialLayerManager>();
+				for (int i = 0; layers != null && i < 6 * 6; i++)
 				{
-					GameObject layer = PlayerLoop.Spawn(kinds[i]);
-					layer.transform.SetParent(layers.transform, false);
-					layers.LayerList[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = layer.GetComponent<BaseLayer>() };
+					PlayerLoop.Spawn("TileObject").transform.SetParent(layers.FloorLayer.transform, false);
+					if (i < 6 + 6)
+						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
-				// the layers' single objects (island, under-island, warp gates, ...) are spine objects in the scene
-				foreach (LayerManager.Layer entry in layers.LayerList)
+			}
+		}
+
+		// The restaurant's layers under its LayerManager, one per LayerCategory from Sky (1) to Wall (8) (Matt has no layer class of
+		// its own); the floor and wall layers hold their pooled tiles as children, as the scene has them.
+		static readonly string[] RestaurantLayers = { "SkyLayer", "IslandLayer", "DecoLayer", "FloorLayer", "GridLayer", "InteriorLayer", "EnvironmentLayer", "WallLayer" };
+		public static int FloorTiles = 400, WallTiles = 40;
+
+		static LayerManager.Layer[] Layers(Transform parent, string[] types)
+		{
+			LayerManager.Layer[] list = new LayerManager.Layer[types.Length];
+			for (int i = 0; i < types.Length; i++)
+			{
+				GameObject go = PlayerLoop.Spawn(types[i]);
+				go.transform.SetParent(parent, false);
+				int tiles = types[i] == "FloorLayer" ? FloorTiles : types[i] == "WallLayer" ? WallTiles : 0;
+				for (int t = 0; t < tiles; t++)
 				{
-					foreach (System.Reflection.FieldInfo field in entry.LayerObject.GetType().GetFields())
-					{
-						if (field.FieldType == typeof(BaseObject))
-						{
-							SpineObject spine = PlayerLoop.Spawn<SpineObject>(field.Name);
-							spine.transform.SetParent(entry.LayerObject.transform, false);
-							field.SetValue(entry.LayerObject, spine);
-						}
-					}
+					PlayerLoop.Spawn(types[i] == "FloorLayer" ? "TileObject" : "WallObject").transform.SetParent(go.transform, false);
 				}
-				// the floor's tiles and the wall's pieces, enough for the largest map (the layers pool them)
-				for (int i = 0; i < MaxMapSize * MaxMapSize; i++)
+				list[i] = new LayerManager.Layer { Category = (Cook2.LayerCategory)(i + 1), LayerObject = go.GetComponent<BaseLayer>() };
+			}
+			return list;
+		}
+
+		static T Child<T>(Transform parent, string name) where T : Component
+		{
+			T c = PlayerLoop.Spawn<T>(name);
+			c.transform.SetParent(parent, false);
+			return c;
+		}
+
+		// The HUD prefab's goods indicators hold one icon per goods type, their two backgrounds and a value text reading "0".
+		static void FillHUDPrefab()
+		{
+			HUDView hud = Resources.Load<GameObject>("HUDView").GetComponent<HUDView>();
+			foreach (IndicatorView_Goods goods in new[] { hud.m_GoodsView, hud.m_RubyView })
+			{
+				if (goods == null)
 				{
-					PlayerLoop.Spawn("TileObject").transform.SetParent(layers.LayerList[3].LayerObject.transform, false);
+					continue;
 				}
-				for (int i = 0; i < 2 * (MaxMapSize - 1); i++)
+				goods.m_ValueText.text = "0";
+				int types = Enum.GetValues(typeof(IndicatorView_Goods.TYPE)).Length;
+				goods.m_GoodsSprites = new UnityEngine.UI.Image[types];
+				for (int i = 0; i < types; i++)
 				{
-					PlayerLoop.Spawn("WallObject").transform.SetParent(layers.LayerList[7].LayerObject.transform, false);
+					goods.m_GoodsSprites[i] = Child<UnityEngine.UI.Image>(goods.transform, "Goods" + i);
 				}
+				goods.m_BackgroundSprite = new[] { Resources.Load<Sprite>("Background0"), Resources.Load<Sprite>("Background1") };
 			}
 		}
 
