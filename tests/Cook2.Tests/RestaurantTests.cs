@@ -1,0 +1,55 @@
+using System;
+using System.Linq;
+using GameProtocol;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityHost;
+using Xunit;
+
+namespace Cook2.Tests
+{
+	// Part restaurant (issue 8): the restaurant reached from the program's start, as the player reaches it.
+	public class RestaurantTests : IDisposable
+	{
+		public RestaurantTests()
+		{
+			Host.Start();
+		}
+
+		public void Dispose()
+		{
+			PlayerLoop.Reset();
+			Host.Stop();
+		}
+
+		// Title -> start button -> Restaurant, until the restaurant's last start request is answered.
+		static void BootToRestaurant()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			SceneManager.LoadScene("Intro");
+			PlayerLoop.RunUntil(Host.IsStartButtonShown, 900);
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => { lock (Host.Server.Requests) { return Host.Server.Requests.Any(r => r.Protocol == "GetChargeTime"); } }, 300);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal("Restaurant", SceneManager.GetActiveScene().name);
+		}
+
+		// R1: entering the restaurant builds its layers from the player's map: every layer by category, the floor's tiles
+		// shown for the map's size, and the main menu (UIManager) present.
+		[Fact]
+		public void R1_EnteringTheRestaurantBuildsItsLayersFromTheMap()
+		{
+			BootToRestaurant();
+			LayerManager layers = UnityEngine.Object.FindObjectOfType<LayerManager>();
+			Assert.IsType<SkyLayer>(layers.getLayerByCategory(LayerCategory.Sky));
+			Assert.IsType<IslandLayer>(layers.getLayerByCategory(LayerCategory.Island));
+			Assert.IsType<InteriorLayer>(layers.getLayerByCategory(LayerCategory.Interior));
+			Assert.IsType<WallLayer>(layers.getLayerByCategory(LayerCategory.Wall));
+			Grid size = Single.User.MapGridSize;
+			Assert.True(size.X > 0 && size.Y > 0, "the player's map has a size");
+			int shownTiles = layers.getLayerByCategory(LayerCategory.Floor).GetComponentsInChildren<TileObject>(true).Count(t => t.gameObject.activeSelf);
+			Assert.Equal(size.X * size.Y, shownTiles);
+			Assert.NotNull(Single.UIRestaurant);
+		}
+	}
+}
