@@ -51,5 +51,19 @@ namespace Cook2.Tests
 			Assert.Equal(size.X * size.Y, shownTiles);
 			Assert.NotNull(Single.UIRestaurant);
 		}
+
+		// R6: the restaurant HUD's coin and ruby indicators follow the user's values as they change.
+		[Fact]
+		public void R6_HudIndicatorsFollowTheUsersValues()
+		{
+			BootToRestaurant();
+			HUDView hud = Single.UIGlobal.m_pGlobalCanvas.m_pHUD;
+			PlayerLoop.RunUntil(() => hud.m_State == HUDView.State.Restaurant, 300);
+			Single.User.Coin = 4321;
+			Single.User.Ruby = 55;
+			PlayerLoop.RunFrames(3);
+			Assert.Equal("4321", hud.m_GoodsView.m_ValueText.text);
+			Assert.Equal("55", hud.m_RubyView.m_ValueText.text);
+		}
 	}
 }
