@@ -74,6 +74,8 @@ namespace UnityHost
 			{ "IndicatorView_Goods.m_BackgroundSprite", 2 },	// IndicatorView_Goods.BACKGROUND
 			{ "UIActorManager.Actors", 8 },					// the tutorial dialogue's actors, one per ACTOR_TYPE
 			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
+			{ "EventPanel.m_Team_Info_List", 2 },
+			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
