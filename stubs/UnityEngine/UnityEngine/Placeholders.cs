@@ -82,9 +82,9 @@ namespace UnityEngine
 			if (existing != null) return existing;
 			Component c = go.AddComponentRaw(t);
 			FillSerialized(c, go, depth);
-			// a button made in the editor carries an Image as its target graphic
-			if (c is UI.Button b && b.targetGraphic == null)
-				b.targetGraphic = (UI.Graphic)(go.GetComponent(typeof(UI.Graphic)) ?? AddFilled(go, typeof(UI.Image), depth));
+			// a button or toggle made in the editor carries an Image as its target graphic
+			if (c is UI.Selectable s && s.targetGraphic == null)
+				s.targetGraphic = (UI.Graphic)(go.GetComponent(typeof(UI.Graphic)) ?? AddFilled(go, typeof(UI.Image), depth));
 			return c;
 		}
 
@@ -183,9 +183,6 @@ namespace UnityEngine
 				if (concrete == null) return null;
 				GameObject ch = Child(owner, name);
 				Component made = AddFilled(ch, concrete, depth + 1);
-				// a button or toggle made in the editor carries an Image, its target graphic
-				if (made is UI.Selectable sel && sel.targetGraphic == null && ch.GetComponent(typeof(UI.Graphic)) == null)
-					sel.targetGraphic = (UI.Graphic)AddFilled(ch, typeof(UI.Image), depth + 1);
 				// a scroll view made in the editor carries its content, a child RectTransform
 				if (made is UI.ScrollRect scroll && scroll.content == null)
 					scroll.content = (RectTransform)Child(ch, "Content").transform;
