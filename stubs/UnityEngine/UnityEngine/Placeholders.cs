@@ -8,7 +8,8 @@ namespace UnityEngine
 {
 	internal static class Placeholders
 	{
-		const int MaxDepth = 3;
+		// The component and plain-class types being filled on the current path: a field wanting one of them again is a cycle, left null.
+		static readonly HashSet<Type> s_Filling = new HashSet<Type>();
 		static readonly Dictionary<string, Type> s_TypeByName = new Dictionary<string, Type>();
 		static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
 		const BindingFlags InstanceFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -81,7 +82,9 @@ namespace UnityEngine
 			Component existing = go.GetComponent(t);
 			if (existing != null) return existing;
 			Component c = go.AddComponentRaw(t);
-			FillSerialized(c, go, depth);
+			bool entered = s_Filling.Add(t);
+			try { FillSerialized(c, go, depth); }
+			finally { if (entered) s_Filling.Remove(t); }
 			// a button or toggle made in the editor carries an Image as its target graphic
 			if (c is UI.Selectable s && s.targetGraphic == null)
 				s.targetGraphic = (UI.Graphic)(go.GetComponent(typeof(UI.Graphic)) ?? AddFilled(go, typeof(UI.Image), depth));
@@ -178,9 +181,8 @@ namespace UnityEngine
 			}
 			if (typeof(Component).IsAssignableFrom(ft))
 			{
-				if (depth >= MaxDepth) return null;
 				Type concrete = ft.IsAbstract ? null : ft;
-				if (concrete == null) return null;
+				if (concrete == null || s_Filling.Contains(concrete)) return null;
 				GameObject ch = Child(owner, name);
 				Component made = AddFilled(ch, concrete, depth + 1);
 				// a scroll view made in the editor carries its content, a child RectTransform
@@ -189,10 +191,12 @@ namespace UnityEngine
 				return made;
 			}
 			if (typeof(Object).IsAssignableFrom(ft)) return Asset(ft, name);
-			if (IsSerializableClass(ft) && depth < MaxDepth + 3)
+			if (IsSerializableClass(ft) && !s_Filling.Contains(ft))
 			{
 				object o = Activator.CreateInstance(ft, true);
-				FillSerialized(o, owner, depth + 1);
+				s_Filling.Add(ft);
+				try { FillSerialized(o, owner, depth + 1); }
+				finally { s_Filling.Remove(ft); }
 				return o;
 			}
 			return null;
