@@ -155,6 +155,7 @@ namespace GameServer
 			if (response == null && responseType != null)
 			{
 				response = Activator.CreateInstance(responseType);
+				FillRequired(response, new HashSet<Type>());
 			}
 			if (response != null && request != null)
 			{
@@ -184,6 +185,22 @@ namespace GameServer
 			context.Response.ContentLength64 = bytes.Length;
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 			context.Response.Close();
+		}
+
+		// A required message member is always on the wire: the default answer carries a blank one, as a real answer would.
+		static void FillRequired(object message, HashSet<Type> path)
+		{
+			if (!path.Add(message.GetType())) return;
+			foreach (var p in message.GetType().GetProperties())
+			{
+				var member = (ProtoMemberAttribute)Attribute.GetCustomAttribute(p, typeof(ProtoMemberAttribute));
+				if (member == null || !member.IsRequired || !p.CanWrite || p.GetValue(message) != null) continue;
+				if (!p.PropertyType.IsClass || !p.PropertyType.IsDefined(typeof(ProtoContractAttribute), false) || path.Contains(p.PropertyType)) continue;
+				object blank = Activator.CreateInstance(p.PropertyType);
+				FillRequired(blank, path);
+				p.SetValue(message, blank);
+			}
+			path.Remove(message.GetType());
 		}
 
 		public void Dispose()
