@@ -76,6 +76,7 @@ namespace UnityHost
 			{ "UIActorManager.Position", 2 },					// ACTOR_DIRECTION Left, Right
 			{ "EventPanel.m_Team_Info_List", 2 },
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
+			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -153,6 +154,15 @@ namespace UnityHost
 				if (layers != null)
 				{
 					layers.LayerList = Layers(layers.transform, RestaurantLayers);
+				}
+			}
+			if (scene == "Town")
+			{
+				// The town UI manager's object is the town's canvas (its m_pCanvas is its own Canvas).
+				Cook2.TownUIManager ui = Object.FindObjectOfType<Cook2.TownUIManager>();
+				if (ui != null && ui.GetComponent<Canvas>() == null)
+				{
+					ui.gameObject.AddComponent<Canvas>();
 				}
 			}
 			if (scene == "Login")

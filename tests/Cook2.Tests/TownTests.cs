@@ -93,6 +93,9 @@ namespace Cook2.Tests
 			Assert.Equal(eTownStep.PiyopiShop, Single.TownStep.m_eCurrentStep);
 			Cook2.Town.PiyoShopView_MainWindow shop = Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>();
 			Assert.NotNull(shop);
+			// the buy window prefab's recipe list: its cell is the recipe card prefab, as the prefab wires it
+			Cook2.Town.PiyoShopView_BuyWindow window = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
+			window.recipeScroll.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("PiyoShopItemView_RecipeCard").transform;
 			Tap(shop.buyButton);
 			PlayerLoop.RunFrames(30);
 			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
@@ -100,6 +103,9 @@ namespace Cook2.Tests
 			Cook2.Town.PiyoShopItemModel item = Assert.Single(Single.User.m_pPiyoShop.GetItems(UnitType.Recipe));
 			Assert.Equal(1001u, item.recipe.GetRecipeID());
 			Assert.Equal(9001u, item.GetID());
+			// the buy window's recipe list shows that item's card
+			RectTransform card = Assert.Single(buy.recipeScroll.GetChildren());
+			Assert.Equal(9001u, card.GetComponent<Cook2.Town.PiyoShopItemView_RecipeCard>().model.GetID());
 			Host.Stop();
 		}
 

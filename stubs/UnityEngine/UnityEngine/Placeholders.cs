@@ -82,6 +82,9 @@ namespace UnityEngine
 			if (existing != null) return existing;
 			Component c = go.AddComponentRaw(t);
 			FillSerialized(c, go, depth);
+			// a scroll view made in the editor carries its content, a child RectTransform (also when a script requires the ScrollRect)
+			if (c is UI.ScrollRect scroll && scroll.content == null)
+				scroll.content = (RectTransform)Child(go, "Content").transform;
 			// a button or toggle made in the editor carries an Image as its target graphic
 			if (c is UI.Selectable s && s.targetGraphic == null)
 				s.targetGraphic = (UI.Graphic)(go.GetComponent(typeof(UI.Graphic)) ?? AddFilled(go, typeof(UI.Image), depth));
