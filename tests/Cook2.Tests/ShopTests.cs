@@ -14,6 +14,8 @@ namespace Cook2.Tests
 		static ShopPanel OpenShop(CShopMenuTabType tab)
 		{
 			GachaTests.BootToRestaurant();
+			// the shop prefab's item list: its cell is the item card prefab, as the prefab wires it
+			Single.UIPanel.Get<ShopPanel>().ShopScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_ItemCard").transform;
 			Single.UIPanel.OpenShopPanel(tab);
 			PlayerLoop.RunFrames(30);
 			ShopPanel shop = Object.FindObjectOfType<ShopPanel>();
@@ -28,6 +30,8 @@ namespace Cook2.Tests
 			ShopPanel shop = OpenShop(CShopMenuTabType.Item);
 			try
 			{
+				// the item list shows the table's item cards
+				Assert.Equal(2000001u, shop.ShopScrollRect.GetChildren()[0].GetComponent<ShopView_ItemCard>().model.ShopID);
 				Single.User.Coin = 500;
 				Res_BuyShopItem answer = new Res_BuyShopItem { Result = 0 };
 				answer.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 400 });
