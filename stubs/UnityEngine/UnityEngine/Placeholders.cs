@@ -188,9 +188,6 @@ namespace UnityEngine
 				if (concrete == null || s_Filling.Contains(concrete)) return null;
 				GameObject ch = Child(owner, name);
 				Component made = AddFilled(ch, concrete, depth + 1);
-				// a scroll view made in the editor carries its content, a child RectTransform
-				if (made is UI.ScrollRect scroll && scroll.content == null)
-					scroll.content = (RectTransform)Child(ch, "Content").transform;
 				return made;
 			}
 			if (typeof(Object).IsAssignableFrom(ft)) return Asset(ft, name);
