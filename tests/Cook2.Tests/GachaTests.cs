@@ -45,5 +45,31 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// Job G1: a first-time-sale one-draw with fewer rubies than its price shows the gacha warning and asks the server nothing.
+		[Fact]
+		public void OneDrawWithTooFewRubiesShowsTheWarningAndSendsNothing()
+		{
+			BootToRestaurant();
+			try
+			{
+				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
+				Single.UIPanel.OpenPanel<GachaPanel>();
+				PlayerLoop.RunFrames(60);
+				GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
+				Assert.True(panel.GetSelectedItemInfo().OnePrice1st > 10);
+				Single.User.Ruby = 10;
+				PlayerLoop.RunFrames(60);
+				panel.Button_One.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, panel.Button_One.gameObject));
+				PlayerLoop.RunFrames(30);
+				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+				Assert.True(panel.Panel_Warning.gameObject.activeInHierarchy);
+				Assert.Equal(10, Single.User.Ruby);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }

@@ -181,7 +181,9 @@ namespace UnityEngine
 				if (depth >= MaxDepth) return null;
 				Type concrete = ft.IsAbstract ? null : ft;
 				if (concrete == null) return null;
-				GameObject ch = Child(owner, name);
+				// in a made prefab a wired part sits in a frame of its own, not straight under the component's object
+				// (code hides a part's frame through transform.parent, which must not hide the whole component)
+				GameObject ch = Child(Child(owner, name + "Frame"), name);
 				Component made = AddFilled(ch, concrete, depth + 1);
 				// a scroll view made in the editor carries its content, a child RectTransform
 				if (made is UI.ScrollRect scroll && scroll.content == null)
