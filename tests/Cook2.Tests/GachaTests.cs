@@ -71,5 +71,38 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// Job G1: with enough rubies a one-draw (confirmed where the panel asks) asks the server, and the rubies become its answer.
+		[Fact]
+		public void OneDrawWithEnoughRubiesSendsTheDrawAndTakesTheServersRubies()
+		{
+			BootToRestaurant();
+			try
+			{
+				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
+				Single.UIPanel.OpenPanel<GachaPanel>();
+				PlayerLoop.RunFrames(60);
+				GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
+				int price = panel.GetSelectedItemInfo().OnePrice1st;
+				Single.User.Ruby = price + 100;
+				PlayerLoop.RunFrames(60);
+				Host.Server.Queue("SetGacha2OneOpen", new Res_SetGacha2Open { Result = 0, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 100 } } });
+				panel.Button_One.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, panel.Button_One.gameObject));
+				PlayerLoop.RunFrames(30);
+				if (Host.Server.LastRequest<Req_SetGacha2OneOpen>() == null && panel.Panel_Warning.gameObject.activeInHierarchy)
+					panel.Panel_Warning.DispatchEvent(new BaseEvent("confirm", panel.Panel_Warning.gameObject));
+				PlayerLoop.RunFrames(60);
+				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
+				Assert.NotNull(req);
+				Assert.Equal(2u, req.GachaId);
+				Assert.Equal((int)CGoodsType.Ruby, req.Goods.GoodsType);
+				Assert.Equal(price, req.Goods.Resource);
+				Assert.Equal(100, Single.User.Ruby);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
