@@ -186,7 +186,9 @@ namespace UnityEngine
 			{
 				Type concrete = ft.IsAbstract ? null : ft;
 				if (concrete == null || s_Filling.Contains(concrete)) return null;
-				GameObject ch = Child(owner, name);
+				// in a made prefab a wired part sits in a frame of its own, not straight under the component's object
+				// (code hides a part's frame through transform.parent, which must not hide the whole component)
+				GameObject ch = Child(Child(owner, name + "Frame"), name);
 				Component made = AddFilled(ch, concrete, depth + 1);
 				return made;
 			}
