@@ -21,20 +21,6 @@ namespace Cook2.Tests
 			m_Out = output;
 		}
 
-		// Boots from Intro to the restaurant as a returning player (the start button pressed when shown).
-		static void BootToRestaurant()
-		{
-			Host.Start();
-			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
-			SceneManager.LoadScene("Intro");
-			Assert.True(PlayerLoop.RunUntil(Host.IsStartButtonShown, 1500) < 1500, "start button never shown");
-			Host.PressStartButton();
-			PlayerLoop.RunUntil(() => Single.GameScene != null && Single.UIRestaurant != null && Single.UIRestaurant.Indicator_MainUI != null
-				&& Host.Server.Requests.Exists(r => r.Protocol == "GetChargeTime"), 1500);
-			PlayerLoop.RunFrames(30);
-			Assert.Equal("Restaurant", SceneManager.GetActiveScene().name);
-		}
-
 		static bool IsOpen<T>() where T : Component
 		{
 			T panel = UnityEngine.Object.FindObjectOfType<T>();
@@ -63,7 +49,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void C1_ChallengePanel_ListsChallengesAndRewardCount()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
@@ -84,7 +70,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void C2_ChallengeBoard_ShowsRemainingRewards()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo(4));
@@ -106,7 +92,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void F1_FriendPanel_ListsFriends()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Res_GetSocialList friends = new Res_GetSocialList { SocialType = (int)SocialType.Friend, FriendToDelete = "" };
@@ -133,7 +119,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void F2_Profile_OpensOwnProfile()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				// The HUD's profile button (IndicatorController_RestaurantUserInfo.OnOpenProfilePanel) once the HUD has its
@@ -154,7 +140,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void F3_EventButton_OpensRankingEvents()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
@@ -172,7 +158,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void F4_GuestBook_ShowsTheTimeLine()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Res_GetTimeLineList list = new Res_GetTimeLineList();
@@ -195,7 +181,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void C1_StartChallenge_NeedsTheCoinPrice()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());

@@ -12,22 +12,10 @@ namespace Cook2.Tests
 	[Collection("Host")]
 	public class GachaTests
 	{
-		// The game booted as the host boots it, the start button pressed, run until the restaurant has loaded.
-		internal static void BootToRestaurant()
-		{
-			Host.Start();
-			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
-			SceneManager.LoadScene("Intro");
-			Assert.True(PlayerLoop.RunUntil(Host.IsStartButtonShown, 600) >= 0);
-			Host.PressStartButton();
-			PlayerLoop.RunUntil(() => Host.Server.LastRequest<Req_GetChargeTime>() != null, 600);
-			PlayerLoop.RunFrames(30);
-		}
-
 		[Fact]
 		public void MainMenuGachaOpensThePanelAndAsksForTheList()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
@@ -50,7 +38,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void OneDrawWithTooFewRubiesShowsTheWarningAndSendsNothing()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
@@ -76,7 +64,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void OneDrawWithEnoughRubiesSendsTheDrawAndTakesTheServersRubies()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			try
 			{
 				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });

@@ -22,24 +22,12 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
-		// Title -> start button -> Restaurant, until the restaurant's last start request is answered.
-		static void BootToRestaurant()
-		{
-			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
-			SceneManager.LoadScene("Intro");
-			PlayerLoop.RunUntil(Host.IsStartButtonShown, 900);
-			Host.PressStartButton();
-			PlayerLoop.RunUntil(() => { lock (Host.Server.Requests) { return Host.Server.Requests.Any(r => r.Protocol == "GetChargeTime"); } }, 300);
-			PlayerLoop.RunFrames(30);
-			Assert.Equal("Restaurant", SceneManager.GetActiveScene().name);
-		}
-
 		// R1: entering the restaurant builds its layers from the player's map: every layer by category, the floor's tiles
 		// shown for the map's size, and the main menu (UIManager) present.
 		[Fact]
 		public void R1_EnteringTheRestaurantBuildsItsLayersFromTheMap()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			LayerManager layers = UnityEngine.Object.FindObjectOfType<LayerManager>();
 			Assert.IsType<SkyLayer>(layers.getLayerByCategory(LayerCategory.Sky));
 			Assert.IsType<IslandLayer>(layers.getLayerByCategory(LayerCategory.Island));
@@ -56,7 +44,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void R6_HudIndicatorsFollowTheUsersValues()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			HUDView hud = Single.UIGlobal.m_pGlobalCanvas.m_pHUD;
 			PlayerLoop.RunUntil(() => hud.m_State == HUDView.State.Restaurant, 300);
 			Single.User.Coin = 4321;

@@ -23,18 +23,6 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
-		// Boots as the host does and presses start; true once the restaurant scene runs.
-		static bool BootToRestaurant()
-		{
-			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
-			SceneManager.LoadScene("Intro");
-			PlayerLoop.RunUntil(Host.IsStartButtonShown, 3000);
-			Host.PressStartButton();
-			PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Restaurant", 3000);
-			PlayerLoop.RunFrames(60);
-			return SceneManager.GetActiveScene().name == "Restaurant";
-		}
-
 		// A week-long mail holding a chef (character 10010, in the shipped table).
 		static NReceiveMail ChefMail(ulong id)
 		{
@@ -62,7 +50,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void MailBoxListsTheServersMail()
 		{
-			Assert.True(BootToRestaurant());
+			Boot.ToRestaurant();
 			Res_GetMailboxList list = new Res_GetMailboxList();
 			list.MailList.Add(ChefMail(11));
 			list.MailList.Add(ChefMail(12));
@@ -78,7 +66,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void OpeningAMailGivesItsRewardAndShowsTheRewardWindow()
 		{
-			Assert.True(BootToRestaurant());
+			Boot.ToRestaurant();
 			Res_GetMailboxList mails = new Res_GetMailboxList();
 			mails.MailList.Add(ChefMail(21));
 			OpenMailBox(mails);
@@ -116,7 +104,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void ReceiveAllGivesEveryRewardAndShowsTheAllReceiveWindow()
 		{
-			Assert.True(BootToRestaurant());
+			Boot.ToRestaurant();
 			Res_GetMailboxList mails = new Res_GetMailboxList();
 			mails.MailList.Add(ChefMail(31));
 			mails.MailList.Add(ChefMail(32));
@@ -146,7 +134,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void DeleteReadMailRemovesOnlyTheOpenedMails()
 		{
-			Assert.True(BootToRestaurant());
+			Boot.ToRestaurant();
 			Res_GetMailboxList mails = new Res_GetMailboxList();
 			mails.MailList.Add(new NReceiveMail { MailUniqueId = 41, ExpireTimeTicks = DateTime.UtcNow.AddDays(7).Ticks, IsOpen = true });
 			mails.MailList.Add(ChefMail(42));
@@ -177,7 +165,7 @@ namespace Cook2.Tests
 				RewardDayItem = new NRewardLoginBonusItem { Day = 3, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 1 },
 			};
 			Host.Server.Queue("GetLoginBonusList", bonus);
-			Assert.True(BootToRestaurant());
+			Boot.ToRestaurant(fresh: false);
 			PlayerLoop.RunFrames(90);
 
 			Assert.NotNull(Host.Server.LastRequest<Req_GetLoginBonusList>());

@@ -13,7 +13,7 @@ namespace Cook2.Tests
 	{
 		static ShopPanel OpenShop(CShopMenuTabType tab)
 		{
-			GachaTests.BootToRestaurant();
+			Boot.ToRestaurant();
 			// the shop prefab's item list: its cell is the item card prefab, as the prefab wires it
 			Single.UIPanel.Get<ShopPanel>().ShopScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_ItemCard").transform;
 			Single.UIPanel.OpenShopPanel(tab);

@@ -14,22 +14,11 @@ namespace Cook2.Tests
 
 		static bool InScene(string name) { return SceneManager.GetActiveScene().name == name; }
 
-		static void BootToRestaurant()
-		{
-			Host.Start();
-			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
-			SceneManager.LoadScene("Intro");
-			PlayerLoop.RunUntil(Host.IsStartButtonShown, 3000);
-			Host.PressStartButton();
-			PlayerLoop.RunUntil(() => InScene("Restaurant"), 3000);
-			PlayerLoop.RunFrames(30);
-		}
-
 		// Boots to the restaurant and takes the main menu's village button (UIManager "main village" ->
 		// GameSceneManager.onEventVisitTown -> Single.Scene.GoTo(Town)); returns the town's world map.
 		static Cook2.Town.TownStep_WorldMap EnterTown()
 		{
-			BootToRestaurant();
+			Boot.ToRestaurant();
 			UIManager ui = UnityEngine.Object.FindObjectOfType<UIManager>();
 			ui.Indicator_MainUI.Menu_Main.DispatchEvent(new GameEvent("main village", ui.Indicator_MainUI.Menu_Main.gameObject));
 			PlayerLoop.RunUntil(() => InScene("Town"), 300);
