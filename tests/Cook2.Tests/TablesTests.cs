@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Xml;
+using GameProtocol;
+using UnityEngine;
+using UnityHost;
 using Xunit;
 
 namespace Cook2.Tests
@@ -24,6 +27,24 @@ namespace Cook2.Tests
 				pTable.Load(pInfo, null, (n, r) => { if (!r.IsSuccess) iBad++; });
 			iFailed = iBad;
 			return pTable;
+		}
+
+		// T1 from the program's start: Loading has loaded every table, and a screen shows a string by its id: the server
+		// says another device signed in, and the network warning reads its text and button from the string table.
+		[Fact]
+		public void BootedGameShowsTheStringTablesTextOnAScreen()
+		{
+			Host.Start();
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = NETWORK_ERROR.KICK_ERROR });
+			Boot.ToRestaurant(fresh: false);
+
+			Assert.True(Single.Table.IsAllLoad());
+			Assert.Empty(Single.Table.GetLoadList(eSceneType.Restaurant));
+			NetworkWarningPanel pWarning = Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning;
+			Assert.True(pWarning.IsOpened());
+			Assert.Equal("他の端末から接続されました。", pWarning.m_pMessage.text);
+			Assert.Equal("OK", pWarning.m_pRightText.text);
+			Host.Stop();
 		}
 
 		[Fact]
