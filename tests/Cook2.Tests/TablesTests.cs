@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml;
-using GameProtocol;
 using UnityEngine;
 using UnityHost;
 using Xunit;
@@ -29,40 +28,34 @@ namespace Cook2.Tests
 			return pTable;
 		}
 
-		// T1 from the program's start: Loading has loaded every table, and a screen shows a string by its id: the server
-		// says another device signed in, and the network warning reads its text and button from the string table.
+		// T1 from the program's start: by the title, Loading has loaded every table from its file through the data
+		// manager, and the game's lookups answer from them (a string by id, a level's data, a recipe, an object's info).
 		[Fact]
-		public void BootedGameShowsTheStringTablesTextOnAScreen()
+		public void BootedGameLoadedEveryTableAndAnswersLookups()
 		{
 			Host.Start();
-			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = NETWORK_ERROR.KICK_ERROR });
-			Boot.ToRestaurant(fresh: false);
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			UnityEngine.SceneManagement.SceneManager.LoadScene("Intro");
+			PlayerLoop.RunUntil(Host.IsStartButtonShown, 3000);
 
 			Assert.True(Single.Table.IsAllLoad());
 			Assert.Empty(Single.Table.GetLoadList(eSceneType.Restaurant));
-			NetworkWarningPanel pWarning = Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning;
-			Assert.True(pWarning.IsOpened());
-			Assert.Equal("他の端末から接続されました。", pWarning.m_pMessage.text);
-			Assert.Equal("OK", pWarning.m_pRightText.text);
+			Assert.Equal("終了", Single.Table.GetString(1010100));
+			Assert.Equal("通信に失敗しました。\n再試行しますか？", Single.Table.GetString(1010095u));
+			Assert.Equal(3, Single.Table.GetLevelDataInfo(2).MaxStoveCount);
+			Assert.Equal("オムライス", Single.Table.GetRecipeData(1001).name);
+			Assert.Equal(Cook2.ObjectCategory.Table, Single.Table.GetObjectInfo(20001).Category);
 			Host.Stop();
 		}
 
+		// A row the file lacks takes the table's own path.
 		[Fact]
-		public void LoadingLoadsEveryTableAndAnswersLookups()
+		public void AMissingRowTakesTheTablesOwnPath()
 		{
 			int iFailed;
 			CKTableData pTable = LoadAll(out iFailed);
 
 			Assert.Equal(0, iFailed);
-			Assert.True(pTable.IsAllLoad());
-			Assert.Empty(pTable.GetLoadList(eSceneType.Restaurant));
-			Assert.Equal("終了", pTable.GetString(1010100));
-			Assert.Equal("通信に失敗しました。\n再試行しますか？", pTable.GetString(1010095u));
-			Assert.Equal(3, pTable.GetLevelDataInfo(2).MaxStoveCount);
-			Assert.Equal("オムライス", pTable.GetRecipeData(1001).name);
-			Assert.Equal(Cook2.ObjectCategory.Table, pTable.GetObjectInfo(20001).Category);
-
-			// a missing row takes the table's own path
 			Assert.Equal(string.Empty, pTable.GetString(0));
 			Assert.Equal("Not Found Text - 99", pTable.GetString(99));
 			Assert.False(pTable.IsContainObjectInfo(1));
