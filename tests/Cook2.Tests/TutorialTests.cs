@@ -101,5 +101,46 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// The player taps a button once the chapter has made it tappable.
+		static void Tap(UnityEngine.UI.Button button)
+		{
+			PlayerLoop.RunUntil(() => button.gameObject.activeInHierarchy && button.interactable, 600);
+			PlayerLoop.RunFrames(60);
+			button.onClick.Invoke();
+		}
+
+		static void WaitChapter(TutorialChapter chapter)
+		{
+			PlayerLoop.RunUntil(() => Single.Tutorial.History.Contains(chapter), 1500);
+			Assert.Equal(chapter, Single.User.m_eCurrentTutorialChapter);
+		}
+
+		[Fact]
+		public void NewPlayerWalksTheWholeTutorial()
+		{
+			Host.Start();
+			try
+			{
+				BootNewPlayerIntoTutorial();
+				ReadDialogue();
+				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = true });
+				EnterName("Piyo");
+				WaitChapter(TutorialChapter.Gacha);
+
+				// Gacha: the gacha button on the quick menu, the egg, confirm, the reward's confirm
+				Host.Server.Queue("GetPlayerName", new Res_GetPlayerName { Name = "Piyo" });
+				ReadDialogue();
+				Tap(Single.UITutorial.QuickMenu.GachaButton);
+				Tap(Single.UITutorial.Get<Tutorial_GachaPanel>().Egg);
+				Tap(Single.UITutorial.Get<Tutorial_GachaPanel>().Confirm);
+				Tap(Single.UITutorial.Get<Tutorial_GachaRewardPanel>().Reward.Confirm);
+				WaitChapter(TutorialChapter.Learn_Cook);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }

@@ -2,5 +2,5 @@
 public class RecipeExperienceData
 {
 	public int   level;
-	public int[] exp;
+	public int[] exp = new int[5];	// a level without a row needs no experience
 }
