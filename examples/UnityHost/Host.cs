@@ -77,6 +77,9 @@ namespace UnityHost
 			{ "EventPanel.m_Team_Info_List", 2 },
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
+			{ "RecipeCardIndicator.SpriteList", 8 },			// a card per rare star 1 .. 5, then the purple cards of stars 3 .. 5
+			{ "GachaPanel.Sprite_TitleList", 2 },				// the ten results' title bar: all recipes, mixed
+			{ "GachaRecipeGetTenPanel.Animation_Cards", 10 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

@@ -12,6 +12,55 @@ namespace Cook2.Tests
 	[Collection("Host")]
 	public class GachaTests
 	{
+		// The player taps the main menu's gacha button (UIManager's "main menu gacha"); the server answers the egg list with one egg.
+		static GachaPanel OpenGacha(uint eggId, Cook2Network.Gacha2OneAbleType one, Cook2Network.Gacha2TenAbleType ten)
+		{
+			Boot.ToRestaurant();
+			Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = eggId, OneAbleType = (int)one, TenAbleType = (int)ten } } });
+			Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.DispatchEvent(new BaseEvent("main menu gacha"));
+			PlayerLoop.RunFrames(60);
+			GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
+			Assert.True(panel != null && panel.gameObject.activeInHierarchy);
+			Assert.Equal(eggId, panel.GetSelectedItemInfo().EggID);
+			return panel;
+		}
+
+		static void Tap(DispatcherObject button)
+		{
+			button.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, button.gameObject));
+		}
+
+		// Job G1: a ten-draw with pecori medals (first-time price) sends SetGacha2TenOpen, the ten results the server answered
+		// are shown once the player skips the egg animation, and the medals become the server's count.
+		[Fact]
+		public void TenDrawWithPecoriMedalsShowsTheTenResultsAndTakesTheServersMedals()
+		{
+			GachaPanel panel = OpenGacha(4, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.FirstTimeSale);
+			try
+			{
+				Single.User.PecoriMedal = 100;
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 4, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.PekoriMedal, Resource = 20 } } };
+				for (int i = 0; i < 10; i++)
+					answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = (ulong)(900 + i), RecipeId = i % 2 == 0 ? 1001u : 1002u, RareStar = 1, Level = 1, MaxLevel = 5 });
+				Host.Server.Queue("SetGacha2TenOpen", answer);
+				Tap(panel.Button_Ten);
+				PlayerLoop.RunFrames(30);
+				Req_SetGacha2TenOpen req = Host.Server.LastRequest<Req_SetGacha2TenOpen>();
+				Assert.NotNull(req);
+				Assert.Equal(4u, req.GachaId);
+				Assert.Equal((int)CGoodsType.PekoriMedal, req.Goods.GoodsType);
+				Assert.Equal(80, req.Goods.Resource);
+				Assert.Equal(20, Single.User.PecoriMedal);
+				PlayerLoop.RunFrames(30);
+				Tap(panel.Button_AnimationGacha);
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_GachaGetTen.gameObject.activeInHierarchy, 600) < 600, "the ten results never showed");
+				Assert.Equal(10, panel.Panel_GachaGetTen.m_GetItemList.Count);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 		[Fact]
 		public void MainMenuGachaOpensThePanelAndAsksForTheList()
 		{
