@@ -186,6 +186,11 @@ namespace UnityHost
 					if (i < 6 + 6)
 						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
+				// The interior's pooled objects (furniture, utensils and effects; characters; food and icons), placed in the scene.
+				for (int i = 0; layers != null && i < 40; i++)
+				{
+					PlayerLoop.Spawn(i < 24 ? "SpineObject" : i < 32 ? "CharacterObject" : "ImageObject").transform.SetParent(layers.InteriorLayer.transform, false);
+				}
 			}
 		}
 

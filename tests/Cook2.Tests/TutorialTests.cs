@@ -110,6 +110,17 @@ namespace Cook2.Tests
 			button.onClick.Invoke();
 		}
 
+		// The player taps a thing in the world (a stove, a field) where it stands on the screen.
+		static void TapWorld(Component target)
+		{
+			PlayerLoop.RunFrames(60);
+			Input.mousePosition = Camera.main.WorldToScreenPoint(target.transform.position + Vector3.up * 10f);
+			Input.SetMouseButton(0, true);
+			PlayerLoop.RunFrames(1);
+			Input.SetMouseButton(0, false);
+			PlayerLoop.RunFrames(1);
+		}
+
 		static void WaitChapter(TutorialChapter chapter)
 		{
 			PlayerLoop.RunUntil(() => Single.Tutorial.History.Contains(chapter), 1500);
@@ -136,6 +147,12 @@ namespace Cook2.Tests
 				Tap(Single.UITutorial.Get<Tutorial_GachaPanel>().Confirm);
 				Tap(Single.UITutorial.Get<Tutorial_GachaRewardPanel>().Reward.Confirm);
 				WaitChapter(TutorialChapter.Learn_Cook);
+
+				// Learn_Cook: the stove, then the recipe card
+				ReadDialogue();
+				TapWorld(Single.TutorialLayer.InteriorLayer.GetDisposeObjectByGrid(new Grid(3, 0)));
+				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
+				WaitChapter(TutorialChapter.ImmediatelyCompleteCooking);
 			}
 			finally
 			{
