@@ -80,6 +80,9 @@ namespace UnityHost
 			{ "RecipeCardIndicator.SpriteList", 8 },			// a card per rare star 1 .. 5, then the purple cards of stars 3 .. 5
 			{ "GachaPanel.Sprite_TitleList", 2 },				// the ten results' title bar: all recipes, mixed
 			{ "GachaRecipeGetTenPanel.Animation_Cards", 10 },
+			{ "Tutorial_InteriorLayer.SpriteList", 10 },			// the coin that rises over a paid table (0) .. the quest icon (9)
+			{ "Tutorial_LayoutPanel.Contents", 4 },
+			{ "Tutorial_LayoutContent.MoneyType", 4 },				// one per CKUserData.MoneyType
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -132,6 +135,7 @@ namespace UnityHost
 				}
 			}
 			FillHUDPrefab();
+			FillTutorialPrefabs();
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -187,9 +191,9 @@ namespace UnityHost
 						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
 				// The interior's pooled objects (furniture, utensils and effects; characters; food and icons), placed in the scene.
-				for (int i = 0; layers != null && i < 40; i++)
+				for (int i = 0; layers != null && i < 80; i++)
 				{
-					PlayerLoop.Spawn(i < 24 ? "SpineObject" : i < 32 ? "CharacterObject" : "ImageObject").transform.SetParent(layers.InteriorLayer.transform, false);
+					PlayerLoop.Spawn(i < 60 ? "SpineObject" : i < 68 ? "CharacterObject" : "ImageObject").transform.SetParent(layers.InteriorLayer.transform, false);
 				}
 			}
 		}
@@ -221,6 +225,15 @@ namespace UnityHost
 			T c = PlayerLoop.Spawn<T>(name);
 			c.transform.SetParent(parent, false);
 			return c;
+		}
+
+		// The tutorial layout panel's item cells are buttons, as its prefab has them (the chapters tap them).
+		static void FillTutorialPrefabs()
+		{
+			foreach (Tutorial_LayoutContent content in Resources.Load<GameObject>("Tutorial_LayoutPanel").GetComponent<Cook2.Tutorial.Tutorial_LayoutPanel>().Contents)
+			{
+				content.gameObject.AddComponent<UnityEngine.UI.Button>();
+			}
 		}
 
 		// The HUD prefab's goods indicators hold one icon per goods type, their two backgrounds and a value text reading "0".

@@ -102,12 +102,12 @@ namespace Cook2.Tests
 			}
 		}
 
-		// The player taps a button once the chapter has made it tappable.
-		static void Tap(UnityEngine.UI.Button button)
+		// The player taps a button or toggle once the chapter has made it tappable.
+		static void Tap(UnityEngine.UI.Selectable target)
 		{
-			PlayerLoop.RunUntil(() => button.gameObject.activeInHierarchy && button.interactable, 600);
+			PlayerLoop.RunUntil(() => target.gameObject.activeInHierarchy && target.interactable, 600);
 			PlayerLoop.RunFrames(60);
-			button.onClick.Invoke();
+			((UnityEngine.EventSystems.IPointerClickHandler)target).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 		}
 
 		// The player taps a thing in the world (a stove, a field) where it stands on the screen.
@@ -119,6 +119,14 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(1);
 			Input.SetMouseButton(0, false);
 			PlayerLoop.RunFrames(1);
+		}
+
+		// The player clicks a graphic that a panel listens to (UGUIEvent_Click), once it listens.
+		static void Click(Component target)
+		{
+			PlayerLoop.RunUntil(() => target.GetComponent<UGUIEvent_Click>() != null && target.GetComponent<UGUIEvent_Click>().enabled, 600);
+			PlayerLoop.RunFrames(30);
+			target.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 		}
 
 		static void WaitChapter(TutorialChapter chapter)
@@ -153,6 +161,30 @@ namespace Cook2.Tests
 				TapWorld(Single.TutorialLayer.InteriorLayer.GetDisposeObjectByGrid(new Grid(3, 0)));
 				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
 				WaitChapter(TutorialChapter.ImmediatelyCompleteCooking);
+
+				// ImmediatelyCompleteCooking: the stove, finish now, the stove again, take the food out, the level-up panel
+				ReadDialogue();
+				SpineObject stove = (SpineObject)Single.TutorialLayer.InteriorLayer.GetDisposeObjectByGrid(new Grid(3, 0));
+				TapWorld(stove);
+				Tap(Single.UITutorial.DisposeMenu.ImmediatelyButton);
+				TapWorld(stove);
+				Tap(Single.UITutorial.DisposeMenu.DistributionButton);
+				Click(Single.UITutorial.Get<Tutorial_RestaurantLevelupPanel>().Effect.graphic);
+				WaitChapter(TutorialChapter.Distribute_Food);
+
+				// Distribute_Food: a guest comes, the waiter serves, the guest pays and leaves
+				ReadDialogue();
+				WaitChapter(TutorialChapter.Extension_Restaurant);
+
+				// Extension_Restaurant: menu, layout, the layout panel's shop, the first item, back
+				ReadDialogue();
+				Tap(Single.UITutorial.MainMenu.MenuButton);
+				Tap(Single.UITutorial.MainMenu.LayoutButton);
+				Tap(Single.UITutorial.LayoutIndicator.LayoutPanelButton);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().BuyToggle);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[0].GetComponent<UnityEngine.UI.Button>());
+				Tap(Single.UITutorial.LayoutIndicator.BackButton);
+				WaitChapter(TutorialChapter.Layout_Dispose);
 			}
 			finally
 			{
