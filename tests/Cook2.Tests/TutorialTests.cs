@@ -185,6 +185,37 @@ namespace Cook2.Tests
 				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[0].GetComponent<UnityEngine.UI.Button>());
 				Tap(Single.UITutorial.LayoutIndicator.BackButton);
 				WaitChapter(TutorialChapter.Layout_Dispose);
+
+				// Layout_Dispose: menu, layout, the layout panel; a table placed, a chair placed; back
+				ReadDialogue();
+				Tap(Single.UITutorial.MainMenu.MenuButton);
+				Tap(Single.UITutorial.MainMenu.LayoutButton);
+				Tap(Single.UITutorial.LayoutIndicator.LayoutPanelButton);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[0].GetComponent<UnityEngine.UI.Button>());
+				Tap(Single.UITutorial.ObjectDisposeMenu._placementButton);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[1].GetComponent<UnityEngine.UI.Button>());
+				Tap(Single.UITutorial.ObjectDisposeMenu._placementButton);
+				Tap(Single.UITutorial.LayoutIndicator.BackButton);
+				WaitChapter(TutorialChapter.Challenge_1);
+
+				// Challenge_1: pecori comes in; the challenge panel's category and its challenge, serve, the recipe card
+				ReadDialogue();
+				ReadDialogue();
+				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().CategoryButton);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().ContentButton);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().ServeButton);
+				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
+				WaitChapter(TutorialChapter.Challenge_2);
+
+				// Challenge_2: recover, serve, the recipe card, the reward, the recipe reward panel, the level-up panel
+				ReadDialogue();
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().RecoveryButton);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().ServeButton);
+				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().RewardButton);
+				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
+				Click(Single.UITutorial.Get<Tutorial_RestaurantLevelupPanel>().Effect.graphic);
+				WaitChapter(TutorialChapter.Synthesis_1);
 			}
 			finally
 			{
