@@ -59,6 +59,7 @@ namespace UnityHost
 			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -77,6 +78,9 @@ namespace UnityHost
 			{ "EventPanel.m_Team_Info_List", 2 },
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
+			{ "LayoutPanel.m_LayoutTabButton", 6 },			// one tab button per LayoutTabCategory (Buy .. Store)
+			{ "LayoutTabButton.m_Texture", 2 },				// a tab's off and on images
+			{ "LayoutTabButton.m_TextButton", 2 },			// a tab's off and on labels
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -154,6 +158,19 @@ namespace UnityHost
 				if (layers != null)
 				{
 					layers.LayerList = Layers(layers.transform, RestaurantLayers);
+					// The interior layer's pooled objects (tables, chairs, stoves placed from the map), children in the scene.
+					for (int i = 0; i < InteriorObjects; i++)
+					{
+						PlayerLoop.Spawn("SpineObject").transform.SetParent(layers.LayerList[5].LayerObject.transform, false);
+					}
+					// The layout grid guider and its guide squares (one per grid of the largest object, 5 x 5).
+					GameObject guider = new GameObject("GridGuider");
+					guider.transform.SetParent(layers.transform, false);
+					for (int i = 0; i < 5 * 5; i++)
+					{
+						new GameObject("Guide" + i).AddComponent<SpriteRenderer>().transform.SetParent(guider.transform, false);
+					}
+					layers.Guider = guider.AddComponent<GridGuider>();
 				}
 			}
 			if (scene == "Town")
@@ -190,6 +207,7 @@ namespace UnityHost
 		// its own); the floor and wall layers hold their pooled tiles as children, as the scene has them.
 		static readonly string[] RestaurantLayers = { "SkyLayer", "IslandLayer", "DecoLayer", "FloorLayer", "GridLayer", "InteriorLayer", "EnvironmentLayer", "WallLayer" };
 		public static int FloorTiles = 400, WallTiles = 40;
+		public static int InteriorObjects = 20;
 
 		static LayerManager.Layer[] Layers(Transform parent, string[] types)
 		{
