@@ -77,6 +77,7 @@ namespace UnityHost
 			{ "EventPanel.m_Team_Info_List", 2 },
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
+			{ "RecipeStoragePanel.m_BalloonPopup", 4 },		// a sort icon's long-press balloon, one per sort toggle (Initialize hides 0 .. 3)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
