@@ -78,6 +78,16 @@ namespace UnityHost
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
 			{ "RecipeStoragePanel.m_BalloonPopup", 4 },		// a sort icon's long-press balloon, one per sort toggle (Initialize hides 0 .. 3)
+			{ "RecipeView_InfoWindow.backGrounds", 6 },		// a card background per rarity (1 .. 5) and the purple card's last
+			{ "RecipeView_InfoWindow.RareStar", 5 },
+			{ "RecipeView_InfoWindow.LevelObjectList", 4 },	// level frames: alpha, ruby, up to the max, at the max
+			{ "RecipeView_InfoWindow.levelText", 4 },
+			{ "RecipeView_InfoWindow.titleTexts", 8 },			// cook time, price, flavor, quantity, vital, cost, max level, cook point
+			{ "RecipeView_InfoWindow.valueTexts", 8 },
+			{ "RecipeView_InfoWindow.categoryImages", 3 },		// main category, food category, theme
+			{ "RecipeView_InfoWindow.IconMainList", 4 },
+			{ "RecipeView_InfoWindow.IconFoodList", 6 },
+			{ "RecipeView_InfoWindow.m_BalloonPopup", 3 },		// the category icons' balloons: main, food, theme
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
