@@ -88,6 +88,9 @@ namespace UnityHost
 			{ "RecipeView_InfoWindow.IconMainList", 4 },
 			{ "RecipeView_InfoWindow.IconFoodList", 6 },
 			{ "RecipeView_InfoWindow.m_BalloonPopup", 3 },		// the category icons' balloons: main, food, theme
+			{ "ProfilePanel.RecipeInfo", 6 },					// the profile's six recipe buttons (onClick_Recipe_1 .. 6)
+			{ "ChefCardScrollRect.List_ChefCardContents", 4 },	// the chef list's pooled rows
+			{ "ChefCardContent.Contents", 3 },					// chef cards per row
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -165,6 +168,12 @@ namespace UnityHost
 				if (layers != null)
 				{
 					layers.LayerList = Layers(layers.transform, RestaurantLayers);
+				}
+				// The chef menu's indicator is saved closed: its back button shows only in chef mode (ChefMenuIndicator.SetEnable).
+				UIManager ui = Object.FindObjectOfType<UIManager>();
+				if (ui != null && ui.Menu_Chef != null && ui.Menu_Chef.Indicator_ChefMenu != null && ui.Menu_Chef.Indicator_ChefMenu.Button_Back != null)
+				{
+					ui.Menu_Chef.Indicator_ChefMenu.Button_Back.gameObject.SetActive(false);
 				}
 			}
 			if (scene == "Town")

@@ -190,5 +190,132 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// The player's data at sign-in: chef 21 (table character 20001) works in the restaurant, waiters as given.
+		static RES_LOADPLAYER_DATA Player(int coin, params NWaiterInfo[] waiters)
+		{
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, Coin = coin, MaxRecipeInventory = 30, MaxRecipeStore = 10, MaxWaiterInventory = 3 };
+			player.CharacterInfoList.Add(new NCharacterInfo { CharacterUniqueId = 21, CharacterId = 20001, Location = 1, level = 1 });
+			player.WaiterInfoList.AddRange(waiters);
+			return player;
+		}
+
+		// The player signs in and taps the HUD's profile button (IndicatorController_RestaurantUserInfo opens ProfileUIPanel).
+		static void OpenProfile(RES_LOADPLAYER_DATA player)
+		{
+			Host.Start();
+			Host.Server.Queue("LoadPlayerData", player);
+			Boot.ToRestaurant(false);
+			Single.UIGlobal.m_pGlobalCanvas.m_pHUD.m_UserInfoView.m_ProfileButton.onClick.Invoke();
+			PlayerLoop.RunFrames(60);
+			Assert.True(IsOpen<ProfilePanel>(), "the profile opens");
+		}
+
+		// The profile's chef button opens the chef list with the server's chefs: 21 in the restaurant, 22 (level 3) idle.
+		static ProfileChefListPanel OpenChefList(int coin = 10000)
+		{
+			OpenProfile(Player(coin));
+			Res_GetChefList chefs = new Res_GetChefList();
+			chefs.ChefInfoList.Add(new NChefInfo { CharacterUniqueId = 21, CharacterId = 20001, ChefId = 1, ChefLevel = 1, ChefLocation = 1 });
+			chefs.ChefInfoList.Add(new NChefInfo { CharacterUniqueId = 22, CharacterId = 20002, ChefId = 2, ChefLevel = 3, ChefLocation = 0 });
+			Host.Server.Queue("GetChefList", chefs);
+			ProfilePanel.s_chefUI.Button_Refresh.onClick.Invoke();
+			PlayerLoop.RunFrames(90);
+			Assert.True(IsOpen<ProfileChefListPanel>(), "the chef list opens");
+			return Object.FindObjectOfType<ProfileChefListPanel>();
+		}
+
+		// The player's finger on a chef card: a tap, or a press held past the long-press time.
+		static void Press(ProfilePanelChefButton card, bool hold = false)
+		{
+			card.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(hold ? 45 : 3);
+			if (!hold)
+				card.OnPointerUp(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(30);
+		}
+
+		// R4 chefs: the chef list shows the server's chefs; the idle chef tapped and confirmed is placed in the restaurant
+		// (DisposeRestaurantChef) and becomes the user's chef in place of the former one.
+		[Fact]
+		public void R4_ChefListPlacesTheChosenChef()
+		{
+			ProfileChefListPanel list = OpenChefList();
+			try
+			{
+				ProfilePanelChefButton[] cards = list.m_ChefCardScrollRect.List_ChefCardContents[0].Contents;
+				Assert.Equal(21ul, cards[0].m_ChefInfo.CharacterUniqueId);
+				Assert.Equal(22ul, cards[1].m_ChefInfo.CharacterUniqueId);
+				Assert.False(cards[2].gameObject.activeSelf);
+
+				Host.Server.Queue("DisposeRestaurantChef", new Res_DisposeRestaurantChef { DisposeCharacterUniqueId = 22, Location = 1 });
+				Press(cards[1]);
+				Assert.True(IsOpen<ProfileChefSelectPanel>(), "the chef change asks to confirm");
+				list.m_ChefSelectPanel.Button_Ok.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Req_DisposeRestaurantChef sent = Host.Server.LastRequest<Req_DisposeRestaurantChef>();
+				Assert.Equal(22ul, sent.DisposeCharacterUniqueId);
+				Assert.Equal((int)Cook2Network.CharacterLocation.Floor1, sent.Location);
+				Assert.True(Single.User.HasCharacterInfoByUniqueID(22));
+				Assert.False(Single.User.HasCharacterInfoByUniqueID(21));
+				Assert.Equal(1, ProfileChefListPanel.m_InitChefInfoList.Single(c => c.CharacterUniqueId == 22).ChefLocation);
+				Assert.Equal(0, ProfileChefListPanel.m_InitChefInfoList.Single(c => c.CharacterUniqueId == 21).ChefLocation);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 chef details and level reset: a long press opens the chef's detail window with its level; the working chef's reset
+		// is refused, too few coins offer the shop and send nothing, and with the coins two yeses reset the idle chef to level 1
+		// (ResetChef) and take the server's coins.
+		[Fact]
+		public void R4_ChefDetailsAndLevelResetRules()
+		{
+			ProfileChefListPanel list = OpenChefList(coin: 99999);
+			try
+			{
+				ProfilePanelChefButton[] cards = list.m_ChefCardScrollRect.List_ChefCardContents[0].Contents;
+				Press(cards[0], hold: true);
+				Cook2.Town.ChefView_InfoWindow detail = Object.FindObjectOfType<Cook2.Town.ChefView_InfoWindow>();
+				Assert.True(detail != null && detail.gameObject.activeInHierarchy, "the chef's detail window opens");
+				Assert.Equal("1", detail.levelLabel.text);
+				detail.resetButton.onClick.Invoke(detail.resetButton);
+				PlayerLoop.RunFrames(30);
+				Cook2.Town.CommonView_OkWindow refused = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
+				Assert.True(refused.gameObject.activeInHierarchy, "a working chef can't be reset");
+				refused.Dismiss();
+				detail.Dismiss();
+				PlayerLoop.RunFrames(30);
+
+				Press(cards[1], hold: true);
+				Assert.Equal("3", detail.levelLabel.text);
+				Assert.Equal(100000u, detail.ChefResetPrice);
+				detail.resetButton.onClick.Invoke(detail.resetButton);
+				PlayerLoop.RunFrames(30);
+				Assert.True(IsOpen<Cook2.Town.CommonView_YesNoWindow>(), "too few coins: the shop is offered");
+				Assert.Equal(Single.Table.GetString(1010007u).InsertNewLine(18), Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().descriptionText.text);
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().noButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.Null(Host.Server.LastRequest<Req_ResetChef>());
+
+				Single.User.Coin = 100000;
+				Host.Server.Queue("ResetChef", new Res_ResetChef { CharacterUniqueId = 22, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 0 } });
+				detail.resetButton.onClick.Invoke(detail.resetButton);
+				PlayerLoop.RunFrames(30);
+				Yes();
+				Yes();
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(22ul, Host.Server.LastRequest<Req_ResetChef>().CharacterUniqueId);
+				Assert.Equal(0, Single.User.Coin);
+				Assert.Equal(1, ProfileChefListPanel.m_InitChefInfoList.Single(c => c.CharacterUniqueId == 22).ChefLevel);
+				Assert.Equal("1", detail.levelLabel.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }

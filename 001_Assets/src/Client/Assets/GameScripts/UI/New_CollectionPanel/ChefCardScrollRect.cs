@@ -437,4 +437,14 @@ public class ChefCardScrollRect : BaseScrollRect
 
 		Invoke("LoadingWinTimedOut", 4f);
 	}
+
+	// the net loading MoveScrollRatio opened closes when the scroll's settle time runs out
+	void LoadingWinTimedOut()
+	{
+		if (m_showLoadingWithScrolling)
+		{
+			m_showLoadingWithScrolling = false;
+			Single.UIGlobal.CloseNetLoading(null);
+		}
+	}
 }
