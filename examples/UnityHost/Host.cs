@@ -91,6 +91,16 @@ namespace UnityHost
 			{ "ProfilePanel.RecipeInfo", 6 },					// the profile's six recipe buttons (onClick_Recipe_1 .. 6)
 			{ "ChefCardScrollRect.List_ChefCardContents", 4 },	// the chef list's pooled rows
 			{ "ChefCardContent.Contents", 3 },					// chef cards per row
+			{ "WaiterCardScrollRect.List_WaiterCardContents", 4 },	// the waiter list's pooled rows
+			{ "WaiterCardContent.Contents", 3 },				// waiter cards per row
+			{ "ProfilePanelWaiterButton.m_Image_Skill", 3 },
+			{ "ProfileWaiterListPanel.m_Button_Waiter_Skill", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Name", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Level", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Icon", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Name_BG", 2 },	// the name's backgrounds: own waiter, friend's waiter
+			{ "ProfileWaiterListPanel.m_Waiter_Name_Button", 1 },
+			{ "ProfileWaiterLevelUpPanel.Effect_Data_List", 3 },	// the level-up effect's steps
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -143,6 +153,7 @@ namespace UnityHost
 				}
 			}
 			FillHUDPrefab();
+			FillWaiterListPrefab();
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -253,6 +264,16 @@ namespace UnityHost
 					goods.m_GoodsSprites[i] = Child<UnityEngine.UI.Image>(goods.transform, "Goods" + i);
 				}
 				goods.m_BackgroundSprite = new[] { Resources.Load<Sprite>("Background0"), Resources.Load<Sprite>("Background1") };
+			}
+		}
+
+		// The waiter list prefab's shop button carries the project's BaseUIButton beside its Button (Initialize sets its delay).
+		static void FillWaiterListPrefab()
+		{
+			ProfileWaiterListPanel list = Resources.Load<GameObject>("ProfileWaiterListPanel").GetComponent<ProfileWaiterListPanel>();
+			if (list != null && list.m_Button_WaiterShop != null && list.m_Button_WaiterShop.GetComponent<BaseUIButton>() == null)
+			{
+				list.m_Button_WaiterShop.gameObject.AddComponent<BaseUIButton>();
 			}
 		}
 

@@ -317,5 +317,76 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// The profile's waiter button opens the waiter list of the user's waiters: 32 (level 4) works in the restaurant, 31
+		// (level 1) waits in the inventory; 3 meals left today.
+		static ProfileWaiterListPanel OpenWaiterList(int coin = 10000, int foodLeft = 3)
+		{
+			RES_LOADPLAYER_DATA player = Player(coin,
+				new NWaiterInfo { UserId = 1, CharacterUniqueId = 31, CharacterId = 30001, Name = "Waiter 1", Level = 1, Location = 0 },
+				new NWaiterInfo { UserId = 1, CharacterUniqueId = 32, CharacterId = 30001, Name = "Waiter 2", Level = 4, Location = 1 });
+			player.RemainedWaiterFoodCount = foodLeft;
+			OpenProfile(player);
+			ProfilePanel.s_waiterUI.Button_Refresh.onClick.Invoke();
+			PlayerLoop.RunFrames(90);
+			Assert.True(IsOpen<ProfileWaiterListPanel>(), "the waiter list opens");
+			return Object.FindObjectOfType<ProfileWaiterListPanel>();
+		}
+
+		static ProfilePanelWaiterButton WaiterCard(ProfileWaiterListPanel list, ulong uid)
+		{
+			return list.m_WaiterCardScrollRect.List_WaiterCardContents.SelectMany(row => row.Contents).First(c => c.m_WaiterInfo != null && c.m_WaiterInfo.CharacterUniqueId == uid);
+		}
+
+		static void Select(ProfilePanelWaiterButton card)
+		{
+			card.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(3);
+			card.OnPointerUp(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The message box's confirm button.
+		static void Confirm()
+		{
+			Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+		}
+
+		// R4 waiters: the waiter list shows the user's waiters with the best one chosen; another tapped shows its name and level;
+		// a meal for coins, confirmed, is sent (GiveFoodWaiter) and the server's level, coins and meals left are taken, and the
+		// waiter's level-up panel shows.
+		[Fact]
+		public void R4_WaiterListFeedsAWaiterWhoLevelsUp()
+		{
+			ProfileWaiterListPanel list = OpenWaiterList();
+			try
+			{
+				Assert.Equal("Waiter 2", list.m_Waiter_Name.text);
+				Assert.Equal("4", list.m_Waiter_Level.text);
+				Select(WaiterCard(list, 31));
+				Assert.Equal("Waiter 1", list.m_Waiter_Name.text);
+				Assert.Equal("1", list.m_Waiter_Level.text);
+
+				Res_GiveFoodWaiter fed = new Res_GiveFoodWaiter { CharacterUniqueId = 31, WaiterLevel = 2, RemainedWaiterFoodCount = 2, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 9900 } };
+				Host.Server.Queue("GiveFoodWaiter", fed);
+				Tap(list.m_Button_Waiter_Food_Coin);
+				Assert.True(IsOpen<WarningPanel>(), "the meal's price is asked");
+				Confirm();
+				PlayerLoop.RunFrames(30);
+				Req_GiveFoodWaiter sent = Host.Server.LastRequest<Req_GiveFoodWaiter>();
+				Assert.Equal(31ul, sent.CharacterUniqueId);
+				Assert.Equal((int)Cook2Network.GoodsType.Coin, sent.GoodsType);
+				Assert.Equal(100, sent.Price);
+				Assert.Equal(2, Single.User.GetWaiterInfoByUniqueID(31).Level);
+				Assert.True(Single.User.GetWaiterInfoByUniqueID(31).IsEatFood);
+				Assert.Equal(9900, Single.User.Coin);
+				Assert.Equal(2, Single.User.RemainedWaiterFoodCount);
+				Assert.True(list.WaiterLevelUpPanel.gameObject.activeInHierarchy, "the level-up panel shows");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
