@@ -87,6 +87,30 @@ namespace UnityHost
 			{ "LayoutPanel.m_LayoutTabButton", 6 },			// one tab button per LayoutTabCategory (Buy .. Store)
 			{ "LayoutTabButton.m_Texture", 2 },				// a tab's off and on images
 			{ "LayoutTabButton.m_TextButton", 2 },			// a tab's off and on labels
+			{ "RecipeStoragePanel.m_BalloonPopup", 4 },		// a sort icon's long-press balloon, one per sort toggle (Initialize hides 0 .. 3)
+			{ "RecipeView_InfoWindow.backGrounds", 6 },		// a card background per rarity (1 .. 5) and the purple card's last
+			{ "RecipeView_InfoWindow.RareStar", 5 },
+			{ "RecipeView_InfoWindow.LevelObjectList", 4 },	// level frames: alpha, ruby, up to the max, at the max
+			{ "RecipeView_InfoWindow.levelText", 4 },
+			{ "RecipeView_InfoWindow.titleTexts", 8 },			// cook time, price, flavor, quantity, vital, cost, max level, cook point
+			{ "RecipeView_InfoWindow.valueTexts", 8 },
+			{ "RecipeView_InfoWindow.categoryImages", 3 },		// main category, food category, theme
+			{ "RecipeView_InfoWindow.IconMainList", 4 },
+			{ "RecipeView_InfoWindow.IconFoodList", 6 },
+			{ "RecipeView_InfoWindow.m_BalloonPopup", 3 },		// the category icons' balloons: main, food, theme
+			{ "ProfilePanel.RecipeInfo", 6 },					// the profile's six recipe buttons (onClick_Recipe_1 .. 6)
+			{ "ChefCardScrollRect.List_ChefCardContents", 4 },	// the chef list's pooled rows
+			{ "ChefCardContent.Contents", 3 },					// chef cards per row
+			{ "WaiterCardScrollRect.List_WaiterCardContents", 4 },	// the waiter list's pooled rows
+			{ "WaiterCardContent.Contents", 3 },				// waiter cards per row
+			{ "ProfilePanelWaiterButton.m_Image_Skill", 3 },
+			{ "ProfileWaiterListPanel.m_Button_Waiter_Skill", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Name", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Level", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Icon", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Name_BG", 2 },	// the name's backgrounds: own waiter, friend's waiter
+			{ "ProfileWaiterListPanel.m_Waiter_Name_Button", 1 },
+			{ "ProfileWaiterLevelUpPanel.Effect_Data_List", 3 },	// the level-up effect's steps
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -140,6 +164,7 @@ namespace UnityHost
 			}
 			FillHUDPrefab();
 			FillTutorialPrefabs();
+			FillWaiterListPrefab();
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -178,6 +203,12 @@ namespace UnityHost
 						new GameObject("Guide" + i).AddComponent<SpriteRenderer>().transform.SetParent(guider.transform, false);
 					}
 					layers.Guider = guider.AddComponent<GridGuider>();
+				}
+				// The chef menu's indicator is saved closed: its back button shows only in chef mode (ChefMenuIndicator.SetEnable).
+				UIManager ui = Object.FindObjectOfType<UIManager>();
+				if (ui != null && ui.Menu_Chef != null && ui.Menu_Chef.Indicator_ChefMenu != null && ui.Menu_Chef.Indicator_ChefMenu.Button_Back != null)
+				{
+					ui.Menu_Chef.Indicator_ChefMenu.Button_Back.gameObject.SetActive(false);
 				}
 			}
 			if (scene == "Town")
@@ -272,6 +303,16 @@ namespace UnityHost
 					goods.m_GoodsSprites[i] = Child<UnityEngine.UI.Image>(goods.transform, "Goods" + i);
 				}
 				goods.m_BackgroundSprite = new[] { Resources.Load<Sprite>("Background0"), Resources.Load<Sprite>("Background1") };
+			}
+		}
+
+		// The waiter list prefab's shop button carries the project's BaseUIButton beside its Button (Initialize sets its delay).
+		static void FillWaiterListPrefab()
+		{
+			ProfileWaiterListPanel list = Resources.Load<GameObject>("ProfileWaiterListPanel").GetComponent<ProfileWaiterListPanel>();
+			if (list != null && list.m_Button_WaiterShop != null && list.m_Button_WaiterShop.GetComponent<BaseUIButton>() == null)
+			{
+				list.m_Button_WaiterShop.gameObject.AddComponent<BaseUIButton>();
 			}
 		}
 
