@@ -77,6 +77,8 @@ namespace UnityHost
 			{ "EventPanel.m_Team_Info_List", 2 },
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
+			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
+			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -86,6 +88,18 @@ namespace UnityHost
 			{ "IslandLayer", "IslandObject UnderObject" },
 			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
 			{ "EnvironmentLayer", "EnvironmentObject" },
+		};
+
+		// Prefabs wired into a part's field ("OwnerType.field.subfield" -> prefab name), e.g. the cell a list's prefab repeats.
+		public static readonly Dictionary<string, string> PartPrefabs = new Dictionary<string, string>
+		{
+			{ "AcademyView_SynthesisWindow.m_pRecipeScroll.m_CellPrefab", "RecipeView_MiniCard" },
+		};
+
+		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.
+		public static readonly Dictionary<string, string> PartChildren = new Dictionary<string, string>
+		{
+			{ "AcademyView_SynthesisWindow.m_pCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// Event, Jackpot, Success
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -118,6 +132,15 @@ namespace UnityHost
 			foreach (KeyValuePair<string, int> array in ArrayLengths)
 			{
 				Resources.RegisterArrayLength(array.Key, array.Value);
+			}
+
+			foreach (KeyValuePair<string, string> part in PartPrefabs)
+			{
+				Resources.RegisterPartPrefab(part.Key, part.Value);
+			}
+			foreach (KeyValuePair<string, string> part in PartChildren)
+			{
+				Resources.RegisterPartChildren(part.Key, part.Value.Split(' '));
 			}
 
 			foreach (KeyValuePair<string, string> layer in SpineFields)

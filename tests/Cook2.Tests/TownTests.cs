@@ -144,5 +144,51 @@ namespace Cook2.Tests
 			Assert.True(InScene("Restaurant"));
 			Host.Stop();
 		}
+
+		// Boots into the town, gives the player two of material 501 (the synthesis row 101's element) and coins,
+		// and opens the academy's mixer (the main window's mixer button): the recipe list of the success tab.
+		static Cook2.Town.AcademyView_SynthesisWindow OpenMixer(int materials, int coin)
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Single.User.m_pStorage.AddMaterial(new Cook2.Town.MaterialModel(501, materials));
+			Single.User.Coin = coin;
+			Single.User.CountRecipeInventory = 20;
+			map.OnClick_Academy();
+			PlayerLoop.RunFrames(60);
+			Cook2.Town.AcademyView_MainWindow academy = Single.UIPanel.Get<Cook2.Town.AcademyView_MainWindow>();
+			academy.mixerGraphic.onClick.Invoke(academy.mixerGraphic);
+			PlayerLoop.RunFrames(60);
+			return Single.UIPanel.Get<Cook2.Town.AcademyView_SynthesisWindow>();
+		}
+
+		[Fact]
+		public void W2_AcademyMixerSynthesizesFromMaterials_TheServersResultAndGoods()
+		{
+			Cook2.Town.AcademyView_SynthesisWindow list = OpenMixer(2, 500);
+			Assert.NotNull(Host.Server.LastRequest<GameProtocol.Req_GetSynthesisEffectList>());
+			Cook2.Town.RecipeView_MiniCard card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
+			Assert.Equal(1002u, card.model.GetRecipeID());
+			Tap(card.cardImage);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_MixerWindow mixer = Single.UIPanel.Get<Cook2.Town.AcademyView_MixerWindow>();
+			Assert.Equal("100", mixer.m_costLabel.m_costLabel.text);
+
+			GameProtocol.Res_SetSynthesisRecipeCreate answer = new GameProtocol.Res_SetSynthesisRecipeCreate { SynthesisResult = (int)SynthesisResultType.Success };
+			answer.NewRecipeInfoList.Add(new GameProtocol.NRecipeInfo { RecipeUniqueId = 7700, RecipeId = 1002, Level = 1, RareStar = 1 });
+			answer.TotalGoodsList.Add(new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 400 });
+			Host.Server.Queue("SetSynthesisRecipeCreate", answer);
+			mixer.confirmButton.onClick.Invoke(mixer.confirmButton);
+			PlayerLoop.RunUntil(() => Single.UIPanel.Get<Cook2.Town.AcademyView_MixerEffect>() != null, 300);
+			PlayerLoop.RunFrames(10);
+			GameProtocol.Req_SetSynthesisRecipeCreate sent = Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeCreate>();
+			Assert.Equal(101u, sent.SynthesisId);
+			GameProtocol.NMaterialQtyInfo used = Assert.Single(sent.UseMaterialQuantityList);
+			Assert.Equal(501u, used.MaterialId);
+			Assert.Equal(2, used.Qty);
+			Assert.False(Single.User.m_pStorage.HasMaterial(501));
+			Assert.Equal(400, Single.User.Coin);
+			Assert.Equal(1002u, Single.User.GetRecipeInfoByUniqueID(7700).GetRecipeID());
+			Host.Stop();
+		}
 	}
 }

@@ -50,10 +50,16 @@ namespace UnityEngine
 		// Prefab name -> the type name of the component it carries, where the two differ (said by the host, as the asset database would).
 		internal static readonly Dictionary<string, string> s_PrefabComponents = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-		// "Type.field" -> how many elements that serialized array holds in its prefab (said by the host; unsaid arrays are empty).
+		// "Type.field" -> how many elements that serialized array (or List) holds in its prefab (said by the host; unsaid arrays are empty).
 		internal static readonly Dictionary<string, int> s_ArrayLengths = new Dictionary<string, int>();
 		// "OwnerType.field" -> the type name of the component the editor wired there, where it is a subclass of the field's type (said by the host).
 		internal static readonly Dictionary<string, string> s_FieldComponents = new Dictionary<string, string>();
+		// "OwnerType.field.subfield" -> the prefab the editor wired into that part's field (e.g. a list's cell prefab), and
+		// "OwnerType.field" -> the components of the children the editor put under that part (e.g. a toggle group's toggles); said by the host.
+		internal static readonly Dictionary<string, string> s_PartPrefabs = new Dictionary<string, string>();
+		internal static readonly Dictionary<string, string[]> s_PartChildren = new Dictionary<string, string[]>();
+		// the "OwnerType.field" of the parts being filled, innermost last
+		static readonly List<string> s_Parts = new List<string>();
 
 		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it (or registered for it).
 		internal static GameObject Prefab(string name, Type component)
@@ -152,14 +158,28 @@ namespace UnityEngine
 				object cur = f.GetValue(target);
 				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
 				Type ft = f.FieldType;
+				if (s_Parts.Count > 0 && s_PartPrefabs.TryGetValue(s_Parts[s_Parts.Count - 1] + "." + f.Name, out string prefabName))
+				{
+					GameObject prefab = Prefab(prefabName, null);
+					object pv = ft == typeof(GameObject) ? prefab : typeof(Transform).IsAssignableFrom(ft) ? (object)prefab.transform : prefab.GetComponent(ft);
+					if (pv != null) { f.SetValue(target, pv); continue; }
+				}
 				if (s_FieldComponents.TryGetValue(target.GetType().Name + "." + f.Name, out string wired))
 				{
 					Type w = ComponentTypeByName(wired);
 					if (w != null && ft.IsAssignableFrom(w)) ft = w;
 				}
-				object v = ft.IsArray && s_ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int length)
-					? MakeArray(ft.GetElementType(), f.Name, length, owner, depth)
-					: MakeValue(ft, f.Name, owner, depth);
+				s_Parts.Add(target.GetType().Name + "." + f.Name);
+				object v;
+				try
+				{
+					bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
+					v = (ft.IsArray || list) && s_ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int length)
+						? MakeArray(list ? ft.GetGenericArguments()[0] : ft.GetElementType(), f.Name, length, owner, depth)
+						: MakeValue(ft, f.Name, owner, depth);
+					if (list && v is Array items) v = Activator.CreateInstance(ft, items);
+				}
+				finally { s_Parts.RemoveAt(s_Parts.Count - 1); }
 				if (v != null) f.SetValue(target, v);
 			}
 		}
@@ -189,6 +209,14 @@ namespace UnityEngine
 				// in a made prefab a wired part sits in a frame of its own, not straight under the component's object
 				// (code hides a part's frame through transform.parent, which must not hide the whole component)
 				GameObject ch = Child(Child(owner, name + "Frame"), name);
+				if (s_Parts.Count > 0 && s_PartChildren.TryGetValue(s_Parts[s_Parts.Count - 1], out string[] children))
+				{
+					for (int i = 0; i < children.Length; i++)
+					{
+						Type ct = ComponentTypeByName(children[i]);
+						if (ct != null) AddFilled(Child(ch, children[i] + i), ct, depth + 1);
+					}
+				}
 				Component made = AddFilled(ch, concrete, depth + 1);
 				return made;
 			}

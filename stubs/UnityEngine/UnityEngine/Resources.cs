@@ -61,6 +61,20 @@ namespace UnityEngine
 			Placeholders.s_FieldComponents[ownerAndField] = componentTypeName;
 		}
 
+		/// <summary>Host-facing (not Unity's API): the part's field ("OwnerType.field.subfield", e.g. a list's cell prefab) holds the prefab of that name.</summary>
+		public static void RegisterPartPrefab(string ownerFieldAndSubfield, string prefabName)
+		{
+			Placeholders.s_PartPrefabs[ownerFieldAndSubfield] = prefabName;
+			s_Cache.Clear();
+		}
+
+		/// <summary>Host-facing (not Unity's API): the part in "OwnerType.field" has children carrying these components, in order (e.g. a toggle group's toggles).</summary>
+		public static void RegisterPartChildren(string ownerAndField, params string[] componentTypeNames)
+		{
+			Placeholders.s_PartChildren[ownerAndField] = componentTypeNames;
+			s_Cache.Clear();
+		}
+
 		public static void RegisterPrefab(string name, string componentTypeName)
 		{
 			Placeholders.s_PrefabComponents[name] = componentTypeName;
