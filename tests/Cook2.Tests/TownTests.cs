@@ -190,5 +190,35 @@ namespace Cook2.Tests
 			Assert.Equal(1002u, Single.User.GetRecipeInfoByUniqueID(7700).GetRecipeID());
 			Host.Stop();
 		}
+
+		// The mixer's rules on materials: a recipe the player lacks materials for shows its card covered, the "with my
+		// materials" filter hides it, and its confirm button only warns (no request).
+		[Fact]
+		public void W2_MixerWithoutTheMaterials_FilterHidesIt_ConfirmWarnsAndSendsNothing()
+		{
+			Cook2.Town.AcademyView_SynthesisWindow list = OpenMixer(1, 500);
+			Cook2.Town.RecipeView_MiniCard card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
+			Assert.True(card.coverImage.gameObject.activeSelf);
+
+			list.m_pToggleMixer.isOn = true;
+			PlayerLoop.RunFrames(5);
+			Assert.Empty(list.m_pRecipeScroll.GetChildren());
+			Assert.True(list.m_pEmptyBaloon.activeSelf);
+			list.m_pToggleMixer.isOn = false;
+			PlayerLoop.RunFrames(5);
+			card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
+
+			Tap(card.cardImage);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_MixerWindow mixer = Single.UIPanel.Get<Cook2.Town.AcademyView_MixerWindow>();
+			mixer.confirmButton.onClick.Invoke(mixer.confirmButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_OkWindow warning = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
+			Assert.True(warning != null && warning.gameObject.activeInHierarchy);
+			Assert.Equal(Single.Table.GetString(14010023), warning.descriptionLabel.text);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeCreate>());
+			Assert.True(Single.User.m_pStorage.HasMaterial(501, 1));
+			Host.Stop();
+		}
 	}
 }
