@@ -111,6 +111,8 @@ namespace UnityHost
 			{ "ProfileWaiterListPanel.m_Waiter_Name_BG", 2 },	// the name's backgrounds: own waiter, friend's waiter
 			{ "ProfileWaiterListPanel.m_Waiter_Name_Button", 1 },
 			{ "ProfileWaiterLevelUpPanel.Effect_Data_List", 3 },	// the level-up effect's steps
+			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
+			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -120,6 +122,18 @@ namespace UnityHost
 			{ "IslandLayer", "IslandObject UnderObject" },
 			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
 			{ "EnvironmentLayer", "EnvironmentObject" },
+		};
+
+		// Prefabs wired into a part's field ("OwnerType.field.subfield" -> prefab name), e.g. the cell a list's prefab repeats.
+		public static readonly Dictionary<string, string> PartPrefabs = new Dictionary<string, string>
+		{
+			{ "AcademyView_SynthesisWindow.m_pRecipeScroll.m_CellPrefab", "RecipeView_MiniCard" },
+		};
+
+		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.
+		public static readonly Dictionary<string, string> PartChildren = new Dictionary<string, string>
+		{
+			{ "AcademyView_SynthesisWindow.m_pCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// Event, Jackpot, Success
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -152,6 +166,15 @@ namespace UnityHost
 			foreach (KeyValuePair<string, int> array in ArrayLengths)
 			{
 				Resources.RegisterArrayLength(array.Key, array.Value);
+			}
+
+			foreach (KeyValuePair<string, string> part in PartPrefabs)
+			{
+				Resources.RegisterPartPrefab(part.Key, part.Value);
+			}
+			foreach (KeyValuePair<string, string> part in PartChildren)
+			{
+				Resources.RegisterPartChildren(part.Key, part.Value.Split(' '));
 			}
 
 			foreach (KeyValuePair<string, string> layer in SpineFields)
