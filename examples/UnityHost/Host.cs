@@ -59,6 +59,7 @@ namespace UnityHost
 			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).

@@ -1,4 +1,5 @@
 using GameProtocol;
+using SelleDor.Native;
 using UnityEngine;
 using UnityHost;
 using Xunit;
@@ -11,9 +12,9 @@ namespace Cook2.Tests
 	[Collection("Host")]
 	public class ShopTests
 	{
-		static ShopPanel OpenShop(CShopMenuTabType tab)
+		static ShopPanel OpenShop(CShopMenuTabType tab, bool fresh = true)
 		{
-			Boot.ToRestaurant();
+			Boot.ToRestaurant(fresh);
 			// the shop prefab's item list: its cell is the item card prefab, as the prefab wires it
 			Single.UIPanel.Get<ShopPanel>().ShopScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_ItemCard").transform;
 			Single.UIPanel.OpenShopPanel(tab);
@@ -65,6 +66,94 @@ namespace Cook2.Tests
 				Assert.NotNull(failed);
 				Assert.True(failed.gameObject.activeInHierarchy);
 				Assert.Equal(Single.Table.GetString(1010123).InsertNewLine(18), failed.descriptionLabel.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The shop's card of a product, as its list shows it.
+		static ShopView_ItemCard Card(ShopPanel shop, uint shopId)
+		{
+			foreach (RectTransform cell in shop.ShopScrollRect.GetChildren())
+			{
+				ShopView_ItemCard card = cell.GetComponent<ShopView_ItemCard>();
+				if (card != null && card.model != null && card.model.ShopID == shopId)
+					return card;
+			}
+			throw new Xunit.Sdk.XunitException("the shop lists no card of " + shopId);
+		}
+
+		// The player taps a card (the card is its own button).
+		static void Tap(ShopView_ItemCard card)
+		{
+			((UnityEngine.UI.Button)card.GetComponent<Cook2.Framework.UI.CKButton>()).onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The player presses the OK of the restaurant's message box (WarningPanel, UIManager.OpenMessageBox).
+		static WarningPanel PressMessageBoxOk(uint message)
+		{
+			WarningPanel box = Single.UIPanel.Get<WarningPanel>();
+			Assert.True(box.gameObject.activeInHierarchy, "no message box");
+			Assert.Equal(Single.Table.GetString(message), box.GetMessage().Replace("\n", ""));
+			box.Button_OK.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, box.Button_OK.gameObject));
+			PlayerLoop.RunFrames(30);
+			return box;
+		}
+
+		// H2: with the store's purchase paid (the test's own call), the receipt goes to the server's check, the rubies become
+		// the server's, the store's purchase is finished and the success message shows.
+		[Fact]
+		public void PaidCashPackHasItsReceiptCheckedAndTheRubiesBecomeTheServers()
+		{
+			ShopPanel shop = OpenShop(CShopMenuTabType.Ruby);
+			try
+			{
+				ShopInfo pack = Single.Table.GetShopInfo(1000001);
+				SelleDorNative.PayNextPurchase(pack.ChargeCode);
+				Host.Server.Queue("CheckReceipt", new Res_CheckReceipt { Result = 0, ProductId = pack.ChargeCode, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 510 } });
+				Tap(Card(shop, pack.ShopID));
+				// a cash product first asks the player's age (PurchaseRestrictionsPanel), then goes to billing
+				PurchaseRestrictionsPanel age = Single.UIPanel.Get<PurchaseRestrictionsPanel>();
+				Assert.True(age.gameObject.activeInHierarchy);
+				age.Button_Over20.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, age.Button_Over20.gameObject));
+				PlayerLoop.RunFrames(30);
+				Req_CheckReceipt request = Host.Server.LastRequest<Req_CheckReceipt>();
+				Assert.NotNull(request);
+				Assert.Equal(pack.ChargeCode, request.ProductId);
+				Assert.Equal(pack.ShopID, request.ShopId);
+				Assert.False(string.IsNullOrEmpty(request.PurchaseToken));
+				Assert.Equal(510, Single.User.Ruby);
+				PressMessageBoxOk(1010121);
+				Assert.Null(Host.Server.LastRequest<Req_BuyShopItem>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H2: a paid purchase the store still holds unfinished (handed over at sign-in into m_RetryPurchaseInfo) is announced when
+		// the shop opens; the player's OK sends its receipt to the server's check, the rubies are granted and the purchase is finished.
+		[Fact]
+		public void UnfinishedPurchaseIsRetriedWhenTheShopOpens()
+		{
+			Host.Start();
+			SelleDorNative.HoldUnfinishedPurchase("com.valrevo.cook2.ruby10");
+			ShopPanel shop = OpenShop(CShopMenuTabType.Ruby, fresh: false);
+			try
+			{
+				Assert.Single(SelleDorManager.Instance.m_RetryPurchaseInfo);
+				Host.Server.Queue("CheckReceipt", new Res_CheckReceipt { Result = 0, ProductId = "com.valrevo.cook2.ruby10", TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 520 } });
+				PressMessageBoxOk(1010125);
+				Req_CheckReceipt request = Host.Server.LastRequest<Req_CheckReceipt>();
+				Assert.NotNull(request);
+				Assert.Equal("com.valrevo.cook2.ruby10", request.ProductId);
+				Assert.Equal(1000001u, request.ShopId);
+				Assert.Equal(520, Single.User.Ruby);
+				Assert.Empty(SelleDorManager.Instance.m_RetryPurchaseInfo);
 			}
 			finally
 			{
