@@ -7,8 +7,8 @@ using Object = UnityEngine.Object;
 
 namespace Cook2.Tests
 {
-	// Job H1 and the cash purchase: the shop opened as the game's buttons open it (Single.UIPanel.OpenShopPanel), a
-	// product bought as the player's "yes" in the confirm window buys it (ShopPanel.OnConfirmPurchase).
+	// Jobs H1 and H2: the shop opened as the game's buttons open it (Single.UIPanel.OpenShopPanel), a product bought by
+	// tapping its card and answering the windows the game opens (yes, or the age asked before a cash purchase).
 	[Collection("Host")]
 	public class ShopTests
 	{
@@ -25,24 +25,45 @@ namespace Cook2.Tests
 			return shop;
 		}
 
+		// H1: the player taps the item card and says yes: the server is asked to buy it and the coins become its answer.
 		[Fact]
 		public void CoinItemIsBoughtFromTheServerAndTheCoinsChange()
 		{
 			ShopPanel shop = OpenShop(CShopMenuTabType.Item);
 			try
 			{
-				// the item list shows the table's item cards
-				Assert.Equal(2000001u, shop.ShopScrollRect.GetChildren()[0].GetComponent<ShopView_ItemCard>().model.ShopID);
 				Single.User.Coin = 500;
 				Res_BuyShopItem answer = new Res_BuyShopItem { Result = 0 };
 				answer.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 400 });
 				Host.Server.Queue("BuyShopItem", answer);
-				shop.OnConfirmPurchase(Single.Table.GetShopInfo(2000001));
+				Tap(Card(shop, 2000001));
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
 				PlayerLoop.RunFrames(30);
 				Req_BuyShopItem request = Host.Server.LastRequest<Req_BuyShopItem>();
 				Assert.NotNull(request);
 				Assert.Equal(2000001u, request.ShopId);
 				Assert.Equal(400, Single.User.Coin);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H1: with fewer coins than the price, tapping the card shows the coin shortage and asks the server nothing.
+		[Fact]
+		public void CoinItemWithTooFewCoinsShowsTheShortageAndSendsNothing()
+		{
+			ShopPanel shop = OpenShop(CShopMenuTabType.Item);
+			try
+			{
+				Single.User.Coin = 99;
+				Tap(Card(shop, 2000001));
+				Cook2.Town.CommonView_OkWindow shortage = Object.FindObjectOfType<Cook2.Town.CommonView_OkWindow>();
+				Assert.True(shortage != null && shortage.gameObject.activeInHierarchy);
+				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shortage.descriptionLabel.text);
+				Assert.Null(Host.Server.LastRequest<Req_BuyShopItem>());
+				Assert.Equal(99, Single.User.Coin);
 			}
 			finally
 			{
@@ -57,8 +78,7 @@ namespace Cook2.Tests
 			try
 			{
 				int ruby = Single.User.Ruby;
-				shop.OnConfirmPurchase(Single.Table.GetShopInfo(1000001));
-				PlayerLoop.RunFrames(30);
+				BuyForCash(shop, 1000001);
 				Assert.Null(Host.Server.LastRequest<Req_BuyShopItem>());
 				Assert.Null(Host.Server.LastRequest<Req_CheckReceipt>());
 				Assert.Equal(ruby, Single.User.Ruby);
@@ -92,6 +112,16 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 		}
 
+		// The player taps a cash product's card: the game first asks the player's age (PurchaseRestrictionsPanel), then billing.
+		static void BuyForCash(ShopPanel shop, uint shopId)
+		{
+			Tap(Card(shop, shopId));
+			PurchaseRestrictionsPanel age = Single.UIPanel.Get<PurchaseRestrictionsPanel>();
+			Assert.True(age.gameObject.activeInHierarchy);
+			age.Button_Over20.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, age.Button_Over20.gameObject));
+			PlayerLoop.RunFrames(30);
+		}
+
 		// The player presses the OK of the restaurant's message box (WarningPanel, UIManager.OpenMessageBox).
 		static WarningPanel PressMessageBoxOk(uint message)
 		{
@@ -114,12 +144,7 @@ namespace Cook2.Tests
 				ShopInfo pack = Single.Table.GetShopInfo(1000001);
 				SelleDorNative.PayNextPurchase(pack.ChargeCode);
 				Host.Server.Queue("CheckReceipt", new Res_CheckReceipt { Result = 0, ProductId = pack.ChargeCode, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 510 } });
-				Tap(Card(shop, pack.ShopID));
-				// a cash product first asks the player's age (PurchaseRestrictionsPanel), then goes to billing
-				PurchaseRestrictionsPanel age = Single.UIPanel.Get<PurchaseRestrictionsPanel>();
-				Assert.True(age.gameObject.activeInHierarchy);
-				age.Button_Over20.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, age.Button_Over20.gameObject));
-				PlayerLoop.RunFrames(30);
+				BuyForCash(shop, pack.ShopID);
 				Req_CheckReceipt request = Host.Server.LastRequest<Req_CheckReceipt>();
 				Assert.NotNull(request);
 				Assert.Equal(pack.ChargeCode, request.ProductId);
