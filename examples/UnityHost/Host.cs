@@ -81,6 +81,7 @@ namespace UnityHost
 			{ "RecipeCardIndicator.SpriteList", 8 },			// a card per rare star 1 .. 5, then the purple cards of stars 3 .. 5
 			{ "GachaPanel.Sprite_TitleList", 2 },				// the ten results' title bar: all recipes, mixed
 			{ "GachaRecipeGetTenPanel.Animation_Cards", 10 },
+			{ "HeadHuntingServiceScrollRect.Contents", 5 },	// the waiter cards the head-hunting list reuses while scrolling
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

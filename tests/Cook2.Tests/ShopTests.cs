@@ -185,5 +185,82 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// H1 head-hunting: the main menu's head-hunting button lists the waiters the server offers; tapping one with enough
+		// coins and confirming buys it: BuyWaiter is sent, the coins become the server's and the waiter joins the player.
+		[Fact]
+		public void HeadHuntingBuysTheTappedWaiterWithCoins()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				HeadHuntingServiceContent waiter = OpenHeadHunting();
+				Single.User.Coin = 1000;
+				Single.User.WaiterSlotCount = 5;
+				Host.Server.Queue("BuyWaiter", new Res_BuyWaiter { Result = 0, CharacterUniqueId = 777, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 700 } });
+				Press(waiter);
+				HeadHuntingPurchaseMessagePanel confirm = Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>();
+				Assert.True(confirm.gameObject.activeInHierarchy);
+				confirm.Confirm.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, confirm.Confirm.gameObject));
+				PlayerLoop.RunFrames(30);
+				Req_BuyWaiter request = Host.Server.LastRequest<Req_BuyWaiter>();
+				Assert.NotNull(request);
+				Assert.Equal(30001u, request.CharacterId);
+				Assert.Equal(700, Single.User.Coin);
+				Assert.True(Single.User.GetWaiterDic().ContainsKey(777));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H1 head-hunting: with fewer coins than the waiter's price the tap shows the coin shortage and nothing is bought.
+		[Fact]
+		public void HeadHuntingWithTooFewCoinsShowsTheShortageAndSendsNothing()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				HeadHuntingServiceContent waiter = OpenHeadHunting();
+				Single.User.Coin = 299;
+				Press(waiter);
+				Cook2.Town.CommonView_YesNoWindow shortage = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+				Assert.True(shortage.gameObject.activeInHierarchy);
+				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shortage.descriptionText.text);
+				Assert.False(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().gameObject.activeInHierarchy);
+				Assert.Null(Host.Server.LastRequest<Req_BuyWaiter>());
+				Assert.Equal(299, Single.User.Coin);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The main menu's head-hunting button; the server offers waiter 30001 (coin price 300 in the waiter table).
+		static HeadHuntingServiceContent OpenHeadHunting()
+		{
+			Res_GetWaiterIntroList offer = new Res_GetWaiterIntroList { Result = 0, EndTimeTicks = System.DateTime.UtcNow.AddHours(1).Ticks };
+			offer.CharacterList.Add(new NWaiterIntro { CharacterId = 30001 });
+			Host.Server.Queue("GetWaiterIntroList", offer);
+			Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main menu head hunting"));
+			PlayerLoop.RunFrames(60);
+			HeadHuntingServicePanel panel = Single.UIPanel.Get<HeadHuntingServicePanel>();
+			Assert.True(panel.gameObject.activeInHierarchy);
+			HeadHuntingServiceContent waiter = panel.ScrollRect.Contents[0];
+			Assert.Equal(30001u, waiter.ContentData.CharacterId);
+			Assert.Equal("300", waiter.Price.text);
+			return waiter;
+		}
+
+		// A tap on a UGUI button of the game (pointer down, then up).
+		static void Press(BaseUIButton button)
+		{
+			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(pointer);
+			button.OnPointerUp(pointer);
+			PlayerLoop.RunFrames(30);
+		}
 	}
 }
