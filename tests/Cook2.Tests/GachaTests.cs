@@ -30,8 +30,8 @@ namespace Cook2.Tests
 			button.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, button.gameObject));
 		}
 
-		// Job G1: a ten-draw with pecori medals (first-time price) sends SetGacha2TenOpen, the ten results the server answered
-		// are shown once the player skips the egg animation, and the medals become the server's count.
+		// Job G1: a ten-draw with pecori medals (first-time price) sends SetGacha2TenOpen, the medals become the server's count
+		// and the ten results the server answered are shown once the player skips the eggs' opening.
 		[Fact]
 		public void TenDrawWithPecoriMedalsShowsTheTenResultsAndTakesTheServersMedals()
 		{
@@ -52,8 +52,11 @@ namespace Cook2.Tests
 				Assert.Equal(80, req.Goods.Resource);
 				Assert.Equal(20, Single.User.PecoriMedal);
 				PlayerLoop.RunFrames(30);
+				// a tap on the eggs starts opening them one by one; the skip button then opens all ten
 				Tap(panel.Button_AnimationGacha);
-				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_GachaGetTen.gameObject.activeInHierarchy, 600) < 600, "the ten results never showed");
+				PlayerLoop.RunFrames(30);
+				Tap(panel.Button_Skip);
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_GachaGetTen.IsOpened(), 600) < 600, "the ten results never showed");
 				Assert.Equal(10, panel.Panel_GachaGetTen.m_GetItemList.Count);
 			}
 			finally
@@ -83,6 +86,37 @@ namespace Cook2.Tests
 			}
 		}
 
+		// Job G1: the one-draw's results the server answered are shown: the recipe card first, then, after its OK, the omake
+		// (an object given as bonus, exception 101), which goes to the player's inventory.
+		[Fact]
+		public void OneDrawShowsTheRecipeAndThenTheOmakeTheServerAnswered()
+		{
+			GachaPanel panel = OpenGacha(2, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.FirstTimeSale);
+			try
+			{
+				Single.User.Ruby = 100;
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 2, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 70 } } };
+				answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = 901, RecipeId = 1002, RareStar = 1, Level = 1, MaxLevel = 5 });
+				answer.NewCobjectList.Add(new NCobjectInfo { CobjectUniqueId = 55, CobjectId = 20001, Exception = 101 });
+				Host.Server.Queue("SetGacha2OneOpen", answer);
+				Tap(panel.Button_One);
+				PlayerLoop.RunFrames(30);
+				Assert.NotNull(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+				Assert.Equal(70, Single.User.Ruby);
+				Tap(panel.Button_AnimationGacha);
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_GachaGetOne.IsOpened(), 600) < 600, "the draw's result never showed");
+				PlayerLoop.RunUntil(() => panel.Panel_GachaGetOne.Button_Confirm.gameObject.activeSelf, 600);
+				Assert.False(panel.Panel_OmakeOne.IsOpened());
+				panel.Panel_GachaGetOne.Button_Confirm.onClick.Invoke();
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_OmakeOne.IsOpened(), 600) < 600, "the omake never showed");
+				Assert.True(Single.User.HasObjectInventoryByUniqueID(55));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// Job G1: a first-time-sale one-draw with fewer rubies than its price shows the gacha warning and asks the server nothing.
 		[Fact]
 		public void OneDrawWithTooFewRubiesShowsTheWarningAndSendsNothing()
@@ -100,7 +134,7 @@ namespace Cook2.Tests
 				panel.Button_One.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, panel.Button_One.gameObject));
 				PlayerLoop.RunFrames(30);
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
-				Assert.True(panel.Panel_Warning.gameObject.activeInHierarchy);
+				Assert.True(panel.Panel_Warning.IsOpened());
 				Assert.Equal(10, Single.User.Ruby);
 			}
 			finally
@@ -126,7 +160,7 @@ namespace Cook2.Tests
 				Host.Server.Queue("SetGacha2OneOpen", new Res_SetGacha2Open { Result = 0, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 100 } } });
 				panel.Button_One.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, panel.Button_One.gameObject));
 				PlayerLoop.RunFrames(30);
-				if (Host.Server.LastRequest<Req_SetGacha2OneOpen>() == null && panel.Panel_Warning.gameObject.activeInHierarchy)
+				if (Host.Server.LastRequest<Req_SetGacha2OneOpen>() == null && panel.Panel_Warning.IsOpened())
 					panel.Panel_Warning.DispatchEvent(new BaseEvent("confirm", panel.Panel_Warning.gameObject));
 				PlayerLoop.RunFrames(60);
 				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
