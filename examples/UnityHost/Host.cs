@@ -60,6 +60,7 @@ namespace UnityHost
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
 			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
+			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -113,6 +114,7 @@ namespace UnityHost
 			{ "ProfileWaiterLevelUpPanel.Effect_Data_List", 3 },	// the level-up effect's steps
 			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
 			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
+			{ "HeadHuntingServiceScrollRect.Contents", 5 },	// the waiter cards the head-hunting list reuses while scrolling
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
