@@ -19,6 +19,7 @@ namespace Cook2.Tests
 		public ChallengeSocialTests(ITestOutputHelper output)
 		{
 			m_Out = output;
+			Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception || t == LogType.Error) m_Out.WriteLine(t + " " + c + "\n" + st); };
 		}
 
 		static bool IsOpen<T>() where T : Component
@@ -178,39 +179,74 @@ namespace Cook2.Tests
 			}
 		}
 
+		// The player taps one of a panel's buttons.
+		static void Tap(BaseUIButton button)
+		{
+			UnityEngine.EventSystems.PointerEventData touch = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(touch);
+			button.OnPointerUp(touch);
+			PlayerLoop.RunFrames(30);
+		}
+
+		// A hunter challenge as the server lists it.
+		static NChallengeData Challenge(ulong id, ChallengeState state, int price = 0, ChallengeType type = ChallengeType.Basic)
+		{
+			return new NChallengeData { userId = 0, userName = "", ChallengeUniqueId = id, ChallengeSettingUniqueId = id, HunterId = 1, HunterLevel = 1,
+				ChallengeState = (int)state, ChallengeType = (int)type, GoodsType = (int)GoodsType.Coin, Price = price,
+				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks };
+		}
+
+		// The server lists these challenges and, after them, as many waiting ones as the panel has cards (each card shows one).
+		static Res_GetChallengeList ChallengeList(params NChallengeData[] challenges)
+		{
+			Res_GetChallengeList list = new Res_GetChallengeList();
+			list.ChallengeDataList.AddRange(challenges);
+			for (ulong id = 901; list.ChallengeDataList.Count < Host.ArrayLengths["ChallengeScrollRect.List_ChallengeContents"]; id++)
+				list.ChallengeDataList.Add(Challenge(id, ChallengeState.Waiting));
+			return list;
+		}
+
+		// The player opens the challenge panel from the main menu with the server listing these challenges.
+		static ChallengePanel OpenChallenges(params NChallengeData[] challenges)
+		{
+			Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
+			Host.Server.Queue("GetChallengeList", ChallengeList(challenges));
+			MainMenu("main menu challenge");
+			PlayerLoop.RunFrames(60);
+			return UnityEngine.Object.FindObjectOfType<ChallengePanel>();
+		}
+
+		// C1 start: the player taps the coin hunters, then a waiting hunter's card, and confirms; without the coin price the lack-of-coin
+		// warning shows and nothing is sent; with it the start goes to the server, the coins follow its answer and the hunter comes up.
 		[Fact]
 		public void C1_StartChallenge_NeedsTheCoinPrice()
 		{
 			Boot.ToRestaurant();
 			try
 			{
-				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
-				MainMenu("main menu challenge");
-				PlayerLoop.RunFrames(60);
-				ChallengePanel panel = UnityEngine.Object.FindObjectOfType<ChallengePanel>();
-				CUserChallengeInfo info = new CUserChallengeInfo();
-				info.State = ChallengeState.Waiting;
-				info.Type = ChallengeType.Basic;
-				info.MoneyType = CGoodsType.Coin;
-				info.Price = (int)Single.User.Coin + 100;
-				info.ChallengeUniqueID = 5;
-				panel.SetChallengeInfo(info);
-				// The player confirms the start on the challenge warning panel.
-				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
-				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-					.Invoke(panel, new object[] { new BaseEvent("confirm") });
-				PlayerLoop.RunFrames(30);
+				int price = (int)Single.User.Coin + 100;
+				ChallengePanel panel = OpenChallenges(Challenge(5, ChallengeState.Waiting, price));
+				ChallengePanelItemButton item = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Host.Server.Queue("GetChallengeList", ChallengeList(Challenge(5, ChallengeState.Waiting, price)));
+				Tap(panel.CoinHunter);
+				Tap(item);
+				Assert.True(IsOpen<ChallengeWarningPanel>());
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
 				Assert.Equal(WarningMessageText.LackOfCoin, Single.UIRestaurant.m_WarningMessage);
 				Assert.Null(Host.Server.LastRequest<Req_StartChallenge>());
 
-				// With the price in hand the start goes to the server.
-				info.Price = 0;
-				panel.SetChallengeInfo(info);
-				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
-				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-					.Invoke(panel, new object[] { new BaseEvent("confirm") });
-				PlayerLoop.RunFrames(30);
-				Assert.NotNull(Host.Server.LastRequest<Req_StartChallenge>());
+				Single.User.Coin = price + 50;
+				Host.Server.Queue("StartChallenge", new Res_StartChallenge { TotalGoods = new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 50 },
+					ChallengeUniqueId = 500, ChallengeSettingUniqueId = 5, UserName = "Me", ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks });
+				Tap(item);
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
+				Req_StartChallenge req = Host.Server.LastRequest<Req_StartChallenge>();
+				Assert.Equal(price, req.Price);
+				Assert.Equal(5ul, req.ChallengeSettingUniqueId);
+				Assert.Equal(50, (int)Single.User.Coin);
+				// The hunter the player now serves comes up.
+				Assert.Equal(500ul, Host.Server.LastRequest<Req_GetDetailChallenge>().ChallengeUniqueId);
+				Assert.True(IsOpen<ChallengeHunterPanel>());
 			}
 			finally
 			{
