@@ -19,7 +19,6 @@ namespace Cook2.Tests
 		public ChallengeSocialTests(ITestOutputHelper output)
 		{
 			m_Out = output;
-			Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception || t == LogType.Error) m_Out.WriteLine(t + " " + c + "\n" + st); };
 		}
 
 		static bool IsOpen<T>() where T : Component
@@ -78,7 +77,6 @@ namespace Cook2.Tests
 				Host.Server.Queue("GetChallengeBoardList", new Res_GetChallengeBoardList());
 				MainMenu("main menu challengeboard");
 				PlayerLoop.RunFrames(60);
-				foreach (var r in Host.Server.Requests) m_Out.WriteLine(r.Protocol);
 				ChallengeBoardView_MainWindow board = UnityEngine.Object.FindObjectOfType<ChallengeBoardView_MainWindow>();
 				Assert.True(board != null && board.gameObject.activeInHierarchy);
 				Assert.Equal("1 / 5", board.todayRemainRewardCount.text);
@@ -247,6 +245,64 @@ namespace Cook2.Tests
 				// The hunter the player now serves comes up.
 				Assert.Equal(500ul, Host.Server.LastRequest<Req_GetDetailChallenge>().ChallengeUniqueId);
 				Assert.True(IsOpen<ChallengeHunterPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// A player with cook points, room for recipes and one food recipe card (unique id 77, "Recipe 1003") enters the restaurant.
+		static void BootWithRecipe()
+		{
+			Host.Start();
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, CookPoint = 50, Vital = 50, MaxRecipeInventory = 20, FriendMaxSlot = 3 };
+			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostCookPoint, Value = 50 });
+			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostVitalPoint, Value = 50 });
+			Host.Server.Queue("LoadPlayerData", player);
+			Res_GetRecipeList recipes = new Res_GetRecipeList();
+			recipes.RecipeList.Add(new NRecipeInfo { RecipeUniqueId = 77, RecipeId = 1003, RareStar = 1, Level = 1, MaxLevel = 5 });
+			Host.Server.Queue("GetRecipeList", recipes);
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { CookPoint = 50, Vital = 50 });
+			Boot.ToRestaurant(fresh: false);
+		}
+
+		// The server's detail of a running hunter: half fed, an hour left.
+		static Res_GetDetailChallenge Detail(ulong id)
+		{
+			return new Res_GetDetailChallenge { ChallengeUniqueId = id, HunterPoint = 50, MaxHunterPoint = 100, ChallengeState = (int)ChallengeState.Running,
+				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks, ChallengeTime = 3600, RewardCount = new NChallengeRewardCount() };
+		}
+
+		// C1 call the hunter and serve it: with a coin hunter running, the coin-hunter button calls that hunter up (its detail is asked
+		// for); its serve button opens the recipe cards in the hunter's view and the card the player taps is served to it.
+		[Fact]
+		public void C1_CallTheHunterAndServeIt()
+		{
+			BootWithRecipe();
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Assert.Equal(7ul, Host.Server.LastRequest<Req_GetDetailChallenge>().ChallengeUniqueId);
+				ChallengeHunterPanel hunter = UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>();
+				Assert.True(IsOpen<ChallengeHunterPanel>());
+
+				Tap(hunter.Button_Serve);
+				Assert.True(IsOpen<RecipePanel>());
+				Assert.Equal(CRecipeShowType.GurumeHunter, Single.User.GetRecipeShowType());
+				RecipeView_CommonCard card = UnityEngine.Object.FindObjectOfType<RecipeView_GonroCard>();
+				Host.Server.Queue("TreatHunter", new Res_TreatHunter { ChallengeUniqueId = 7, RecipeUniqueId = 77, PlayerCookPoint = Single.User.CookPoint - 1,
+					RemainedHunterPoint = 30, ChallengeState = (int)ChallengeState.Running, RewardCount = new NChallengeRewardCount() });
+				card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(60);
+				Req_TreatHunter treat = Host.Server.LastRequest<Req_TreatHunter>();
+				Assert.Equal(7ul, treat.ChallengeUniqueId);
+				Assert.Equal(77ul, treat.RecipeUniqueId);
+				Assert.False(IsOpen<RecipePanel>());
 			}
 			finally
 			{

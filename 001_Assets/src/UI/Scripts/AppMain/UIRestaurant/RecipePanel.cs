@@ -150,6 +150,24 @@ public class RecipePanel : BasePanel
 			return;
 		}
 
+		// 챌린지(グルメハンター) 보기: 고른 레시피를 헌터(또는 랭킹 이벤트 챌린지)에게 대접한다
+		if (Single.User.GetRecipeShowType() == CRecipeShowType.GurumeHunter)
+		{
+			m_selectedCard = _card;
+			Dismiss();
+			if (IsRankingEvent)
+			{
+				RankingChallengDetailPanel.TreateChallengeEvent(recipe.m_ulRecipeUID);
+			}
+			else
+			{
+				ChallengePanel challengePanel = Single.UIPanel.Get<ChallengePanel>();
+				CUserChallengeInfo challengeInfo = challengePanel.GetChallengeInfo();
+				challengePanel.RequestTreatHunter(challengeInfo.ChallengeUniqueID, recipe.m_ulRecipeUID, recipe.GetResourcePath(), (uint)challengeInfo.UserId);
+			}
+			return;
+		}
+
 		if (Single.User.BodyPowerPoint < recipe.GetVitalPoint())
 		{
 			Single.UIRestaurant.OpenWarningPanel(WarningMessageText.LackOfBodypointAndUseRecover);
