@@ -178,7 +178,7 @@ namespace Cook2.Tests
 		}
 
 		// The player taps one of a panel's buttons.
-		static void Tap(BaseUIButton button)
+		static void Tap<T>(T button) where T : UnityEngine.EventSystems.IPointerDownHandler, UnityEngine.EventSystems.IPointerUpHandler
 		{
 			UnityEngine.EventSystems.PointerEventData touch = new UnityEngine.EventSystems.PointerEventData(null);
 			button.OnPointerDown(touch);
@@ -303,6 +303,106 @@ namespace Cook2.Tests
 				Assert.Equal(7ul, treat.ChallengeUniqueId);
 				Assert.Equal(77ul, treat.RecipeUniqueId);
 				Assert.False(IsOpen<RecipePanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The player opens the challenge panel and its finished-hunters tab, where the server lists these finished challenges.
+		static ChallengePanel OpenFinished(params NChallengeData[] finished)
+		{
+			ChallengePanel panel = OpenChallenges();
+			Res_GetCompleteChallengeList list = new Res_GetCompleteChallengeList { BoardRewardCount = 5 };
+			foreach (NChallengeData c in finished)
+			{
+				c.CompleteDateTicks = DateTime.UtcNow.AddMinutes(-(int)c.ChallengeUniqueId).Ticks;
+				list.ChallengeDataList.Add(c);
+			}
+			Host.Server.Queue("GetCompleteChallengeList", list);
+			Tap(panel.ToggleGroup.ToggleButtonList[(int)CChallengePanelToggleKind.COMPLETE_HUNTER]);
+			return panel;
+		}
+
+		// C1 rewards one by one: on the finished-hunters tab the newest card's receive button asks for that hunter's reward;
+		// the coins the server gives reach the player and the reward window shows.
+		[Fact]
+		public void C1_ReceiveOneReward()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenFinished(Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete));
+				Res_RewardChallenge reward = new Res_RewardChallenge { ChallengeUniqueId = 11, RemainedBoardRewardCount = 2 };
+				reward.NewGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 300 });
+				reward.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 1300 });
+				Host.Server.Queue("RewardChallenge", reward);
+				Tap(panel.ScrollRect_Challenge.List_ChallengeContents[0].Button_Receive);
+				Assert.Equal(11ul, Host.Server.LastRequest<Req_RewardChallenge>().ChallengeUniqueId);
+				Assert.Equal(1300, (int)Single.User.Coin);
+				Assert.True(Single.UIPanel.IsPopupOpened<CommonView_RewardWindow>());
+				Assert.Equal(2, Single.SinglePlay.RemainRewardCount);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 rewards all at once: with fewer board rewards left today than the finished list holds, the player is asked first and
+		// nothing is sent until yes; then every reward comes at once and the all-receive window shows.
+		[Fact]
+		public void C1_ReceiveAllRewards_AsksWhenBoardRewardsRunShort()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenFinished(Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete));
+				Res_AllRewardChallenge all = new Res_AllRewardChallenge { RemainedBoardRewardCount = 0 };
+				foreach (ulong id in new ulong[] { 11, 12 })
+				{
+					NChallengeRewardData one = new NChallengeRewardData { ChallengeUniqueId = id };
+					one.NewGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 100 });
+					one.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 1000 + 100 * (int)(id - 10) });
+					all.ChallengeRewardDataList.Add(one);
+				}
+				Host.Server.Queue("AllRewardChallenge", all);
+				Tap(panel.Button_AllReceive);
+				Assert.True(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
+				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
+
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.NotNull(Host.Server.LastRequest<Req_AllRewardChallenge>());
+				Assert.True(Single.UIPanel.IsPopupOpened<AllReceivePanel>());
+				Assert.Equal(1200, (int)Single.User.Coin);
+				Assert.Equal(0, Single.SinglePlay.RemainRewardCount);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 rewards all at once with every finished hunter already rewarded: the nothing-to-receive warning shows and nothing is sent.
+		[Fact]
+		public void C1_ReceiveAllRewards_NothingLeftWarns()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData[] done = { Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete) };
+				foreach (NChallengeData c in done)
+					c.IsReward = true;
+				ChallengePanel panel = OpenFinished(done);
+				Tap(panel.Button_AllReceive);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Assert.False(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
+				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
 			}
 			finally
 			{
