@@ -77,6 +77,8 @@ namespace UnityHost
 			{ "EventPanel.m_Team_Info_List", 2 },
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
+			{ "RankingUserListScrollRect.List_RankingUserListContents", 6 },
+			{ "RankingUserListContent.m_Image_Crown_List", 3 },		// a crown for ranks 1 .. 3
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

@@ -194,13 +194,15 @@ namespace Cook2.Tests
 				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks };
 		}
 
-		// The server lists these challenges and, after them, as many waiting ones as the panel has cards (each card shows one).
+		// The server lists these challenges and, after them, as many waiting ones of the same kind as the panel has cards (each card
+		// shows one).
 		static Res_GetChallengeList ChallengeList(params NChallengeData[] challenges)
 		{
 			Res_GetChallengeList list = new Res_GetChallengeList();
 			list.ChallengeDataList.AddRange(challenges);
+			ChallengeType type = challenges.Length > 0 ? (ChallengeType)challenges[0].ChallengeType : ChallengeType.Basic;
 			for (ulong id = 901; list.ChallengeDataList.Count < Host.ArrayLengths["ChallengeScrollRect.List_ChallengeContents"]; id++)
-				list.ChallengeDataList.Add(Challenge(id, ChallengeState.Waiting));
+				list.ChallengeDataList.Add(Challenge(id, ChallengeState.Waiting, 0, type));
 			return list;
 		}
 
@@ -403,6 +405,34 @@ namespace Cook2.Tests
 				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
 				Assert.False(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
 				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 ranking: on a called event hunter the ranking button asks for its supporters and lists them by rank, a crown on the first.
+		[Fact]
+		public void C1_HunterRanking_ListsSupporters()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running, 0, ChallengeType.Event);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.EventHunter);
+				Res_GetDetailChallenge ranked = Detail(7);
+				ranked.SupporterList.Add(new NChallengeSupporter { ranking = 2, supporterUserId = 21, supporterName = "Mimi", supporterPoint = 40 });
+				ranked.SupporterList.Add(new NChallengeSupporter { ranking = 1, supporterUserId = Single.User.ID, supporterName = "Cook", supporterPoint = 60 });
+				Host.Server.Queue("GetDetailChallenge", ranked);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Ranking);
+				Assert.True(IsOpen<RankingUserListPanel>());
+				RankingUserListContent[] rows = UnityEngine.Object.FindObjectOfType<RankingUserListPanel>().m_RankingUserListScrollRect.List_RankingUserListContents;
+				Assert.Equal(new[] { "Cook", "Mimi" }, new[] { rows[0].m_Text_User_Name.text, rows[1].m_Text_User_Name.text });
+				Assert.True(rows[0].m_Image_Crown_List[0].gameObject.activeSelf);
 			}
 			finally
 			{
