@@ -115,6 +115,8 @@ namespace UnityHost
 			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
 			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
 			{ "HeadHuntingServiceScrollRect.Contents", 5 },	// the waiter cards the head-hunting list reuses while scrolling
+			{ "RankingUserListScrollRect.List_RankingUserListContents", 6 },
+			{ "RankingUserListContent.m_Image_Crown_List", 3 },		// a crown for ranks 1 .. 3
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
