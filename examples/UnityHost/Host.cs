@@ -77,6 +77,8 @@ namespace UnityHost
 			{ "EventPanel.m_Team_Info_List", 2 },
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
+			{ "CKToggleGroup.m_Toggles", 3 },					// the collection's tabs: chef, recipe, synthesis (CollectionPanel.TAB_CATEGORY)
+			{ "ChefSortCategoryPanel.ChefCategoryGroup", 6 },	// farm, ranch, fishing hole, forest, mine, all (its CategoryType)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

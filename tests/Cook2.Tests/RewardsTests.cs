@@ -154,23 +154,120 @@ namespace Cook2.Tests
 			Assert.Equal(sent, Host.Server.Requests.Count);
 		}
 
-		// M2: entering the restaurant asks for the login bonus and opens the attendance window with the server's answer.
-		// (Its daily reward card does not show yet: the card prefab's RecipeCardIndicator.object_Card lies deeper than
-		// the Unity stand-in fills a blank prefab.)
+		// The server's login bonus answer (its required items blank unless given).
+		static Res_GetLoginBonusList LoginBonus(NRewardLoginBonusItem day, NRewardLoginBonusItem total = null)
+		{
+			return new Res_GetLoginBonusList { RewardDayItem = day ?? new NRewardLoginBonusItem(), RewardTotalItem = total ?? new NRewardLoginBonusItem(), RewardReturnItem = new NRewardLoginBonusItem() };
+		}
+
+		// Enters the restaurant with the login bonus the server answers, and lets the window play its opening.
+		static AttendanceRewardPanel EnterWithLoginBonus(Res_GetLoginBonusList bonus)
+		{
+			Host.Server.Queue("GetLoginBonusList", bonus);
+			Boot.ToRestaurant(fresh: false);
+			PlayerLoop.RunFrames(150);
+			return Single.UIPanel.Get<AttendanceRewardPanel>();
+		}
+
+		// M2: entering the restaurant asks for the login bonus and the attendance window shows the day's reward card
+		// (the table's object 20001 by name); the player closes it to receive it and is back in the restaurant.
 		[Fact]
 		public void EnteringTheRestaurantShowsTheDaysAttendanceReward()
 		{
-			Res_GetLoginBonusList bonus = new Res_GetLoginBonusList
-			{
-				RewardDayItem = new NRewardLoginBonusItem { Day = 3, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 1 },
-			};
-			Host.Server.Queue("GetLoginBonusList", bonus);
-			Boot.ToRestaurant(fresh: false);
-			PlayerLoop.RunFrames(90);
+			AttendanceRewardPanel attendance = EnterWithLoginBonus(LoginBonus(new NRewardLoginBonusItem { Day = 3, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 1 }));
 
 			Assert.NotNull(Host.Server.LastRequest<Req_GetLoginBonusList>());
-			AttendanceRewardPanel attendance = Single.UIPanel.Get<AttendanceRewardPanel>();
+			AttendanceDailyRewardPanel daily = attendance.DailyRewardPanel;
+			Assert.True(attendance.IsOpened() && daily.IsOpened());
+			Assert.True(daily.Animation_Card.gameObject.activeInHierarchy);
+			Assert.Equal(Single.Table.GetObjectInfo(20001).Name, daily.Animation_Card.Indicator_OpendCard.object_Card.Text_CobjectName_0.text);
+
+			Tap(daily.Button_Close);
+			PlayerLoop.RunFrames(60);
+			Assert.False(attendance.IsOpened());
+			Assert.True(Single.User.bComeBackToRestaurant);
+		}
+
+		// M2: with a total (streak) reward too, closing the day's card shows the total reward next; with nothing to give
+		// the window closes at once.
+		[Fact]
+		public void AttendanceShowsTheTotalRewardAfterTheDaysAndClosesWhenNothingIsGiven()
+		{
+			NRewardLoginBonusItem day = new NRewardLoginBonusItem { Day = 7, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 1 };
+			NRewardLoginBonusItem total = new NRewardLoginBonusItem { Day = 7, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 2 };
+			AttendanceRewardPanel attendance = EnterWithLoginBonus(LoginBonus(day, total));
+			Tap(attendance.DailyRewardPanel.Button_Close);
+			PlayerLoop.RunFrames(60);
+			Assert.False(attendance.DailyRewardPanel.IsOpened());
+			Assert.True(attendance.TotalRewardPanel.IsOpened());
 			Assert.True(attendance.IsOpened());
+
+			PlayerLoop.Reset();
+			Host.Start();
+			attendance = EnterWithLoginBonus(LoginBonus(null));
+			Assert.NotNull(Host.Server.LastRequest<Req_GetLoginBonusList>());
+			Assert.False(attendance.IsOpened() || attendance.DailyRewardPanel.IsOpened());
+		}
+
+		// A login whose player data holds the chef collection (chef 10020 of the table's 10020 and 10030) and the recipe
+		// collection (recipe 1001 of 1001 and 1002).
+		static void QueuePlayerWithCollections()
+		{
+			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1 };
+			data.collectionDataList.Add(new NCollectionData { CollectionType = 0, IdList = { 10020 } });
+			data.collectionDataList.Add(new NCollectionData { CollectionType = 1, IdList = { 1001 } });
+			Host.Server.Queue("LoadPlayerData", data);
+		}
+
+		// What the main menu's collection button does (MainMenu -> UIManager.onEventMainUI "main menu collection").
+		static CollectionPanel OpenCollection()
+		{
+			CollectionPanel panel = Single.UIPanel.Get<CollectionPanel>();
+			// the collection prefab's list cell, as the prefab wires it
+			panel.ScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("CollectionView_MiniCard").transform;
+			Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main menu collection"));
+			PlayerLoop.RunFrames(60);
+			return panel;
+		}
+
+		static int Cards()
+		{
+			int n = 0;
+			foreach (CollectionView_MiniCard card in Object.FindObjectsOfType<CollectionView_MiniCard>())
+				if (card.gameObject.activeInHierarchy) n++;
+			return n;
+		}
+
+		// M3: the collection lists the chefs (after the player selects every specialty in the chef filter), the recipes and
+		// the synthesis recipes, with the owned / total progress toward the collection rewards.
+		[Fact]
+		public void CollectionShowsChefRecipeAndSynthesisProgress()
+		{
+			QueuePlayerWithCollections();
+			Boot.ToRestaurant(fresh: false);
+			CollectionPanel panel = OpenCollection();
+			Assert.True(panel.IsOpened());
+			Assert.Equal(CollectionPanel.TAB_CATEGORY.Chef, panel.CategoryType);
+
+			Tap(panel.CategoryButton);
+			ChefSortCategoryPanel filter = panel.ChefSortCategoryPanel;
+			Assert.True(filter.IsOpened());
+			Tap(filter.ToggleSwitchAll);
+			Tap(filter.ToggleSwitchAll);
+			Tap(filter.ConfirmButton);
+			Assert.Equal("1 / 2", panel.RewardCountText.text);
+			Assert.Equal(2, Cards());
+
+			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Recipe].isOn = true;
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(CollectionPanel.TAB_CATEGORY.Recipe, panel.CategoryType);
+			Assert.Equal("1 / 2", panel.RewardCountText.text);
+			Assert.True(panel.RewardIndicator.activeSelf);
+
+			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Synthesis].isOn = true;
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(CollectionPanel.TAB_CATEGORY.Synthesis, panel.CategoryType);
+			Assert.False(panel.RewardIndicator.activeSelf);
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace UnityEngine
 		// Prefab name -> the type name of the component it carries, where the two differ (said by the host, as the asset database would).
 		internal static readonly Dictionary<string, string> s_PrefabComponents = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-		// "Type.field" -> how many elements that serialized array holds in its prefab (said by the host; unsaid arrays are empty).
+		// "Type.field" -> how many elements that serialized array or list holds in its prefab (said by the host; unsaid ones are empty).
 		internal static readonly Dictionary<string, int> s_ArrayLengths = new Dictionary<string, int>();
 		// "OwnerType.field" -> the type name of the component the editor wired there, where it is a subclass of the field's type (said by the host).
 		internal static readonly Dictionary<string, string> s_FieldComponents = new Dictionary<string, string>();
@@ -150,8 +150,15 @@ namespace UnityEngine
 			{
 				if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
 				object cur = f.GetValue(target);
-				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
 				Type ft = f.FieldType;
+				// a serialized list the class starts empty holds, in its prefab, the elements the host says it has (as an array)
+				if (cur is IList list && list.Count == 0 && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)
+					&& s_ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int listLength))
+				{
+					for (int i = 0; i < listLength; i++) list.Add(MakeValue(ft.GetGenericArguments()[0], f.Name + i, owner, depth));
+					continue;
+				}
+				if (cur != null && !(cur is Object uo && Object.IsNull(uo))) continue;
 				if (s_FieldComponents.TryGetValue(target.GetType().Name + "." + f.Name, out string wired))
 				{
 					Type w = ComponentTypeByName(wired);
