@@ -79,6 +79,8 @@ namespace UnityHost
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
 			{ "CKToggleGroup.m_Toggles", 3 },					// the collection's tabs: chef, recipe, synthesis (CollectionPanel.TAB_CATEGORY)
 			{ "ChefSortCategoryPanel.ChefCategoryGroup", 6 },	// farm, ranch, fishing hole, forest, mine, all (its CategoryType)
+			{ "QuestScrollRect.List_Contents", 6 },			// the quest list's recycled rows (as its SetContents makes them)
+			{ "QuestPanel.Button_Tabs", 2 },					// QuestKind.Day, QuestKind.Perori
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

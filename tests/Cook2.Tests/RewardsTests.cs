@@ -269,5 +269,100 @@ namespace Cook2.Tests
 			Assert.Equal(CollectionPanel.TAB_CATEGORY.Synthesis, panel.CategoryType);
 			Assert.False(panel.RewardIndicator.activeSelf);
 		}
+
+		// A login whose player data holds today's quests: 5001 done (its reward waiting), 5002 running (3 to do, quick
+		// complete for 10 rubies); both in the quest table, 5001 rewarding object 20001 (chance group 1).
+		static void QueuePlayerWithQuests(int rubies = 0)
+		{
+			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1, Ruby = rubies };
+			data.DailyQuestIdList.Add(new QuestStateByNew { QuestId = 5001, State = (int)QuestState.Success });
+			data.DailyQuestIdList.Add(new QuestStateByNew { QuestId = 5002, State = (int)QuestState.Running });
+			Host.Server.Queue("LoadPlayerData", data);
+		}
+
+		// What the quick menu's quest button does (MainMenuLeftBottom -> UIManager.onEventMainUI "main quest").
+		static QuestPanel OpenQuests()
+		{
+			Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.DispatchEvent(new BaseEvent("main quest"));
+			PlayerLoop.RunFrames(60);
+			return Single.UIPanel.Get<QuestPanel>();
+		}
+
+		// The player taps a quest's row in the list.
+		static void TapQuest(QuestPanel panel, uint questId)
+		{
+			foreach (QuestContent row in panel.ScrollRect.List_Contents)
+			{
+				if (row.gameObject.activeSelf && row.GetQuestID() == questId)
+				{
+					row.DispatchEvent(new BaseEvent("selected", row.gameObject));
+					PlayerLoop.RunFrames(60);
+					return;
+				}
+			}
+			Assert.Fail("quest " + questId + " is not listed");
+		}
+
+		// M4: the quest list saves the quests' progress (GetQuestList) and lists today's quests, the done one offering its
+		// reward; tapping it receives the reward (GetRewardQuest), the quest is complete and the reward window shows it.
+		[Fact]
+		public void QuestListShowsTodaysQuestsAndGivesADoneQuestsReward()
+		{
+			QueuePlayerWithQuests();
+			Boot.ToRestaurant(fresh: false);
+			QuestPanel panel = OpenQuests();
+
+			Assert.True(panel.IsOpened());
+			Assert.NotNull(Host.Server.LastRequest<Req_GetQuestList>());
+			QuestContent[] rows = Array.FindAll(panel.ScrollRect.List_Contents, r => r.gameObject.activeSelf);
+			Assert.Equal(new uint[] { 5001, 5002 }, Array.ConvertAll(rows, r => r.GetQuestID()));
+			Assert.NotEqual("", rows[0].Text_Reward.text);
+			Assert.Equal("", rows[1].Text_Reward.text);
+
+			TapQuest(panel, 5001);
+			Assert.Equal(5001u, Host.Server.LastRequest<Req_GetRewardQuest>().QuestId);
+			Assert.Equal((int)QuestState.Complete, Single.User.GetQuestInfoByID(5001).State);
+			Assert.True(Single.UIPanel.IsPopupOpened<CommonView_RewardWindow>());
+		}
+
+		// M4: quick complete of a running quest asks to confirm, then with too few rubies warns and sends nothing; with
+		// enough it sends ImmediatelyCompleteQuest and the quest is done.
+		[Fact]
+		public void QuickCompleteNeedsTheQuestsRubies()
+		{
+			foreach (int rubies in new[] { 5, 50 })
+			{
+				PlayerLoop.Reset();
+				Host.Start();
+				QueuePlayerWithQuests(rubies);
+				Boot.ToRestaurant(fresh: false);
+				QuestPanel panel = OpenQuests();
+				TapQuest(panel, 5002);
+				QuestPanelDescription description = Single.UIPanel.Get<QuestPanelDescription>();
+				Assert.True(description.IsOpened());
+				Tap(description.Button_Quick);
+				WarningPanel confirm = Single.UIPanel.Get<WarningPanel>();
+				Assert.True(confirm.IsOpened());
+				int sent = Host.Server.Requests.Count;
+				Host.Server.Queue("ImmediatelyCompleteQuest", new Res_ImmediatelyCompleteQuest { QuestId = 5002, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = rubies - 10 } });
+				Tap(confirm.Button_OK);
+				PlayerLoop.RunFrames(60);
+
+				if (rubies < 10)
+				{
+					Assert.Equal(sent, Host.Server.Requests.Count);
+					Assert.True(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_OkWindow>());
+					Assert.Equal((int)QuestState.Running, Single.User.GetQuestInfoByID(5002).State);
+				}
+				else
+				{
+					Req_ImmediatelyCompleteQuest req = Host.Server.LastRequest<Req_ImmediatelyCompleteQuest>();
+					Assert.Equal(5002u, req.QuestId);
+					Assert.Equal(10, req.Price);
+					Assert.Equal((int)QuestState.Success, Single.User.GetQuestInfoByID(5002).State);
+					Assert.Equal(40, Single.User.Ruby);
+				}
+			}
+		}
 	}
 }

@@ -314,6 +314,7 @@ public partial class WebManager : CKSingleton<WebManager>
                         {
                             Single.User.QuestIdList_Day[resultData.DailyQuestIdList[i].QuestId] = resultData.DailyQuestIdList[i].State;
                         }
+                        Single.User.ChangeQuestInfo(new NQuestData { QuestId = resultData.DailyQuestIdList[i].QuestId, State = resultData.DailyQuestIdList[i].State });
                     }
                 }
                 if (resultData.GeneralQuestIdList != null)
@@ -332,6 +333,7 @@ public partial class WebManager : CKSingleton<WebManager>
                         {
                             Single.User.QuestIdList_General[resultData.GeneralQuestIdList[i].QuestId] = resultData.GeneralQuestIdList[i].State;
                         }
+                        Single.User.ChangeQuestInfo(new NQuestData { QuestId = resultData.GeneralQuestIdList[i].QuestId, State = resultData.GeneralQuestIdList[i].State });
                     }
                 }
 
@@ -352,6 +354,7 @@ public partial class WebManager : CKSingleton<WebManager>
                         {
                             Single.User.QuestIdList_Perori[resultData.PeroriQuestIdList[i].QuestId] = resultData.PeroriQuestIdList[i].State;
                         }
+                        Single.User.ChangeQuestInfo(new NQuestData { QuestId = resultData.PeroriQuestIdList[i].QuestId, State = resultData.PeroriQuestIdList[i].State });
                     }
                 }
 
