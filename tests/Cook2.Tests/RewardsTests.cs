@@ -364,5 +364,41 @@ namespace Cook2.Tests
 				}
 			}
 		}
+
+		// M4: quest 5002 has a guide (the table's guide rows: 1 open the quick menu, 2 tap its quest button). The player
+		// picks the guide in the quest's description; the quest window closes and, the quick menu being open, the guide
+		// skips step 1 and points at the quest button. Closing the menu takes it back to step 1 (pointing at the menu's
+		// open button); opening the menu again advances it to step 2.
+		[Fact]
+		public void GuideQuestAdvancesAsItsStepsAreDone()
+		{
+			QueuePlayerWithQuests();
+			Boot.ToRestaurant(fresh: false);
+			QuestPanel panel = OpenQuests();
+			TapQuest(panel, 5002);
+			QuestPanelDescription description = Single.UIPanel.Get<QuestPanelDescription>();
+			description.Button_Guide.onClick.Invoke(description.Button_Guide);
+			PlayerLoop.RunFrames(90);
+
+			Assert.Equal(5002u, GuideQuestManager.Instance.SelectedQuestID);
+			Assert.False(panel.IsOpened());
+			GuideQuestPanel guide = Single.UIPanel.Get<GuideQuestPanel>();
+			MainMenuLeftBottom quickMenu = Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main;
+			Assert.True(quickMenu.IsOpened());
+			Assert.True(guide.IsOpened());
+			Assert.Same(quickMenu.Button_Quest.transform, guide.Spine_ArrowForUI.transform.parent);
+
+			Tap(quickMenu.Button_Close);
+			PlayerLoop.RunFrames(60);
+			Assert.False(quickMenu.IsOpened());
+			Assert.True(guide.IsOpened());
+			Assert.Same(quickMenu.Button_Open.transform, guide.Spine_ArrowForUI.transform.parent);
+
+			Tap(quickMenu.Button_Open);
+			PlayerLoop.RunFrames(60);
+			Assert.True(quickMenu.IsOpened());
+			Assert.True(guide.IsOpened());
+			Assert.Same(quickMenu.Button_Quest.transform, guide.Spine_ArrowForUI.transform.parent);
+		}
 	}
 }

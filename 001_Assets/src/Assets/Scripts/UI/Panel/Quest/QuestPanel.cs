@@ -44,6 +44,24 @@ public class QuestPanel : BasePanel
 		GetQuestList();
 	}
 
+	protected override void onEndedBringIn()
+	{
+		Cook2StateManager.Instance.PushState(Cook2State.Res_QuestPanel);
+		base.onEndedBringIn();
+	}
+
+	// 닫히면 고른 가이드 퀘스트를 시작한다 (QuestPanelDescription 의 가이드 버튼)
+	protected override void onEndedDismiss()
+	{
+		base.onEndedDismiss();
+		Cook2StateManager.Instance.PopState();
+
+		if (0 < GuideQuestManager.Instance.SelectedQuestID)
+		{
+			GuideQuestManager.Instance.ProcessGuideQuest();
+		}
+	}
+
 	public override void SetEnable(bool _enable)
 	{
 		base.SetEnable(_enable);
