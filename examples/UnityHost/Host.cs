@@ -117,6 +117,10 @@ namespace UnityHost
 			{ "HeadHuntingServiceScrollRect.Contents", 5 },	// the waiter cards the head-hunting list reuses while scrolling
 			{ "RankingUserListScrollRect.List_RankingUserListContents", 6 },
 			{ "RankingUserListContent.m_Image_Crown_List", 3 },		// a crown for ranks 1 .. 3
+			{ "CKToggleGroup.m_Toggles", 3 },					// the collection's tabs: chef, recipe, synthesis (CollectionPanel.TAB_CATEGORY)
+			{ "ChefSortCategoryPanel.ChefCategoryGroup", 6 },	// farm, ranch, fishing hole, forest, mine, all (its CategoryType)
+			{ "QuestScrollRect.List_Contents", 6 },			// the quest list's recycled rows (as its SetContents makes them)
+			{ "QuestPanel.Button_Tabs", 2 },					// QuestKind.Day, QuestKind.Perori
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
