@@ -7,6 +7,7 @@ using System.IO;
 using Cook2Network;
 using GameProtocol;
 using GameServer;
+using NoahVideoAdsUnity;
 using SelleDor.Native;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -111,6 +112,7 @@ namespace UnityHost
 			Server.Start();
 			CKPath.SetURLToServer(Server.Url);
 			SelleDorNative.Install(GuestMemberId);
+			NoahVideoAdsNative.Install();
 			foreach (KeyValuePair<string, string> prefab in Prefabs)
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);

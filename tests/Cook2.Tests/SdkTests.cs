@@ -1,5 +1,9 @@
+using System;
+using System.IO;
 using System.Linq;
+using Cook2Network;
 using GameProtocol;
+using NoahVideoAdsUnity;
 using SelleDor.Native;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -71,6 +75,196 @@ namespace Cook2.Tests
 			finally
 			{
 				Host.Stop();
+			}
+		}
+
+		// Every option on (OptionManager's bits 0 .. 16 and 18).
+		const int AllOptions = ((1 << 17) - 1) | (1 << 18);
+
+		// The player's data as the server sends it: the body power's maximum comes from the player's cash-object options
+		// (CKUserData.MaxBodyPowerPoint sums the BoostVitalPoint options).
+		static RES_LOADPLAYER_DATA Player(int gameOption = AllOptions, int vital = 40, int maxVital = 100)
+		{
+			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1, Vital = vital, GameOption = gameOption,
+				TutorialChapter = (int)TutorialChapter.Complete };
+			data.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostVitalPoint, Value = maxVital });
+			return data;
+		}
+
+		static void BootWith(RES_LOADPLAYER_DATA player)
+		{
+			Host.Start();
+			Host.Server.Queue("LoadPlayerData", player);
+			// the restaurant's start reads the body power again (GameSceneManager's GetChargeTime)
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Vital = player.Vital });
+			Boot.ToRestaurant(fresh: false);
+		}
+
+		static void EtcMenu(EtcPanelEvent.Category item)
+		{
+			MainUIIndicator ui = Single.UIRestaurant.Indicator_MainUI;
+			ui.Menu_Main.DispatchEvent(new BaseEvent("main etc"));
+			PlayerLoop.RunFrames(30);
+			ui.Menu_Main.DispatchEvent(new EtcPanelEvent(item.ToString(), null));
+			PlayerLoop.RunFrames(30);
+		}
+
+		static bool IsOpen<T>() where T : Component
+		{
+			T panel = UnityEngine.Object.FindObjectOfType<T>();
+			return panel != null && panel.gameObject.activeInHierarchy;
+		}
+
+		// K2: the quest description's video button asks, and on yes the reward video is shown through NoahVideoAdsAndroid
+		// once the ad network has one ready; while none is ready nothing is shown.
+		[Fact]
+		public void K2_RewardVideoShowsOnlyWhenReady()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				foreach (bool ready in new[] { false, true })
+				{
+					NoahVideoAdsNative.Ready = ready;
+					Single.UIPanel.OpenPopup<QuestPanelDescription>();
+					PlayerLoop.RunFrames(30);
+					QuestPanelDescription panel = Single.UIPanel.Get<QuestPanelDescription>();
+					panel.Button_Video.onClick.Invoke(panel.Button_Video);
+					PlayerLoop.RunFrames(30);
+					Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+					PlayerLoop.RunFrames(30);
+					Assert.True(NoahVideoAdsNative.Connected);
+					Assert.Equal(ready ? 1 : 0, NoahVideoAdsNative.ShownRewardVideos.Count);
+				}
+				Assert.Equal(NoahVideoAdsManager.ZONE_REWARD, NoahVideoAdsNative.ShownRewardVideos[0]);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// K3: a menu the player opens reaches analytics, and the body power's recovery push is scheduled for when it is full.
+		[Fact]
+		public void K3_MenuReachesAnalyticsAndBodyPowerPushIsScheduled()
+		{
+			BootWith(Player(vital: 40, maxVital: 100));
+			try
+			{
+				Assert.Equal(100, Single.User.MaxBodyPowerPoint);
+				Assert.True(SelleDorNative.Alarms.ContainsKey(3), "the body power push is scheduled");
+				Assert.Equal((100 - 40) * 180 * 1000L, SelleDorNative.Alarms[3].Key);
+
+				HUDView hud = Single.UIGlobal.m_pGlobalCanvas.m_pHUD;
+				hud.m_GoodsView.m_PlusButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.Contains("screen:HUD : Coin Shop", GAManager.Instance.m_GoogleAnalytics.SentHits);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The body power push follows the body power and the option: none once the body power is full, none while the
+		// recovery push option is off.
+		[Fact]
+		public void BodyPowerPushOnlyWhileRecoveringAndOptionOn()
+		{
+			foreach (RES_LOADPLAYER_DATA player in new[] { Player(vital: 100), Player(gameOption: AllOptions & ~(1 << 4), vital: 40) })
+			{
+				BootWith(player);
+				try
+				{
+					Assert.Equal(100, Single.User.MaxBodyPowerPoint);
+					Assert.False(SelleDorNative.Alarms.ContainsKey(3));
+				}
+				finally
+				{
+					Host.Stop();
+				}
+			}
+		}
+
+		// K6: the options turn the music off: the server is told the new option bits and the game keeps the music off.
+		// Turning the recovery push off cancels the scheduled body power push.
+		[Fact]
+		public void K6_OptionsAreSavedAndApplied()
+		{
+			BootWith(Player(vital: 40));
+			try
+			{
+				Assert.True(SelleDorNative.Alarms.ContainsKey(3));
+				EtcMenu(EtcPanelEvent.Category.ETC_MENU_OPTION);
+				OptionPanel options = Single.UIPanel.Get<OptionPanel>();
+				Assert.True(IsOpen<OptionPanel>());
+				Assert.True(options.Toggle_BGM.isOn);
+				options.Toggle_BGM.isOn = false;
+				options.Toggle_Recovery.isOn = false;
+				options.Dismiss();
+				PlayerLoop.RunFrames(60);
+
+				Req_UpdateGameOption sent = Host.Server.LastRequest<Req_UpdateGameOption>();
+				Assert.NotNull(sent);
+				Assert.Equal(AllOptions & ~(1 << 0) & ~(1 << 4), sent.GameOption);
+				Assert.Equal(1, PlayerPrefs.GetInt("EnableBGM"));
+				Assert.False(SelleDorNative.Alarms.ContainsKey(3), "the recovery push is cancelled");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// K5: the chat web view opens on the chat URL of the URL table; a page that does not load closes it with a warning.
+		[Fact]
+		public void K5_ChatWebViewOpensOnTheTablesUrl()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main menu chat"));
+				PlayerLoop.RunFrames(10);
+				WebViewPanel web = Single.UIPanel.Get<WebViewPanel>();
+				Assert.Equal(Single.Table.GetURLInfo().m_URLChat, web.URL);
+				Assert.Equal(web.URL, web.GetComponentInChildren<UniWebView>(true).url);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// K7: the bundle maker reads its config, lists the bundles with their assets and writes the build report.
+		[Fact]
+		public void K7_BundleMakerWritesTheReportOfTheConfiguredBundles()
+		{
+			string root = Path.Combine(Path.GetTempPath(), "Cook2Bundles-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(root);
+			try
+			{
+				string config = Path.Combine(root, "bundle.json");
+				File.WriteAllText(config, "{\"bundlelist\":[{\"name\":\"ui\",\"integration\":true,\"path\":[\"Assets/UI\",\"Assets/UI\"]},{\"name\":\"\",\"path\":[]}]}");
+				CKBundleMakerConfig maker = new CKBundleMakerConfig();
+				Assert.True(maker.LoadConfigFile(config));
+				Assert.Equal(new[] { "Assets/UI" }, maker.GetPath("ui"));
+
+				BundleMakerData data = new BundleMakerData();
+				Assert.True(data.AddMainKey(BundleMakerData.DataType.BundleList, "ui"));
+				BuildBundleInfo info = data.AddSubKeyElement("ui", 0);
+				info.MakeBuildList(new System.Collections.Generic.List<string> { "Assets/UI/button.png" });
+
+				BundleMakerReporter reporter = new BundleMakerReporter();
+				string output = Path.Combine(root, "out");
+				Directory.CreateDirectory(output);
+				Assert.True(reporter.MakeReport(output + BundleMakerReporter.SuffixReportPath, DateTime.Now, 7, output, maker, data));
+				string report = File.ReadAllText(reporter.GetLastReportPath);
+				Assert.Contains("Assets/UI", report);
+				Assert.False(reporter.MakeReport(output, DateTime.Now, 0, output, maker, data), "a version of 0 writes no report");
+			}
+			finally
+			{
+				Directory.Delete(root, true);
 			}
 		}
 	}

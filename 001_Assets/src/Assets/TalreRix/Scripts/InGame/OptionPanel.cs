@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 기타 메뉴의 설정 창 : 소리와 알림 설정을 OptionManager 값으로 보여 주고, 닫을 때 바뀐 값을 서버에 저장한다.
+/// 기타 메뉴의 설정 창 : 소리와 알림 설정을 OptionManager 값으로 보여 주고, 닫을 때 바뀐 값을 서버에 저장하고 적용한다.
 /// </summary>
 public class OptionPanel : BasePanel
 {
@@ -48,7 +48,14 @@ public class OptionPanel : BasePanel
 		OptionManager.m_MyRoom = readToggle(Toggle_MyRoom, OptionManager.m_MyRoom, ref changed);
 
 		if (changed)
+		{
 			OptionManager.SaveOptionInfo();
+
+			// 바뀐 값 적용 : 음량, 꺼진 알림의 로컬 푸시 삭제
+			Single.Audio.SetBGMVolume();
+			Single.Audio.SetFXVolume();
+			OptionManager.CheckLocalPush();
+		}
 
 		base.onStartDismiss();
 	}
