@@ -216,9 +216,98 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K5: the chat web view opens on the chat URL of the URL table; a page that does not load closes it with a warning.
+		// K6: moving the data of another phone here: the friend code and password go to the server (TransferPhone); on
+		// success the pushes of this phone are cancelled and the game starts again from its start.
 		[Fact]
-		public void K5_ChatWebViewOpensOnTheTablesUrl()
+		public void K6_MoveDataSendsTransferPhoneAndRestarts()
+		{
+			BootWith(Player(vital: 40));
+			try
+			{
+				Assert.True(SelleDorNative.Alarms.ContainsKey(3));
+				EtcMenu(EtcPanelEvent.Category.ETC_MENU_MOVEDATA);
+				MoveDataPanel panel = Single.UIPanel.Get<MoveDataPanel>();
+				Assert.True(IsOpen<MoveDataPanel>());
+				panel.m_PrevFriendCode.text = "ABC1234";
+				panel.m_PrevPassword.text = "secret99";
+				panel.OnClickOKButton();
+				panel.OnClickConfirmMoveData();
+				PlayerLoop.RunFrames(60);
+
+				Req_TransferPhone sent = Host.Server.LastRequest<Req_TransferPhone>();
+				Assert.Equal("ABC1234", sent.SecurityCode);
+				Assert.Equal("secret99", sent.Password);
+				Assert.True(panel.m_MoveDataResultPopup.activeSelf);
+				Assert.False(SelleDorNative.Alarms.ContainsKey(3), "this phone's pushes are cancelled");
+				panel.CloseMoveDataResultPopup();
+				PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Intro", 300);
+				Assert.Equal("Intro", SceneManager.GetActiveScene().name);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// Move data checks its inputs first: no friend code, or a password shorter than 7, warns and sends nothing.
+		[Fact]
+		public void MoveDataWithoutCodeOrWithAShortPasswordWarnsAndSendsNothing()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				EtcMenu(EtcPanelEvent.Category.ETC_MENU_MOVEDATA);
+				MoveDataPanel panel = Single.UIPanel.Get<MoveDataPanel>();
+				foreach (string[] input in new[] { new[] { "", "secret99" }, new[] { "ABC1234", "short" } })
+				{
+					panel.m_PrevFriendCode.text = input[0];
+					panel.m_PrevPassword.text = input[1];
+					panel.OnClickOKButton();
+					panel.OnClickConfirmMoveData();
+					PlayerLoop.RunFrames(30);
+					Assert.Equal(Single.Table.GetString(input[0] == "" ? 15050007u : 15050006u), panel.m_ResultMessage.text);
+					panel.CloseMoveDataResultPopup();
+				}
+				Assert.Null(Host.Server.LastRequest<Req_TransferPhone>());
+				Assert.True(IsOpen<MoveDataPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// Terms of service: a player who has not agreed sees the terms at sign-in (analytics hears the agreement screen);
+		// agreeing sends the agreement.
+		[Fact]
+		public void K6_TermsOfServiceAreShownAndTheAgreementSent()
+		{
+			Host.Start();
+			try
+			{
+				RES_LOGIN login = Host.ReturningPlayerLogin();
+				login.IsAgree = false;
+				Host.Server.Queue("Login", login);
+				SceneManager.LoadScene("Intro");
+				PlayerLoop.RunUntil(() => IsOpen<TermsOfServicePanel>(), 900);
+				TermsOfServicePanel terms = Single.UIPanel.Get<TermsOfServicePanel>();
+				Assert.True(terms.bOpened);
+				Assert.Contains("screen:09_Agreement", GAManager.Instance.m_GoogleAnalytics.SentHits);
+
+				terms.OnClickAgree();
+				PlayerLoop.RunFrames(60);
+				Assert.True(Host.Server.LastRequest<Req_TermsOfServiceConfirm>().IsAgree);
+				Assert.False(terms.bOpened);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// K5: the chat web view (main menu) and the serial code web view (etc menu) open on their URLs of the URL table.
+		[Fact]
+		public void K5_WebViewsOpenOnTheTablesUrls()
 		{
 			Boot.ToRestaurant();
 			try
@@ -226,8 +315,13 @@ namespace Cook2.Tests
 				Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main menu chat"));
 				PlayerLoop.RunFrames(10);
 				WebViewPanel web = Single.UIPanel.Get<WebViewPanel>();
-				Assert.Equal(Single.Table.GetURLInfo().m_URLChat, web.URL);
+				Assert.Equal("http://localhost/cook2/chat.html", web.URL);
 				Assert.Equal(web.URL, web.GetComponentInChildren<UniWebView>(true).url);
+				web.Dismiss();
+				PlayerLoop.RunFrames(60);
+
+				EtcMenu(EtcPanelEvent.Category.ETC_MENU_SERIAL);
+				Assert.Equal("http://localhost/cook2/serial.html", Single.UIPanel.Get<WebViewPanel>().URL);
 			}
 			finally
 			{
