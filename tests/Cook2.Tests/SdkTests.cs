@@ -305,6 +305,37 @@ namespace Cook2.Tests
 			}
 		}
 
+		// K4: from the friend panel's share button the camera panel opens over the restaurant; taking the picture captures the
+		// screen, flashes, closes the camera and opens the post panel to share it.
+		[Fact]
+		public void K4_CameraTakesThePictureAndOpensThePostPanel()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main friend"));
+				PlayerLoop.RunFrames(60);
+				FriendPanel friends = Single.UIPanel.Get<FriendPanel>();
+				friends.Button_SocialTwitter.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, friends.Button_SocialTwitter.gameObject));
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<CameraPanel>());
+				Assert.Equal(LayerModeType.TakeAPicture, LayerManager.Instance.GetLayerMode());
+
+				CameraPanel camera = Single.UIPanel.Get<CameraPanel>();
+				camera.Button_Take.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, camera.Button_Take.gameObject));
+				PlayerLoop.RunFrames(120);
+				Assert.True(ScreenCaptureTool.Instance.IsSuccess);
+				Assert.Equal(Screen.width, ScreenCaptureTool.Instance.CapturedTexture2D.width);
+				Assert.False(IsOpen<CameraPanel>());
+				Assert.NotEqual(LayerModeType.TakeAPicture, LayerManager.Instance.GetLayerMode());
+				Assert.True(IsOpen<TwitterPostPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K5: the chat web view (main menu) and the serial code web view (etc menu) open on their URLs of the URL table.
 		[Fact]
 		public void K5_WebViewsOpenOnTheTablesUrls()
