@@ -60,6 +60,7 @@ namespace UnityHost
 			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).

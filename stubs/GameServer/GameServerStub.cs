@@ -91,8 +91,21 @@ namespace GameServer
 			{
 				return t;
 			}
-			return (stem.StartsWith("get") || stem.StartsWith("set")) && s_Types.TryGetValue(prefix + stem.Substring(3), out t) ? t : null;
+			if ((stem.StartsWith("get") || stem.StartsWith("set")) && s_Types.TryGetValue(prefix + stem.Substring(3), out t))
+			{
+				return t;
+			}
+			string other;
+			return s_OtherNames.TryGetValue(prefix + stem, out other) && s_Types.TryGetValue(other, out t) ? t : null;
 		}
+
+		// Protocols whose classes carry another name (the client's WebManager pairs them: GetObbemexGuide sends Req_NikuzumeGuide).
+		private static readonly Dictionary<string, string> s_OtherNames = new Dictionary<string, string>
+		{
+			{ "reqgetobbemexguide", "reqnikuzumeguide" },
+			{ "reqsetobbemexguidedownloadapptouch", "reqnikuzumeguidedownloadapp" },
+			{ "ressetobbemexguidedownloadapptouch", "resobbemexguidedownloadapp" },
+		};
 
 		private void Serve()
 		{

@@ -360,6 +360,47 @@ namespace Cook2.Tests
 			}
 		}
 
+		// K5: the more-games banners: the server's guide list (a guide without a banner left out), the banners and screenshots
+		// downloaded, the list shown with the first game selected; its download button tells the server and opens the store.
+		[Fact]
+		public void K5_MoreGamesListsTheBannersAndOpensTheStore()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Directory.CreateDirectory(Application.persistentDataPath);
+				string banner = Path.Combine(Application.persistentDataPath, "banner1.png");
+				string shot = Path.Combine(Application.persistentDataPath, "shot1.png");
+				File.WriteAllBytes(banner, new byte[] { 1, 2, 3 });
+				File.WriteAllBytes(shot, new byte[] { 4, 5, 6 });
+				Res_ObbemexGuide guides = new Res_ObbemexGuide();
+				NObbemexGuideInfo game = new NObbemexGuideInfo { Id = 1, Title = "file://" + banner, TitleString = "Game 1", Download = "market://details?id=game1" };
+				game.Contents.Add("file://" + shot);
+				guides.GuideList.Add(game);
+				guides.GuideList.Add(new NObbemexGuideInfo { Id = 2, Title = "", TitleString = "Game 2" });
+				Host.Server.Queue("GetObbemexGuide", guides);
+
+				// the more-games window's list: its cell is the banner prefab, as the window's prefab wires it
+				Single.UIPanel.Get<MoreGameView_MainWindow>()._scrollView.m_CellPrefab = Resources.Load<GameObject>("MoreGameView_Banner").GetComponent<Cook2.Framework.UI.CKButton>();
+				LayerManager.Instance.ProcessMoreGame();
+				MoreGameView_MainWindow view = Single.UIPanel.Get<MoreGameView_MainWindow>();
+				PlayerLoop.RunUntil(() => view.IsOpened(), 300);
+				Assert.Equal(new uint[] { 1 }, Single.MoreGame._collection.Keys.ToArray());
+				Assert.NotNull(Single.MoreGame._collection[1].Banner);
+				Assert.Single(Single.MoreGame._collection[1].ScreenShotList);
+				Assert.Equal("Game 1", view._gameTitle.text);
+
+				view._downloadButton.onClick.Invoke(view._downloadButton);
+				PlayerLoop.RunFrames(60);
+				Assert.Equal(1u, Host.Server.LastRequest<Req_NikuzumeGuideDownloadApp>().ObbemexGuideId);
+				Assert.Equal("market://details?id=game1", Application.OpenedURLs.Last());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K7: the bundle maker reads its config, lists the bundles with their assets and writes the build report.
 		[Fact]
 		public void K7_BundleMakerWritesTheReportOfTheConfiguredBundles()
