@@ -83,11 +83,12 @@ namespace Cook2.Tests
 
 		// The player's data as the server sends it: the body power's maximum comes from the player's cash-object options
 		// (CKUserData.MaxBodyPowerPoint sums the BoostVitalPoint options).
-		static RES_LOADPLAYER_DATA Player(int gameOption = AllOptions, int vital = 40, int maxVital = 100)
+		static RES_LOADPLAYER_DATA Player(int gameOption = AllOptions, int vital = 40, int maxVital = 100, int cookPoint = 50)
 		{
-			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1, Vital = vital, GameOption = gameOption,
+			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1, Vital = vital, CookPoint = cookPoint, GameOption = gameOption,
 				TutorialChapter = (int)TutorialChapter.Complete };
 			data.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostVitalPoint, Value = maxVital });
+			data.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostCookPoint, Value = 50 });
 			return data;
 		}
 
@@ -96,7 +97,7 @@ namespace Cook2.Tests
 			Host.Start();
 			Host.Server.Queue("LoadPlayerData", player);
 			// the restaurant's start reads the body power again (GameSceneManager's GetChargeTime)
-			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Vital = player.Vital });
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Vital = player.Vital, CookPoint = player.CookPoint });
 			Boot.ToRestaurant(fresh: false);
 		}
 
@@ -159,6 +160,39 @@ namespace Cook2.Tests
 				hud.m_GoodsView.m_PlusButton.onClick.Invoke();
 				PlayerLoop.RunFrames(30);
 				Assert.Contains("screen:HUD : Coin Shop", GAManager.Instance.m_GoogleAnalytics.SentHits);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// K3: a cook point drink: the HUD's cook point window (analytics hears it) uses the drink after the player agrees; the
+		// server's answer fills the cook points, AppsFlyer hears the drink and the cook point push is cancelled.
+		[Fact]
+		public void K3_DrinkRecoveryReachesAnalyticsAndCancelsTheCookPointPush()
+		{
+			BootWith(Player(cookPoint: 10));
+			try
+			{
+				Assert.True(SelleDorNative.Alarms.ContainsKey(10), "the cook point push is scheduled");
+				Single.User.CPDrink = 1;
+				IndicatorView_Ability cookPoints = Single.UIGlobal.m_pGlobalCanvas.m_pHUD.m_CookPointView;
+				cookPoints.m_AreaButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.Contains("screen:HUD : Cook Point Window", GAManager.Instance.m_GoogleAnalytics.SentHits);
+
+				Host.Server.Queue("ChargeCookPointByDrink", new Res_ChargeCookPointByDrink { RemainedItemCount = 0 });
+				int drinks = AppsFlyer.SentEvents.Count(e => e.Key == "af_total_drink");
+				cookPoints.m_RecoveryWindow.m_RecoveryButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.NotNull(Host.Server.LastRequest<Req_ChargeCookPointByDrink>());
+				Assert.Equal(50, Single.User.CookPoint);
+				Assert.Equal(0, Single.User.CPDrink);
+				Assert.Equal(drinks + 1, AppsFlyer.SentEvents.Count(e => e.Key == "af_total_drink"));
+				Assert.False(SelleDorNative.Alarms.ContainsKey(10), "the cook point push is cancelled");
 			}
 			finally
 			{

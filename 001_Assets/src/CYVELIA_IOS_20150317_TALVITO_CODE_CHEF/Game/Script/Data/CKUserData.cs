@@ -587,6 +587,7 @@ public partial class CKUserData : CKBaseData
 					    }
 				        break;
 					case (int)Cook2.BoostType.BoostVitalPoint:
+					case (int)Cook2.BoostType.BoostCookPoint:
 						{
 							fRetResult += m_pCobjectOption[i].Value;
 						}
