@@ -7,6 +7,7 @@ using System.IO;
 using Cook2Network;
 using GameProtocol;
 using GameServer;
+using NoahVideoAdsUnity;
 using SelleDor.Native;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -61,6 +62,7 @@ namespace UnityHost
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
 			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
 			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
+			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -167,6 +169,7 @@ namespace UnityHost
 			Server.Start();
 			CKPath.SetURLToServer(Server.Url);
 			SelleDorNative.Install(GuestMemberId);
+			NoahVideoAdsNative.Install();
 			foreach (KeyValuePair<string, string> prefab in Prefabs)
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
