@@ -261,7 +261,7 @@ namespace Cook2.Tests
 			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Recipe].isOn = true;
 			PlayerLoop.RunFrames(30);
 			Assert.Equal(CollectionPanel.TAB_CATEGORY.Recipe, panel.CategoryType);
-			Assert.Equal("1 / 2", panel.RewardCountText.text);
+			Assert.Equal("1 / " + Single.Table.GetRecipeDatas().Count, panel.RewardCountText.text);
 			Assert.True(panel.RewardIndicator.activeSelf);
 
 			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Synthesis].isOn = true;

@@ -588,7 +588,6 @@ public partial class CKUserData : CKBaseData
 				        break;
 					case (int)Cook2.BoostType.BoostCookPoint:
 					case (int)Cook2.BoostType.BoostVitalPoint:
-					case (int)Cook2.BoostType.BoostCookPoint:
 						{
 							fRetResult += m_pCobjectOption[i].Value;
 						}
