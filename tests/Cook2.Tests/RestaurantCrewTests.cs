@@ -388,5 +388,110 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// R4 waiter put to work and renamed: the idle waiter's work button places it in the restaurant (DisposeWaiter) as one
+		// of the user's characters; its name typed in the name window is sent (UpdateWaiterName) and shown.
+		[Fact]
+		public void R4_WaiterIsPutToWorkAndRenamed()
+		{
+			ProfileWaiterListPanel list = OpenWaiterList();
+			try
+			{
+				Select(WaiterCard(list, 31));
+				Host.Server.Queue("DisposeWaiter", new Res_DisposeWaiter { CharacterUniqueId = 31, Location = 1 });
+				Tap(list.m_Button_Waiter_Dispose);
+				Req_DisposeWaiter placed = Host.Server.LastRequest<Req_DisposeWaiter>();
+				Assert.Equal(31ul, placed.CharacterUniqueId);
+				Assert.Equal(1, placed.Location);
+				Assert.Equal(1, Single.User.GetWaiterInfoByUniqueID(31).Location);
+				Assert.True(Single.User.HasCharacterInfoByUniqueID(31));
+
+				list.m_Waiter_Name_Button[0].onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				InputWindow input = Object.FindObjectOfType<InputWindow>();
+				Assert.True(input != null && input.gameObject.activeInHierarchy, "the name window opens");
+				input.inputField.text = "Hanako";
+				input.buttonYes.onClick.Invoke(input.buttonYes);
+				PlayerLoop.RunFrames(30);
+				Req_UpdateWaiterName renamed = Host.Server.LastRequest<Req_UpdateWaiterName>();
+				Assert.Equal(31ul, renamed.CharacterUniqueId);
+				Assert.Equal("Hanako", renamed.Name);
+				Assert.Equal("Hanako", Single.User.GetWaiterInfoByUniqueID(31).Name);
+				Assert.Equal("Hanako", list.m_Waiter_Name.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 firing rules: a working waiter and one below level 4 can't be fired (each its message, nothing sent); the level-4
+		// waiter sent to rest (KeepWaiter) is fired for the fire table's 50 coins per level (SaleWaiter), leaves the user's
+		// waiters and the server's coins are taken.
+		[Fact]
+		public void R4_FiringAWaiterRules()
+		{
+			ProfileWaiterListPanel list = OpenWaiterList();
+			try
+			{
+				Tap(list.m_Button_Waiter_Sell);
+				Assert.Equal(Single.Table.GetString(4090005), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
+				Select(WaiterCard(list, 31));
+				Tap(list.m_Button_Waiter_Sell);
+				Assert.Equal(Single.Table.GetString(4090006), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
+				Assert.Null(Host.Server.LastRequest<Req_SaleWaiter>());
+
+				Select(WaiterCard(list, 32));
+				Host.Server.Queue("KeepWaiter", new Res_KeepWaiter { CharacterUniqueId = 32 });
+				Tap(list.m_Button_Waiter_Rest);
+				Assert.Equal(0, Single.User.GetWaiterInfoByUniqueID(32).Location);
+				Host.Server.Queue("SaleWaiter", new Res_SaleWaiter { CharacterUniqueId = 32, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 10200 } });
+				Tap(list.m_Button_Waiter_Sell);
+				Confirm();
+				PlayerLoop.RunFrames(30);
+				Req_SaleWaiter fired = Host.Server.LastRequest<Req_SaleWaiter>();
+				Assert.Equal(32ul, fired.CharacterUniqueId);
+				Assert.Equal(200, fired.Price);
+				Assert.False(Single.User.GetWaiterDic().ContainsKey(32));
+				Assert.Equal(10200, Single.User.Coin);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 meal rules: too few coins for the meal says so and its confirm opens the coin shop, sending nothing; a waiter at the
+		// top level (15) gets no meal.
+		[Fact]
+		public void R4_MealRulesNeedTheCoinsAndStopAtTheTopLevel()
+		{
+			ProfileWaiterListPanel list = OpenWaiterList(coin: 99);
+			try
+			{
+				Select(WaiterCard(list, 31));
+				Tap(list.m_Button_Waiter_Food_Coin);
+				Assert.Equal(StringUtility.ReplaceByParameter(Single.Table.GetString(1010009), new[] { CKHard.GetGoodsString(Cook2Network.GoodsType.Coin) }), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Confirm();
+				PlayerLoop.RunFrames(30);
+				Assert.True(IsOpen<ShopPanel>(), "the coin shop opens");
+				Assert.Null(Host.Server.LastRequest<Req_GiveFoodWaiter>());
+				Single.UIPanel.Get<ShopPanel>().Dismiss();
+				PlayerLoop.RunFrames(30);
+
+				Single.User.GetWaiterInfoByUniqueID(32).Level = 15;
+				ProfileWaiterListPanel.RefreshScrollList();
+				Select(WaiterCard(list, 32));
+				Tap(list.m_Button_Waiter_Food_Coin);
+				Assert.Equal(Single.Table.GetString(4090047), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Null(Host.Server.LastRequest<Req_GiveFoodWaiter>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
