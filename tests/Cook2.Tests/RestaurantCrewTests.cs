@@ -493,5 +493,61 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// The player taps the restaurant's chef: the chef menu opens as LayerManager's chef focus opens it (UIManager.OpenChefMenu),
+		// asking the server for the fever point.
+		static ChefMenu OpenChefMenu(int feverPoint)
+		{
+			Host.Start();
+			Host.Server.Queue("LoadPlayerData", Player(10000));
+			Boot.ToRestaurant(false);
+			Host.Server.Queue("GetFeverPoint", new Res_GetFeverPoint { FeverPoint = feverPoint });
+			Single.UIRestaurant.OpenChefMenu(Vector3.zero, 21, false);
+			PlayerLoop.RunFrames(60);
+			ChefMenu menu = Single.UIRestaurant.Menu_Chef;
+			Assert.True(menu.Indicator_ChefMenu.Button_Back.gameObject.activeSelf, "the chef menu is open");
+			return menu;
+		}
+
+		// R4 fever time: with the fever gauge full (the table's 1000) the max button starts the chef's fever time
+		// (RunChefFeverTime) until the server's end time.
+		[Fact]
+		public void R4_FullFeverGaugeStartsTheFeverTime()
+		{
+			ChefMenu menu = OpenChefMenu(1000);
+			try
+			{
+				Assert.Equal(1f, menu.Slider_Fever.value);
+				long end = ServerTime.Now.AddMinutes(10).Ticks;
+				Host.Server.Queue("RunChefFeverTime", new Res_RunChefFeverTime { MaxFeverPointTicks = end });
+				Tap(menu.Button_Max);
+				Assert.NotNull(Host.Server.LastRequest<Req_RunChefFeverTime>());
+				Assert.Equal(end, Single.User.MaxFeverPointRemainedTime);
+				Assert.True(menu.IsFeverTime(), "the fever time runs");
+				Assert.True(Single.User.GetFeverMode());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 fever rule: a gauge short of full leaves the max button unheard: nothing is sent, no fever time.
+		[Fact]
+		public void R4_FeverGaugeShortOfFullStartsNothing()
+		{
+			ChefMenu menu = OpenChefMenu(999);
+			try
+			{
+				Assert.True(menu.Slider_Fever.value < 1f);
+				Tap(menu.Button_Max);
+				Assert.Null(Host.Server.LastRequest<Req_RunChefFeverTime>());
+				Assert.False(menu.IsFeverTime());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }

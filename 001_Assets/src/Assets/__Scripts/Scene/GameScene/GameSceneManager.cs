@@ -362,6 +362,7 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 			return;
 		}
 		Single.UIRestaurant.Menu_Chef.SetVisible(true);
+		Single.UIRestaurant.Menu_Chef.InitChefMenu();
 		if (LayerManager.Instance != null)
 		{
 			LayerManager.Instance.SetChefEffect(true);
