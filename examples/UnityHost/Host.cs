@@ -101,6 +101,7 @@ namespace UnityHost
 			{ "ProfileWaiterListPanel.m_Waiter_Name_BG", 2 },	// the name's backgrounds: own waiter, friend's waiter
 			{ "ProfileWaiterListPanel.m_Waiter_Name_Button", 1 },
 			{ "ProfileWaiterLevelUpPanel.Effect_Data_List", 3 },	// the level-up effect's steps
+			{ "HeadHuntingServiceScrollRect.Contents", 4 },	// the head hunting list's pooled waiter cards
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

@@ -549,5 +549,90 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// The player with one waiter at work opens head hunting from the main menu (Menu_Main.Button_HeadHunting); the server's
+		// list offers table waiter 30001 (1000 coins in the waiter table).
+		static HeadHuntingServicePanel OpenHeadHunting(int coin)
+		{
+			Host.Start();
+			Host.Server.Queue("LoadPlayerData", Player(coin, new NWaiterInfo { UserId = 1, CharacterUniqueId = 31, CharacterId = 30001, Name = "Waiter 1", Level = 1, Location = 1 }));
+			Boot.ToRestaurant(false);
+			Res_GetWaiterIntroList intro = new Res_GetWaiterIntroList { EndTimeTicks = ServerTime.Now.AddHours(8).Ticks };
+			intro.CharacterList.Add(new NWaiterIntro { CharacterId = 30001 });
+			Host.Server.Queue("GetWaiterIntroList", intro);
+			MainMenu menu = Single.UIRestaurant.Indicator_MainUI.Menu_Main;
+			Tap(menu.Button_Menu);
+			Tap(menu.Button_HeadHunting);
+			Assert.True(IsOpen<HeadHuntingServicePanel>(), "head hunting opens");
+			return Object.FindObjectOfType<HeadHuntingServicePanel>();
+		}
+
+		static void Choose(HeadHuntingServiceContent card)
+		{
+			card.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(3);
+			card.OnPointerUp(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(30);
+		}
+
+		// R4 hire: head hunting shows the server's waiter; chosen and confirmed it is bought (BuyWaiter for its table price),
+		// joins the user's waiters, the server's coins are taken and the hired window shows.
+		[Fact]
+		public void R4_HeadHuntingHiresAWaiter()
+		{
+			HeadHuntingServicePanel panel = OpenHeadHunting(10000);
+			try
+			{
+				HeadHuntingServiceContent card = panel.ScrollRect.Contents[0];
+				Assert.Equal(30001u, card.ContentData.CharacterId);
+				Host.Server.Queue("BuyWaiter", new Res_BuyWaiter { CharacterUniqueId = 33, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 9000 } });
+				Choose(card);
+				Assert.True(IsOpen<HeadHuntingPurchaseMessagePanel>(), "the price is asked");
+				Tap(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().Confirm);
+				Req_BuyWaiter bought = Host.Server.LastRequest<Req_BuyWaiter>();
+				Assert.Equal(30001u, bought.CharacterId);
+				Assert.Equal(1000, bought.Price);
+				Assert.Equal((int)Cook2Network.GoodsType.Coin, bought.GoodsType);
+				Assert.True(Single.User.GetWaiterDic().ContainsKey(33));
+				Assert.Equal(9000, Single.User.Coin);
+				Assert.True(IsOpen<HeadHuntingPurchaseCompletePanel>(), "the hired window shows");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 hiring rules: too few coins offer the coin shop and ask nothing; with the coins but every waiter slot taken, the
+		// confirm says so; neither sends BuyWaiter.
+		[Fact]
+		public void R4_HiringNeedsTheCoinsAndAFreeSlot()
+		{
+			HeadHuntingServicePanel panel = OpenHeadHunting(999);
+			try
+			{
+				Choose(panel.ScrollRect.Contents[0]);
+				Cook2.Town.CommonView_YesNoWindow shop = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+				Assert.True(shop.gameObject.activeInHierarchy, "too few coins: the shop is offered");
+				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shop.descriptionText.text);
+				Assert.False(IsOpen<HeadHuntingPurchaseMessagePanel>());
+				shop.noButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+
+				Single.User.Coin = 1000;
+				Single.User.WaiterSlotCount = 1;
+				Choose(panel.ScrollRect.Contents[0]);
+				Tap(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().Confirm);
+				Cook2.Town.CommonView_OkWindow full = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
+				Assert.True(full.gameObject.activeInHierarchy, "no free slot: it says so");
+				Assert.Equal(Single.Table.GetString(4090028).InsertNewLine(18), full.descriptionLabel.text);
+				Assert.Null(Host.Server.LastRequest<Req_BuyWaiter>());
+				Assert.False(Single.User.GetWaiterDic().Count > 1);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
