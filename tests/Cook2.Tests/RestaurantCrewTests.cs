@@ -550,13 +550,21 @@ namespace Cook2.Tests
 			}
 		}
 
+		// The price of table waiter 30001 (its waiter table row, through its character's ability).
+		static int WaiterPrice()
+		{
+			return (int)Single.Table.GetWaiterData(Single.Table.GetCharacterInfo(30001).abilityID).Price;
+		}
+
 		// The player with one waiter at work opens head hunting from the main menu (Menu_Main.Button_HeadHunting); the server's
-		// list offers table waiter 30001 (1000 coins in the waiter table).
-		static HeadHuntingServicePanel OpenHeadHunting(int coin)
+		// list offers table waiter 30001, its price in coins by the waiter table. coinsShort: one coin short of that price.
+		static HeadHuntingServicePanel OpenHeadHunting(bool coinsShort = false)
 		{
 			Host.Start();
-			Host.Server.Queue("LoadPlayerData", Player(coin, new NWaiterInfo { UserId = 1, CharacterUniqueId = 31, CharacterId = 30001, Name = "Waiter 1", Level = 1, Location = 1 }));
+			Host.Server.Queue("LoadPlayerData", Player(10000, new NWaiterInfo { UserId = 1, CharacterUniqueId = 31, CharacterId = 30001, Name = "Waiter 1", Level = 1, Location = 1 }));
 			Boot.ToRestaurant(false);
+			if (coinsShort)
+				Single.User.Coin = WaiterPrice() - 1;
 			Res_GetWaiterIntroList intro = new Res_GetWaiterIntroList { EndTimeTicks = ServerTime.Now.AddHours(8).Ticks };
 			intro.CharacterList.Add(new NWaiterIntro { CharacterId = 30001 });
 			Host.Server.Queue("GetWaiterIntroList", intro);
@@ -580,21 +588,21 @@ namespace Cook2.Tests
 		[Fact]
 		public void R4_HeadHuntingHiresAWaiter()
 		{
-			HeadHuntingServicePanel panel = OpenHeadHunting(10000);
+			HeadHuntingServicePanel panel = OpenHeadHunting();
 			try
 			{
 				HeadHuntingServiceContent card = panel.ScrollRect.Contents[0];
 				Assert.Equal(30001u, card.ContentData.CharacterId);
-				Host.Server.Queue("BuyWaiter", new Res_BuyWaiter { CharacterUniqueId = 33, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 9000 } });
+				Host.Server.Queue("BuyWaiter", new Res_BuyWaiter { CharacterUniqueId = 33, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 10000 - WaiterPrice() } });
 				Choose(card);
 				Assert.True(IsOpen<HeadHuntingPurchaseMessagePanel>(), "the price is asked");
 				Tap(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().Confirm);
 				Req_BuyWaiter bought = Host.Server.LastRequest<Req_BuyWaiter>();
 				Assert.Equal(30001u, bought.CharacterId);
-				Assert.Equal(1000, bought.Price);
+				Assert.Equal(WaiterPrice(), bought.Price);
 				Assert.Equal((int)Cook2Network.GoodsType.Coin, bought.GoodsType);
 				Assert.True(Single.User.GetWaiterDic().ContainsKey(33));
-				Assert.Equal(9000, Single.User.Coin);
+				Assert.Equal(10000 - WaiterPrice(), Single.User.Coin);
 				Assert.True(IsOpen<HeadHuntingPurchaseCompletePanel>(), "the hired window shows");
 			}
 			finally
@@ -608,7 +616,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void R4_HiringNeedsTheCoinsAndAFreeSlot()
 		{
-			HeadHuntingServicePanel panel = OpenHeadHunting(999);
+			HeadHuntingServicePanel panel = OpenHeadHunting(coinsShort: true);
 			try
 			{
 				Choose(panel.ScrollRect.Contents[0]);
@@ -619,7 +627,7 @@ namespace Cook2.Tests
 				shop.noButton.onClick.Invoke();
 				PlayerLoop.RunFrames(30);
 
-				Single.User.Coin = 1000;
+				Single.User.Coin = WaiterPrice();
 				Single.User.WaiterSlotCount = 1;
 				Choose(panel.ScrollRect.Contents[0]);
 				Tap(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().Confirm);
