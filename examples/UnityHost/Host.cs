@@ -181,12 +181,6 @@ namespace UnityHost
 				{
 					layers.LayerList = Layers(layers.transform, RestaurantLayers);
 				}
-				// The chef menu's indicator is saved closed: its back button shows only in chef mode (ChefMenuIndicator.SetEnable).
-				UIManager ui = Object.FindObjectOfType<UIManager>();
-				if (ui != null && ui.Menu_Chef != null && ui.Menu_Chef.Indicator_ChefMenu != null && ui.Menu_Chef.Indicator_ChefMenu.Button_Back != null)
-				{
-					ui.Menu_Chef.Indicator_ChefMenu.Button_Back.gameObject.SetActive(false);
-				}
 			}
 			if (scene == "Town")
 			{
