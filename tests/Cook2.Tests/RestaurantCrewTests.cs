@@ -92,7 +92,7 @@ namespace Cook2.Tests
 
 		// R5 expand slots: too few coins for the next 10 slots ((10 + 10) x the table's 500) shows the lack-of-coin warning and
 		// sends nothing; with enough, the player's yes sends the price and the server's slot count and coins are taken; at the
-		// table's most (50) slots the max message shows and nothing is sent.
+		// table's most (50) slots the max message shows and nothing is sent; more inventory slots send the player to the item shop.
 		[Fact]
 		public void R5_ExpandingTheStorageNeedsTheCoinsAndStopsAtTheMost()
 		{
@@ -124,6 +124,15 @@ namespace Cook2.Tests
 				Assert.True(IsOpen<Cook2.Town.CommonView_OkWindow>(), "the max message shows");
 				Assert.False(IsOpen<Cook2.Town.CommonView_YesNoWindow>());
 				Assert.Single(Host.Server.Requests, r => r.Request is Req_ExpandRecipeStoreSlot);
+				Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>().Dismiss();
+				PlayerLoop.RunFrames(30);
+
+				// the inventory's slots below the table's most (30) come from the item shop
+				Single.User.CountRecipeInventory = 20;
+				Tap(panel.InventoryIndicator.Button);
+				Yes();
+				Assert.True(IsOpen<ShopPanel>(), "the item shop opens");
+				Assert.Equal(CShopMenuTabType.Item, Single.UIPanel.Get<ShopPanel>().GetMenuTab());
 			}
 			finally
 			{
