@@ -92,7 +92,7 @@ namespace Cook2.Tests
 
 		// R5 expand slots: too few coins for the next 10 slots ((10 + 10) x the table's 500) shows the lack-of-coin warning and
 		// sends nothing; with enough, the player's yes sends the price and the server's slot count and coins are taken; at the
-		// table's most (50) slots the max message shows and nothing is sent.
+		// table's most (50) slots the max message shows and nothing is sent; more inventory slots send the player to the item shop.
 		[Fact]
 		public void R5_ExpandingTheStorageNeedsTheCoinsAndStopsAtTheMost()
 		{
@@ -124,6 +124,15 @@ namespace Cook2.Tests
 				Assert.True(IsOpen<Cook2.Town.CommonView_OkWindow>(), "the max message shows");
 				Assert.False(IsOpen<Cook2.Town.CommonView_YesNoWindow>());
 				Assert.Single(Host.Server.Requests, r => r.Request is Req_ExpandRecipeStoreSlot);
+				Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>().Dismiss();
+				PlayerLoop.RunFrames(30);
+
+				// the inventory's slots below the table's most (30) come from the item shop
+				Single.User.CountRecipeInventory = 20;
+				Tap(panel.InventoryIndicator.Button);
+				Yes();
+				Assert.True(IsOpen<ShopPanel>(), "the item shop opens");
+				Assert.Equal(CShopMenuTabType.Item, Single.UIPanel.Get<ShopPanel>().GetMenuTab());
 			}
 			finally
 			{
@@ -382,6 +391,260 @@ namespace Cook2.Tests
 				Assert.Equal(9900, Single.User.Coin);
 				Assert.Equal(2, Single.User.RemainedWaiterFoodCount);
 				Assert.True(list.WaiterLevelUpPanel.gameObject.activeInHierarchy, "the level-up panel shows");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 waiter put to work and renamed: the idle waiter's work button places it in the restaurant (DisposeWaiter) as one
+		// of the user's characters; its name typed in the name window is sent (UpdateWaiterName) and shown.
+		[Fact]
+		public void R4_WaiterIsPutToWorkAndRenamed()
+		{
+			ProfileWaiterListPanel list = OpenWaiterList();
+			try
+			{
+				Select(WaiterCard(list, 31));
+				Host.Server.Queue("DisposeWaiter", new Res_DisposeWaiter { CharacterUniqueId = 31, Location = 1 });
+				Tap(list.m_Button_Waiter_Dispose);
+				Req_DisposeWaiter placed = Host.Server.LastRequest<Req_DisposeWaiter>();
+				Assert.Equal(31ul, placed.CharacterUniqueId);
+				Assert.Equal(1, placed.Location);
+				Assert.Equal(1, Single.User.GetWaiterInfoByUniqueID(31).Location);
+				Assert.True(Single.User.HasCharacterInfoByUniqueID(31));
+
+				list.m_Waiter_Name_Button[0].onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				InputWindow input = Object.FindObjectOfType<InputWindow>();
+				Assert.True(input != null && input.gameObject.activeInHierarchy, "the name window opens");
+				input.inputField.text = "Hanako";
+				input.buttonYes.onClick.Invoke(input.buttonYes);
+				PlayerLoop.RunFrames(30);
+				Req_UpdateWaiterName renamed = Host.Server.LastRequest<Req_UpdateWaiterName>();
+				Assert.Equal(31ul, renamed.CharacterUniqueId);
+				Assert.Equal("Hanako", renamed.Name);
+				Assert.Equal("Hanako", Single.User.GetWaiterInfoByUniqueID(31).Name);
+				Assert.Equal("Hanako", list.m_Waiter_Name.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 firing rules: a working waiter and one below level 4 can't be fired (each its message, nothing sent); the level-4
+		// waiter sent to rest (KeepWaiter) is fired for the fire table's 50 coins per level (SaleWaiter), leaves the user's
+		// waiters and the server's coins are taken.
+		[Fact]
+		public void R4_FiringAWaiterRules()
+		{
+			ProfileWaiterListPanel list = OpenWaiterList();
+			try
+			{
+				Tap(list.m_Button_Waiter_Sell);
+				Assert.Equal(Single.Table.GetString(4090005), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
+				Select(WaiterCard(list, 31));
+				Tap(list.m_Button_Waiter_Sell);
+				Assert.Equal(Single.Table.GetString(4090006), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
+				Assert.Null(Host.Server.LastRequest<Req_SaleWaiter>());
+
+				Select(WaiterCard(list, 32));
+				Host.Server.Queue("KeepWaiter", new Res_KeepWaiter { CharacterUniqueId = 32 });
+				Tap(list.m_Button_Waiter_Rest);
+				Assert.Equal(0, Single.User.GetWaiterInfoByUniqueID(32).Location);
+				Host.Server.Queue("SaleWaiter", new Res_SaleWaiter { CharacterUniqueId = 32, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 10200 } });
+				Tap(list.m_Button_Waiter_Sell);
+				Confirm();
+				PlayerLoop.RunFrames(30);
+				Req_SaleWaiter fired = Host.Server.LastRequest<Req_SaleWaiter>();
+				Assert.Equal(32ul, fired.CharacterUniqueId);
+				Assert.Equal(200, fired.Price);
+				Assert.False(Single.User.GetWaiterDic().ContainsKey(32));
+				Assert.Equal(10200, Single.User.Coin);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 meal rules: too few coins for the meal says so and its confirm opens the coin shop, sending nothing; a waiter at the
+		// top level (15) gets no meal.
+		[Fact]
+		public void R4_MealRulesNeedTheCoinsAndStopAtTheTopLevel()
+		{
+			ProfileWaiterListPanel list = OpenWaiterList(coin: 99);
+			try
+			{
+				Select(WaiterCard(list, 31));
+				Tap(list.m_Button_Waiter_Food_Coin);
+				Assert.Equal(StringUtility.ReplaceByParameter(Single.Table.GetString(1010009), new[] { CKHard.GetGoodsString(Cook2Network.GoodsType.Coin) }), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Confirm();
+				PlayerLoop.RunFrames(30);
+				Assert.True(IsOpen<ShopPanel>(), "the coin shop opens");
+				Assert.Null(Host.Server.LastRequest<Req_GiveFoodWaiter>());
+				Single.UIPanel.Get<ShopPanel>().Dismiss();
+				PlayerLoop.RunFrames(30);
+
+				Single.User.GetWaiterInfoByUniqueID(32).Level = 15;
+				ProfileWaiterListPanel.RefreshScrollList();
+				Select(WaiterCard(list, 32));
+				Tap(list.m_Button_Waiter_Food_Coin);
+				Assert.Equal(Single.Table.GetString(4090047), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Null(Host.Server.LastRequest<Req_GiveFoodWaiter>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The player taps the restaurant's chef: the chef menu opens as LayerManager's chef focus opens it (UIManager.OpenChefMenu),
+		// asking the server for the fever point.
+		static ChefMenu OpenChefMenu(int feverPoint)
+		{
+			Host.Start();
+			Host.Server.Queue("LoadPlayerData", Player(10000));
+			Boot.ToRestaurant(false);
+			Host.Server.Queue("GetFeverPoint", new Res_GetFeverPoint { FeverPoint = feverPoint });
+			Single.UIRestaurant.OpenChefMenu(Vector3.zero, 21, false);
+			PlayerLoop.RunFrames(60);
+			ChefMenu menu = Single.UIRestaurant.Menu_Chef;
+			Assert.True(menu.Indicator_ChefMenu.Button_Back.gameObject.activeSelf, "the chef menu is open");
+			return menu;
+		}
+
+		// R4 fever time: with the fever gauge full (the table's 1000) the max button starts the chef's fever time
+		// (RunChefFeverTime) until the server's end time.
+		[Fact]
+		public void R4_FullFeverGaugeStartsTheFeverTime()
+		{
+			ChefMenu menu = OpenChefMenu(1000);
+			try
+			{
+				Assert.Equal(1f, menu.Slider_Fever.value);
+				long end = ServerTime.Now.AddMinutes(10).Ticks;
+				Host.Server.Queue("RunChefFeverTime", new Res_RunChefFeverTime { MaxFeverPointTicks = end });
+				Tap(menu.Button_Max);
+				Assert.NotNull(Host.Server.LastRequest<Req_RunChefFeverTime>());
+				Assert.Equal(end, Single.User.MaxFeverPointRemainedTime);
+				Assert.True(menu.IsFeverTime(), "the fever time runs");
+				Assert.True(Single.User.GetFeverMode());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 fever rule: a gauge short of full leaves the max button unheard: nothing is sent, no fever time.
+		[Fact]
+		public void R4_FeverGaugeShortOfFullStartsNothing()
+		{
+			ChefMenu menu = OpenChefMenu(999);
+			try
+			{
+				Assert.True(menu.Slider_Fever.value < 1f);
+				Tap(menu.Button_Max);
+				Assert.Null(Host.Server.LastRequest<Req_RunChefFeverTime>());
+				Assert.False(menu.IsFeverTime());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The price of table waiter 30001 (its waiter table row, through its character's ability).
+		static int WaiterPrice()
+		{
+			return (int)Single.Table.GetWaiterData(Single.Table.GetCharacterInfo(30001).abilityID).Price;
+		}
+
+		// The player with one waiter at work opens head hunting from the main menu (Menu_Main.Button_HeadHunting); the server's
+		// list offers table waiter 30001, its price in coins by the waiter table. coinsShort: one coin short of that price.
+		static HeadHuntingServicePanel OpenHeadHunting(bool coinsShort = false)
+		{
+			Host.Start();
+			Host.Server.Queue("LoadPlayerData", Player(10000, new NWaiterInfo { UserId = 1, CharacterUniqueId = 31, CharacterId = 30001, Name = "Waiter 1", Level = 1, Location = 1 }));
+			Boot.ToRestaurant(false);
+			if (coinsShort)
+				Single.User.Coin = WaiterPrice() - 1;
+			Res_GetWaiterIntroList intro = new Res_GetWaiterIntroList { EndTimeTicks = ServerTime.Now.AddHours(8).Ticks };
+			intro.CharacterList.Add(new NWaiterIntro { CharacterId = 30001 });
+			Host.Server.Queue("GetWaiterIntroList", intro);
+			MainMenu menu = Single.UIRestaurant.Indicator_MainUI.Menu_Main;
+			Tap(menu.Button_Menu);
+			Tap(menu.Button_HeadHunting);
+			Assert.True(IsOpen<HeadHuntingServicePanel>(), "head hunting opens");
+			return Object.FindObjectOfType<HeadHuntingServicePanel>();
+		}
+
+		static void Choose(HeadHuntingServiceContent card)
+		{
+			card.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(3);
+			card.OnPointerUp(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(30);
+		}
+
+		// R4 hire: head hunting shows the server's waiter; chosen and confirmed it is bought (BuyWaiter for its table price),
+		// joins the user's waiters, the server's coins are taken and the hired window shows.
+		[Fact]
+		public void R4_HeadHuntingHiresAWaiter()
+		{
+			HeadHuntingServicePanel panel = OpenHeadHunting();
+			try
+			{
+				HeadHuntingServiceContent card = panel.ScrollRect.Contents[0];
+				Assert.Equal(30001u, card.ContentData.CharacterId);
+				Host.Server.Queue("BuyWaiter", new Res_BuyWaiter { CharacterUniqueId = 33, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 10000 - WaiterPrice() } });
+				Choose(card);
+				Assert.True(IsOpen<HeadHuntingPurchaseMessagePanel>(), "the price is asked");
+				Tap(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().Confirm);
+				Req_BuyWaiter bought = Host.Server.LastRequest<Req_BuyWaiter>();
+				Assert.Equal(30001u, bought.CharacterId);
+				Assert.Equal(WaiterPrice(), bought.Price);
+				Assert.Equal((int)Cook2Network.GoodsType.Coin, bought.GoodsType);
+				Assert.True(Single.User.GetWaiterDic().ContainsKey(33));
+				Assert.Equal(10000 - WaiterPrice(), Single.User.Coin);
+				Assert.True(IsOpen<HeadHuntingPurchaseCompletePanel>(), "the hired window shows");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// R4 hiring rules: too few coins offer the coin shop and ask nothing; with the coins but every waiter slot taken, the
+		// confirm says so; neither sends BuyWaiter.
+		[Fact]
+		public void R4_HiringNeedsTheCoinsAndAFreeSlot()
+		{
+			HeadHuntingServicePanel panel = OpenHeadHunting(coinsShort: true);
+			try
+			{
+				Choose(panel.ScrollRect.Contents[0]);
+				Cook2.Town.CommonView_YesNoWindow shop = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+				Assert.True(shop.gameObject.activeInHierarchy, "too few coins: the shop is offered");
+				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shop.descriptionText.text);
+				Assert.False(IsOpen<HeadHuntingPurchaseMessagePanel>());
+				shop.noButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+
+				Single.User.Coin = WaiterPrice();
+				Single.User.WaiterSlotCount = 1;
+				Choose(panel.ScrollRect.Contents[0]);
+				Tap(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().Confirm);
+				Cook2.Town.CommonView_OkWindow full = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
+				Assert.True(full.gameObject.activeInHierarchy, "no free slot: it says so");
+				Assert.Equal(Single.Table.GetString(4090028).InsertNewLine(18), full.descriptionLabel.text);
+				Assert.Null(Host.Server.LastRequest<Req_BuyWaiter>());
+				Assert.False(Single.User.GetWaiterDic().Count > 1);
 			}
 			finally
 			{
