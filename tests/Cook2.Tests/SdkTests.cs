@@ -435,32 +435,52 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K7: the bundle maker reads its config, lists the bundles with their assets and writes the build report.
+		// K7: the bundle maker, as the editor runs it: reads its config (a repeated path and a nameless bundle left out), lists
+		// each bundle's assets against what its folder holds (a first build: all added), writes the report of the build and
+		// keeps the built bundle and its manifest beside it. A version of 0 writes no report.
 		[Fact]
 		public void K7_BundleMakerWritesTheReportOfTheConfiguredBundles()
 		{
 			string root = Path.Combine(Path.GetTempPath(), "Cook2Bundles-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(root);
+			string output = Path.Combine(root, "out");
+			Directory.CreateDirectory(output);
 			try
 			{
 				string config = Path.Combine(root, "bundle.json");
-				File.WriteAllText(config, "{\"bundlelist\":[{\"name\":\"ui\",\"integration\":true,\"path\":[\"Assets/UI\",\"Assets/UI\"]},{\"name\":\"\",\"path\":[]}]}");
+				File.WriteAllText(config, "{\"bundlelist\":[{\"name\":\"ui\",\"integration\":true,\"path\":[\"Assets/UI\",\"Assets/UI\"]},{\"name\":\"\",\"path\":[\"Assets/X\"]}]}");
 				CKBundleMakerConfig maker = new CKBundleMakerConfig();
 				Assert.True(maker.LoadConfigFile(config));
 				Assert.Equal(new[] { "Assets/UI" }, maker.GetPath("ui"));
 
+				// the assets the bundle's folder holds now
+				System.Collections.Generic.List<string> inFolder = new System.Collections.Generic.List<string> { "Assets/UI/button.png", "Assets/UI/frame.png" };
 				BundleMakerData data = new BundleMakerData();
 				Assert.True(data.AddMainKey(BundleMakerData.DataType.BundleList, "ui"));
+				Assert.True(data.AddMainKey(BundleMakerData.DataType.DirectoryFileList, "ui"));
+				foreach (string asset in inFolder)
+					Assert.True(data.AddDataElement(BundleMakerData.DataType.DirectoryFileList, "ui", asset));
 				BuildBundleInfo info = data.AddSubKeyElement("ui", 0);
-				info.MakeBuildList(new System.Collections.Generic.List<string> { "Assets/UI/button.png" });
+				info.checkDifferenceFiles(inFolder);
+				info.MakeBuildList(inFolder);
+				data.NewBundles.Add("ui");
+				Assert.Equal(inFolder, info.GetBuildAssets());
 
+				// what the build wrote
+				File.WriteAllText(Path.Combine(output, "ui.unity3d"), "bundle");
+				File.WriteAllText(Path.Combine(output, "ui.manifest"), "manifest");
 				BundleMakerReporter reporter = new BundleMakerReporter();
-				string output = Path.Combine(root, "out");
-				Directory.CreateDirectory(output);
 				Assert.True(reporter.MakeReport(output + BundleMakerReporter.SuffixReportPath, DateTime.Now, 7, output, maker, data));
 				string report = File.ReadAllText(reporter.GetLastReportPath);
-				Assert.Contains("Assets/UI", report);
-				Assert.False(reporter.MakeReport(output, DateTime.Now, 0, output, maker, data), "a version of 0 writes no report");
+				Assert.Contains("\t[ ui.unity3d ]", report);
+				Assert.DoesNotContain("!!", report);
+				Assert.Contains("-[Add]   Assets/UI/frame.png", report);
+				Assert.Contains("\t\t- Assets/UI", report);
+				string saved = Path.GetDirectoryName(reporter.GetLastReportPath);
+				Assert.True(File.Exists(Path.Combine(saved, "ui.unity3d")));
+				Assert.True(File.Exists(Path.Combine(saved, "ui.manifest")));
+				Assert.Contains("-[path] Assets/UI/button.png", File.ReadAllText(Path.Combine(saved, "pathFilesReport.txt")));
+
+				Assert.False(reporter.MakeReport(output + BundleMakerReporter.SuffixReportPath, DateTime.Now, 0, output, maker, data));
 			}
 			finally
 			{
