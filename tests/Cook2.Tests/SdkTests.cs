@@ -370,6 +370,42 @@ namespace Cook2.Tests
 			}
 		}
 
+		// K4: the layout menu's save/load panel: saving the restaurant's layout into an empty slot, once the player confirms,
+		// asks the server to save the map and shows the slot's save time.
+		[Fact]
+		public void K4_LayoutSaveStoresTheRestaurantInASlot()
+		{
+			// the restaurant's sky and island, placed (the object table's Sky 1 and Island 1)
+			RES_LOADPLAYER_DATA player = Player();
+			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 1, CobjectId = 11001, Location = 1 });
+			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 2, CobjectId = 12001, Location = 1 });
+			BootWith(player);
+			try
+			{
+				Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<ScreenShotPanel>());
+				ScreenShotPanelItemButton slot = Single.UIPanel.Get<ScreenShotPanel>().Button_ScreenShot[0];
+				slot.Button_Save.DispatchEvent(new BaseEvent("selected", slot.Button_Save.gameObject));
+				PlayerLoop.RunFrames(30);
+				WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
+				Assert.True(IsOpen<WarningPanel>());
+				Host.Server.Queue("SaveMap", new Res_SaveMap { Slot = 0, SaveDate = "2026-01-02 03:04:05" });
+				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
+				PlayerLoop.RunFrames(120);
+				Assert.Equal(0, Host.Server.LastRequest<Req_SaveMap>().Slot);
+				Assert.EndsWith("2026-01-02 03:04", slot.Text_Time.text);
+				NMapScreenShot saved = Single.User.GetMapScreenShotListBySlot(0);
+				Assert.Equal("2026-01-02 03:04:05", saved.SaveDate);
+				Assert.Equal(11001u, saved.SkyObjectId);
+				Assert.Equal(12001u, saved.IslandObjectId);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K5: the chat web view (main menu) and the serial code web view (etc menu) open on their URLs of the URL table.
 		[Fact]
 		public void K5_WebViewsOpenOnTheTablesUrls()
