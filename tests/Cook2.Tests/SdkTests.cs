@@ -370,6 +370,30 @@ namespace Cook2.Tests
 			}
 		}
 
+		// Sharing is for the player's own restaurant: while visiting a friend the share button only says so, no camera opens.
+		[Fact]
+		public void ShareWhileVisitingAFriendWarnsAndOpensNoCamera()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main friend"));
+				PlayerLoop.RunFrames(60);
+				Single.User.SetVisitingFriend();
+				FriendPanel friends = Single.UIPanel.Get<FriendPanel>();
+				friends.Button_SocialTwitter.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, friends.Button_SocialTwitter.gameObject));
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<WarningPanel>());
+				Assert.Equal("Share at home only", Single.UIPanel.Get<WarningPanel>().GetMessage());
+				Assert.False(IsOpen<CameraPanel>());
+				Assert.NotEqual(LayerModeType.TakeAPicture, LayerManager.Instance.GetLayerMode());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K4: the layout menu's save/load panel: saving the restaurant's layout into an empty slot, once the player confirms,
 		// asks the server to save the map and shows the slot's save time.
 		[Fact]
