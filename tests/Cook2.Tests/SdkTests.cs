@@ -136,6 +136,8 @@ namespace Cook2.Tests
 					PlayerLoop.RunFrames(30);
 					Assert.True(NoahVideoAdsNative.Connected);
 					Assert.Equal(ready ? 1 : 0, NoahVideoAdsNative.ShownRewardVideos.Count);
+					// the video quest's progress (quest type 178) is saved on the server either way
+					Assert.Contains(Host.Server.LastRequest<Req_GetQuestList>().QuestData, q => q.QuestType == 178);
 				}
 				Assert.Equal(NoahVideoAdsManager.ZONE_REWARD, NoahVideoAdsNative.ShownRewardVideos[0]);
 			}
