@@ -586,8 +586,8 @@ public partial class CKUserData : CKBaseData
 							fRetResult = Mathf.Min((float)fRetResult, 60.0f);//60%이상 적용될수 없다.
 					    }
 				        break;
-					case (int)Cook2.BoostType.BoostVitalPoint:
 					case (int)Cook2.BoostType.BoostCookPoint:
+					case (int)Cook2.BoostType.BoostVitalPoint:
 						{
 							fRetResult += m_pCobjectOption[i].Value;
 						}
