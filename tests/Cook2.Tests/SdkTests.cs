@@ -106,6 +106,8 @@ namespace Cook2.Tests
 			MainUIIndicator ui = Single.UIRestaurant.Indicator_MainUI;
 			ui.Menu_Main.DispatchEvent(new BaseEvent("main etc"));
 			PlayerLoop.RunFrames(30);
+			Assert.True(IsOpen<EtcPanel>(), "the etc menu is open");
+			// the etc menu's item, as its content hands the item's category to the main menu
 			ui.Menu_Main.DispatchEvent(new EtcPanelEvent(item.ToString(), null));
 			PlayerLoop.RunFrames(30);
 		}
