@@ -12,8 +12,10 @@ using Xunit;
 
 namespace Cook2.Tests
 {
-	// Part sdk (issue 15): the SelleDor SDK step of the login chain, through SelleDorManager and PPPlugController to the
-	// device's sign-in stand-in the host installs.
+	// Part sdk (issue 15), reached from the program's start: the SelleDor SDK step of the login chain (K1), the reward video
+	// (K2), analytics and local pushes (K3), screenshots and sharing (K4), web views and more-games banners (K5), the etc
+	// menu's options, move data and terms of service (K6), and the editor's bundle maker (K7). The device's services are the
+	// host's stand-ins (SelleDorNative, NoahVideoAdsNative, the GA/AppsFlyer plug-ins).
 	public class SdkTests
 	{
 		static bool Requested(string protocol)
@@ -81,8 +83,8 @@ namespace Cook2.Tests
 		// Every option on (OptionManager's bits 0 .. 16 and 18).
 		const int AllOptions = ((1 << 17) - 1) | (1 << 18);
 
-		// The player's data as the server sends it: the body power's maximum comes from the player's cash-object options
-		// (CKUserData.MaxBodyPowerPoint sums the BoostVitalPoint options).
+		// The player's data as the server sends it: the body power's and cook points' maxima come from the player's
+		// cash-object options (CKUserData.MaxBodyPowerPoint / MaxCookPoint sum the BoostVitalPoint / BoostCookPoint options).
 		static RES_LOADPLAYER_DATA Player(int gameOption = AllOptions, int vital = 40, int maxVital = 100, int cookPoint = 50)
 		{
 			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1, Vital = vital, CookPoint = cookPoint, GameOption = gameOption,
