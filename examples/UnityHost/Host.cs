@@ -123,6 +123,7 @@ namespace UnityHost
 			{ "ChefSortCategoryPanel.ChefCategoryGroup", 6 },	// farm, ranch, fishing hole, forest, mine, all (its CategoryType)
 			{ "QuestScrollRect.List_Contents", 6 },			// the quest list's recycled rows (as its SetContents makes them)
 			{ "QuestPanel.Button_Tabs", 2 },					// QuestKind.Day, QuestKind.Perori
+			{ "ScreenShotPanel.Button_ScreenShot", 3 },			// layout slots: the two a player has (MapSlotCount 2) and one to buy
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

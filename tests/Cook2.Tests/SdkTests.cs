@@ -12,8 +12,10 @@ using Xunit;
 
 namespace Cook2.Tests
 {
-	// Part sdk (issue 15): the SelleDor SDK step of the login chain, through SelleDorManager and PPPlugController to the
-	// device's sign-in stand-in the host installs.
+	// Part sdk (issue 15), reached from the program's start: the SelleDor SDK step of the login chain (K1), the reward video
+	// (K2), analytics and local pushes (K3), screenshots and sharing (K4), web views and more-games banners (K5), the etc
+	// menu's options, move data and terms of service (K6), and the editor's bundle maker (K7). The device's services are the
+	// host's stand-ins (SelleDorNative, NoahVideoAdsNative, the GA/AppsFlyer plug-ins).
 	public class SdkTests
 	{
 		static bool Requested(string protocol)
@@ -81,8 +83,8 @@ namespace Cook2.Tests
 		// Every option on (OptionManager's bits 0 .. 16 and 18).
 		const int AllOptions = ((1 << 17) - 1) | (1 << 18);
 
-		// The player's data as the server sends it: the body power's maximum comes from the player's cash-object options
-		// (CKUserData.MaxBodyPowerPoint sums the BoostVitalPoint options).
+		// The player's data as the server sends it: the body power's and cook points' maxima come from the player's
+		// cash-object options (CKUserData.MaxBodyPowerPoint / MaxCookPoint sum the BoostVitalPoint / BoostCookPoint options).
 		static RES_LOADPLAYER_DATA Player(int gameOption = AllOptions, int vital = 40, int maxVital = 100, int cookPoint = 50)
 		{
 			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1, Vital = vital, CookPoint = cookPoint, GameOption = gameOption,
@@ -106,6 +108,8 @@ namespace Cook2.Tests
 			MainUIIndicator ui = Single.UIRestaurant.Indicator_MainUI;
 			ui.Menu_Main.DispatchEvent(new BaseEvent("main etc"));
 			PlayerLoop.RunFrames(30);
+			Assert.True(IsOpen<EtcPanel>(), "the etc menu is open");
+			// the etc menu's item, as its content hands the item's category to the main menu
 			ui.Menu_Main.DispatchEvent(new EtcPanelEvent(item.ToString(), null));
 			PlayerLoop.RunFrames(30);
 		}
@@ -136,6 +140,8 @@ namespace Cook2.Tests
 					PlayerLoop.RunFrames(30);
 					Assert.True(NoahVideoAdsNative.Connected);
 					Assert.Equal(ready ? 1 : 0, NoahVideoAdsNative.ShownRewardVideos.Count);
+					// the video quest's progress (quest type 178) is saved on the server either way
+					Assert.Contains(Host.Server.LastRequest<Req_GetQuestList>().QuestData, q => q.QuestType == 178);
 				}
 				Assert.Equal(NoahVideoAdsManager.ZONE_REWARD, NoahVideoAdsNative.ShownRewardVideos[0]);
 			}
@@ -370,6 +376,66 @@ namespace Cook2.Tests
 			}
 		}
 
+		// Sharing is for the player's own restaurant: while visiting a friend the share button only says so, no camera opens.
+		[Fact]
+		public void ShareWhileVisitingAFriendWarnsAndOpensNoCamera()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main friend"));
+				PlayerLoop.RunFrames(60);
+				Single.User.SetVisitingFriend();
+				FriendPanel friends = Single.UIPanel.Get<FriendPanel>();
+				friends.Button_SocialTwitter.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, friends.Button_SocialTwitter.gameObject));
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<WarningPanel>());
+				Assert.Equal("Share at home only", Single.UIPanel.Get<WarningPanel>().GetMessage());
+				Assert.False(IsOpen<CameraPanel>());
+				Assert.NotEqual(LayerModeType.TakeAPicture, LayerManager.Instance.GetLayerMode());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// K4: the layout menu's save/load panel: saving the restaurant's layout into an empty slot, once the player confirms,
+		// asks the server to save the map and shows the slot's save time.
+		[Fact]
+		public void K4_LayoutSaveStoresTheRestaurantInASlot()
+		{
+			// the restaurant's sky and island, placed (the object table's Sky 1 and Island 1)
+			RES_LOADPLAYER_DATA player = Player();
+			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 1, CobjectId = 11001, Location = 1 });
+			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 2, CobjectId = 12001, Location = 1 });
+			BootWith(player);
+			try
+			{
+				Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<ScreenShotPanel>());
+				ScreenShotPanelItemButton slot = Single.UIPanel.Get<ScreenShotPanel>().Button_ScreenShot[0];
+				slot.Button_Save.DispatchEvent(new BaseEvent("selected", slot.Button_Save.gameObject));
+				PlayerLoop.RunFrames(30);
+				WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
+				Assert.True(IsOpen<WarningPanel>());
+				Host.Server.Queue("SaveMap", new Res_SaveMap { Slot = 0, SaveDate = "2026-01-02 03:04:05" });
+				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
+				PlayerLoop.RunFrames(120);
+				Assert.Equal(0, Host.Server.LastRequest<Req_SaveMap>().Slot);
+				Assert.EndsWith("2026-01-02 03:04", slot.Text_Time.text);
+				NMapScreenShot saved = Single.User.GetMapScreenShotListBySlot(0);
+				Assert.Equal("2026-01-02 03:04:05", saved.SaveDate);
+				Assert.Equal(11001u, saved.SkyObjectId);
+				Assert.Equal(12001u, saved.IslandObjectId);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K5: the chat web view (main menu) and the serial code web view (etc menu) open on their URLs of the URL table.
 		[Fact]
 		public void K5_WebViewsOpenOnTheTablesUrls()
@@ -435,32 +501,52 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K7: the bundle maker reads its config, lists the bundles with their assets and writes the build report.
+		// K7: the bundle maker, as the editor runs it: reads its config (a repeated path and a nameless bundle left out), lists
+		// each bundle's assets against what its folder holds (a first build: all added), writes the report of the build and
+		// keeps the built bundle and its manifest beside it. A version of 0 writes no report.
 		[Fact]
 		public void K7_BundleMakerWritesTheReportOfTheConfiguredBundles()
 		{
 			string root = Path.Combine(Path.GetTempPath(), "Cook2Bundles-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(root);
+			string output = Path.Combine(root, "out");
+			Directory.CreateDirectory(output);
 			try
 			{
 				string config = Path.Combine(root, "bundle.json");
-				File.WriteAllText(config, "{\"bundlelist\":[{\"name\":\"ui\",\"integration\":true,\"path\":[\"Assets/UI\",\"Assets/UI\"]},{\"name\":\"\",\"path\":[]}]}");
+				File.WriteAllText(config, "{\"bundlelist\":[{\"name\":\"ui\",\"integration\":true,\"path\":[\"Assets/UI\",\"Assets/UI\"]},{\"name\":\"\",\"path\":[\"Assets/X\"]}]}");
 				CKBundleMakerConfig maker = new CKBundleMakerConfig();
 				Assert.True(maker.LoadConfigFile(config));
 				Assert.Equal(new[] { "Assets/UI" }, maker.GetPath("ui"));
 
+				// the assets the bundle's folder holds now
+				System.Collections.Generic.List<string> inFolder = new System.Collections.Generic.List<string> { "Assets/UI/button.png", "Assets/UI/frame.png" };
 				BundleMakerData data = new BundleMakerData();
 				Assert.True(data.AddMainKey(BundleMakerData.DataType.BundleList, "ui"));
+				Assert.True(data.AddMainKey(BundleMakerData.DataType.DirectoryFileList, "ui"));
+				foreach (string asset in inFolder)
+					Assert.True(data.AddDataElement(BundleMakerData.DataType.DirectoryFileList, "ui", asset));
 				BuildBundleInfo info = data.AddSubKeyElement("ui", 0);
-				info.MakeBuildList(new System.Collections.Generic.List<string> { "Assets/UI/button.png" });
+				info.checkDifferenceFiles(inFolder);
+				info.MakeBuildList(inFolder);
+				data.NewBundles.Add("ui");
+				Assert.Equal(inFolder, info.GetBuildAssets());
 
+				// what the build wrote
+				File.WriteAllText(Path.Combine(output, "ui.unity3d"), "bundle");
+				File.WriteAllText(Path.Combine(output, "ui.manifest"), "manifest");
 				BundleMakerReporter reporter = new BundleMakerReporter();
-				string output = Path.Combine(root, "out");
-				Directory.CreateDirectory(output);
 				Assert.True(reporter.MakeReport(output + BundleMakerReporter.SuffixReportPath, DateTime.Now, 7, output, maker, data));
 				string report = File.ReadAllText(reporter.GetLastReportPath);
-				Assert.Contains("Assets/UI", report);
-				Assert.False(reporter.MakeReport(output, DateTime.Now, 0, output, maker, data), "a version of 0 writes no report");
+				Assert.Contains("\t[ ui.unity3d ]", report);
+				Assert.DoesNotContain("!!", report);
+				Assert.Contains("-[Add]   Assets/UI/frame.png", report);
+				Assert.Contains("\t\t- Assets/UI", report);
+				string saved = Path.GetDirectoryName(reporter.GetLastReportPath);
+				Assert.True(File.Exists(Path.Combine(saved, "ui.unity3d")));
+				Assert.True(File.Exists(Path.Combine(saved, "ui.manifest")));
+				Assert.Contains("-[path] Assets/UI/button.png", File.ReadAllText(Path.Combine(saved, "pathFilesReport.txt")));
+
+				Assert.False(reporter.MakeReport(output + BundleMakerReporter.SuffixReportPath, DateTime.Now, 0, output, maker, data));
 			}
 			finally
 			{
