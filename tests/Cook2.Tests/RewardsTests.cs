@@ -270,6 +270,70 @@ namespace Cook2.Tests
 			Assert.False(panel.RewardIndicator.activeSelf);
 		}
 
+		// The collection reward the server answers for a slot: the ruby it gives and the player's rubies after it.
+		static Res_GetCollectionSlotRward CollectionReward(int type, int slot, int rubies, int result = 0)
+		{
+			Res_GetCollectionSlotRward reward = new Res_GetCollectionSlotRward { Result = result, CollectionType = type, Slot = slot };
+			reward.NewGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 10 });
+			reward.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = rubies });
+			return reward;
+		}
+
+		// M3: a chef collection reward is waiting (slot 2; no answer of this protocol carries the waiting slots, so the
+		// test gives them as the player's data); the player taps the collection's reward button: the slot's reward is
+		// asked for, the rubies reach the user, the slot is received and the reward panel opens.
+		[Fact]
+		public void CollectionRewardButtonGivesTheWaitingReward()
+		{
+			QueuePlayerWithCollections();
+			Boot.ToRestaurant(fresh: false);
+			Single.User.CollectionChefRewardHistory.Add(2);
+			CollectionPanel panel = OpenCollection();
+			Assert.Equal("Chefs collected", panel.RewardTitleText.text);
+
+			int rubies = Single.User.Ruby;
+			Host.Server.Queue("GetCollectionSlotRward", CollectionReward(0, 2, rubies + 10));
+			Tap(panel.RewardButton);
+			PlayerLoop.RunFrames(30);
+
+			Req_GetCollectionSlotRward sent = Host.Server.LastRequest<Req_GetCollectionSlotRward>();
+			Assert.Equal(0, sent.CollectionType);
+			Assert.Equal(2, sent.Slot);
+			Assert.Equal(rubies + 10, Single.User.Ruby);
+			Assert.Empty(Single.User.CollectionChefRewardHistory);
+			Assert.Equal(2, Single.User.LastCollectionChefRewardIndex);
+			Assert.Equal("Got Ruby x10", panel.CollectionRewardPanel.CollectionReward.RewardText.text);
+		}
+
+		// M3: on the recipe tab the button asks for the recipe reward; with none waiting nothing is sent; a refused answer
+		// keeps the slot waiting, gives nothing and opens no reward panel.
+		[Fact]
+		public void CollectionRewardNeedsAWaitingSlotAndAnAcceptedAnswer()
+		{
+			QueuePlayerWithCollections();
+			Boot.ToRestaurant(fresh: false);
+			CollectionPanel panel = OpenCollection();
+			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Recipe].isOn = true;
+			PlayerLoop.RunFrames(30);
+			Assert.Equal("Recipes collected", panel.RewardTitleText.text);
+
+			int sent = Host.Server.Requests.Count;
+			Tap(panel.RewardButton);
+			Assert.Equal(sent, Host.Server.Requests.Count);
+
+			Single.User.CollectionRecipeRewardHistory.Add(5);
+			int rubies = Single.User.Ruby;
+			Host.Server.Queue("GetCollectionSlotRward", CollectionReward(1, 5, rubies + 10, result: 1));
+			Tap(panel.RewardButton);
+			PlayerLoop.RunFrames(30);
+			Req_GetCollectionSlotRward req = Host.Server.LastRequest<Req_GetCollectionSlotRward>();
+			Assert.Equal(1, req.CollectionType);
+			Assert.Equal(5, req.Slot);
+			Assert.Equal(rubies, Single.User.Ruby);
+			Assert.Equal(new[] { 5 }, Single.User.CollectionRecipeRewardHistory);
+			Assert.Equal("", panel.CollectionRewardPanel.CollectionReward.RewardText.text);
+		}
+
 		// A login whose player data holds today's quests: 5001 done (its reward waiting), 5002 running (3 to do, quick
 		// complete for 10 rubies); both in the quest table, 5001 rewarding object 20001 (chance group 1).
 		static void QueuePlayerWithQuests(int rubies = 0)

@@ -27,6 +27,7 @@ public class CollectionPanel : BasePanel
     public CKToggleGroup CategoryToggleGroup;
     public BaseUIButton CategoryButton;
     public GameObject RewardIndicator;
+    public BaseUIButton RewardButton;
     public Text RewardTitleText;
     public Text RewardCountText;
     public UGUIScrollView ScrollRect;
@@ -250,6 +251,7 @@ public class CollectionPanel : BasePanel
     {
         CategoryToggleGroup.onValueChanged.RemoveListener(OnChangeCategory);
         CategoryButton.RemoveAllEventListener();
+        RewardButton.RemoveAllEventListener();
         this.ChefSortCategoryPanel.RemoveAllEventListener();
         UpdateNewItemInfo();
         scrollPos.SaveScrollPos((int)CategoryType, ScrollRect);
@@ -395,6 +397,8 @@ public class CollectionPanel : BasePanel
                 }
                 CategoryButton.RemoveAllEventListener();
                 CategoryButton.AddEventListener("selected", OnSortChefCategoryCallback);
+                RewardButton.RemoveAllEventListener();
+                RewardButton.AddEventListener("selected", OnChefRewardCallback);
                 break;
             case TAB_CATEGORY.Recipe:
                 isOpenedRecipeCategory = true;
@@ -428,6 +432,8 @@ public class CollectionPanel : BasePanel
                 }
                 CategoryButton.RemoveAllEventListener();
                 CategoryButton.AddEventListener("selected", OnSortRecipeCategoryCallback);
+                RewardButton.RemoveAllEventListener();
+                RewardButton.AddEventListener("selected", OnRecipeRewardCallback);
                 break;
             case TAB_CATEGORY.Synthesis:
                 isOpenedSynthesisCategory = true;
