@@ -13,9 +13,10 @@ namespace Cook2.Tests
 	public class GachaTests
 	{
 		// The player taps the main menu's gacha button (UIManager's "main menu gacha"); the server answers the egg list with one egg.
-		static GachaPanel OpenGacha(uint eggId, Cook2Network.Gacha2OneAbleType one, Cook2Network.Gacha2TenAbleType ten)
+		static GachaPanel OpenGacha(uint eggId, Cook2Network.Gacha2OneAbleType one, Cook2Network.Gacha2TenAbleType ten, bool boot = true)
 		{
-			Boot.ToRestaurant();
+			if (boot)
+				Boot.ToRestaurant();
 			Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = eggId, OneAbleType = (int)one, TenAbleType = (int)ten } } });
 			Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.DispatchEvent(new BaseEvent("main menu gacha"));
 			PlayerLoop.RunFrames(60);
@@ -110,6 +111,61 @@ namespace Cook2.Tests
 				panel.Panel_GachaGetOne.Button_Confirm.onClick.Invoke();
 				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_OmakeOne.IsOpened(), 600) < 600, "the omake never showed");
 				Assert.True(Single.User.HasObjectInventoryByUniqueID(55));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// Job G1 rule: a one-draw without enough of the egg's currency shows that currency's warning and asks the server nothing
+		// (gacha points: egg 3 at its price of 200; pecori medals: egg 4 at its first price of 5; black gacha: egg 30001 without
+		// a black ticket).
+		[Theory]
+		[InlineData(3u, Cook2Network.Gacha2OneAbleType.Ticket, 8010004u)]
+		[InlineData(4u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, 1010010u)]
+		[InlineData(30001u, Cook2Network.Gacha2OneAbleType.Impossible, 8010008u)]
+		public void OneDrawWithoutEnoughOfTheEggsCurrencyShowsItsWarningAndSendsNothing(uint eggId, Cook2Network.Gacha2OneAbleType one, uint warning)
+		{
+			Boot.ToRestaurant();
+			Single.User.GachaPoint = 0;
+			Single.User.PecoriMedal = 0;
+			Single.User.BlackGachaTicket = 0;
+			GachaPanel panel = OpenGacha(eggId, one, Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
+			try
+			{
+				Tap(panel.Button_One);
+				PlayerLoop.RunFrames(30);
+				Assert.True(panel.Panel_Warning.IsOpened());
+				Assert.Equal(Single.Table.GetString(warning).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// Job G1: the black gacha draws with a black ticket: the request names the ticket, and the ticket is spent once the
+		// server has answered.
+		[Fact]
+		public void BlackGachaDrawSpendsABlackTicket()
+		{
+			Boot.ToRestaurant();
+			Single.User.BlackGachaTicket = 2;
+			GachaPanel panel = OpenGacha(30001, Cook2Network.Gacha2OneAbleType.Ticket, Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
+			try
+			{
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 30001 };
+				answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = 902, RecipeId = 1001, RareStar = 1, Level = 1, MaxLevel = 5 });
+				Host.Server.Queue("SetGacha2OneOpen", answer);
+				Tap(panel.Button_One);
+				PlayerLoop.RunFrames(30);
+				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
+				Assert.NotNull(req);
+				Assert.Equal(30001u, req.GachaId);
+				Assert.Equal(3020000u, req.TickeId);
+				Assert.Equal(1, Single.User.BlackGachaTicket);
 			}
 			finally
 			{
