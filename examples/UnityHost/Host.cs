@@ -82,6 +82,8 @@ namespace UnityHost
 			{ "GachaPanel.Sprite_TitleList", 2 },				// the ten results' title bar: all recipes, mixed
 			{ "GachaRecipeGetTenPanel.Animation_Cards", 10 },
 			{ "HeadHuntingServiceScrollRect.Contents", 5 },	// the waiter cards the head-hunting list reuses while scrolling
+			{ "ShopPackageItemScrollRect.List_ChallengeContents", 3 },	// the package contents' rows
+			{ "ShopPackageItemContent.List_ItemButtons", 3 },		// items per row
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

@@ -105,10 +105,15 @@ namespace Cook2.Tests
 			throw new Xunit.Sdk.XunitException("the shop lists no card of " + shopId);
 		}
 
-		// The player taps a card (the card is its own button).
-		static void Tap(ShopView_ItemCard card)
+		// The player taps a card (the card is its own button): pointer down, up, click; held is a long press.
+		static void Tap(ShopView_ItemCard card, bool held = false)
 		{
-			((UnityEngine.UI.Button)card.GetComponent<Cook2.Framework.UI.CKButton>()).onClick.Invoke();
+			Cook2.Framework.UI.CKButton button = card.GetComponent<Cook2.Framework.UI.CKButton>();
+			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(pointer);
+			PlayerLoop.RunFrames(held ? 30 : 1);
+			button.OnPointerUp(pointer);
+			((UnityEngine.UI.Button)button).onClick.Invoke();
 			PlayerLoop.RunFrames(30);
 		}
 
@@ -131,6 +136,46 @@ namespace Cook2.Tests
 			box.Button_OK.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, box.Button_OK.gameObject));
 			PlayerLoop.RunFrames(30);
 			return box;
+		}
+
+		// H1 package: a long press on the package's card shows what it holds (ShopPackageItemConfirmPanel, from the package
+		// table); a tap and yes buys it with rubies: the server's rubies and the black tickets it holds are the player's.
+		[Fact]
+		public void PackageShowsItsContentsAndIsBoughtWithRubies()
+		{
+			ShopPanel shop = OpenShop(CShopMenuTabType.Item);
+			try
+			{
+				Single.User.Ruby = 100;
+				Single.User.BlackGachaTicket = 0;
+				ShopView_ItemCard card = Card(shop, 3000001);
+				Tap(card, held: true);
+				ShopPackageItemConfirmPanel contents = Single.UIPanel.Get<ShopPackageItemConfirmPanel>();
+				Assert.True(contents.IsOpened());
+				Assert.Equal(1u, contents.m_ID);
+				ShopPackageItemButton first = contents.Panel_ScrollRect.List_ChallengeContents[0].List_ItemButtons[0];
+				Assert.Equal(Single.Table.GetObjectInfo(20001).Name, first.Text_Name.text);
+				Assert.Equal("x1", first.Text_ItemCount.text);
+				Assert.Equal("x2", contents.Panel_ScrollRect.List_ChallengeContents[0].List_ItemButtons[1].Text_ItemCount.text);
+				contents.Button_Confirm.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, contents.Button_Confirm.gameObject));
+				PlayerLoop.RunFrames(30);
+				Res_BuyShopItem answer = new Res_BuyShopItem { Result = 0 };
+				answer.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 50 });
+				answer.ItemList.Add(new NItemInfo { ItemId = 3020000, Count = 2 });
+				Host.Server.Queue("BuyShopItem", answer);
+				Tap(card);
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Req_BuyShopItem request = Host.Server.LastRequest<Req_BuyShopItem>();
+				Assert.NotNull(request);
+				Assert.Equal(3000001u, request.ShopId);
+				Assert.Equal(50, Single.User.Ruby);
+				Assert.Equal(2, Single.User.BlackGachaTicket);
+			}
+			finally
+			{
+				Host.Stop();
+			}
 		}
 
 		// H2: with the store's purchase paid (the test's own call), the receipt goes to the server's check, the rubies become
