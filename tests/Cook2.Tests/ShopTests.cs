@@ -178,6 +178,36 @@ namespace Cook2.Tests
 			}
 		}
 
+		// H1 premium extension: a player whose premium ran out while playing is offered its extension (PremiumView_NoticeWindow
+		// with the extension controller, opened by LayerManager); its confirm opens the shop on the premium tab.
+		[Fact]
+		public void ExpiredPremiumOffersTheExtensionWhichOpensThePremiumShop()
+		{
+			Host.Start();
+			System.DateTime end = System.DateTime.UtcNow.AddSeconds(3);
+			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { PremiumItemTicks = end.Ticks });
+			Boot.ToRestaurant(fresh: false);
+			try
+			{
+				Assert.Equal(1, PlayerPrefs.GetInt("Premium"));
+				while (System.DateTime.UtcNow < end)
+					System.Threading.Thread.Sleep(50);
+				PlayerLoop.RunFrames(30);
+				PremiumView_NoticeWindow notice = Object.FindObjectOfType<PremiumView_NoticeWindow>();
+				Assert.True(notice != null && notice.gameObject.activeInHierarchy, "no premium extension offered");
+				Assert.Equal(Single.Table.GetString(9010052), notice._noticeText.text);
+				((UnityEngine.UI.Button)notice._confirmButton).onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				ShopPanel shop = Single.UIPanel.Get<ShopPanel>();
+				Assert.True(shop.IsOpened());
+				Assert.Equal(CShopMenuTabType.Premium, shop.CurrentShopCategory);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// H2: with the store's purchase paid (the test's own call), the receipt goes to the server's check, the rubies become
 		// the server's, the store's purchase is finished and the success message shows.
 		[Fact]
