@@ -1,14 +1,13 @@
-using System;
 using GameProtocol;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityHost;
 using Xunit;
 using Object = UnityEngine.Object;
 
 namespace Cook2.Tests
 {
-	// Job G1: the gacha panel opened from the restaurant's main menu, as the player taps it.
+	// Job G1: the gacha panel opened from the restaurant's main menu as the player taps it, eggs drawn one and ten at a time
+	// with each currency the panel takes, the server's results shown and the currencies changed.
 	[Collection("Host")]
 	public class GachaTests
 	{
@@ -26,6 +25,7 @@ namespace Cook2.Tests
 			return panel;
 		}
 
+		// The player taps one of the panel's buttons (its "selected" event, as the button sends it).
 		static void Tap(DispatcherObject button)
 		{
 			button.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, button.gameObject));
@@ -65,21 +65,16 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+		// Job G1: the main menu's gacha button opens the panel, which asks the server for its eggs and shows the selected egg's
+		// one-draw price (egg 2's first-draw price).
 		[Fact]
 		public void MainMenuGachaOpensThePanelAndAsksForTheList()
 		{
-			Boot.ToRestaurant();
+			GachaPanel panel = OpenGacha(2, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.FirstTimeSale);
 			try
 			{
-				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
-				// UIManager's "main menu gacha" handler (the restaurant's start does not reach UIManager.Initialize yet).
-				Single.UIPanel.OpenPanel<GachaPanel>();
-				PlayerLoop.RunFrames(60);
-				GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
-				Assert.NotNull(panel);
-				Assert.True(panel.gameObject.activeInHierarchy);
 				Assert.NotNull(Host.Server.LastRequest<Req_GetGacha2List>());
-				Assert.Equal(2u, panel.GetSelectedItemInfo().EggID);
+				Assert.Equal("30", panel.Text_OnePrice.text);
 			}
 			finally
 			{
@@ -119,15 +114,17 @@ namespace Cook2.Tests
 		}
 
 		// Job G1 rule: a one-draw without enough of the egg's currency shows that currency's warning and asks the server nothing
-		// (gacha points: egg 3 at its price of 200; pecori medals: egg 4 at its first price of 5; black gacha: egg 30001 without
-		// a black ticket).
+		// (rubies: egg 2 at its first price of 30; gacha points: egg 3 at its price of 200; pecori medals: egg 4 at its first
+		// price of 5; black gacha: egg 30001 without a black ticket).
 		[Theory]
+		[InlineData(2u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, 1010008u)]
 		[InlineData(3u, Cook2Network.Gacha2OneAbleType.Ticket, 8010004u)]
 		[InlineData(4u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, 1010010u)]
 		[InlineData(30001u, Cook2Network.Gacha2OneAbleType.Impossible, 8010008u)]
 		public void OneDrawWithoutEnoughOfTheEggsCurrencyShowsItsWarningAndSendsNothing(uint eggId, Cook2Network.Gacha2OneAbleType one, uint warning)
 		{
 			Boot.ToRestaurant();
+			Single.User.Ruby = 10;
 			Single.User.GachaPoint = 0;
 			Single.User.PecoriMedal = 0;
 			Single.User.BlackGachaTicket = 0;
@@ -139,6 +136,7 @@ namespace Cook2.Tests
 				Assert.True(panel.Panel_Warning.IsOpened());
 				Assert.Equal(Single.Table.GetString(warning).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+				Assert.Equal(10, Single.User.Ruby);
 			}
 			finally
 			{
@@ -173,25 +171,33 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: a first-time-sale one-draw with fewer rubies than its price shows the gacha warning and asks the server nothing.
+		// Job G1: an egg drawn with a gacha ticket asks first (the ticket warning), and on the player's confirm the draw names the
+		// ticket, costs no rubies and spends the ticket once answered.
 		[Fact]
-		public void OneDrawWithTooFewRubiesShowsTheWarningAndSendsNothing()
+		public void GachaTicketDrawIsConfirmedAndSpendsTheTicket()
 		{
 			Boot.ToRestaurant();
+			Single.User.GachaTicket = 1;
+			Single.User.Ruby = 100;
+			GachaPanel panel = OpenGacha(5, Cook2Network.Gacha2OneAbleType.Ticket, Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
 			try
 			{
-				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
-				Single.UIPanel.OpenPanel<GachaPanel>();
-				PlayerLoop.RunFrames(60);
-				GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
-				Assert.True(panel.GetSelectedItemInfo().OnePrice1st > 10);
-				Single.User.Ruby = 10;
-				PlayerLoop.RunFrames(60);
-				panel.Button_One.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, panel.Button_One.gameObject));
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 5 };
+				answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = 903, RecipeId = 1001, RareStar = 1, Level = 1, MaxLevel = 5 });
+				Host.Server.Queue("SetGacha2OneOpen", answer);
+				Tap(panel.Button_One);
 				PlayerLoop.RunFrames(30);
-				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
 				Assert.True(panel.Panel_Warning.IsOpened());
-				Assert.Equal(10, Single.User.Ruby);
+				Assert.Equal(Single.Table.GetString(8010024).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+				Tap(panel.Panel_Warning.Button_Confirm);
+				PlayerLoop.RunFrames(30);
+				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
+				Assert.NotNull(req);
+				Assert.Equal(3010000u, req.TickeId);
+				Assert.Equal(0, req.Goods.Resource);
+				Assert.Equal(0, Single.User.GachaTicket);
+				Assert.Equal(100, Single.User.Ruby);
 			}
 			finally
 			{
@@ -199,31 +205,22 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: with enough rubies a one-draw (confirmed where the panel asks) asks the server, and the rubies become its answer.
+		// Job G1: with enough rubies a one-draw asks the server for the first-draw price, and the rubies become its answer.
 		[Fact]
 		public void OneDrawWithEnoughRubiesSendsTheDrawAndTakesTheServersRubies()
 		{
-			Boot.ToRestaurant();
+			GachaPanel panel = OpenGacha(2, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.FirstTimeSale);
 			try
 			{
-				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
-				Single.UIPanel.OpenPanel<GachaPanel>();
-				PlayerLoop.RunFrames(60);
-				GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
-				int price = panel.GetSelectedItemInfo().OnePrice1st;
-				Single.User.Ruby = price + 100;
-				PlayerLoop.RunFrames(60);
+				Single.User.Ruby = 130;
 				Host.Server.Queue("SetGacha2OneOpen", new Res_SetGacha2Open { Result = 0, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 100 } } });
-				panel.Button_One.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, panel.Button_One.gameObject));
-				PlayerLoop.RunFrames(30);
-				if (Host.Server.LastRequest<Req_SetGacha2OneOpen>() == null && panel.Panel_Warning.IsOpened())
-					panel.Panel_Warning.DispatchEvent(new BaseEvent("confirm", panel.Panel_Warning.gameObject));
+				Tap(panel.Button_One);
 				PlayerLoop.RunFrames(60);
 				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
 				Assert.NotNull(req);
 				Assert.Equal(2u, req.GachaId);
 				Assert.Equal((int)CGoodsType.Ruby, req.Goods.GoodsType);
-				Assert.Equal(price, req.Goods.Resource);
+				Assert.Equal(30, req.Goods.Resource);
 				Assert.Equal(100, Single.User.Ruby);
 			}
 			finally
