@@ -32,7 +32,8 @@ namespace Cook2.Tests
 		}
 
 		// Job G1: a ten-draw with pecori medals (first-time price) sends SetGacha2TenOpen, the medals become the server's count
-		// and the ten results the server answered are shown once the player skips the eggs' opening.
+		// (also on the HUD's pecori medal indicator) and the ten results the server answered are shown once the player skips the
+		// eggs' opening.
 		[Fact]
 		public void TenDrawWithPecoriMedalsShowsTheTenResultsAndTakesTheServersMedals()
 		{
@@ -40,6 +41,11 @@ namespace Cook2.Tests
 			try
 			{
 				Single.User.PecoriMedal = 100;
+				PlayerLoop.RunFrames(5);
+				// the HUD shows the egg's currency (the pecori medal indicator) and follows it
+				IndicatorView_Goods hud = Single.UIGlobal.m_pGlobalCanvas.m_pHUD.m_GoodsView;
+				Assert.Equal(HUDView.State.PecoriMedal, Single.UIGlobal.m_pGlobalCanvas.m_pHUD.m_State);
+				Assert.Equal("100", hud.m_ValueText.text);
 				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 4, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.PekoriMedal, Resource = 20 } } };
 				for (int i = 0; i < 10; i++)
 					answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = (ulong)(900 + i), RecipeId = i % 2 == 0 ? 1001u : 1002u, RareStar = 1, Level = 1, MaxLevel = 5 });
@@ -52,6 +58,8 @@ namespace Cook2.Tests
 				Assert.Equal((int)CGoodsType.PekoriMedal, req.Goods.GoodsType);
 				Assert.Equal(80, req.Goods.Resource);
 				Assert.Equal(20, Single.User.PecoriMedal);
+				PlayerLoop.RunFrames(5);
+				Assert.Equal("20", hud.m_ValueText.text);
 				PlayerLoop.RunFrames(30);
 				// a tap on the eggs starts opening them one by one; the skip button then opens all ten
 				Tap(panel.Button_AnimationGacha);
