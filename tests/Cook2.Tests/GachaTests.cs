@@ -213,27 +213,51 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: with enough rubies a one-draw asks the server for the first-draw price, and the rubies become its answer.
-		[Fact]
-		public void OneDrawWithEnoughRubiesSendsTheDrawAndTakesTheServersRubies()
+		// Job G1: with enough of the egg's currency a one-draw asks the server for the egg's price in that currency, and the
+		// currency becomes the server's count (rubies: egg 2's first price; coins: egg 6's first price; gacha points: egg 3's price).
+		[Theory]
+		[InlineData(2u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, CGoodsType.Ruby, 30)]
+		[InlineData(6u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, CGoodsType.Coin, 100)]
+		[InlineData(3u, Cook2Network.Gacha2OneAbleType.Ticket, CGoodsType.GachaPoint, 200)]
+		public void OneDrawSendsTheEggsPriceAndTakesTheServersCount(uint eggId, Cook2Network.Gacha2OneAbleType one, CGoodsType currency, int price)
 		{
-			GachaPanel panel = OpenGacha(2, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.FirstTimeSale);
+			GachaPanel panel = OpenGacha(eggId, one, Cook2Network.Gacha2TenAbleType.Impossible);
 			try
 			{
-				Single.User.Ruby = 130;
-				Host.Server.Queue("SetGacha2OneOpen", new Res_SetGacha2Open { Result = 0, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 100 } } });
+				SetCurrency(currency, price + 30);
+				Host.Server.Queue("SetGacha2OneOpen", new Res_SetGacha2Open { Result = 0, GachaId = eggId, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)currency, Resource = 25 } } });
 				Tap(panel.Button_One);
 				PlayerLoop.RunFrames(60);
 				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
 				Assert.NotNull(req);
-				Assert.Equal(2u, req.GachaId);
-				Assert.Equal((int)CGoodsType.Ruby, req.Goods.GoodsType);
-				Assert.Equal(30, req.Goods.Resource);
-				Assert.Equal(100, Single.User.Ruby);
+				Assert.Equal(eggId, req.GachaId);
+				Assert.Equal((int)currency, req.Goods.GoodsType);
+				Assert.Equal(price, req.Goods.Resource);
+				Assert.Equal(25, Currency(currency));
 			}
 			finally
 			{
 				Host.Stop();
+			}
+		}
+
+		static void SetCurrency(CGoodsType currency, int value)
+		{
+			switch (currency)
+			{
+				case CGoodsType.Ruby: Single.User.Ruby = value; break;
+				case CGoodsType.Coin: Single.User.Coin = value; break;
+				case CGoodsType.GachaPoint: Single.User.GachaPoint = value; break;
+			}
+		}
+
+		static int Currency(CGoodsType currency)
+		{
+			switch (currency)
+			{
+				case CGoodsType.Ruby: return Single.User.Ruby;
+				case CGoodsType.Coin: return Single.User.Coin;
+				default: return Single.User.GachaPoint;
 			}
 		}
 	}
