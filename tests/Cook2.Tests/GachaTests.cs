@@ -121,29 +121,32 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1 rule: a one-draw without enough of the egg's currency shows that currency's warning and asks the server nothing
-		// (rubies: egg 2 at its first price of 30; gacha points: egg 3 at its price of 200; pecori medals: egg 4 at its first
-		// price of 5; black gacha: egg 30001 without a black ticket).
+		// Job G1 rule: a draw without enough of the egg's currency shows that currency's warning and asks the server nothing
+		// (one-draws: rubies, egg 2 at its first price of 30; gacha points, egg 3 at its price of 200; pecori medals, egg 4 at
+		// its first price of 5; black gacha, egg 30001 without a black ticket. Ten-draw: pecori medals, egg 4 at its first
+		// price of 80).
 		[Theory]
-		[InlineData(2u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, 1010008u)]
-		[InlineData(3u, Cook2Network.Gacha2OneAbleType.Ticket, 8010004u)]
-		[InlineData(4u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, 1010010u)]
-		[InlineData(30001u, Cook2Network.Gacha2OneAbleType.Impossible, 8010008u)]
-		public void OneDrawWithoutEnoughOfTheEggsCurrencyShowsItsWarningAndSendsNothing(uint eggId, Cook2Network.Gacha2OneAbleType one, uint warning)
+		[InlineData(2u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, false, 1010008u)]
+		[InlineData(3u, Cook2Network.Gacha2OneAbleType.Ticket, false, 8010004u)]
+		[InlineData(4u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, false, 1010010u)]
+		[InlineData(30001u, Cook2Network.Gacha2OneAbleType.Impossible, false, 8010008u)]
+		[InlineData(4u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, true, 1010010u)]
+		public void DrawWithoutEnoughOfTheEggsCurrencyShowsItsWarningAndSendsNothing(uint eggId, Cook2Network.Gacha2OneAbleType one, bool tenDraw, uint warning)
 		{
 			Boot.ToRestaurant();
 			Single.User.Ruby = 10;
 			Single.User.GachaPoint = 0;
 			Single.User.PecoriMedal = 0;
 			Single.User.BlackGachaTicket = 0;
-			GachaPanel panel = OpenGacha(eggId, one, Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
+			GachaPanel panel = OpenGacha(eggId, one, tenDraw ? Cook2Network.Gacha2TenAbleType.FirstTimeSale : Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
 			try
 			{
-				Tap(panel.Button_One);
+				Tap(tenDraw ? panel.Button_Ten : panel.Button_One);
 				PlayerLoop.RunFrames(30);
 				Assert.True(panel.Panel_Warning.IsOpened());
 				Assert.Equal(Single.Table.GetString(warning).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+				Assert.Null(Host.Server.LastRequest<Req_SetGacha2TenOpen>());
 				Assert.Equal(10, Single.User.Ruby);
 			}
 			finally
