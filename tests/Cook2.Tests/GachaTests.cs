@@ -121,6 +121,36 @@ namespace Cook2.Tests
 			}
 		}
 
+		// Job G1: extra pecori medals the server gives with a draw (item 1050000, exception 103) are added to the player's medals
+		// with the result, and shown on their own panel after the result's OK.
+		[Fact]
+		public void OneDrawsExtraPecoriMedalsAreShownAfterTheResult()
+		{
+			GachaPanel panel = OpenGacha(2, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.Impossible);
+			try
+			{
+				Single.User.Ruby = 100;
+				Single.User.PecoriMedal = 4;
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 2 };
+				answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = 904, RecipeId = 1001, RareStar = 1, Level = 1, MaxLevel = 5 });
+				answer.NewItemList.Add(new NItemInfo { ItemId = 1050000, Count = 3, Exception = 103 });
+				Host.Server.Queue("SetGacha2OneOpen", answer);
+				Tap(panel.Button_One);
+				PlayerLoop.RunFrames(30);
+				Tap(panel.Button_AnimationGacha);
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_GachaGetOne.IsOpened(), 600) < 600, "the draw's result never showed");
+				PlayerLoop.RunUntil(() => panel.Panel_GachaGetOne.Button_Confirm.gameObject.activeSelf, 600);
+				Assert.Equal(7, Single.User.PecoriMedal);
+				Assert.False(panel.Panel_PecoriOne.IsOpened());
+				panel.Panel_GachaGetOne.Button_Confirm.onClick.Invoke();
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_PecoriOne.IsOpened(), 600) < 600, "the extra medals never showed");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// Job G1 rule: a draw without enough of the egg's currency shows that currency's warning and asks the server nothing
 		// (one-draws: rubies, egg 2 at its first price of 30; gacha points, egg 3 at its price of 200; pecori medals, egg 4 at
 		// its first price of 5; black gacha, egg 30001 without a black ticket. Ten-draw: pecori medals, egg 4 at its first
