@@ -62,6 +62,7 @@ namespace UnityHost
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
 			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
 			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
+			{ "ShopView_PremiumCard", "CKButton, ShopView_PremiumCard" },	// the premium card is its own button (ShopController_PremiumCard)
 			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
 		};
 

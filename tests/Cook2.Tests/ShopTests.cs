@@ -179,9 +179,10 @@ namespace Cook2.Tests
 		}
 
 		// H1 premium extension: a player whose premium ran out while playing is offered its extension (PremiumView_NoticeWindow
-		// with the extension controller, opened by LayerManager); its confirm opens the shop on the premium tab.
+		// with the extension controller, opened by LayerManager); its confirm opens the shop on the premium tab, where the premium
+		// card is bought for cash (age asked, billing paid by the test's own call, receipt checked) and the premium runs again.
 		[Fact]
-		public void ExpiredPremiumOffersTheExtensionWhichOpensThePremiumShop()
+		public void ExpiredPremiumOffersTheExtensionWhichIsBoughtInThePremiumShop()
 		{
 			Host.Start();
 			System.DateTime end = System.DateTime.UtcNow.AddSeconds(3);
@@ -196,11 +197,26 @@ namespace Cook2.Tests
 				PremiumView_NoticeWindow notice = Object.FindObjectOfType<PremiumView_NoticeWindow>();
 				Assert.True(notice != null && notice.gameObject.activeInHierarchy, "no premium extension offered");
 				Assert.Equal(Single.Table.GetString(9010052), notice._noticeText.text);
+				ShopPanel shop = Single.UIPanel.Get<ShopPanel>();
+				shop.PremiumScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_PremiumCard").transform;
 				((UnityEngine.UI.Button)notice._confirmButton).onClick.Invoke();
 				PlayerLoop.RunFrames(30);
-				ShopPanel shop = Single.UIPanel.Get<ShopPanel>();
 				Assert.True(shop.IsOpened());
 				Assert.Equal(CShopMenuTabType.Premium, shop.CurrentShopCategory);
+				Assert.Equal(0u, Single.User.GetPremiumRemainTimeForSec());
+
+				SelleDorNative.PayNextPurchase("com.valrevo.cook2.premium30");
+				Host.Server.Queue("CheckReceipt", new Res_CheckReceipt { Result = 0, ProductId = "com.valrevo.cook2.premium30", RemainedPremiumTicks = System.DateTime.UtcNow.AddDays(30).Ticks, TotalGoods = new NTotalGoods() });
+				Cook2.Framework.UI.CKButton card = shop.PremiumScrollRect.GetChildren()[0].GetComponent<Cook2.Framework.UI.CKButton>();
+				((UnityEngine.UI.Button)card).onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				PurchaseRestrictionsPanel age = Single.UIPanel.Get<PurchaseRestrictionsPanel>();
+				age.Button_Over20.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, age.Button_Over20.gameObject));
+				PlayerLoop.RunFrames(30);
+				Req_CheckReceipt request = Host.Server.LastRequest<Req_CheckReceipt>();
+				Assert.NotNull(request);
+				Assert.Equal(1000011u, request.ShopId);
+				Assert.True(Single.User.GetPremiumRemainTimeForSec() > 29 * 86400);
 			}
 			finally
 			{
