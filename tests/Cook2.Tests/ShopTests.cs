@@ -71,6 +71,8 @@ namespace Cook2.Tests
 			}
 		}
 
+		// H2: a pack sold for cash goes to billing (SelleDorManager.Purchase), which answers unpaid: the game takes its failed
+		// purchase path (the error message), asks the server nothing and grants nothing.
 		[Fact]
 		public void CashPackAsksBillingWhichAnswersUnpaidSoNothingIsGranted()
 		{
