@@ -62,6 +62,7 @@ namespace UnityHost
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
 			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
 			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
+			{ "ShopView_PremiumCard", "CKButton, ShopView_PremiumCard" },	// the premium card is its own button (ShopController_PremiumCard)
 			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
 		};
 
@@ -117,6 +118,8 @@ namespace UnityHost
 			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
 			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
 			{ "HeadHuntingServiceScrollRect.Contents", 5 },	// the waiter cards the head-hunting list reuses while scrolling
+			{ "ShopPackageItemScrollRect.List_ChallengeContents", 3 },	// the package contents' rows
+			{ "ShopPackageItemContent.List_ItemButtons", 3 },		// items per row
 			{ "RankingUserListScrollRect.List_RankingUserListContents", 6 },
 			{ "RankingUserListContent.m_Image_Crown_List", 3 },		// a crown for ranks 1 .. 3
 			{ "CKToggleGroup.m_Toggles", 3 },					// the collection's tabs: chef, recipe, synthesis (CollectionPanel.TAB_CATEGORY)

@@ -1,21 +1,21 @@
-using System;
 using GameProtocol;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityHost;
 using Xunit;
 using Object = UnityEngine.Object;
 
 namespace Cook2.Tests
 {
-	// Job G1: the gacha panel opened from the restaurant's main menu, as the player taps it.
+	// Job G1: the gacha panel opened from the restaurant's main menu as the player taps it, eggs drawn one and ten at a time
+	// with each currency the panel takes, the server's results shown and the currencies changed.
 	[Collection("Host")]
 	public class GachaTests
 	{
 		// The player taps the main menu's gacha button (UIManager's "main menu gacha"); the server answers the egg list with one egg.
-		static GachaPanel OpenGacha(uint eggId, Cook2Network.Gacha2OneAbleType one, Cook2Network.Gacha2TenAbleType ten)
+		static GachaPanel OpenGacha(uint eggId, Cook2Network.Gacha2OneAbleType one, Cook2Network.Gacha2TenAbleType ten, bool boot = true)
 		{
-			Boot.ToRestaurant();
+			if (boot)
+				Boot.ToRestaurant();
 			Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = eggId, OneAbleType = (int)one, TenAbleType = (int)ten } } });
 			Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.DispatchEvent(new BaseEvent("main menu gacha"));
 			PlayerLoop.RunFrames(60);
@@ -25,13 +25,15 @@ namespace Cook2.Tests
 			return panel;
 		}
 
+		// The player taps one of the panel's buttons (its "selected" event, as the button sends it).
 		static void Tap(DispatcherObject button)
 		{
 			button.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, button.gameObject));
 		}
 
 		// Job G1: a ten-draw with pecori medals (first-time price) sends SetGacha2TenOpen, the medals become the server's count
-		// and the ten results the server answered are shown once the player skips the eggs' opening.
+		// (also on the HUD's pecori medal indicator) and the ten results the server answered are shown once the player skips the
+		// eggs' opening.
 		[Fact]
 		public void TenDrawWithPecoriMedalsShowsTheTenResultsAndTakesTheServersMedals()
 		{
@@ -39,6 +41,11 @@ namespace Cook2.Tests
 			try
 			{
 				Single.User.PecoriMedal = 100;
+				PlayerLoop.RunFrames(5);
+				// the HUD shows the egg's currency (the pecori medal indicator) and follows it
+				IndicatorView_Goods hud = Single.UIGlobal.m_pGlobalCanvas.m_pHUD.m_GoodsView;
+				Assert.Equal(HUDView.State.PecoriMedal, Single.UIGlobal.m_pGlobalCanvas.m_pHUD.m_State);
+				Assert.Equal("100", hud.m_ValueText.text);
 				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 4, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.PekoriMedal, Resource = 20 } } };
 				for (int i = 0; i < 10; i++)
 					answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = (ulong)(900 + i), RecipeId = i % 2 == 0 ? 1001u : 1002u, RareStar = 1, Level = 1, MaxLevel = 5 });
@@ -51,6 +58,8 @@ namespace Cook2.Tests
 				Assert.Equal((int)CGoodsType.PekoriMedal, req.Goods.GoodsType);
 				Assert.Equal(80, req.Goods.Resource);
 				Assert.Equal(20, Single.User.PecoriMedal);
+				PlayerLoop.RunFrames(5);
+				Assert.Equal("20", hud.m_ValueText.text);
 				PlayerLoop.RunFrames(30);
 				// a tap on the eggs starts opening them one by one; the skip button then opens all ten
 				Tap(panel.Button_AnimationGacha);
@@ -64,21 +73,16 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+		// Job G1: the main menu's gacha button opens the panel, which asks the server for its eggs and shows the selected egg's
+		// one-draw price (egg 2's first-draw price).
 		[Fact]
 		public void MainMenuGachaOpensThePanelAndAsksForTheList()
 		{
-			Boot.ToRestaurant();
+			GachaPanel panel = OpenGacha(2, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.FirstTimeSale);
 			try
 			{
-				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
-				// UIManager's "main menu gacha" handler (the restaurant's start does not reach UIManager.Initialize yet).
-				Single.UIPanel.OpenPanel<GachaPanel>();
-				PlayerLoop.RunFrames(60);
-				GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
-				Assert.NotNull(panel);
-				Assert.True(panel.gameObject.activeInHierarchy);
 				Assert.NotNull(Host.Server.LastRequest<Req_GetGacha2List>());
-				Assert.Equal(2u, panel.GetSelectedItemInfo().EggID);
+				Assert.Equal("30", panel.Text_OnePrice.text);
 			}
 			finally
 			{
@@ -117,24 +121,62 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: a first-time-sale one-draw with fewer rubies than its price shows the gacha warning and asks the server nothing.
+		// Job G1: extra pecori medals the server gives with a draw (item 1050000, exception 103) are added to the player's medals
+		// with the result, and shown on their own panel after the result's OK.
 		[Fact]
-		public void OneDrawWithTooFewRubiesShowsTheWarningAndSendsNothing()
+		public void OneDrawsExtraPecoriMedalsAreShownAfterTheResult()
 		{
-			Boot.ToRestaurant();
+			GachaPanel panel = OpenGacha(2, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.Impossible);
 			try
 			{
-				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
-				Single.UIPanel.OpenPanel<GachaPanel>();
-				PlayerLoop.RunFrames(60);
-				GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
-				Assert.True(panel.GetSelectedItemInfo().OnePrice1st > 10);
-				Single.User.Ruby = 10;
-				PlayerLoop.RunFrames(60);
-				panel.Button_One.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, panel.Button_One.gameObject));
+				Single.User.Ruby = 100;
+				Single.User.PecoriMedal = 4;
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 2 };
+				answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = 904, RecipeId = 1001, RareStar = 1, Level = 1, MaxLevel = 5 });
+				answer.NewItemList.Add(new NItemInfo { ItemId = 1050000, Count = 3, Exception = 103 });
+				Host.Server.Queue("SetGacha2OneOpen", answer);
+				Tap(panel.Button_One);
 				PlayerLoop.RunFrames(30);
-				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+				Tap(panel.Button_AnimationGacha);
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_GachaGetOne.IsOpened(), 600) < 600, "the draw's result never showed");
+				PlayerLoop.RunUntil(() => panel.Panel_GachaGetOne.Button_Confirm.gameObject.activeSelf, 600);
+				Assert.Equal(7, Single.User.PecoriMedal);
+				Assert.False(panel.Panel_PecoriOne.IsOpened());
+				panel.Panel_GachaGetOne.Button_Confirm.onClick.Invoke();
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_PecoriOne.IsOpened(), 600) < 600, "the extra medals never showed");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// Job G1 rule: a draw without enough of the egg's currency shows that currency's warning and asks the server nothing
+		// (one-draws: rubies, egg 2 at its first price of 30; gacha points, egg 3 at its price of 200; pecori medals, egg 4 at
+		// its first price of 5; black gacha, egg 30001 without a black ticket. Ten-draw: pecori medals, egg 4 at its first
+		// price of 80).
+		[Theory]
+		[InlineData(2u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, false, 1010008u)]
+		[InlineData(3u, Cook2Network.Gacha2OneAbleType.Ticket, false, 8010004u)]
+		[InlineData(4u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, false, 1010010u)]
+		[InlineData(30001u, Cook2Network.Gacha2OneAbleType.Impossible, false, 8010008u)]
+		[InlineData(4u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, true, 1010010u)]
+		public void DrawWithoutEnoughOfTheEggsCurrencyShowsItsWarningAndSendsNothing(uint eggId, Cook2Network.Gacha2OneAbleType one, bool tenDraw, uint warning)
+		{
+			Boot.ToRestaurant();
+			Single.User.Ruby = 10;
+			Single.User.GachaPoint = 0;
+			Single.User.PecoriMedal = 0;
+			Single.User.BlackGachaTicket = 0;
+			GachaPanel panel = OpenGacha(eggId, one, tenDraw ? Cook2Network.Gacha2TenAbleType.FirstTimeSale : Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
+			try
+			{
+				Tap(tenDraw ? panel.Button_Ten : panel.Button_One);
+				PlayerLoop.RunFrames(30);
 				Assert.True(panel.Panel_Warning.IsOpened());
+				Assert.Equal(Single.Table.GetString(warning).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+				Assert.Null(Host.Server.LastRequest<Req_SetGacha2TenOpen>());
 				Assert.Equal(10, Single.User.Ruby);
 			}
 			finally
@@ -143,36 +185,112 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: with enough rubies a one-draw (confirmed where the panel asks) asks the server, and the rubies become its answer.
+		// Job G1: the black gacha draws with a black ticket: the request names the ticket, and the ticket is spent once the
+		// server has answered.
 		[Fact]
-		public void OneDrawWithEnoughRubiesSendsTheDrawAndTakesTheServersRubies()
+		public void BlackGachaDrawSpendsABlackTicket()
 		{
 			Boot.ToRestaurant();
+			Single.User.BlackGachaTicket = 2;
+			GachaPanel panel = OpenGacha(30001, Cook2Network.Gacha2OneAbleType.Ticket, Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
 			try
 			{
-				Host.Server.Queue("GetGacha2List", new Res_GetGacha2List { Result = 0, GachaList = { new NGacha2Info { GachaId = 2, OneAbleType = (int)Cook2Network.Gacha2OneAbleType.FirstTimeSale, TenAbleType = 1 } } });
-				Single.UIPanel.OpenPanel<GachaPanel>();
-				PlayerLoop.RunFrames(60);
-				GachaPanel panel = Object.FindObjectOfType<GachaPanel>();
-				int price = panel.GetSelectedItemInfo().OnePrice1st;
-				Single.User.Ruby = price + 100;
-				PlayerLoop.RunFrames(60);
-				Host.Server.Queue("SetGacha2OneOpen", new Res_SetGacha2Open { Result = 0, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 100 } } });
-				panel.Button_One.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, panel.Button_One.gameObject));
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 30001 };
+				answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = 902, RecipeId = 1001, RareStar = 1, Level = 1, MaxLevel = 5 });
+				Host.Server.Queue("SetGacha2OneOpen", answer);
+				Tap(panel.Button_One);
 				PlayerLoop.RunFrames(30);
-				if (Host.Server.LastRequest<Req_SetGacha2OneOpen>() == null && panel.Panel_Warning.IsOpened())
-					panel.Panel_Warning.DispatchEvent(new BaseEvent("confirm", panel.Panel_Warning.gameObject));
-				PlayerLoop.RunFrames(60);
 				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
 				Assert.NotNull(req);
-				Assert.Equal(2u, req.GachaId);
-				Assert.Equal((int)CGoodsType.Ruby, req.Goods.GoodsType);
-				Assert.Equal(price, req.Goods.Resource);
+				Assert.Equal(30001u, req.GachaId);
+				Assert.Equal(3020000u, req.TickeId);
+				Assert.Equal(1, Single.User.BlackGachaTicket);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// Job G1: an egg drawn with a gacha ticket asks first (the ticket warning), and on the player's confirm the draw names the
+		// ticket, costs no rubies and spends the ticket once answered.
+		[Fact]
+		public void GachaTicketDrawIsConfirmedAndSpendsTheTicket()
+		{
+			Boot.ToRestaurant();
+			Single.User.GachaTicket = 1;
+			Single.User.Ruby = 100;
+			GachaPanel panel = OpenGacha(5, Cook2Network.Gacha2OneAbleType.Ticket, Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
+			try
+			{
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 5 };
+				answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = 903, RecipeId = 1001, RareStar = 1, Level = 1, MaxLevel = 5 });
+				Host.Server.Queue("SetGacha2OneOpen", answer);
+				Tap(panel.Button_One);
+				PlayerLoop.RunFrames(30);
+				Assert.True(panel.Panel_Warning.IsOpened());
+				Assert.Equal(Single.Table.GetString(8010024).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
+				Tap(panel.Panel_Warning.Button_Confirm);
+				PlayerLoop.RunFrames(30);
+				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
+				Assert.NotNull(req);
+				Assert.Equal(3010000u, req.TickeId);
+				Assert.Equal(0, req.Goods.Resource);
+				Assert.Equal(0, Single.User.GachaTicket);
 				Assert.Equal(100, Single.User.Ruby);
 			}
 			finally
 			{
 				Host.Stop();
+			}
+		}
+
+		// Job G1: with enough of the egg's currency a one-draw asks the server for the egg's price in that currency, and the
+		// currency becomes the server's count (rubies: egg 2's first price; coins: egg 6's first price; gacha points: egg 3's price).
+		[Theory]
+		[InlineData(2u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, CGoodsType.Ruby, 30)]
+		[InlineData(6u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, CGoodsType.Coin, 100)]
+		[InlineData(3u, Cook2Network.Gacha2OneAbleType.Ticket, CGoodsType.GachaPoint, 200)]
+		public void OneDrawSendsTheEggsPriceAndTakesTheServersCount(uint eggId, Cook2Network.Gacha2OneAbleType one, CGoodsType currency, int price)
+		{
+			GachaPanel panel = OpenGacha(eggId, one, Cook2Network.Gacha2TenAbleType.Impossible);
+			try
+			{
+				SetCurrency(currency, price + 30);
+				Host.Server.Queue("SetGacha2OneOpen", new Res_SetGacha2Open { Result = 0, GachaId = eggId, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)currency, Resource = 25 } } });
+				Tap(panel.Button_One);
+				PlayerLoop.RunFrames(60);
+				Req_SetGacha2OneOpen req = Host.Server.LastRequest<Req_SetGacha2OneOpen>();
+				Assert.NotNull(req);
+				Assert.Equal(eggId, req.GachaId);
+				Assert.Equal((int)currency, req.Goods.GoodsType);
+				Assert.Equal(price, req.Goods.Resource);
+				Assert.Equal(25, Currency(currency));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		static void SetCurrency(CGoodsType currency, int value)
+		{
+			switch (currency)
+			{
+				case CGoodsType.Ruby: Single.User.Ruby = value; break;
+				case CGoodsType.Coin: Single.User.Coin = value; break;
+				case CGoodsType.GachaPoint: Single.User.GachaPoint = value; break;
+			}
+		}
+
+		static int Currency(CGoodsType currency)
+		{
+			switch (currency)
+			{
+				case CGoodsType.Ruby: return Single.User.Ruby;
+				case CGoodsType.Coin: return Single.User.Coin;
+				default: return Single.User.GachaPoint;
 			}
 		}
 	}
