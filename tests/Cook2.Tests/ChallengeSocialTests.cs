@@ -439,5 +439,40 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// C1 help a friend's challenge: on the friends'-hunters tab the player taps a friend's running hunter; its detail is asked
+		// for under the friend's id and the hunter comes up to be served.
+		[Fact]
+		public void C1_HelpAFriendsChallenge()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenChallenges();
+				Res_GetHelpFriendChallengeList friends = new Res_GetHelpFriendChallengeList();
+				for (ulong id = 31; id < 35; id++)
+				{
+					NChallengeData c = Challenge(id, ChallengeState.Running);
+					c.userId = 21;
+					c.userName = "Mimi";
+					friends.ChallengeDataList.Add(c);
+				}
+				Host.Server.Queue("GetHelpFriendChallengeList", friends);
+				Tap(panel.ToggleGroup.ToggleButtonList[(int)CChallengePanelToggleKind.FRIEND_HELP]);
+				Assert.NotNull(Host.Server.LastRequest<Req_GetHelpFriendChallengeList>());
+
+				ChallengePanelItemButton card = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Host.Server.Queue("GetDetailChallenge", Detail(card.GetChallengeInfo().ChallengeUniqueID));
+				Tap(card);
+				Req_GetDetailChallenge asked = Host.Server.LastRequest<Req_GetDetailChallenge>();
+				Assert.Equal(card.GetChallengeInfo().ChallengeUniqueID, asked.ChallengeUniqueId);
+				Assert.Equal(21, asked.OwnerUserId);
+				Assert.True(IsOpen<ChallengeHunterPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
