@@ -255,7 +255,7 @@ namespace Cook2.Tests
 		}
 
 		// A player with cook points, room for recipes and one food recipe card (unique id 77, "Recipe 1003") enters the restaurant.
-		static void BootWithRecipe()
+		static void BootWithRecipe(int cookPoints = 50)
 		{
 			Host.Start();
 			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, CookPoint = 50, Vital = 50, MaxRecipeInventory = 20, FriendMaxSlot = 3 };
@@ -265,7 +265,7 @@ namespace Cook2.Tests
 			Res_GetRecipeList recipes = new Res_GetRecipeList();
 			recipes.RecipeList.Add(new NRecipeInfo { RecipeUniqueId = 77, RecipeId = 1003, RareStar = 1, Level = 1, MaxLevel = 5 });
 			Host.Server.Queue("GetRecipeList", recipes);
-			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { CookPoint = 50, Vital = 50 });
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { CookPoint = cookPoints, Vital = 50 });
 			Boot.ToRestaurant(fresh: false);
 		}
 
@@ -468,6 +468,55 @@ namespace Cook2.Tests
 				Assert.Equal(card.GetChallengeInfo().ChallengeUniqueID, asked.ChallengeUniqueId);
 				Assert.Equal(21, asked.OwnerUserId);
 				Assert.True(IsOpen<ChallengeHunterPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 a hunter that can't be started: a card locked to higher levels (challenge 6 is for levels 10-20) shows the level warning
+		// instead of the start question, and nothing is sent.
+		[Fact]
+		public void C1_LockedHunter_ShowsTheLevelWarning()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenChallenges(Challenge(6, ChallengeState.Waiting, 100));
+				Host.Server.Queue("GetChallengeList", ChallengeList(Challenge(6, ChallengeState.Waiting, 100)));
+				Tap(panel.CoinHunter);
+				ChallengePanelItemButton locked = Array.Find(panel.ScrollRect_Challenge.List_ChallengeContents, c => c.GetChallengeInfo().ChallengeUniqueID == 6);
+				Assert.True(locked.Image_Lock.gameObject.activeSelf);
+				Tap(locked);
+				Assert.Equal(WarningMessageText.LIMIT_LEVEL_CHALLENGE, Single.UIRestaurant.m_WarningMessage);
+				Assert.False(IsOpen<ChallengeWarningPanel>());
+				Assert.Null(Host.Server.LastRequest<Req_StartChallenge>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 serving without the recipe's cook points: the lack-of-cook-points warning shows and no treat is sent.
+		[Fact]
+		public void C1_ServeWithoutCookPoints_Warns()
+		{
+			BootWithRecipe(cookPoints: 0);
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Serve);
+				RecipeView_CommonCard card = UnityEngine.Object.FindObjectOfType<RecipeView_GonroCard>();
+				card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(WarningMessageText.LackOfCookpointAndUseRecover, Single.UIRestaurant.m_WarningMessage);
+				Assert.Null(Host.Server.LastRequest<Req_TreatHunter>());
 			}
 			finally
 			{
