@@ -254,8 +254,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// A player with cook points, room for recipes and one food recipe card (unique id 77, "Recipe 1003") enters the restaurant.
-		static void BootWithRecipe(int cookPoints = 50)
+		// A player with cook points, room for recipes and three friends, and one food recipe card (unique id 77, "Recipe 1003")
+		// enters the restaurant.
+		static void BootPlayer(int cookPoints = 50)
 		{
 			Host.Start();
 			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, CookPoint = 50, Vital = 50, MaxRecipeInventory = 20, FriendMaxSlot = 3 };
@@ -281,7 +282,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void C1_CallTheHunterAndServeIt()
 		{
-			BootWithRecipe();
+			BootPlayer();
 			try
 			{
 				NChallengeData running = Challenge(7, ChallengeState.Running);
@@ -503,7 +504,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void C1_ServeWithoutCookPoints_Warns()
 		{
-			BootWithRecipe(cookPoints: 0);
+			BootPlayer(cookPoints: 0);
 			try
 			{
 				NChallengeData running = Challenge(7, ChallengeState.Running);
@@ -517,6 +518,104 @@ namespace Cook2.Tests
 				PlayerLoop.RunFrames(30);
 				Assert.Equal(WarningMessageText.LackOfCookpointAndUseRecover, Single.UIRestaurant.m_WarningMessage);
 				Assert.Null(Host.Server.LastRequest<Req_TreatHunter>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		static NSocialInfo Social(int userId, string name, SocialState state)
+		{
+			return new NSocialInfo { UserId = userId, UserName = name, Level = 5, SocialState = (int)state, SocialType = (int)SocialType.Friend,
+				RegistTime = "2026-12-01 10:00:00", UserComment = "" };
+		}
+
+		// The player opens the friend panel from the main menu with the server listing these friends and requests.
+		static FriendPanel OpenFriends(params NSocialInfo[] social)
+		{
+			Res_GetSocialList list = new Res_GetSocialList { SocialType = (int)SocialType.Friend, FriendToDelete = "" };
+			list.SocialList.AddRange(social);
+			Host.Server.Queue("GetSocialList", list);
+			MainMenu("main friend");
+			PlayerLoop.RunFrames(60);
+			return UnityEngine.Object.FindObjectOfType<FriendPanel>();
+		}
+
+		// The friend list's row showing this friend (the list recycles rows and hands each its friend).
+		static FriendPanelItemButton Row(string name)
+		{
+			FriendPanelItemButton row = Single.Resource.GetObjectComponent<FriendPanelItemButton>("FriendPanelItemButton");
+			row.SetFriendInfo(Single.User.GetFriendInfoListByFriendType(CFriendType.Friend).Find(f => f.Name == name));
+			return row;
+		}
+
+		static int AcceptedFriends()
+		{
+			return Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).Count;
+		}
+
+		// F1 accept a request: the player accepts Mimi's request and confirms; the request goes to the server and Mimi becomes a friend.
+		[Fact]
+		public void F1_AcceptAFriendRequest()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal(12, sent.SocialStateDataList[0].SocialUserId);
+				Assert.Equal(2, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 a full friend list (three of three slots) refuses to accept another: its message shows and nothing is sent.
+		[Fact]
+		public void F1_FullFriendList_Warns()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept), Social(14, "Nana", SocialState.Accept),
+					Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
+				Assert.Null(Host.Server.LastRequest<Req_UpdateSocialState>());
+				Assert.Equal(3, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 a request the other player has withdrawn: the server refuses it, its warning shows and Mimi stays a request.
+		[Fact]
+		public void F1_RefusedRequest_Warns()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { Result = 10010072, FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Assert.NotNull(Host.Server.LastRequest<Req_UpdateSocialState>());
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Assert.Equal(Single.Table.GetString(10010072), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Equal(1, AcceptedFriends());
 			}
 			finally
 			{
