@@ -79,6 +79,24 @@ namespace UnityHost
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
 			{ "RankingUserListScrollRect.List_RankingUserListContents", 6 },
 			{ "RankingUserListContent.m_Image_Crown_List", 3 },		// a crown for ranks 1 .. 3
+			{ "UserUI.Text_RankingTitle", 6 },				// one per ProfileRankingType (profile panels)
+			{ "UserUI.Text_RankingCount", 6 },
+			{ "ProfilePanel.RecipeInfo", 6 },				// onClick_Recipe_1 .. 6
+			{ "EventPanel.m_Event_Title_Back_List", 3 },		// a title back per event kind (RefreshUI's indices 0 .. 2)
+			{ "EventPanel.m_Image_Event_Detail_Title_Back_List", 3 },
+			{ "EventPanel.m_Image_Event_Detail_Message1", 2 },	// held / not held
+			{ "EventPanel.m_Image_Event_Detail_Message2", 2 },
+			{ "EventPanel.m_Image_Event_Detail_Message3", 2 },
+			{ "EventPanel.m_Image_Event_Icon_List", 5 },
+			{ "EventPanel.m_Rank_Info_List", 5 },				// the top five
+			{ "EventPanel.SpriteMedalList", 4 },
+			{ "EventPanel.m_Text_Team_Name_List", 3 },			// three teams
+			{ "EventPanel.m_Text_Team_Point_List", 3 },
+			{ "EventPanel.m_Image_Team_Color_Icon_List", 3 },
+			{ "EventPanel.m_Image_Team_Color_Graph_List", 3 },
+			{ "EventPanel.m_Image_Tag_List", 3 },
+			{ "EventPanel.m_Image_Timer_List", 2 },
+			{ "UserUI.Image_Secret", 7 },					// a secret cover per ranking the friend hides (indices 1 .. 6)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -100,6 +118,8 @@ namespace UnityHost
 		{
 			Stop();
 			PlayerLoop.Reset();
+			// A fresh launch: no network warning is open (the flag is static, so a run's earlier world may have left it set).
+			CKGlobalCanvas.m_bIsOpenMessage = false;
 			PlayerLoop.DataRoot = dataRoot ?? FindDataRoot();
 			PlayerLoop.FrameStep = 1f / 30f;
 			// The installed app is the product build: cash purchases go through the store's billing.

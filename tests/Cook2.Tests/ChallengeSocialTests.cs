@@ -476,18 +476,19 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 a hunter that can't be started: a card locked to higher levels (challenge 6 is for levels 10-20) shows the level warning
-		// instead of the start question, and nothing is sent.
+		// C1 a hunter that can't be started: the table's hunters 61-64 are for levels 10-20; the player's card for one is locked and shows
+		// the level warning instead of the start question, and nothing is sent.
 		[Fact]
 		public void C1_LockedHunter_ShowsTheLevelWarning()
 		{
 			Boot.ToRestaurant();
 			try
 			{
-				ChallengePanel panel = OpenChallenges(Challenge(6, ChallengeState.Waiting, 100));
-				Host.Server.Queue("GetChallengeList", ChallengeList(Challenge(6, ChallengeState.Waiting, 100)));
+				ChallengePanel panel = OpenChallenges();
+				Host.Server.Queue("GetChallengeList", new Res_GetChallengeList());
 				Tap(panel.CoinHunter);
-				ChallengePanelItemButton locked = Array.Find(panel.ScrollRect_Challenge.List_ChallengeContents, c => c.GetChallengeInfo().ChallengeUniqueID == 6);
+				ChallengePanelItemButton locked = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Assert.Equal(61ul, locked.GetChallengeInfo().ChallengeUniqueID);
 				Assert.True(locked.Image_Lock.gameObject.activeSelf);
 				Tap(locked);
 				Assert.Equal(WarningMessageText.LIMIT_LEVEL_CHALLENGE, Single.UIRestaurant.m_WarningMessage);
@@ -616,6 +617,61 @@ namespace Cook2.Tests
 				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
 				Assert.Equal(Single.Table.GetString(10010072), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
 				Assert.Equal(1, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 delete: the player holds a friend's row until the delete question comes and confirms; the friend leaves the list.
+		[Fact]
+		public void F1_DeleteAFriend()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept));
+				FriendPanelItemButton row = Row("Koko");
+				row.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(90);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal(13, sent.SocialStateDataList[0].SocialUserId);
+				Assert.Equal((int)CFriendSocialState.MOVE, sent.SocialState);
+				Assert.Equal(new[] { "Piyo" }, Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).ConvertAll(f => f.Name));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 visit: the player taps a friend's card; the friend's restaurant is asked for and shown (the player is visiting), and the
+		// friend HUD's home button brings the player back.
+		[Fact]
+		public void F1_VisitAFriendAndComeBack()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept));
+				FriendPanelItemButton row = Row("Piyo");
+				Tap(row);
+				Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 11, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 5,
+					SecurityCode = "", UserComment = "Hello", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
+				row.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+				row.m_ButtonFriendCard.onClick.Invoke();
+				PlayerLoop.RunFrames(120);
+				Assert.Equal(11, Host.Server.LastRequest<Req_VisitSocial>().SocialUserId);
+				Assert.True(Single.User.IsVisitFriend());
+				Assert.Equal(11, Single.User.GetFriendUserId());
+
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend gotohome"));
+				PlayerLoop.RunFrames(120);
+				Assert.False(Single.User.IsVisitFriend());
 			}
 			finally
 			{
