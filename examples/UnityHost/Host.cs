@@ -97,6 +97,11 @@ namespace UnityHost
 			{ "EventPanel.m_Image_Tag_List", 3 },
 			{ "EventPanel.m_Image_Timer_List", 2 },
 			{ "UserUI.Image_Secret", 7 },					// a secret cover per ranking the friend hides (indices 1 .. 6)
+			{ "UserUI.Button_Name", 1 },					// the profile's name button
+			{ "ProfileRecipeDetailPanel.RecipeTitleBackground", 6 },	// one per recipe category (ProfilePanel.CurrentCategoryIndex)
+			{ "ProfileRecipeDetailPanel.RecipeIcon", 6 },
+			{ "ProfileRecipeDetailPanel.RecipeOptionLabel", 3 },
+			{ "ProfileRecipeDetailPanel.RecipeOptionPoint", 3 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

@@ -551,6 +551,19 @@ namespace Cook2.Tests
 			return row;
 		}
 
+		// The player opens the friend list (Piyo, user 211, is a friend) and taps Piyo's card; the server answers with Piyo's restaurant.
+		static void VisitPiyo()
+		{
+			OpenFriends(Social(211, "Piyo", SocialState.Accept));
+			FriendPanelItemButton row = Row("Piyo");
+			Tap(row);
+			Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 211, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 5,
+				SecurityCode = "", UserComment = "Hello", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
+			row.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+			row.m_ButtonFriendCard.onClick.Invoke();
+			PlayerLoop.RunFrames(120);
+		}
+
 		static int AcceptedFriends()
 		{
 			return Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).Count;
@@ -657,21 +670,92 @@ namespace Cook2.Tests
 			BootPlayer();
 			try
 			{
-				OpenFriends(Social(11, "Piyo", SocialState.Accept));
-				FriendPanelItemButton row = Row("Piyo");
-				Tap(row);
-				Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 11, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 5,
-					SecurityCode = "", UserComment = "Hello", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
-				row.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
-				row.m_ButtonFriendCard.onClick.Invoke();
-				PlayerLoop.RunFrames(120);
-				Assert.Equal(11, Host.Server.LastRequest<Req_VisitSocial>().SocialUserId);
+				VisitPiyo();
+				Assert.Equal(211, Host.Server.LastRequest<Req_VisitSocial>().SocialUserId);
 				Assert.True(Single.User.IsVisitFriend());
-				Assert.Equal(11, Single.User.GetFriendUserId());
+				Assert.Equal(211, Single.User.GetFriendUserId());
 
 				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend gotohome"));
 				PlayerLoop.RunFrames(120);
 				Assert.False(Single.User.IsVisitFriend());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 change the name: on the player's own profile the name button opens the name window; the name typed goes to the server and,
+		// once it answers, shows on the profile and in the player's data.
+		[Fact]
+		public void F2_Profile_ChangesTheName()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Single.UIPanel.m_OpenProfilePanel = true;
+				Single.UIPanel.OpenPanel<ProfileUIPanel>();
+				PlayerLoop.RunFrames(60);
+				ProfilePanel profile = UnityEngine.Object.FindObjectOfType<ProfilePanel>();
+				profile.friendUI.Button_Name[0].onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				InputWindow window = UnityEngine.Object.FindObjectOfType<InputWindow>();
+				window.inputField.text = "Hana";
+				window.inputField.onEndEdit.Invoke("Hana");
+				Host.Server.Queue("UpdatePlayerName", new Res_UpdatePlayerName());
+				window.buttonYes.onClick.Invoke(window.buttonYes);
+				PlayerLoop.RunFrames(60);
+				Assert.Equal("Hana", Host.Server.LastRequest<Req_UpdatePlayerName>().Name);
+				Assert.Equal("Hana", Single.User.NickName);
+				Assert.Equal("Hana", profile.friendUI.Text_Name.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 details: from the player's own profile the restaurant's info button opens the restaurant detail and a recipe category's
+		// button opens the recipe detail.
+		[Fact]
+		public void F2_Profile_OpensRestaurantAndRecipeDetails()
+		{
+			BootPlayer();
+			try
+			{
+				Single.UIPanel.m_OpenProfilePanel = true;
+				Single.UIPanel.OpenPanel<ProfileUIPanel>();
+				PlayerLoop.RunFrames(60);
+				ProfilePanel profile = UnityEngine.Object.FindObjectOfType<ProfilePanel>();
+				profile.restaurantUI.Button_Info.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<ProfileRestaurantDetailPanel>());
+				Single.UIPanel.Get<ProfileRestaurantDetailPanel>().Dismiss();
+				PlayerLoop.RunFrames(60);
+
+				profile.RecipeInfo[0].Button_Recipe.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<ProfileRecipeDetailPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 a friend's profile: while visiting Piyo the friend HUD's profile button opens Piyo's profile with the name and comment the
+		// visit brought.
+		[Fact]
+		public void F2_FriendsProfile()
+		{
+			BootPlayer();
+			try
+			{
+				VisitPiyo();
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend main profile"));
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<FriendProfilePanel>());
+				Assert.Equal("Piyo", UnityEngine.Object.FindObjectOfType<FriendProfilePanel>().friendUI.Text_Name.text);
 			}
 			finally
 			{
