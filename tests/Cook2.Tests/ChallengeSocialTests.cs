@@ -762,5 +762,42 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// F3 ranking lists: the event button asks for the running ranking events and the picked event's ranking; the panel shows its top
+		// cooks and the player's own rank, and the ranking button lists every ranked cook.
+		[Fact]
+		public void F3_RankingEvent_ListsTheRanking()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Res_GetRankingList events = new Res_GetRankingList();
+				events.RankingDataList.Add(new TRankingData { RankingUniqueId = 41, RankingType = (int)RankingType.Collection, RankingSizeType = (int)RankingSizeType.Quantity,
+					StartDateTicks = DateTime.UtcNow.AddDays(-1).Ticks, EndDateTicks = DateTime.UtcNow.AddDays(1).Ticks, DelegateResourceName = "", DescriptionResourceName = "",
+					DecoResourceName = "", DescriptionURL = "", PointRewardURL = "", RankRewardURL = "", PopUpUIURL = "" });
+				Host.Server.Queue("GetRankingList", events);
+				Res_GetRankingDetail ranking = new Res_GetRankingDetail { MyRanking = 2, MyPoint = 80 };
+				ranking.RankingDetailDataList.Add(new TRankingDetailData { UserId = 21, Name = "Mimi", Point = 120, Rank = 1 });
+				ranking.RankingDetailDataList.Add(new TRankingDetailData { UserId = Single.User.ID, Name = "Cook", Point = 80, Rank = 2 });
+				Host.Server.Queue("GetRankingDetail", ranking);
+				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
+				PlayerLoop.RunFrames(60);
+				Assert.Equal(41ul, Host.Server.LastRequest<Req_GetRankingDetail>().RankingUniqueId);
+				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
+				Assert.Equal("Mimi", panel.m_Rank_Info_List[0].user_name.text);
+				Assert.Equal("Cook", panel.m_Rank_Info_List[1].user_name.text);
+				Assert.Equal("80", panel.m_Text_My_Point.text);
+
+				panel.m_Button_Ranking_Detail.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<RankingUserListPanel>());
+				RankingUserListContent[] rows = UnityEngine.Object.FindObjectOfType<RankingUserListPanel>().m_RankingUserListScrollRect.List_RankingUserListContents;
+				Assert.Equal(new[] { "Mimi", "Cook" }, new[] { rows[0].m_Text_User_Name.text, rows[1].m_Text_User_Name.text });
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
