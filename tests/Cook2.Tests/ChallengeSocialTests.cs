@@ -551,10 +551,10 @@ namespace Cook2.Tests
 			return row;
 		}
 
-		// The player opens the friend list (Piyo, user 211, is a friend) and taps Piyo's card; the server answers with Piyo's restaurant.
-		static void VisitPiyo()
+		// The player opens the friend list (Piyo, user 211, is a friend unless said otherwise) and taps Piyo's card; the server answers with Piyo's restaurant.
+		static void VisitPiyo(SocialState state = SocialState.Accept)
 		{
-			OpenFriends(Social(211, "Piyo", SocialState.Accept));
+			OpenFriends(Social(211, "Piyo", state));
 			FriendPanelItemButton row = Row("Piyo");
 			Tap(row);
 			Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 211, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 5,
@@ -793,6 +793,30 @@ namespace Cook2.Tests
 				Assert.True(IsOpen<RankingUserListPanel>());
 				RankingUserListContent[] rows = UnityEngine.Object.FindObjectOfType<RankingUserListPanel>().m_RankingUserListScrollRect.List_RankingUserListContents;
 				Assert.Equal(new[] { "Mimi", "Cook" }, new[] { rows[0].m_Text_User_Name.text, rows[1].m_Text_User_Name.text });
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 send a request: visiting Piyo, who has left the player's friends, the player taps the friend HUD's request button and
+		// confirms; the request for Piyo goes to the server.
+		[Fact]
+		public void F1_SendAFriendRequest()
+		{
+			BootPlayer();
+			try
+			{
+				VisitPiyo(SocialState.Leave);
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend match"));
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal((int)CFriendSocialState.APPLY, sent.SocialState);
+				Assert.Equal(211, sent.SocialStateDataList[0].SocialUserId);
 			}
 			finally
 			{
