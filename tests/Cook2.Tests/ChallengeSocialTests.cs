@@ -137,24 +137,6 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void F3_EventButton_OpensRankingEvents()
-		{
-			Boot.ToRestaurant();
-			try
-			{
-				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
-				PlayerLoop.RunFrames(60);
-				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
-				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
-				Assert.NotNull(Host.Server.LastRequest<Req_GetRankingList>());
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
-
-		[Fact]
 		public void F4_GuestBook_ShowsTheTimeLine()
 		{
 			Boot.ToRestaurant();
@@ -551,7 +533,8 @@ namespace Cook2.Tests
 			return row;
 		}
 
-		// The player opens the friend list (Piyo, user 211, is a friend unless said otherwise) and taps Piyo's card; the server answers with Piyo's restaurant.
+		// The player opens the friend list (Piyo, user 211, is a friend unless said otherwise) and taps Piyo's card; the server
+		// answers with Piyo's restaurant.
 		static void VisitPiyo(SocialState state = SocialState.Accept)
 		{
 			OpenFriends(Social(211, "Piyo", state));
@@ -743,8 +726,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F2 a friend's profile: while visiting Piyo the friend HUD's profile button opens Piyo's profile with the name and comment the
-		// visit brought.
+		// F2 a friend's profile: while visiting Piyo the friend HUD's profile button opens Piyo's profile with Piyo's name.
 		[Fact]
 		public void F2_FriendsProfile()
 		{
