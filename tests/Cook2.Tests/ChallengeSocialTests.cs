@@ -805,5 +805,34 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// C1 ask friends for help: on a called hunter the help button asks whether to call the friends and, once confirmed, the call for
+		// that hunter goes to the server.
+		[Fact]
+		public void C1_AskFriendsForHelp()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept));
+				Single.UIPanel.Get<FriendPanel>().Dismiss();
+				PlayerLoop.RunFrames(30);
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Help);
+				Assert.True(IsOpen<ChallengeWarningPanel>());
+				Assert.Null(Host.Server.LastRequest<Req_HelpFriendChallenge>());
+				Host.Server.Queue("HelpFriendChallenge", new Res_HelpFriendChallenge { ChallengeUniqueId = 7 });
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
+				Assert.Equal(7ul, Host.Server.LastRequest<Req_HelpFriendChallenge>().ChallengeUniqueId);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
