@@ -154,23 +154,315 @@ namespace Cook2.Tests
 			Assert.Equal(sent, Host.Server.Requests.Count);
 		}
 
-		// M2: entering the restaurant asks for the login bonus and opens the attendance window with the server's answer.
-		// (Its daily reward card does not show yet: the card prefab's RecipeCardIndicator.object_Card lies deeper than
-		// the Unity stand-in fills a blank prefab.)
+		// The server's login bonus answer (its required items blank unless given).
+		static Res_GetLoginBonusList LoginBonus(NRewardLoginBonusItem day, NRewardLoginBonusItem total = null)
+		{
+			return new Res_GetLoginBonusList { RewardDayItem = day ?? new NRewardLoginBonusItem(), RewardTotalItem = total ?? new NRewardLoginBonusItem(), RewardReturnItem = new NRewardLoginBonusItem() };
+		}
+
+		// Enters the restaurant with the login bonus the server answers, and lets the window play its opening.
+		static AttendanceRewardPanel EnterWithLoginBonus(Res_GetLoginBonusList bonus)
+		{
+			Host.Server.Queue("GetLoginBonusList", bonus);
+			Boot.ToRestaurant(fresh: false);
+			PlayerLoop.RunFrames(150);
+			return Single.UIPanel.Get<AttendanceRewardPanel>();
+		}
+
+		// M2: entering the restaurant asks for the login bonus and the attendance window shows the day's reward card
+		// (the table's object 20001 by name); the player closes it to receive it and is back in the restaurant.
 		[Fact]
 		public void EnteringTheRestaurantShowsTheDaysAttendanceReward()
 		{
-			Res_GetLoginBonusList bonus = new Res_GetLoginBonusList
-			{
-				RewardDayItem = new NRewardLoginBonusItem { Day = 3, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 1 },
-			};
-			Host.Server.Queue("GetLoginBonusList", bonus);
-			Boot.ToRestaurant(fresh: false);
-			PlayerLoop.RunFrames(90);
+			AttendanceRewardPanel attendance = EnterWithLoginBonus(LoginBonus(new NRewardLoginBonusItem { Day = 3, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 1 }));
 
 			Assert.NotNull(Host.Server.LastRequest<Req_GetLoginBonusList>());
-			AttendanceRewardPanel attendance = Single.UIPanel.Get<AttendanceRewardPanel>();
+			AttendanceDailyRewardPanel daily = attendance.DailyRewardPanel;
+			Assert.True(attendance.IsOpened() && daily.IsOpened());
+			Assert.True(daily.Animation_Card.gameObject.activeInHierarchy);
+			Assert.Equal(Single.Table.GetObjectInfo(20001).Name, daily.Animation_Card.Indicator_OpendCard.object_Card.Text_CobjectName_0.text);
+
+			Tap(daily.Button_Close);
+			PlayerLoop.RunFrames(60);
+			Assert.False(attendance.IsOpened());
+			Assert.True(Single.User.bComeBackToRestaurant);
+		}
+
+		// M2: with a total (streak) reward too, closing the day's card shows the total reward next; with nothing to give
+		// the window closes at once.
+		[Fact]
+		public void AttendanceShowsTheTotalRewardAfterTheDaysAndClosesWhenNothingIsGiven()
+		{
+			NRewardLoginBonusItem day = new NRewardLoginBonusItem { Day = 7, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 1 };
+			NRewardLoginBonusItem total = new NRewardLoginBonusItem { Day = 7, RewardUnitType = (int)UnitType.CookObject, RewardItemId = 20001, RewardItemCount = 2 };
+			AttendanceRewardPanel attendance = EnterWithLoginBonus(LoginBonus(day, total));
+			Tap(attendance.DailyRewardPanel.Button_Close);
+			PlayerLoop.RunFrames(60);
+			Assert.False(attendance.DailyRewardPanel.IsOpened());
+			Assert.True(attendance.TotalRewardPanel.IsOpened());
 			Assert.True(attendance.IsOpened());
+
+			PlayerLoop.Reset();
+			Host.Start();
+			attendance = EnterWithLoginBonus(LoginBonus(null));
+			Assert.NotNull(Host.Server.LastRequest<Req_GetLoginBonusList>());
+			Assert.False(attendance.IsOpened() || attendance.DailyRewardPanel.IsOpened());
+		}
+
+		// A login whose player data holds the chef collection (chef 10020 of the table's 10020 and 10030) and the recipe
+		// collection (recipe 1001 of 1001 and 1002).
+		static void QueuePlayerWithCollections()
+		{
+			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1 };
+			data.collectionDataList.Add(new NCollectionData { CollectionType = 0, IdList = { 10020 } });
+			data.collectionDataList.Add(new NCollectionData { CollectionType = 1, IdList = { 1001 } });
+			Host.Server.Queue("LoadPlayerData", data);
+		}
+
+		// What the main menu's collection button does (MainMenu -> UIManager.onEventMainUI "main menu collection").
+		static CollectionPanel OpenCollection()
+		{
+			CollectionPanel panel = Single.UIPanel.Get<CollectionPanel>();
+			// the collection prefab's list cell, as the prefab wires it
+			panel.ScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("CollectionView_MiniCard").transform;
+			Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main menu collection"));
+			PlayerLoop.RunFrames(60);
+			return panel;
+		}
+
+		static int Cards()
+		{
+			int n = 0;
+			foreach (CollectionView_MiniCard card in Object.FindObjectsOfType<CollectionView_MiniCard>())
+				if (card.gameObject.activeInHierarchy) n++;
+			return n;
+		}
+
+		// M3: the collection lists the chefs (after the player selects every specialty in the chef filter), the recipes and
+		// the synthesis recipes, with the owned / total progress toward the collection rewards.
+		[Fact]
+		public void CollectionShowsChefRecipeAndSynthesisProgress()
+		{
+			QueuePlayerWithCollections();
+			Boot.ToRestaurant(fresh: false);
+			CollectionPanel panel = OpenCollection();
+			Assert.True(panel.IsOpened());
+			Assert.Equal(CollectionPanel.TAB_CATEGORY.Chef, panel.CategoryType);
+
+			Tap(panel.CategoryButton);
+			ChefSortCategoryPanel filter = panel.ChefSortCategoryPanel;
+			Assert.True(filter.IsOpened());
+			Tap(filter.ToggleSwitchAll);
+			Tap(filter.ToggleSwitchAll);
+			Tap(filter.ConfirmButton);
+			Assert.Equal("1 / 2", panel.RewardCountText.text);
+			Assert.Equal(2, Cards());
+
+			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Recipe].isOn = true;
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(CollectionPanel.TAB_CATEGORY.Recipe, panel.CategoryType);
+			Assert.Equal("1 / " + Single.Table.GetRecipeDatas().Count, panel.RewardCountText.text);
+			Assert.True(panel.RewardIndicator.activeSelf);
+
+			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Synthesis].isOn = true;
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(CollectionPanel.TAB_CATEGORY.Synthesis, panel.CategoryType);
+			Assert.False(panel.RewardIndicator.activeSelf);
+		}
+
+		// The collection reward the server answers for a slot: the ruby it gives and the player's rubies after it.
+		static Res_GetCollectionSlotRward CollectionReward(int type, int slot, int rubies, int result = 0)
+		{
+			Res_GetCollectionSlotRward reward = new Res_GetCollectionSlotRward { Result = result, CollectionType = type, Slot = slot };
+			reward.NewGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 10 });
+			reward.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = rubies });
+			return reward;
+		}
+
+		// M3: a chef collection reward is waiting (slot 2; no answer of this protocol carries the waiting slots, so the
+		// test gives them as the player's data); the player taps the collection's reward button: the slot's reward is
+		// asked for, the rubies reach the user, the slot is received and the reward panel opens.
+		[Fact]
+		public void CollectionRewardButtonGivesTheWaitingReward()
+		{
+			QueuePlayerWithCollections();
+			Boot.ToRestaurant(fresh: false);
+			Single.User.CollectionChefRewardHistory.Add(2);
+			CollectionPanel panel = OpenCollection();
+			Assert.Equal("Chefs collected", panel.RewardTitleText.text);
+
+			int rubies = Single.User.Ruby;
+			Host.Server.Queue("GetCollectionSlotRward", CollectionReward(0, 2, rubies + 10));
+			Tap(panel.RewardButton);
+			PlayerLoop.RunFrames(30);
+
+			Req_GetCollectionSlotRward sent = Host.Server.LastRequest<Req_GetCollectionSlotRward>();
+			Assert.Equal(0, sent.CollectionType);
+			Assert.Equal(2, sent.Slot);
+			Assert.Equal(rubies + 10, Single.User.Ruby);
+			Assert.Empty(Single.User.CollectionChefRewardHistory);
+			Assert.Equal(2, Single.User.LastCollectionChefRewardIndex);
+			Assert.Equal("Got Ruby x10", panel.CollectionRewardPanel.CollectionReward.RewardText.text);
+		}
+
+		// M3: on the recipe tab the button asks for the recipe reward; with none waiting nothing is sent; a refused answer
+		// keeps the slot waiting, gives nothing and opens no reward panel.
+		[Fact]
+		public void CollectionRewardNeedsAWaitingSlotAndAnAcceptedAnswer()
+		{
+			QueuePlayerWithCollections();
+			Boot.ToRestaurant(fresh: false);
+			CollectionPanel panel = OpenCollection();
+			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Recipe].isOn = true;
+			PlayerLoop.RunFrames(30);
+			Assert.Equal("Recipes collected", panel.RewardTitleText.text);
+
+			int sent = Host.Server.Requests.Count;
+			Tap(panel.RewardButton);
+			Assert.Equal(sent, Host.Server.Requests.Count);
+
+			Single.User.CollectionRecipeRewardHistory.Add(5);
+			int rubies = Single.User.Ruby;
+			Host.Server.Queue("GetCollectionSlotRward", CollectionReward(1, 5, rubies + 10, result: 1));
+			Tap(panel.RewardButton);
+			PlayerLoop.RunFrames(30);
+			Req_GetCollectionSlotRward req = Host.Server.LastRequest<Req_GetCollectionSlotRward>();
+			Assert.Equal(1, req.CollectionType);
+			Assert.Equal(5, req.Slot);
+			Assert.Equal(rubies, Single.User.Ruby);
+			Assert.Equal(new[] { 5 }, Single.User.CollectionRecipeRewardHistory);
+			Assert.Equal("", panel.CollectionRewardPanel.CollectionReward.RewardText.text);
+		}
+
+		// A login whose player data holds today's quests: 5001 done (its reward waiting), 5002 running (3 to do, quick
+		// complete for 10 rubies); both in the quest table, 5001 rewarding object 20001 (chance group 1).
+		static void QueuePlayerWithQuests(int rubies = 0)
+		{
+			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1, Ruby = rubies };
+			data.DailyQuestIdList.Add(new QuestStateByNew { QuestId = 5001, State = (int)QuestState.Success });
+			data.DailyQuestIdList.Add(new QuestStateByNew { QuestId = 5002, State = (int)QuestState.Running });
+			Host.Server.Queue("LoadPlayerData", data);
+		}
+
+		// What the quick menu's quest button does (MainMenuLeftBottom -> UIManager.onEventMainUI "main quest").
+		static QuestPanel OpenQuests()
+		{
+			Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.DispatchEvent(new BaseEvent("main quest"));
+			PlayerLoop.RunFrames(60);
+			return Single.UIPanel.Get<QuestPanel>();
+		}
+
+		// The player taps a quest's row in the list.
+		static void TapQuest(QuestPanel panel, uint questId)
+		{
+			foreach (QuestContent row in panel.ScrollRect.List_Contents)
+			{
+				if (row.gameObject.activeSelf && row.GetQuestID() == questId)
+				{
+					row.DispatchEvent(new BaseEvent("selected", row.gameObject));
+					PlayerLoop.RunFrames(60);
+					return;
+				}
+			}
+			Assert.Fail("quest " + questId + " is not listed");
+		}
+
+		// M4: the quest list saves the quests' progress (GetQuestList) and lists today's quests, the done one offering its
+		// reward; tapping it receives the reward (GetRewardQuest), the quest is complete and the reward window shows it.
+		[Fact]
+		public void QuestListShowsTodaysQuestsAndGivesADoneQuestsReward()
+		{
+			QueuePlayerWithQuests();
+			Boot.ToRestaurant(fresh: false);
+			QuestPanel panel = OpenQuests();
+
+			Assert.True(panel.IsOpened());
+			Assert.NotNull(Host.Server.LastRequest<Req_GetQuestList>());
+			QuestContent[] rows = Array.FindAll(panel.ScrollRect.List_Contents, r => r.gameObject.activeSelf);
+			Assert.Equal(new uint[] { 5001, 5002 }, Array.ConvertAll(rows, r => r.GetQuestID()));
+			Assert.NotEqual("", rows[0].Text_Reward.text);
+			Assert.Equal("", rows[1].Text_Reward.text);
+
+			TapQuest(panel, 5001);
+			Assert.Equal(5001u, Host.Server.LastRequest<Req_GetRewardQuest>().QuestId);
+			Assert.Equal((int)QuestState.Complete, Single.User.GetQuestInfoByID(5001).State);
+			Assert.True(Single.UIPanel.IsPopupOpened<CommonView_RewardWindow>());
+		}
+
+		// M4: quick complete of a running quest asks to confirm, then with too few rubies warns and sends nothing; with
+		// enough it sends ImmediatelyCompleteQuest and the quest is done.
+		[Fact]
+		public void QuickCompleteNeedsTheQuestsRubies()
+		{
+			foreach (int rubies in new[] { 5, 50 })
+			{
+				PlayerLoop.Reset();
+				Host.Start();
+				QueuePlayerWithQuests(rubies);
+				Boot.ToRestaurant(fresh: false);
+				QuestPanel panel = OpenQuests();
+				TapQuest(panel, 5002);
+				QuestPanelDescription description = Single.UIPanel.Get<QuestPanelDescription>();
+				Assert.True(description.IsOpened());
+				Tap(description.Button_Quick);
+				WarningPanel confirm = Single.UIPanel.Get<WarningPanel>();
+				Assert.True(confirm.IsOpened());
+				int sent = Host.Server.Requests.Count;
+				Host.Server.Queue("ImmediatelyCompleteQuest", new Res_ImmediatelyCompleteQuest { QuestId = 5002, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = rubies - 10 } });
+				Tap(confirm.Button_OK);
+				PlayerLoop.RunFrames(60);
+
+				if (rubies < 10)
+				{
+					Assert.Equal(sent, Host.Server.Requests.Count);
+					Assert.True(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_OkWindow>());
+					Assert.Equal((int)QuestState.Running, Single.User.GetQuestInfoByID(5002).State);
+				}
+				else
+				{
+					Req_ImmediatelyCompleteQuest req = Host.Server.LastRequest<Req_ImmediatelyCompleteQuest>();
+					Assert.Equal(5002u, req.QuestId);
+					Assert.Equal(10, req.Price);
+					Assert.Equal((int)QuestState.Success, Single.User.GetQuestInfoByID(5002).State);
+					Assert.Equal(40, Single.User.Ruby);
+				}
+			}
+		}
+
+		// M4: quest 5002 has a guide (the table's guide rows: 1 open the quick menu, 2 tap its quest button). The player
+		// picks the guide in the quest's description; the quest window closes and, the quick menu being open, the guide
+		// skips step 1 and points at the quest button. Closing the menu takes it back to step 1 (pointing at the menu's
+		// open button); opening the menu again advances it to step 2.
+		[Fact]
+		public void GuideQuestAdvancesAsItsStepsAreDone()
+		{
+			QueuePlayerWithQuests();
+			Boot.ToRestaurant(fresh: false);
+			QuestPanel panel = OpenQuests();
+			TapQuest(panel, 5002);
+			QuestPanelDescription description = Single.UIPanel.Get<QuestPanelDescription>();
+			description.Button_Guide.onClick.Invoke(description.Button_Guide);
+			PlayerLoop.RunFrames(90);
+
+			Assert.Equal(5002u, GuideQuestManager.Instance.SelectedQuestID);
+			Assert.False(panel.IsOpened());
+			GuideQuestPanel guide = Single.UIPanel.Get<GuideQuestPanel>();
+			MainMenuLeftBottom quickMenu = Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main;
+			Assert.True(quickMenu.IsOpened());
+			Assert.True(guide.IsOpened());
+			Assert.Same(quickMenu.Button_Quest.transform, guide.Spine_ArrowForUI.transform.parent);
+
+			Tap(quickMenu.Button_Close);
+			PlayerLoop.RunFrames(60);
+			Assert.False(quickMenu.IsOpened());
+			Assert.True(guide.IsOpened());
+			Assert.Same(quickMenu.Button_Open.transform, guide.Spine_ArrowForUI.transform.parent);
+
+			Tap(quickMenu.Button_Open);
+			PlayerLoop.RunFrames(60);
+			Assert.True(quickMenu.IsOpened());
+			Assert.True(guide.IsOpened());
+			Assert.Same(quickMenu.Button_Quest.transform, guide.Spine_ArrowForUI.transform.parent);
 		}
 	}
 }
