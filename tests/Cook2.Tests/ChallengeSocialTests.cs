@@ -137,24 +137,6 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void F3_EventButton_OpensRankingEvents()
-		{
-			Boot.ToRestaurant();
-			try
-			{
-				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
-				PlayerLoop.RunFrames(60);
-				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
-				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
-				Assert.NotNull(Host.Server.LastRequest<Req_GetRankingList>());
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
-
-		[Fact]
 		public void F4_GuestBook_ShowsTheTimeLine()
 		{
 			Boot.ToRestaurant();
@@ -254,8 +236,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// A player with cook points, room for recipes and one food recipe card (unique id 77, "Recipe 1003") enters the restaurant.
-		static void BootWithRecipe()
+		// A player with cook points, room for recipes and three friends, and one food recipe card (unique id 77, "Recipe 1003")
+		// enters the restaurant.
+		static void BootPlayer(int cookPoints = 50)
 		{
 			Host.Start();
 			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, CookPoint = 50, Vital = 50, MaxRecipeInventory = 20, FriendMaxSlot = 3 };
@@ -265,7 +248,7 @@ namespace Cook2.Tests
 			Res_GetRecipeList recipes = new Res_GetRecipeList();
 			recipes.RecipeList.Add(new NRecipeInfo { RecipeUniqueId = 77, RecipeId = 1003, RareStar = 1, Level = 1, MaxLevel = 5 });
 			Host.Server.Queue("GetRecipeList", recipes);
-			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { CookPoint = 50, Vital = 50 });
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { CookPoint = cookPoints, Vital = 50 });
 			Boot.ToRestaurant(fresh: false);
 		}
 
@@ -281,7 +264,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void C1_CallTheHunterAndServeIt()
 		{
-			BootWithRecipe();
+			BootPlayer();
 			try
 			{
 				NChallengeData running = Challenge(7, ChallengeState.Running);
@@ -433,6 +416,418 @@ namespace Cook2.Tests
 				RankingUserListContent[] rows = UnityEngine.Object.FindObjectOfType<RankingUserListPanel>().m_RankingUserListScrollRect.List_RankingUserListContents;
 				Assert.Equal(new[] { "Cook", "Mimi" }, new[] { rows[0].m_Text_User_Name.text, rows[1].m_Text_User_Name.text });
 				Assert.True(rows[0].m_Image_Crown_List[0].gameObject.activeSelf);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 help a friend's challenge: on the friends'-hunters tab the player taps a friend's running hunter; its detail is asked
+		// for under the friend's id and the hunter comes up to be served.
+		[Fact]
+		public void C1_HelpAFriendsChallenge()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenChallenges();
+				Res_GetHelpFriendChallengeList friends = new Res_GetHelpFriendChallengeList();
+				for (ulong id = 31; id < 35; id++)
+				{
+					NChallengeData c = Challenge(id, ChallengeState.Running);
+					c.userId = 21;
+					c.userName = "Mimi";
+					friends.ChallengeDataList.Add(c);
+				}
+				Host.Server.Queue("GetHelpFriendChallengeList", friends);
+				Tap(panel.ToggleGroup.ToggleButtonList[(int)CChallengePanelToggleKind.FRIEND_HELP]);
+				Assert.NotNull(Host.Server.LastRequest<Req_GetHelpFriendChallengeList>());
+
+				ChallengePanelItemButton card = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Host.Server.Queue("GetDetailChallenge", Detail(card.GetChallengeInfo().ChallengeUniqueID));
+				Tap(card);
+				Req_GetDetailChallenge asked = Host.Server.LastRequest<Req_GetDetailChallenge>();
+				Assert.Equal(card.GetChallengeInfo().ChallengeUniqueID, asked.ChallengeUniqueId);
+				Assert.Equal(21, asked.OwnerUserId);
+				Assert.True(IsOpen<ChallengeHunterPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 a hunter that can't be started: the table's hunters 61-64 are for levels 10-20; the player's card for one is locked and shows
+		// the level warning instead of the start question, and nothing is sent.
+		[Fact]
+		public void C1_LockedHunter_ShowsTheLevelWarning()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenChallenges();
+				Host.Server.Queue("GetChallengeList", new Res_GetChallengeList());
+				Tap(panel.CoinHunter);
+				ChallengePanelItemButton locked = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Assert.Equal(61ul, locked.GetChallengeInfo().ChallengeUniqueID);
+				Assert.True(locked.Image_Lock.gameObject.activeSelf);
+				Tap(locked);
+				Assert.Equal(WarningMessageText.LIMIT_LEVEL_CHALLENGE, Single.UIRestaurant.m_WarningMessage);
+				Assert.False(IsOpen<ChallengeWarningPanel>());
+				Assert.Null(Host.Server.LastRequest<Req_StartChallenge>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 serving without the recipe's cook points: the lack-of-cook-points warning shows and no treat is sent.
+		[Fact]
+		public void C1_ServeWithoutCookPoints_Warns()
+		{
+			BootPlayer(cookPoints: 0);
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Serve);
+				RecipeView_CommonCard card = UnityEngine.Object.FindObjectOfType<RecipeView_GonroCard>();
+				card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(WarningMessageText.LackOfCookpointAndUseRecover, Single.UIRestaurant.m_WarningMessage);
+				Assert.Null(Host.Server.LastRequest<Req_TreatHunter>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		static NSocialInfo Social(int userId, string name, SocialState state)
+		{
+			return new NSocialInfo { UserId = userId, UserName = name, Level = 5, SocialState = (int)state, SocialType = (int)SocialType.Friend,
+				RegistTime = "2026-12-01 10:00:00", UserComment = "" };
+		}
+
+		// The player opens the friend panel from the main menu with the server listing these friends and requests.
+		static FriendPanel OpenFriends(params NSocialInfo[] social)
+		{
+			Res_GetSocialList list = new Res_GetSocialList { SocialType = (int)SocialType.Friend, FriendToDelete = "" };
+			list.SocialList.AddRange(social);
+			Host.Server.Queue("GetSocialList", list);
+			MainMenu("main friend");
+			PlayerLoop.RunFrames(60);
+			return UnityEngine.Object.FindObjectOfType<FriendPanel>();
+		}
+
+		// The friend list's row showing this friend (the list recycles rows and hands each its friend).
+		static FriendPanelItemButton Row(string name)
+		{
+			FriendPanelItemButton row = Single.Resource.GetObjectComponent<FriendPanelItemButton>("FriendPanelItemButton");
+			row.SetFriendInfo(Single.User.GetFriendInfoListByFriendType(CFriendType.Friend).Find(f => f.Name == name));
+			return row;
+		}
+
+		// The player opens the friend list (Piyo, user 211, is a friend unless said otherwise) and taps Piyo's card; the server
+		// answers with Piyo's restaurant.
+		static void VisitPiyo(SocialState state = SocialState.Accept)
+		{
+			OpenFriends(Social(211, "Piyo", state));
+			FriendPanelItemButton row = Row("Piyo");
+			Tap(row);
+			Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 211, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 5,
+				SecurityCode = "", UserComment = "Hello", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
+			row.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+			row.m_ButtonFriendCard.onClick.Invoke();
+			PlayerLoop.RunFrames(120);
+		}
+
+		static int AcceptedFriends()
+		{
+			return Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).Count;
+		}
+
+		// F1 accept a request: the player accepts Mimi's request and confirms; the request goes to the server and Mimi becomes a friend.
+		[Fact]
+		public void F1_AcceptAFriendRequest()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal(12, sent.SocialStateDataList[0].SocialUserId);
+				Assert.Equal(2, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 a full friend list (three of three slots) refuses to accept another: its message shows and nothing is sent.
+		[Fact]
+		public void F1_FullFriendList_Warns()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept), Social(14, "Nana", SocialState.Accept),
+					Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
+				Assert.Null(Host.Server.LastRequest<Req_UpdateSocialState>());
+				Assert.Equal(3, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 a request the other player has withdrawn: the server refuses it, its warning shows and Mimi stays a request.
+		[Fact]
+		public void F1_RefusedRequest_Warns()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { Result = 10010072, FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Assert.NotNull(Host.Server.LastRequest<Req_UpdateSocialState>());
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Assert.Equal(Single.Table.GetString(10010072), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Equal(1, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 delete: the player holds a friend's row until the delete question comes and confirms; the friend leaves the list.
+		[Fact]
+		public void F1_DeleteAFriend()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept));
+				FriendPanelItemButton row = Row("Koko");
+				row.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(90);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal(13, sent.SocialStateDataList[0].SocialUserId);
+				Assert.Equal((int)CFriendSocialState.MOVE, sent.SocialState);
+				Assert.Equal(new[] { "Piyo" }, Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).ConvertAll(f => f.Name));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 visit: the player taps a friend's card; the friend's restaurant is asked for and shown (the player is visiting), and the
+		// friend HUD's home button brings the player back.
+		[Fact]
+		public void F1_VisitAFriendAndComeBack()
+		{
+			BootPlayer();
+			try
+			{
+				VisitPiyo();
+				Assert.Equal(211, Host.Server.LastRequest<Req_VisitSocial>().SocialUserId);
+				Assert.True(Single.User.IsVisitFriend());
+				Assert.Equal(211, Single.User.GetFriendUserId());
+
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend gotohome"));
+				PlayerLoop.RunFrames(120);
+				Assert.False(Single.User.IsVisitFriend());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 change the name: on the player's own profile the name button opens the name window; the name typed goes to the server and,
+		// once it answers, shows on the profile and in the player's data.
+		[Fact]
+		public void F2_Profile_ChangesTheName()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Single.UIPanel.m_OpenProfilePanel = true;
+				Single.UIPanel.OpenPanel<ProfileUIPanel>();
+				PlayerLoop.RunFrames(60);
+				ProfilePanel profile = UnityEngine.Object.FindObjectOfType<ProfilePanel>();
+				profile.friendUI.Button_Name[0].onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				InputWindow window = UnityEngine.Object.FindObjectOfType<InputWindow>();
+				window.inputField.text = "Hana";
+				window.inputField.onEndEdit.Invoke("Hana");
+				Host.Server.Queue("UpdatePlayerName", new Res_UpdatePlayerName());
+				window.buttonYes.onClick.Invoke(window.buttonYes);
+				PlayerLoop.RunFrames(60);
+				Assert.Equal("Hana", Host.Server.LastRequest<Req_UpdatePlayerName>().Name);
+				Assert.Equal("Hana", Single.User.NickName);
+				Assert.Equal("Hana", profile.friendUI.Text_Name.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 details: from the player's own profile the restaurant's info button opens the restaurant detail and a recipe category's
+		// button opens the recipe detail.
+		[Fact]
+		public void F2_Profile_OpensRestaurantAndRecipeDetails()
+		{
+			BootPlayer();
+			try
+			{
+				Single.UIPanel.m_OpenProfilePanel = true;
+				Single.UIPanel.OpenPanel<ProfileUIPanel>();
+				PlayerLoop.RunFrames(60);
+				ProfilePanel profile = UnityEngine.Object.FindObjectOfType<ProfilePanel>();
+				profile.restaurantUI.Button_Info.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<ProfileRestaurantDetailPanel>());
+				Single.UIPanel.Get<ProfileRestaurantDetailPanel>().Dismiss();
+				PlayerLoop.RunFrames(60);
+
+				profile.RecipeInfo[0].Button_Recipe.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<ProfileRecipeDetailPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 a friend's profile: while visiting Piyo the friend HUD's profile button opens Piyo's profile with Piyo's name.
+		[Fact]
+		public void F2_FriendsProfile()
+		{
+			BootPlayer();
+			try
+			{
+				VisitPiyo();
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend main profile"));
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<FriendProfilePanel>());
+				Assert.Equal("Piyo", UnityEngine.Object.FindObjectOfType<FriendProfilePanel>().friendUI.Text_Name.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F3 ranking lists: the event button asks for the running ranking events and the picked event's ranking; the panel shows its top
+		// cooks and the player's own rank, and the ranking button lists every ranked cook.
+		[Fact]
+		public void F3_RankingEvent_ListsTheRanking()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Res_GetRankingList events = new Res_GetRankingList();
+				events.RankingDataList.Add(new TRankingData { RankingUniqueId = 41, RankingType = (int)RankingType.Collection, RankingSizeType = (int)RankingSizeType.Quantity,
+					StartDateTicks = DateTime.UtcNow.AddDays(-1).Ticks, EndDateTicks = DateTime.UtcNow.AddDays(1).Ticks, DelegateResourceName = "", DescriptionResourceName = "",
+					DecoResourceName = "", DescriptionURL = "", PointRewardURL = "", RankRewardURL = "", PopUpUIURL = "" });
+				Host.Server.Queue("GetRankingList", events);
+				Res_GetRankingDetail ranking = new Res_GetRankingDetail { MyRanking = 2, MyPoint = 80 };
+				ranking.RankingDetailDataList.Add(new TRankingDetailData { UserId = 21, Name = "Mimi", Point = 120, Rank = 1 });
+				ranking.RankingDetailDataList.Add(new TRankingDetailData { UserId = Single.User.ID, Name = "Cook", Point = 80, Rank = 2 });
+				Host.Server.Queue("GetRankingDetail", ranking);
+				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
+				PlayerLoop.RunFrames(60);
+				Assert.Equal(41ul, Host.Server.LastRequest<Req_GetRankingDetail>().RankingUniqueId);
+				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
+				Assert.Equal("Mimi", panel.m_Rank_Info_List[0].user_name.text);
+				Assert.Equal("Cook", panel.m_Rank_Info_List[1].user_name.text);
+				Assert.Equal("80", panel.m_Text_My_Point.text);
+
+				panel.m_Button_Ranking_Detail.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<RankingUserListPanel>());
+				RankingUserListContent[] rows = UnityEngine.Object.FindObjectOfType<RankingUserListPanel>().m_RankingUserListScrollRect.List_RankingUserListContents;
+				Assert.Equal(new[] { "Mimi", "Cook" }, new[] { rows[0].m_Text_User_Name.text, rows[1].m_Text_User_Name.text });
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 send a request: visiting Piyo, who has left the player's friends, the player taps the friend HUD's request button and
+		// confirms; the request for Piyo goes to the server.
+		[Fact]
+		public void F1_SendAFriendRequest()
+		{
+			BootPlayer();
+			try
+			{
+				VisitPiyo(SocialState.Leave);
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend match"));
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal((int)CFriendSocialState.APPLY, sent.SocialState);
+				Assert.Equal(211, sent.SocialStateDataList[0].SocialUserId);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 ask friends for help: on a called hunter the help button asks whether to call the friends and, once confirmed, the call for
+		// that hunter goes to the server.
+		[Fact]
+		public void C1_AskFriendsForHelp()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept));
+				Single.UIPanel.Get<FriendPanel>().Dismiss();
+				PlayerLoop.RunFrames(30);
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Help);
+				Assert.True(IsOpen<ChallengeWarningPanel>());
+				Assert.Null(Host.Server.LastRequest<Req_HelpFriendChallenge>());
+				Host.Server.Queue("HelpFriendChallenge", new Res_HelpFriendChallenge { ChallengeUniqueId = 7 });
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
+				Assert.Equal(7ul, Host.Server.LastRequest<Req_HelpFriendChallenge>().ChallengeUniqueId);
 			}
 			finally
 			{
