@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Cook2Network;
 using GameProtocol;
 using GameServer;
@@ -36,7 +37,7 @@ namespace UnityHost
 			{ "Panel_ScreenMask", "ScreenMaskPanel" },
 			{ "Panel_TutorialDialogue", "DialoguePanel" },
 			{ "Animation_Card", "CardAnimation" },
-			{ "ChefObject", "ChefView_Object" },
+			{ "ChefObject", "ChefView_Object, SpineController" },
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
@@ -59,6 +60,11 @@ namespace UnityHost
 			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController" },	// the crop's spine sits with it
+			{ "PlantationEffect_StartNormal", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_StartEvent", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_Complete", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_Twinkle", "SpineController, SkeletonAnimation" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -79,6 +85,7 @@ namespace UnityHost
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
 			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
 			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
+			{ "PlantationView_WorkWindow.m_WordList", 5 },		// the work window's word per area (farm 0 .. fishing 3)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -100,6 +107,25 @@ namespace UnityHost
 		public static readonly Dictionary<string, string> PartChildren = new Dictionary<string, string>
 		{
 			{ "AcademyView_SynthesisWindow.m_pCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// Event, Jackpot, Success
+		};
+
+		// The nodes a prefab's grid holds ("Type.field" -> "tag index index ..."), as the grid editor saved them: the plantations'
+		// crop, animal and point places.
+		public static readonly Dictionary<string, string> GridNodes = new Dictionary<string, string>
+		{
+			{ "FarmPlantationView_Farm.normalFarmGrid", "Crop 0 1 2" },
+			{ "FarmPlantationView_Farm.eventFarmGrid", "Crop 0 1 2" },
+		};
+
+		// Parts a prefab keeps on one object ("Type.field" -> the field whose object also carries it): the plantation steps'
+		// camera moves by the CameraMovement on the camera itself.
+		public static readonly Dictionary<string, string> SameObject = new Dictionary<string, string>
+		{
+			{ "TownStep_Farm.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Ranch.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Fishing.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Forest.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Mine.m_cameraMovement", "m_pCamera" },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -143,6 +169,12 @@ namespace UnityHost
 				Resources.RegisterPartChildren(part.Key, part.Value.Split(' '));
 			}
 
+			foreach (string part in new List<string>(GridNodes.Keys).Concat(SameObject.Keys))
+			{
+				string prefab = part.Split('.')[0];
+				Resources.RegisterPrefabSetup(prefab, go => FillPrefab(go, prefab));
+			}
+
 			foreach (KeyValuePair<string, string> layer in SpineFields)
 			{
 				foreach (string field in layer.Value.Split(' '))
@@ -166,6 +198,33 @@ namespace UnityHost
 				});
 			}
 			return Server;
+		}
+
+		// What the prefab holds beyond its references: its grids' nodes (GridNodes), added as the grid editor adds them, and
+		// the parts that share one object (SameObject).
+		static void FillPrefab(GameObject go, string prefab)
+		{
+			Component view = go.GetComponent(prefab);
+			foreach (KeyValuePair<string, string> same in SameObject)
+			{
+				string[] owner = same.Key.Split('.');
+				if (view == null || owner[0] != prefab)
+					continue;
+				System.Reflection.FieldInfo field = view.GetType().GetField(owner[1]);
+				Component host = view.GetType().GetField(same.Value).GetValue(view) as Component;
+				if (host != null)
+					field.SetValue(view, host.GetComponent(field.FieldType) ?? host.gameObject.AddComponent(field.FieldType));
+			}
+			foreach (KeyValuePair<string, string> grid in GridNodes)
+			{
+				string[] owner = grid.Key.Split('.');
+				string[] nodes = grid.Value.Split(' ');
+				Cook2.Lib.GridController field = view == null || owner[0] != prefab ? null : view.GetType().GetField(owner[1]).GetValue(view) as Cook2.Lib.GridController;
+				for (int i = 1; field != null && i < nodes.Length; i++)
+				{
+					field.AddNodeInfo(int.Parse(nodes[i]), nodes[0]);
+				}
+			}
 		}
 
 		// The persistent calls the editor would have saved on the scene's objects (a button's OnClick target).

@@ -220,5 +220,109 @@ namespace Cook2.Tests
 			Assert.True(Single.User.m_pStorage.HasMaterial(501, 1));
 			Host.Stop();
 		}
+
+		// The player's town state as the server keeps it: a ready town chef (unique id 501) and three of the area's tool
+		// (9x, tag x) with the area's plot (x001, shipped open) cultivated; then into the area from the world map.
+		static Cook2.Town.TownStep_Plantation EnterPlantation(Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			ChefModel chef = new ChefModel(new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 });
+			chef.SetReady();
+			Single.User.m_pTownChefInven.AddChef(chef);
+			Single.User.m_pToolInven.AddItem(90 + (uint)tag, new Cook2.Town.ToolModel(90 + (uint)tag, 3));
+			Single.User.m_pPlantationInven.GetItem((uint)tag * 1000 + 1).SetCultivate();
+			click(map);
+			PlayerLoop.RunFrames(60);
+			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_Plantation>();
+		}
+
+		// A tap on a plantation object (its InputEvent_Click's click, as a touch on its collider gives it).
+		static void TapPlot(Cook2.Town.PlantationView_Object plot)
+		{
+			plot.spineObject.SendMessage("OnClick");
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The server's answer to the work button: the plot planted with the tool by the chef until endTicks.
+		static GameProtocol.Res_SetPlantingBegin PlantingBegun(uint plotId, uint toolId, long endTicks)
+		{
+			return new GameProtocol.Res_SetPlantingBegin
+			{
+				PlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = plotId, IsPlanting = true, ToolId = toolId, CharacterUniqueId = 501, PlantingEndTimeTicks = endTicks },
+				RefreshToolInfo = new GameProtocol.NToolInfo { ToolId = toolId, Qty = 2 },
+				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1, ChefLocation = (int)Cook2Network.CharacterLocation.Farm, PlantingEndTimeTicks = endTicks },
+			};
+		}
+
+		[Fact]
+		public void W3_FarmWork_FinishedAtOnceWithRuby_HarvestedIntoTheRewardWindow()
+		{
+			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm);
+			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
+
+			// the empty plot opens the work window with the ready chef and the farm tool; work starts on the server's answer
+			TapPlot(farm.GetPlantation(1001));
+			Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+			Assert.True(work.gameObject.activeInHierarchy);
+			Assert.Equal(501ul, work.m_selectedChef.GetUniqueID());
+			Host.Server.Queue("SetPlantingBegin", PlantingBegun(1001, 91, ServerTime.Now.AddHours(1).Ticks));
+			work.buttonWork.onClick.Invoke(work.buttonWork);
+			PlayerLoop.RunFrames(60);
+			GameProtocol.Req_SetPlantingBegin begin = Host.Server.LastRequest<GameProtocol.Req_SetPlantingBegin>();
+			Assert.Equal((1001u, 91u, 501ul), (begin.PlantationId, begin.ToolId, begin.ChefUniqueId));
+			Assert.False(work.gameObject.activeInHierarchy);
+			Assert.Equal(PlantationState.Planting, plot.state);
+			Assert.Equal(2, Single.User.GetToolItem(91).GetQuantity());
+			Cook2.Town.FarmPlantationView_Farm field = Assert.IsType<Cook2.Town.FarmPlantationView_Farm>(farm.GetPlantation(1001));
+
+			// the planted field shows its cool time; its ruby button finishes it at once
+			TapPlot(field);
+			PlantationView_CoolTimeWindow cool = Single.UIPanel.Get<PlantationView_CoolTimeWindow>();
+			Assert.True(cool.gameObject.activeInHierarchy);
+			Single.User.Ruby = 10;
+			cool._immediatelyButton.onClick.Invoke(cool._immediatelyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			Host.Server.Queue("SetPlantingImmediatelyComplete", new GameProtocol.Res_SetPlantingImmediatelyComplete
+			{
+				PlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = 1001, IsPlanting = true, ToolId = 91, CharacterUniqueId = 501 },
+				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 },
+				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 9 },
+			});
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>().PlantationId);
+			Assert.Equal(PlantationState.CompletePlant, plot.state);
+			Assert.Equal(9, Single.User.Ruby);
+
+			// the ripe field opens the harvest window; the tool dragged over every crop harvests it; the reward window lists the server's materials
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
+			TapPlot(field);
+			PlantationView_HarvestWindow harvest = Single.UIPanel.Get<PlantationView_HarvestWindow>();
+			Assert.Same(field, harvest.Target);
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
+			GameProtocol.Res_SetPlantingReward reward = new GameProtocol.Res_SetPlantingReward
+			{
+				RefreshPlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = 1001 },
+				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 },
+			};
+			reward.RefreshMaterialList.Add(new GameProtocol.NMaterialInfo { MaterialId = 501, Qty = 3 });
+			Host.Server.Queue("SetPlantingReward", reward);
+			UGUIEvent_Drag drag = harvest._frame.GetComponent<UGUIEvent_Drag>();
+			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
+			drag.OnPointerDown(pointer);
+			drag.OnBeginDrag(pointer);
+			field.DoCrops(crop => crop.SendMessage("OnMouseEnter"));
+			drag.OnEndDrag(pointer);
+			drag.OnPointerUp(pointer);
+			PlayerLoop.RunFrames(120);
+			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetPlantingReward>().PlantationId);
+			Cook2.Town.PlantationView_RewardWindow rewardWindow = Single.UIPanel.Get<Cook2.Town.PlantationView_RewardWindow>();
+			Assert.True(rewardWindow.gameObject.activeInHierarchy);
+			Cook2.Town.MaterialView_MiniCard card = Assert.Single(rewardWindow.rewardScroll.GetChildList<Cook2.Town.MaterialView_MiniCard>());
+			Assert.Equal((501u, 3), (card.model.GetID(), card.model.GetQuantity()));
+			Assert.Equal(PlantationState.Cultivate, plot.state);
+			Host.Stop();
+		}
 	}
 }

@@ -4,6 +4,8 @@ using UnityEngine;
 
 namespace Spine.Unity
 {
+	// a skeleton draws through the mesh renderer beside it (callers set its sorting order)
+	[RequireComponent(typeof(MeshRenderer), typeof(MeshFilter))]
 	public class SkeletonAnimation : MonoBehaviour
 	{
 		// typed by the older global name: it takes an asset of either name and reads back into the older name

@@ -61,8 +61,18 @@ namespace UnityEngine
 		// the "OwnerType.field" of the parts being filled, innermost last
 		static readonly List<string> s_Parts = new List<string>();
 
+		// Prefab name -> what the host fills in on it as the asset holds it (serialized data beyond references, e.g. a grid's nodes).
+		internal static readonly Dictionary<string, Action<GameObject>> s_PrefabSetups = new Dictionary<string, Action<GameObject>>(StringComparer.OrdinalIgnoreCase);
+
 		// A prefab asset: a blank GameObject (RectTransform) carrying the component named like it (or registered for it).
 		internal static GameObject Prefab(string name, Type component)
+		{
+			GameObject go = MakePrefab(name, component);
+			if (name != null && s_PrefabSetups.TryGetValue(name, out Action<GameObject> setup)) setup(go);
+			return go;
+		}
+
+		static GameObject MakePrefab(string name, Type component)
 		{
 			GameObject go = new GameObject(name, true, true);
 			if (component == null && s_PrefabComponents.TryGetValue(name, out string registered))

@@ -75,6 +75,13 @@ namespace UnityEngine
 			s_Cache.Clear();
 		}
 
+		/// <summary>Host-facing (not Unity's API): on the prefab of that name the host fills in data the asset holds beyond its references.</summary>
+		public static void RegisterPrefabSetup(string name, Action<GameObject> setup)
+		{
+			Placeholders.s_PrefabSetups[name] = setup;
+			s_Cache.Clear();
+		}
+
 		public static void RegisterPrefab(string name, string componentTypeName)
 		{
 			Placeholders.s_PrefabComponents[name] = componentTypeName;

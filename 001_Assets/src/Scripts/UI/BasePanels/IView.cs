@@ -98,6 +98,10 @@ namespace Cook2.MVC
 
 		public void Initialize( object pModel, IController pController )
 		{
+			// a view initialized with its model reads that model in its OnInitialize
+			if ( false == m_bInitialized && null != pModel )
+				m_pModel = pModel;
+
 			Initialize();
 
 			if ( null != pModel )
@@ -179,9 +183,18 @@ namespace Cook2.MVC
 				m_pParent.childViews.Add( this );
 		}
 
+		// a message to a view also reaches the views under it (the harvest tool's "Harvest" reaches each crop)
 		public Message Send( Message msg )
 		{
-			return messenger.Send( msg );
+			Message pResult = messenger.Send( msg );
+
+			List<IView> listChild = new List<IView>( childViews );
+			for ( int i = 0; i < listChild.Count; ++i )
+			{
+				if ( null != listChild[i] && null != listChild[i].Send( msg ) )
+					pResult = msg;
+			}
+			return pResult;
 		}
 
 		public void Notify()
