@@ -61,6 +61,8 @@ namespace UnityHost
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
 			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController" },	// the crop's spine sits with it
+			{ "PlantationView_FruitObject", "PlantationView_FruitObject, SpineController" },
+			{ "PlantationView_AnimalObject", "PlantationView_AnimalObject, SpineController" },
 			{ "PlantationEffect_StartNormal", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_StartEvent", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_Complete", "SpineController, SkeletonAnimation" },
@@ -113,8 +115,14 @@ namespace UnityHost
 		// crop, animal and point places.
 		public static readonly Dictionary<string, string> GridNodes = new Dictionary<string, string>
 		{
-			{ "FarmPlantationView_Farm.normalFarmGrid", "Crop 0 1 2" },
-			{ "FarmPlantationView_Farm.eventFarmGrid", "Crop 0 1 2" },
+			{ "FarmPlantationView_Farm.normalFarmGrid", "Crop 0 1 2 3 4 5" },
+			{ "FarmPlantationView_Farm.eventFarmGrid", "Crop 0 1 2 3 4 5" },
+			{ "FarmPlantationView_Fishing.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Forest.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Mine.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Ranch.animalGrid", "Animal 0 1 2" },
+			{ "FarmPlantationView_Ranch.normalChefGrid", "Animal 0 1 2" },
+			{ "FarmPlantationView_Ranch.eventChefGrid", "Animal 0 1 2" },
 		};
 
 		// Parts a prefab keeps on one object ("Type.field" -> the field whose object also carries it): the plantation steps'

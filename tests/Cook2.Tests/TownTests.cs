@@ -254,6 +254,36 @@ namespace Cook2.Tests
 			};
 		}
 
+		// A tap on the ripe field opens its harvest window; the player drags the window's tool over the field (every harvest
+		// object under the pointer); the server answers the check and the harvest with three of material 501.
+		static Cook2.Town.PlantationView_RewardWindow Harvest(Cook2.Town.PlantationView_Object field, uint plotId)
+		{
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
+			TapPlot(field);
+			PlantationView_HarvestWindow harvest = Single.UIPanel.Get<PlantationView_HarvestWindow>();
+			Assert.Same(field, harvest.Target);
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
+			GameProtocol.Res_SetPlantingReward reward = new GameProtocol.Res_SetPlantingReward
+			{
+				RefreshPlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = plotId },
+				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 },
+			};
+			reward.RefreshMaterialList.Add(new GameProtocol.NMaterialInfo { MaterialId = 501, Qty = 3 });
+			Host.Server.Queue("SetPlantingReward", reward);
+			UGUIEvent_Drag drag = harvest._frame.GetComponent<UGUIEvent_Drag>();
+			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
+			drag.OnPointerDown(pointer);
+			drag.OnBeginDrag(pointer);
+			field.BroadcastMessage("OnMouseEnter");
+			drag.OnEndDrag(pointer);
+			drag.OnPointerUp(pointer);
+			PlayerLoop.RunFrames(120);
+			Assert.Equal(plotId, Host.Server.LastRequest<GameProtocol.Req_SetPlantingReward>().PlantationId);
+			Cook2.Town.PlantationView_RewardWindow window = Single.UIPanel.Get<Cook2.Town.PlantationView_RewardWindow>();
+			Assert.True(window.gameObject.activeInHierarchy);
+			return window;
+		}
+
 		[Fact]
 		public void W3_FarmWork_FinishedAtOnceWithRuby_HarvestedIntoTheRewardWindow()
 		{
@@ -296,33 +326,41 @@ namespace Cook2.Tests
 			Assert.Equal(9, Single.User.Ruby);
 
 			// the ripe field opens the harvest window; the tool dragged over every crop harvests it; the reward window lists the server's materials
-			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
-			TapPlot(field);
-			PlantationView_HarvestWindow harvest = Single.UIPanel.Get<PlantationView_HarvestWindow>();
-			Assert.Same(field, harvest.Target);
-			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
-			GameProtocol.Res_SetPlantingReward reward = new GameProtocol.Res_SetPlantingReward
-			{
-				RefreshPlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = 1001 },
-				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 },
-			};
-			reward.RefreshMaterialList.Add(new GameProtocol.NMaterialInfo { MaterialId = 501, Qty = 3 });
-			Host.Server.Queue("SetPlantingReward", reward);
-			UGUIEvent_Drag drag = harvest._frame.GetComponent<UGUIEvent_Drag>();
-			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
-			drag.OnPointerDown(pointer);
-			drag.OnBeginDrag(pointer);
-			field.DoCrops(crop => crop.SendMessage("OnMouseEnter"));
-			drag.OnEndDrag(pointer);
-			drag.OnPointerUp(pointer);
-			PlayerLoop.RunFrames(120);
-			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetPlantingReward>().PlantationId);
-			Cook2.Town.PlantationView_RewardWindow rewardWindow = Single.UIPanel.Get<Cook2.Town.PlantationView_RewardWindow>();
-			Assert.True(rewardWindow.gameObject.activeInHierarchy);
+			Cook2.Town.PlantationView_RewardWindow rewardWindow = Harvest(field, 1001);
 			Cook2.Town.MaterialView_MiniCard card = Assert.Single(rewardWindow.rewardScroll.GetChildList<Cook2.Town.MaterialView_MiniCard>());
 			Assert.Equal((501u, 3), (card.model.GetID(), card.model.GetQuantity()));
 			Assert.Equal(PlantationState.Cultivate, plot.state);
 			Host.Stop();
+		}
+
+		// The other four areas take the same path with their own fields (fishing and mine crops, forest fruits, ranch animals):
+		// the work ends on its cool time (the plot's timer on the server's clock), then harvest and reward.
+		[Fact]
+		public void W3_FishingForestMineRanch_WorkEndsOnItsCoolTime_HarvestedIntoTheRewardWindow()
+		{
+			var areas = new (Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)[]
+			{
+				(m => m.OnClick_Fishing(), PlantationTag.Fishing), (m => m.OnClick_Forest(), PlantationTag.Forest),
+				(m => m.OnClick_Mine(), PlantationTag.Mine), (m => m.OnClick_Ranch(), PlantationTag.Ranch),
+			};
+			foreach (var area in areas)
+			{
+				Cook2.Town.TownStep_Plantation step = EnterPlantation(area.click, area.tag);
+				uint plotId = (uint)area.tag * 1000 + 1;
+				Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(plotId);
+				TapPlot(step.GetPlantation(plotId));
+				Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+				Host.Server.Queue("SetPlantingBegin", PlantingBegun(plotId, 90 + (uint)area.tag, ServerTime.Now.AddSeconds(1).Ticks));
+				work.buttonWork.onClick.Invoke(work.buttonWork);
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(PlantationState.Planting, plot.state);
+				PlayerLoop.RunUntil(() => { System.Threading.Thread.Sleep(5); return plot.state == PlantationState.CompletePlant; }, 1000);
+				Assert.Equal(PlantationState.CompletePlant, plot.state);
+				Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>());
+				Harvest(step.GetPlantation(plotId), plotId);
+				Assert.Equal(PlantationState.Cultivate, plot.state);
+				Host.Stop();
+			}
 		}
 	}
 }

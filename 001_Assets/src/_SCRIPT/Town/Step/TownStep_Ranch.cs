@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Cook2.Town
 {
-    public class TownStep_Ranch : TownStep_Plantation
+    public class TownStep_Ranch : TownStep_Farm
     {
         protected override void OnInitialize()
         {
