@@ -317,13 +317,14 @@ namespace Cook2.Tests
 			{
 				PlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = 1001, IsPlanting = true, ToolId = 91, CharacterUniqueId = 501 },
 				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 },
-				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 9 },
+				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 7 },
 			});
 			buy.buyButton.onClick.Invoke(buy.buyButton);
 			PlayerLoop.RunFrames(60);
 			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>().PlantationId);
 			Assert.Equal(PlantationState.CompletePlant, plot.state);
-			Assert.Equal(9, Single.User.Ruby);
+			Assert.Equal(3, Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>().Ruby);
+			Assert.Equal(7, Single.User.Ruby);
 
 			// the ripe field opens the harvest window; the tool dragged over every crop harvests it; the reward window lists the server's materials
 			Cook2.Town.PlantationView_RewardWindow rewardWindow = Harvest(field, 1001);
@@ -361,6 +362,48 @@ namespace Cook2.Tests
 				Assert.Equal(PlantationState.Cultivate, plot.state);
 				Host.Stop();
 			}
+		}
+
+		// Finishing at once costs rubies by the time left (an hour: 3): short of them, the game asks to go to the shop and
+		// sends nothing. A harvest the server refuses for a full storage asks to expand it; yes goes to the storehouse.
+		[Fact]
+		public void W3_FinishAtOnceShortOfRuby_AsksForTheShop_AndAFullStorageSendsTheHarvestToTheStorehouse()
+		{
+			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm);
+			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
+			TapPlot(farm.GetPlantation(1001));
+			Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+			Host.Server.Queue("SetPlantingBegin", PlantingBegun(1001, 91, ServerTime.Now.AddHours(1).Ticks));
+			work.buttonWork.onClick.Invoke(work.buttonWork);
+			PlayerLoop.RunFrames(60);
+
+			Single.User.Ruby = 2;
+			TapPlot(farm.GetPlantation(1001));
+			PlantationView_CoolTimeWindow cool = Single.UIPanel.Get<PlantationView_CoolTimeWindow>();
+			cool._immediatelyButton.onClick.Invoke(cool._immediatelyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_YesNoWindow question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Assert.True(question.gameObject.activeInHierarchy);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>());
+			Assert.Equal(PlantationState.Planting, plot.state);
+			question.noButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+
+			plot.CompletePlanting();
+			PlayerLoop.RunFrames(10);
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck { Result = 11010035 });
+			TapPlot(farm.GetPlantation(1001));
+			Assert.Null(Single.UIPanel.Get<PlantationView_HarvestWindow>().Target);
+			question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Assert.True(question.gameObject.activeInHierarchy);
+			question.yesButton.onClick.Invoke();
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(eTownStep.StoreHouse, Single.TownStep.m_eCurrentStep);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetPlantingReward>());
+			Host.Stop();
 		}
 	}
 }
