@@ -63,6 +63,7 @@ namespace UnityHost
 			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController" },	// the crop's spine sits with it
 			{ "PlantationView_FruitObject", "PlantationView_FruitObject, SpineController" },
 			{ "PlantationView_AnimalObject", "PlantationView_AnimalObject, SpineController" },
+			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle" },
 			{ "PlantationEffect_StartNormal", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_StartEvent", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_Complete", "SpineController, SkeletonAnimation" },
@@ -88,6 +89,7 @@ namespace UnityHost
 			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
 			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
 			{ "PlantationView_WorkWindow.m_WordList", 5 },		// the work window's word per area (farm 0 .. fishing 3)
+			{ "AcademyView_MainRecipeWindow.m_BalloonPopup", 4 },	// the sort toggles' balloons
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -103,12 +105,18 @@ namespace UnityHost
 		public static readonly Dictionary<string, string> PartPrefabs = new Dictionary<string, string>
 		{
 			{ "AcademyView_SynthesisWindow.m_pRecipeScroll.m_CellPrefab", "RecipeView_MiniCard" },
+			{ "AcademyView_MainRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "AcademyView_PowderRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.
 		public static readonly Dictionary<string, string> PartChildren = new Dictionary<string, string>
 		{
 			{ "AcademyView_SynthesisWindow.m_pCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// Event, Jackpot, Success
+			{ "AcademyView_MainRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green, red, bookmark
+			{ "AcademyView_MainRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// star, regist, taste, time
+			{ "AcademyView_PowderRecipeWindow.filteringToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green
+			{ "AcademyView_PowderRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
 		};
 
 		// The nodes a prefab's grid holds ("Type.field" -> "tag index index ..."), as the grid editor saved them: the plantations'

@@ -405,5 +405,62 @@ namespace Cook2.Tests
 			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetPlantingReward>());
 			Host.Stop();
 		}
+
+		// The waffle (recipe upgrade): the main recipe chosen in the main recipe window (its "all" tab), a powder recipe in
+		// the powder window; short of the price (3 stars: 3000 coins) it asks for the shop and sends nothing, else the
+		// server's answer takes the powder and sets the coins, and the waffle effect plays.
+		[Fact]
+		public void W2_AcademyWaffleUpgradesARecipeWithAPowder_ShortOfCoinsAsksForTheShop()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Single.User.CountRecipeInventory = 20;
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1003, Level = 1, RareStar = 3 }), false);
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8004, RecipeId = 1004, Level = 1, RareStar = 3 }), false);
+			map.OnClick_Academy();
+			PlayerLoop.RunFrames(60);
+			Cook2.Town.AcademyView_MainWindow academy = Single.UIPanel.Get<Cook2.Town.AcademyView_MainWindow>();
+			academy.puffsGraphic.onClick.Invoke(academy.puffsGraphic);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_WaffleWindow waffle = Single.UIPanel.Get<Cook2.Town.AcademyView_WaffleWindow>();
+
+			Tap(waffle.mainRecipeImage);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_MainRecipeWindow main = Single.UIPanel.Get<Cook2.Town.AcademyView_MainRecipeWindow>();
+			RectTransform mainCard = Assert.Single(main.recipeScroll.GetChildren());	// the food recipe of 3 stars, not the powder
+			Tap(mainCard.GetComponent<RecipeView_CommonCard>().cardImage);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(8003ul, waffle.mainCard.model.m_ulRecipeUID);
+			Assert.Equal("3000", waffle.moneyLabel.text);
+			Tap(waffle.subRecipeImage);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_PowderRecipeWindow powder = Single.UIPanel.Get<Cook2.Town.AcademyView_PowderRecipeWindow>();
+			Tap(Assert.Single(powder.recipeScroll.GetChildren()).GetComponent<RecipeView_CommonCard>().cardImage);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(8004ul, waffle.subCard.model.m_ulRecipeUID);
+
+			Single.User.Coin = 500;
+			Tap(waffle.okButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_YesNoWindow question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Assert.True(question.gameObject.activeInHierarchy);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeUpgrade>());
+			question.noButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+
+			Single.User.Coin = 5000;
+			Host.Server.Queue("SetSynthesisRecipeUpgrade", new GameProtocol.Res_SetSynthesisRecipeUpgrade
+			{
+				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1003, Level = 1, RareStar = 3, DeepFlavor = 5 },
+				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 2000 },
+			});
+			Tap(waffle.okButton);
+			PlayerLoop.RunFrames(60);
+			GameProtocol.Req_SetSynthesisRecipeUpgrade sent = Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeUpgrade>();
+			Assert.Equal((8003ul, 8004ul), (sent.TargetRecipeUniqueId, sent.UseRecipeUniqueId));
+			Assert.Equal(2000, Single.User.Coin);
+			Assert.False(Single.User.HasRecipeInfoByUniqueID(8004));
+			Assert.NotNull(Single.UITown.GetComponentInChildren<Cook2.Town.AcademyView_WaffleEffect>());
+			Host.Stop();
+		}
 	}
 }

@@ -62,9 +62,11 @@ public partial class CUserRecipeInfo
 		return Mathf.Max(1, GetRareStar()) * WAFFLE_PRICE_PER_STAR;
 	}
 
-	// 한 메인 카테고리에 드는지 (RecipeData.HasCategory 의 비트 플래그 규칙 : All 은 모두에)
+	// 한 메인 카테고리에 드는지 (RecipeData.HasCategory 의 비트 플래그 규칙 : All 은 모두에, All 탭은 모두를)
 	public bool HasCategory(Cook2.CRecipeCategory _category)
 	{
+		if (_category == Cook2.CRecipeCategory.All)
+			return m_pRecipeData != null;
 		return HasCategory(1 << (int)_category);
 	}
 
