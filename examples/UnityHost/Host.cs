@@ -107,6 +107,7 @@ namespace UnityHost
 			{ "AcademyView_SynthesisWindow.m_pRecipeScroll.m_CellPrefab", "RecipeView_MiniCard" },
 			{ "AcademyView_MainRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "AcademyView_PowderRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "AcademyView_SubRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.
@@ -117,6 +118,7 @@ namespace UnityHost
 			{ "AcademyView_MainRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// star, regist, taste, time
 			{ "AcademyView_PowderRecipeWindow.filteringToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green
 			{ "AcademyView_PowderRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
+			{ "AcademyView_SubRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
 		};
 
 		// The nodes a prefab's grid holds ("Type.field" -> "tag index index ..."), as the grid editor saved them: the plantations'

@@ -98,18 +98,60 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
+		// The toast (recipe level-up): the academy's toast button, a main food recipe from the main recipe window, sub
+		// recipes ticked in the sub recipe window; the server's answer levels the main recipe up, takes the subs and sets the coins.
 		[Fact]
-		public void W2_AcademyOpensItsMainWindowAndTheToastWindow()
+		public void W2_AcademyToastLevelsARecipeUpWithSubRecipes_TheServersResult()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Single.User.CountRecipeInventory = 20;
+			Single.User.Coin = 5000;
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1003, Level = 1, RareStar = 3 }), false);
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8005, RecipeId = 1003, Level = 1, RareStar = 3 }), false);
 			map.OnClick_Academy();
 			PlayerLoop.RunFrames(60);
 			Assert.Equal(eTownStep.Academy, Single.TownStep.m_eCurrentStep);
 			Cook2.Town.AcademyView_MainWindow academy = Single.UIPanel.Get<Cook2.Town.AcademyView_MainWindow>();
-			Assert.NotNull(academy);
 			academy.toastGraphic.onClick.Invoke(academy.toastGraphic);
 			PlayerLoop.RunFrames(30);
-			Assert.NotNull(Single.UIPanel.Get<Cook2.Town.AcademyView_ToastWindow>());
+			Cook2.Town.AcademyView_ToastWindow toast = Single.UIPanel.Get<Cook2.Town.AcademyView_ToastWindow>();
+			Assert.True(toast.gameObject.activeInHierarchy);
+
+			toast.mainSlot.onClick.Invoke(toast.mainSlot);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_MainRecipeWindow main = Single.UIPanel.Get<Cook2.Town.AcademyView_MainRecipeWindow>();
+			Assert.Equal(2, main.recipeScroll.GetChildren().Count);
+			Tap(main.recipeScroll.GetChildren().Find(c => c.GetComponent<RecipeView_CommonCard>().model.m_ulRecipeUID == 8003).GetComponent<RecipeView_CommonCard>().cardImage);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(8003ul, toast.mainCard.model.m_ulRecipeUID);
+
+			toast.subSlot.onClick.Invoke(toast.subSlot);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_SubRecipeWindow sub = Single.UIPanel.Get<Cook2.Town.AcademyView_SubRecipeWindow>();
+			Assert.Empty(sub.recipeScroll.GetChildren());	// three stars and more show only on "show all"
+			sub.showAllButton.onClick.Invoke(sub.showAllButton);
+			PlayerLoop.RunFrames(10);
+			Tap(sub.recipeScroll.GetChildren().Find(c => c.GetComponent<RecipeView_CommonCard>().model.m_ulRecipeUID == 8005).GetComponent<RecipeView_CommonCard>().cardImage);
+			PlayerLoop.RunFrames(10);
+			sub.confirmButton.onClick.Invoke(sub.confirmButton);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(8005ul, Assert.Single(toast.subCards).model.m_ulRecipeUID);
+			Assert.Equal("300", toast.moneyLabel.text);
+
+			Host.Server.Queue("SetSynthesisRecipeLevelUp", new GameProtocol.Res_SetSynthesisRecipeLevelUp
+			{
+				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1003, Level = 2, RareStar = 3, Exp = 10 },
+				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 4000 },
+			});
+			toast.okButton.onClick.Invoke(toast.okButton);
+			PlayerLoop.RunFrames(60);
+			GameProtocol.Req_SetSynthesisRecipeLevelUp sent = Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeLevelUp>();
+			Assert.Equal(8003ul, sent.TargetRecipeUniqueId);
+			Assert.Equal(8005ul, Assert.Single(sent.UseRecipeUniqueIdList));
+			Assert.Equal(2, Single.User.GetRecipeInfoByUniqueID(8003).m_iLevel);
+			Assert.False(Single.User.HasRecipeInfoByUniqueID(8005));
+			Assert.Equal(4000, Single.User.Coin);
+			Assert.NotNull(Single.UITown.GetComponentInChildren<Cook2.Town.AcademyView_ToastEffect>());
 			Host.Stop();
 		}
 
