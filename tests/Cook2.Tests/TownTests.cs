@@ -351,6 +351,7 @@ namespace Cook2.Tests
 			TapPlot(field);
 			PlantationView_CoolTimeWindow cool = Single.UIPanel.Get<PlantationView_CoolTimeWindow>();
 			Assert.True(cool.gameObject.activeInHierarchy);
+			Assert.Contains(cool._time.text, new[] { "1時間0分0秒", "0時間59分59秒" });	// the hour of work left
 			Single.User.Ruby = 10;
 			cool._immediatelyButton.onClick.Invoke(cool._immediatelyButton);
 			PlayerLoop.RunFrames(30);
