@@ -119,6 +119,7 @@ namespace UnityHost
 			{ "AcademyView_PowderRecipeWindow.filteringToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green
 			{ "AcademyView_PowderRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
 			{ "AcademyView_SubRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
+			{ "AcademyView_RecipeFilteringWindow.foodCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// appetizer .. beverage
 		};
 
 		// The nodes a prefab's grid holds ("Type.field" -> "tag index index ..."), as the grid editor saved them: the plantations'

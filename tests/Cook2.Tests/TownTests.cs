@@ -233,10 +233,11 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
-		// The mixer's rules on materials: a recipe the player lacks materials for shows its card covered, the "with my
-		// materials" filter hides it, and its confirm button only warns (no request).
+		// The mixer's filters and its rule on materials: a recipe the player lacks materials for shows its card covered,
+		// the "with my materials" filter hides it, as does the filter window without its food category; its confirm only
+		// warns (no request).
 		[Fact]
-		public void W2_MixerWithoutTheMaterials_FilterHidesIt_ConfirmWarnsAndSendsNothing()
+		public void W2_MixerFilters_WithoutTheMaterialsConfirmWarnsAndSendsNothing()
 		{
 			Cook2.Town.AcademyView_SynthesisWindow list = OpenMixer(1, 500);
 			Cook2.Town.RecipeView_MiniCard card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
@@ -248,6 +249,19 @@ namespace Cook2.Tests
 			Assert.True(list.m_pEmptyBaloon.activeSelf);
 			list.m_pToggleMixer.isOn = false;
 			PlayerLoop.RunFrames(5);
+			Assert.Single(list.m_pRecipeScroll.GetChildren());
+
+			// the filter window: the soup category (the result recipe's) unticked hides it, ticked again shows it
+			foreach (bool soup in new[] { false, true })
+			{
+				list.m_pButtonFilter.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Cook2.Town.AcademyView_RecipeFilteringWindow filter = Single.UIPanel.Get<Cook2.Town.AcademyView_RecipeFilteringWindow>();
+				filter.foodCategoryToggles.GetToggle(1).isOn = soup;
+				filter.confirmButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(soup ? 1 : 0, list.m_pRecipeScroll.GetChildren().Count);
+			}
 			card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
 
 			Tap(card.cardImage);
