@@ -108,6 +108,7 @@ namespace UnityHost
 			{ "AcademyView_MainRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "AcademyView_PowderRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "AcademyView_SubRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "PiyoShopView_BuyWindow.recipeScroll.m_CellPrefab", "PiyoShopItemView_RecipeCard" },
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.

@@ -82,9 +82,6 @@ namespace Cook2.Tests
 			Assert.Equal(eTownStep.PiyopiShop, Single.TownStep.m_eCurrentStep);
 			Cook2.Town.PiyoShopView_MainWindow shop = Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>();
 			Assert.NotNull(shop);
-			// the buy window prefab's recipe list: its cell is the recipe card prefab, as the prefab wires it
-			Cook2.Town.PiyoShopView_BuyWindow window = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
-			window.recipeScroll.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("PiyoShopItemView_RecipeCard").transform;
 			Tap(shop.buyButton);
 			PlayerLoop.RunFrames(30);
 			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
@@ -517,6 +514,41 @@ namespace Cook2.Tests
 			Assert.Equal(2000, Single.User.Coin);
 			Assert.False(Single.User.HasRecipeInfoByUniqueID(8004));
 			Assert.NotNull(Single.UITown.GetComponentInChildren<Cook2.Town.AcademyView_WaffleEffect>());
+			Host.Stop();
+		}
+
+		// A plot not yet opened shows its price (the plantation row's 100 coins): short of coins the game asks for the shop and
+		// sends nothing; with them the server opens it and the plot becomes workable.
+		[Fact]
+		public void W3_ALockedPlotOpensForItsCoins_ShortOfCoinsAsksForTheShop()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
+			plot.SetUnCultivate();
+			map.OnClick_Farm();
+			PlayerLoop.RunFrames(60);
+			Cook2.Town.TownStep_Plantation farm = Single.TownStep.GetCurrent<Cook2.Town.TownStep_Plantation>();
+
+			Single.User.Coin = 50;
+			TapPlot(farm.GetPlantation(1001));
+			Cook2.Town.CommonView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_YesNoWindow question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Assert.True(question.gameObject.activeInHierarchy);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetOpenPlantation>());
+			question.noButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+
+			Single.User.Coin = 500;
+			Host.Server.Queue("SetOpenPlantation", new GameProtocol.Res_SetOpenPlantation { TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 400 } });
+			TapPlot(farm.GetPlantation(1001));
+			buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetOpenPlantation>().PlantationId);
+			Assert.Equal(PlantationState.Cultivate, plot.state);
+			Assert.Equal(400, Single.User.Coin);
 			Host.Stop();
 		}
 	}
