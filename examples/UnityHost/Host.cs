@@ -132,9 +132,9 @@ namespace UnityHost
 			{ "FarmPlantationView_Fishing.grid", "Point 0 1 2" },
 			{ "FarmPlantationView_Forest.grid", "Point 0 1 2" },
 			{ "FarmPlantationView_Mine.grid", "Point 0 1 2" },
-			{ "FarmPlantationView_Ranch.animalGrid", "Animal 0 1 2" },
-			{ "FarmPlantationView_Ranch.normalChefGrid", "Animal 0 1 2" },
-			{ "FarmPlantationView_Ranch.eventChefGrid", "Animal 0 1 2" },
+			{ "FarmPlantationView_Ranch.animalGrid", "Animal 1 2 3" },
+			{ "FarmPlantationView_Ranch.normalChefGrid", "Animal 1 2 3" },	// node 0: the chef's place
+			{ "FarmPlantationView_Ranch.eventChefGrid", "Animal 1 2 3" },
 		};
 
 		// Parts a prefab keeps on one object ("Type.field" -> the field whose object also carries it): the plantation steps'

@@ -16,9 +16,9 @@ namespace Cook2.Tests
 
 		// Boots to the restaurant and takes the main menu's village button (UIManager "main village" ->
 		// GameSceneManager.onEventVisitTown -> Single.Scene.GoTo(Town)); returns the town's world map.
-		static Cook2.Town.TownStep_WorldMap EnterTown()
+		static Cook2.Town.TownStep_WorldMap EnterTown(bool fresh = true)
 		{
-			Boot.ToRestaurant();
+			Boot.ToRestaurant(fresh);
 			UIManager ui = UnityEngine.Object.FindObjectOfType<UIManager>();
 			ui.Indicator_MainUI.Menu_Main.DispatchEvent(new GameEvent("main village", ui.Indicator_MainUI.Menu_Main.gameObject));
 			PlayerLoop.RunUntil(() => InScene("Town"), 300);
@@ -274,16 +274,21 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
-		// The player's town state as the server keeps it: a ready town chef (unique id 501) and three of the area's tool
-		// (9x, tag x) with the area's plot (x001, shipped open) cultivated; then into the area from the world map.
+		// The player's town as the server's town data has it (sent on the way into the town): three of the area's tool
+		// (9x, tag x) and the area's plot (x001) open and empty; and a ready town chef (unique id 501: nothing loads the town's
+		// chefs yet, see the final note). Then into the area from the world map.
 		static Cook2.Town.TownStep_Plantation EnterPlantation(Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)
 		{
-			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Host.Start();
+			GameProtocol.RES_LOADTOWN_DATA town = new GameProtocol.RES_LOADTOWN_DATA();
+			town.ToolList.Add(new GameProtocol.NToolInfo { ToolId = 90 + (uint)tag, Qty = 3 });
+			town.PlantationList.Add(new GameProtocol.NPlantationInfo { PlantationId = (uint)tag * 1000 + 1 });
+			Host.Server.Queue("LoadTownData", town);
+			Cook2.Town.TownStep_WorldMap map = EnterTown(false);
+			Assert.NotNull(Host.Server.LastRequest<GameProtocol.REQ_LOADTOWN_DATA>());
 			ChefModel chef = new ChefModel(new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 });
 			chef.SetReady();
 			Single.User.m_pTownChefInven.AddChef(chef);
-			Single.User.m_pToolInven.AddItem(90 + (uint)tag, new Cook2.Town.ToolModel(90 + (uint)tag, 3));
-			Single.User.m_pPlantationInven.GetItem((uint)tag * 1000 + 1).SetCultivate();
 			click(map);
 			PlayerLoop.RunFrames(60);
 			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_Plantation>();
@@ -517,14 +522,14 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
-		// A plot not yet opened shows its price (the plantation row's 100 coins): short of coins the game asks for the shop and
+		// A plot not yet opened (not in the server's town data) shows its price (the plantation row's 100 coins): short of coins the game asks for the shop and
 		// sends nothing; with them the server opens it and the plot becomes workable.
 		[Fact]
 		public void W3_ALockedPlotOpensForItsCoins_ShortOfCoinsAsksForTheShop()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
-			plot.SetUnCultivate();
+			Assert.Equal(PlantationState.Uncultivate, plot.state);	// the server's town data does not list it
 			map.OnClick_Farm();
 			PlayerLoop.RunFrames(60);
 			Cook2.Town.TownStep_Plantation farm = Single.TownStep.GetCurrent<Cook2.Town.TownStep_Plantation>();

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 public class CKServerData : CKBaseData
 {
     public const string LOAD_LOGIN = "Login";
+    public const string LOAD_TOWN = "Town";
 
     private CKLoadData m_pLoadingInfo = null;
     private Action<string, CKLoadEndInfo> m_pDone = null;
@@ -20,6 +21,12 @@ public class CKServerData : CKBaseData
         if (eSceneType.Restaurant == eType && Single.Scene.IsLoadingToLoginFromRestaurant() && false == Single.Web.LoginFinish)
         {
             pList.Add(LOAD_LOGIN, new CKLoadData(eDataType.ServerData, LOAD_LOGIN));
+        }
+
+        // 마을로 갈 때 : 마을 데이터 (재료, 도구, 농장) 요청
+        if (eSceneType.Town == eType)
+        {
+            pList.Add(LOAD_TOWN, new CKLoadData(eDataType.ServerData, LOAD_TOWN));
         }
 
         return pList;
@@ -34,6 +41,18 @@ public class CKServerData : CKBaseData
     {
         if (null != pStart)
             pStart(pInfo.m_strName, new CKLoadStartInfo(pInfo));
+
+        if (LOAD_TOWN == pInfo.m_strName)
+        {
+            Single.Web.GetLoadTown(delegate (GameProtocol.RES_LOADTOWN_DATA result)
+            {
+                new CKGoodsUpdater().TownData(result);
+
+                if (null != pDone)
+                    pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo));
+            });
+            return;
+        }
 
         if (LOAD_LOGIN != pInfo.m_strName)
         {

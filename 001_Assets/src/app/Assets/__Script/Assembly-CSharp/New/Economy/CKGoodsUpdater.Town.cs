@@ -53,6 +53,36 @@ public partial class CKGoodsUpdater
 	}
 
 	/// <summary>
+	/// 마을 데이터 (마을로 갈 때 서버가 보낸 것) : 창고의 재료, 도구, 농장의 상태
+	/// 목록에 있는 농장은 열린 것 (심는 중이면 끝날 시간에 따라 심는 중 / 다 자람, 아니면 빈 밭), 없는 농장은 잠긴 것
+	/// </summary>
+	/// <param name="pTown">서버 마을 데이터</param>
+	public void TownData(RES_LOADTOWN_DATA pTown)
+	{
+		if (null == pTown)
+			return;
+
+		for (int i = 0; i < pTown.MaterialList.Count; ++i)
+			SetMaterial(pTown.MaterialList[i]);
+
+		for (int i = 0; i < pTown.ToolList.Count; ++i)
+			NewTool(pTown.ToolList[i], false);
+
+		foreach (PlantationModel pPlantation in Single.User.m_pPlantationInven.ToList())
+		{
+			NPlantationInfo pInfo = pTown.PlantationList.Find(v => v.PlantationId == pPlantation.GetID());
+			if (null == pInfo)
+				pPlantation.SetUnCultivate();
+			else if (false == pInfo.IsPlanting)
+				pPlantation.SetCultivate();
+			else if (pInfo.PlantingEndTimeTicks > ServerTime.Now.Ticks)
+				pPlantation.SetPlantingState(pInfo.CharacterUniqueId, pInfo.ToolId, pInfo.PlantingEndTimeTicks);
+			else
+				pPlantation.SetCompleteState(pInfo.CharacterUniqueId, pInfo.ToolId);
+		}
+	}
+
+	/// <summary>
 	/// 판매 후 서버가 보낸 재료 정보로 창고의 보유 개수를 맞춘다 (Qty 는 보유 합계)
 	/// </summary>
 	/// <param name="pMaterial">서버 재료 정보</param>
