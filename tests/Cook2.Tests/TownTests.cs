@@ -103,8 +103,8 @@ namespace Cook2.Tests
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Single.User.CountRecipeInventory = 20;
 			Single.User.Coin = 5000;
-			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1003, Level = 1, RareStar = 3 }), false);
-			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8005, RecipeId = 1003, Level = 1, RareStar = 3 }), false);
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 1, RareStar = 3 }), false);
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8005, RecipeId = 1013, Level = 1, RareStar = 3 }), false);
 			map.OnClick_Academy();
 			PlayerLoop.RunFrames(60);
 			Assert.Equal(eTownStep.Academy, Single.TownStep.m_eCurrentStep);
@@ -137,7 +137,7 @@ namespace Cook2.Tests
 
 			Host.Server.Queue("SetSynthesisRecipeLevelUp", new GameProtocol.Res_SetSynthesisRecipeLevelUp
 			{
-				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1003, Level = 2, RareStar = 3, Exp = 10 },
+				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 2, RareStar = 3, Exp = 10 },
 				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 4000 },
 			});
 			toast.okButton.onClick.Invoke(toast.okButton);
@@ -473,8 +473,8 @@ namespace Cook2.Tests
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Single.User.CountRecipeInventory = 20;
-			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1003, Level = 1, RareStar = 3 }), false);
-			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8004, RecipeId = 1004, Level = 1, RareStar = 3 }), false);
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 1, RareStar = 3 }), false);
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8004, RecipeId = 1014, Level = 1, RareStar = 3 }), false);
 			map.OnClick_Academy();
 			PlayerLoop.RunFrames(60);
 			Cook2.Town.AcademyView_MainWindow academy = Single.UIPanel.Get<Cook2.Town.AcademyView_MainWindow>();
@@ -509,7 +509,7 @@ namespace Cook2.Tests
 			Single.User.Coin = 5000;
 			Host.Server.Queue("SetSynthesisRecipeUpgrade", new GameProtocol.Res_SetSynthesisRecipeUpgrade
 			{
-				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1003, Level = 1, RareStar = 3, DeepFlavor = 5 },
+				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 1, RareStar = 3, DeepFlavor = 5 },
 				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 2000 },
 			});
 			Tap(waffle.okButton);

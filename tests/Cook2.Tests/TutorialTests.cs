@@ -101,5 +101,126 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// The player taps a button or toggle once the chapter has made it tappable.
+		static void Tap(UnityEngine.UI.Selectable target)
+		{
+			PlayerLoop.RunUntil(() => target.gameObject.activeInHierarchy && target.interactable, 600);
+			PlayerLoop.RunFrames(60);
+			((UnityEngine.EventSystems.IPointerClickHandler)target).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+		}
+
+		// The player taps a thing in the world (a stove, a field) where it stands on the screen.
+		static void TapWorld(Component target)
+		{
+			PlayerLoop.RunFrames(60);
+			Input.mousePosition = Camera.main.WorldToScreenPoint(target.transform.position + Vector3.up * 10f);
+			Input.SetMouseButton(0, true);
+			PlayerLoop.RunFrames(1);
+			Input.SetMouseButton(0, false);
+			PlayerLoop.RunFrames(1);
+		}
+
+		// The player clicks a graphic that a panel listens to (UGUIEvent_Click), once it listens.
+		static void Click(Component target)
+		{
+			PlayerLoop.RunUntil(() => target.GetComponent<UGUIEvent_Click>() != null && target.GetComponent<UGUIEvent_Click>().enabled, 600);
+			PlayerLoop.RunFrames(30);
+			target.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+		}
+
+		static void WaitChapter(TutorialChapter chapter)
+		{
+			PlayerLoop.RunUntil(() => Single.Tutorial.History.Contains(chapter), 1500);
+			Assert.Equal(chapter, Single.User.m_eCurrentTutorialChapter);
+		}
+
+		[Fact]
+		public void NewPlayerWalksTheWholeTutorial()
+		{
+			Host.Start();
+			try
+			{
+				BootNewPlayerIntoTutorial();
+				ReadDialogue();
+				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = true });
+				EnterName("Piyo");
+				WaitChapter(TutorialChapter.Gacha);
+
+				// Gacha: the gacha button on the quick menu, the egg, confirm, the reward's confirm
+				Host.Server.Queue("GetPlayerName", new Res_GetPlayerName { Name = "Piyo" });
+				ReadDialogue();
+				Tap(Single.UITutorial.QuickMenu.GachaButton);
+				Tap(Single.UITutorial.Get<Tutorial_GachaPanel>().Egg);
+				Tap(Single.UITutorial.Get<Tutorial_GachaPanel>().Confirm);
+				Tap(Single.UITutorial.Get<Tutorial_GachaRewardPanel>().Reward.Confirm);
+				WaitChapter(TutorialChapter.Learn_Cook);
+
+				// Learn_Cook: the stove, then the recipe card
+				ReadDialogue();
+				TapWorld(Single.TutorialLayer.InteriorLayer.GetDisposeObjectByGrid(new Grid(3, 0)));
+				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
+				WaitChapter(TutorialChapter.ImmediatelyCompleteCooking);
+
+				// ImmediatelyCompleteCooking: the stove, finish now, the stove again, take the food out, the level-up panel
+				ReadDialogue();
+				SpineObject stove = (SpineObject)Single.TutorialLayer.InteriorLayer.GetDisposeObjectByGrid(new Grid(3, 0));
+				TapWorld(stove);
+				Tap(Single.UITutorial.DisposeMenu.ImmediatelyButton);
+				TapWorld(stove);
+				Tap(Single.UITutorial.DisposeMenu.DistributionButton);
+				Click(Single.UITutorial.Get<Tutorial_RestaurantLevelupPanel>().Effect.graphic);
+				WaitChapter(TutorialChapter.Distribute_Food);
+
+				// Distribute_Food: a guest comes, the waiter serves, the guest pays and leaves
+				ReadDialogue();
+				WaitChapter(TutorialChapter.Extension_Restaurant);
+
+				// Extension_Restaurant: menu, layout, the layout panel's shop, the first item, back
+				ReadDialogue();
+				Tap(Single.UITutorial.MainMenu.MenuButton);
+				Tap(Single.UITutorial.MainMenu.LayoutButton);
+				Tap(Single.UITutorial.LayoutIndicator.LayoutPanelButton);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().BuyToggle);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[0].GetComponent<UnityEngine.UI.Button>());
+				Tap(Single.UITutorial.LayoutIndicator.BackButton);
+				WaitChapter(TutorialChapter.Layout_Dispose);
+
+				// Layout_Dispose: menu, layout, the layout panel; a table placed, a chair placed; back
+				ReadDialogue();
+				Tap(Single.UITutorial.MainMenu.MenuButton);
+				Tap(Single.UITutorial.MainMenu.LayoutButton);
+				Tap(Single.UITutorial.LayoutIndicator.LayoutPanelButton);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[0].GetComponent<UnityEngine.UI.Button>());
+				Tap(Single.UITutorial.ObjectDisposeMenu._placementButton);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[1].GetComponent<UnityEngine.UI.Button>());
+				Tap(Single.UITutorial.ObjectDisposeMenu._placementButton);
+				Tap(Single.UITutorial.LayoutIndicator.BackButton);
+				WaitChapter(TutorialChapter.Challenge_1);
+
+				// Challenge_1: pecori comes in; the challenge panel's category and its challenge, serve, the recipe card
+				ReadDialogue();
+				ReadDialogue();
+				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().CategoryButton);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().ContentButton);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().ServeButton);
+				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
+				WaitChapter(TutorialChapter.Challenge_2);
+
+				// Challenge_2: recover, serve, the recipe card, the reward, the recipe reward panel, the level-up panel
+				ReadDialogue();
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().RecoveryButton);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().ServeButton);
+				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().RewardButton);
+				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
+				Click(Single.UITutorial.Get<Tutorial_RestaurantLevelupPanel>().Effect.graphic);
+				WaitChapter(TutorialChapter.Synthesis_1);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
