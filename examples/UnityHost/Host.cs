@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Cook2Network;
 using GameProtocol;
 using GameServer;
@@ -37,7 +38,7 @@ namespace UnityHost
 			{ "Panel_ScreenMask", "ScreenMaskPanel" },
 			{ "Panel_TutorialDialogue", "DialoguePanel" },
 			{ "Animation_Card", "CardAnimation" },
-			{ "ChefObject", "ChefView_Object" },
+			{ "ChefObject", "ChefView_Object, SpineController" },
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
@@ -64,6 +65,14 @@ namespace UnityHost
 			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
 			{ "ShopView_PremiumCard", "CKButton, ShopView_PremiumCard" },	// the premium card is its own button (ShopController_PremiumCard)
 			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
+			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController" },	// the crop's spine sits with it
+			{ "PlantationView_FruitObject", "PlantationView_FruitObject, SpineController" },
+			{ "PlantationView_AnimalObject", "PlantationView_AnimalObject, SpineController" },
+			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle" },
+			{ "PlantationEffect_StartNormal", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_StartEvent", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_Complete", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_Twinkle", "SpineController, SkeletonAnimation" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -149,6 +158,8 @@ namespace UnityHost
 			{ "ProfileRecipeDetailPanel.RecipeIcon", 6 },
 			{ "ProfileRecipeDetailPanel.RecipeOptionLabel", 3 },
 			{ "ProfileRecipeDetailPanel.RecipeOptionPoint", 3 },
+			{ "PlantationView_WorkWindow.m_WordList", 5 },		// the work window's word per area (farm 0 .. fishing 3)
+			{ "AcademyView_MainRecipeWindow.m_BalloonPopup", 4 },	// the sort toggles' balloons
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -164,12 +175,47 @@ namespace UnityHost
 		public static readonly Dictionary<string, string> PartPrefabs = new Dictionary<string, string>
 		{
 			{ "AcademyView_SynthesisWindow.m_pRecipeScroll.m_CellPrefab", "RecipeView_MiniCard" },
+			{ "AcademyView_MainRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "AcademyView_PowderRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "AcademyView_SubRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "PiyoShopView_BuyWindow.recipeScroll.m_CellPrefab", "PiyoShopItemView_RecipeCard" },
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.
 		public static readonly Dictionary<string, string> PartChildren = new Dictionary<string, string>
 		{
 			{ "AcademyView_SynthesisWindow.m_pCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// Event, Jackpot, Success
+			{ "AcademyView_MainRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green, red, bookmark
+			{ "AcademyView_MainRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// star, regist, taste, time
+			{ "AcademyView_PowderRecipeWindow.filteringToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green
+			{ "AcademyView_PowderRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
+			{ "AcademyView_SubRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
+			{ "AcademyView_RecipeFilteringWindow.foodCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// appetizer .. beverage
+		};
+
+		// The nodes a prefab's grid holds ("Type.field" -> "tag index index ..."), as the grid editor saved them: the plantations'
+		// crop, animal and point places.
+		public static readonly Dictionary<string, string> GridNodes = new Dictionary<string, string>
+		{
+			{ "FarmPlantationView_Farm.normalFarmGrid", "Crop 0 1 2 3 4 5" },
+			{ "FarmPlantationView_Farm.eventFarmGrid", "Crop 0 1 2 3 4 5" },
+			{ "FarmPlantationView_Fishing.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Forest.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Mine.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Ranch.animalGrid", "Animal 1 2 3" },
+			{ "FarmPlantationView_Ranch.normalChefGrid", "Animal 1 2 3" },	// node 0: the chef's place
+			{ "FarmPlantationView_Ranch.eventChefGrid", "Animal 1 2 3" },
+		};
+
+		// Parts a prefab keeps on one object ("Type.field" -> the field whose object also carries it): the plantation steps'
+		// camera moves by the CameraMovement on the camera itself.
+		public static readonly Dictionary<string, string> SameObject = new Dictionary<string, string>
+		{
+			{ "TownStep_Farm.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Ranch.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Fishing.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Forest.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Mine.m_cameraMovement", "m_pCamera" },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -216,6 +262,12 @@ namespace UnityHost
 				Resources.RegisterPartChildren(part.Key, part.Value.Split(' '));
 			}
 
+			foreach (string part in new List<string>(GridNodes.Keys).Concat(SameObject.Keys))
+			{
+				string prefab = part.Split('.')[0];
+				Resources.RegisterPrefabSetup(prefab, go => FillPrefab(go, prefab));
+			}
+
 			foreach (KeyValuePair<string, string> layer in SpineFields)
 			{
 				foreach (string field in layer.Value.Split(' '))
@@ -241,6 +293,33 @@ namespace UnityHost
 				});
 			}
 			return Server;
+		}
+
+		// What the prefab holds beyond its references: its grids' nodes (GridNodes), added as the grid editor adds them, and
+		// the parts that share one object (SameObject).
+		static void FillPrefab(GameObject go, string prefab)
+		{
+			Component view = go.GetComponent(prefab);
+			foreach (KeyValuePair<string, string> same in SameObject)
+			{
+				string[] owner = same.Key.Split('.');
+				if (view == null || owner[0] != prefab)
+					continue;
+				System.Reflection.FieldInfo field = view.GetType().GetField(owner[1]);
+				Component host = view.GetType().GetField(same.Value).GetValue(view) as Component;
+				if (host != null)
+					field.SetValue(view, host.GetComponent(field.FieldType) ?? host.gameObject.AddComponent(field.FieldType));
+			}
+			foreach (KeyValuePair<string, string> grid in GridNodes)
+			{
+				string[] owner = grid.Key.Split('.');
+				string[] nodes = grid.Value.Split(' ');
+				Cook2.Lib.GridController field = view == null || owner[0] != prefab ? null : view.GetType().GetField(owner[1]).GetValue(view) as Cook2.Lib.GridController;
+				for (int i = 1; field != null && i < nodes.Length; i++)
+				{
+					field.AddNodeInfo(int.Parse(nodes[i]), nodes[0]);
+				}
+			}
 		}
 
 		// The persistent calls the editor would have saved on the scene's objects (a button's OnClick target).
