@@ -83,6 +83,8 @@ namespace UnityHost
 			{ "Tutorial_InteriorLayer.SpriteList", 10 },			// the coin that rises over a paid table (0) .. the quest icon (9)
 			{ "Tutorial_LayoutPanel.Contents", 4 },
 			{ "Tutorial_LayoutContent.MoneyType", 4 },				// one per CKUserData.MoneyType
+			{ "RecipeView_CommonCard.Levels", 3 },				// the level frames: up to the first cap, over it, at the max
+			{ "RecipeView_CommonCard.levelLabels", 3 },
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

@@ -102,10 +102,16 @@ namespace Cook2.Tests
 			}
 		}
 
+		// The tutorial's cursor points at what the player is to tap next.
+		static bool CursorShown()
+		{
+			return Single.UITutorial.Cursor.Cursor.gameObject.activeSelf;
+		}
+
 		// The player taps a button or toggle once the chapter has made it tappable.
 		static void Tap(UnityEngine.UI.Selectable target)
 		{
-			PlayerLoop.RunUntil(() => target.gameObject.activeInHierarchy && target.interactable, 600);
+			PlayerLoop.RunUntil(() => target.gameObject.activeInHierarchy && target.interactable && CursorShown(), 900);
 			PlayerLoop.RunFrames(60);
 			((UnityEngine.EventSystems.IPointerClickHandler)target).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 		}
@@ -113,6 +119,7 @@ namespace Cook2.Tests
 		// The player taps a thing in the world (a stove, a field) where it stands on the screen.
 		static void TapWorld(Component target)
 		{
+			PlayerLoop.RunUntil(CursorShown, 900);
 			PlayerLoop.RunFrames(60);
 			Input.mousePosition = Camera.main.WorldToScreenPoint(target.transform.position + Vector3.up * 10f);
 			Input.SetMouseButton(0, true);
@@ -216,6 +223,20 @@ namespace Cook2.Tests
 				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
 				Click(Single.UITutorial.Get<Tutorial_RestaurantLevelupPanel>().Effect.graphic);
 				WaitChapter(TutorialChapter.Synthesis_1);
+
+				// Synthesis_1: the academy, its toast, the main slot's card, the sub slot's powder, synthesise, close the academy
+				ReadDialogue();
+				Tap(Single.UITutorial.QuickMenu.AcademyButton);
+				Click(Single.UITutorial.Get<Tutorial_AcademyMainPanel>().Toast.graphic);
+				Tap(Single.UITutorial.Get<Tutorial_AcademyToastPanel>().mainSlotButton);
+				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
+				Tap(Single.UITutorial.Get<Tutorial_AcademyToastPanel>().subSlotButton);
+				Tap(Single.UITutorial.Get<Tutorial_SubRecipePanel>().showAllButton);
+				Tap(Single.UITutorial.Get<Tutorial_SubRecipePanel>().Card.button);
+				Tap(Single.UITutorial.Get<Tutorial_SubRecipePanel>().confirmButton);
+				Tap(Single.UITutorial.Get<Tutorial_AcademyToastPanel>().okButton);
+				Tap(Single.UITutorial.Get<Tutorial_AcademyMainPanel>().CloseButton);
+				WaitChapter(TutorialChapter.Challenge_3);
 			}
 			finally
 			{
