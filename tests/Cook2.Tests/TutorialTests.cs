@@ -121,7 +121,7 @@ namespace Cook2.Tests
 		{
 			PlayerLoop.RunUntil(CursorShown, 900);
 			PlayerLoop.RunFrames(60);
-			Input.mousePosition = Camera.main.WorldToScreenPoint(target.transform.position + Vector3.up * 10f);
+			Input.mousePosition = Camera.main.WorldToScreenPoint(target.transform.position + Vector3.up * 0.5f);
 			Input.SetMouseButton(0, true);
 			PlayerLoop.RunFrames(1);
 			Input.SetMouseButton(0, false);
@@ -237,6 +237,27 @@ namespace Cook2.Tests
 				Tap(Single.UITutorial.Get<Tutorial_AcademyToastPanel>().okButton);
 				Tap(Single.UITutorial.Get<Tutorial_AcademyMainPanel>().CloseButton);
 				WaitChapter(TutorialChapter.Challenge_3);
+
+				// Challenge_3: the second challenge, serve, the recipe card, the reward, the recipe reward, level-up, the new chef
+				ReadDialogue();
+				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().CategoryButton);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().ContentButton);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().ServeButton);
+				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
+				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().RewardButton);
+				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
+				Click(Single.UITutorial.Get<Tutorial_RestaurantLevelupPanel>().Effect.graphic);
+				Click(Single.UITutorial.Get<Tutorial_ChefRewardPanel>().Effect.graphic);
+				WaitChapter(TutorialChapter.Entry_Town);
+
+				// Entry_Town: the sign post out to the town
+				ReadDialogue();
+				TapWorld(Single.TutorialLayer.DecoLayer.SignObject);
+				WaitChapter(TutorialChapter.GoFarm);
+
+				// GoFarm: the farm on the town map
+				TapWorld(((GoFarmChapter)Single.Tutorial.CurrentChapter).farmIcon);
+				WaitChapter(TutorialChapter.Harvest_Farm);
 			}
 			finally
 			{
