@@ -36,7 +36,7 @@ namespace UnityHost
 			{ "Panel_ScreenMask", "ScreenMaskPanel" },
 			{ "Panel_TutorialDialogue", "DialoguePanel" },
 			{ "Animation_Card", "CardAnimation" },
-			{ "ChefObject", "ChefView_Object" },
+			{ "ChefObject", "ChefView_Object, SpineController" },
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
@@ -59,6 +59,9 @@ namespace UnityHost
 			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController, BoxCollider2D" },	// a crop: its spine, the collider the harvest tool passes over
+			{ "PlantationEffect_StartNormal", "SkeletonAnimation" },	// the town's timed effects are spine animations
+			{ "PlantationEffect_Complete", "SkeletonAnimation" },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -85,6 +88,7 @@ namespace UnityHost
 			{ "Tutorial_LayoutContent.MoneyType", 4 },				// one per CKUserData.MoneyType
 			{ "RecipeView_CommonCard.Levels", 3 },				// the level frames: up to the first cap, over it, at the max
 			{ "RecipeView_CommonCard.levelLabels", 3 },
+			{ "HarvestChapter.Plantation", 4 },					// the tutorial farm's four fields
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -192,6 +196,8 @@ namespace UnityHost
 					if (i < 6 + 6)
 						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
+				// The tutorial's town chapters show town views: the scene holds the town UI manager too (its canvas is the tutorial's).
+				PlayerLoop.Spawn("TownUIManager");
 				// The interior's pooled objects (furniture, utensils and effects; characters; food and icons), placed in the scene.
 				for (int i = 0; layers != null && i < 80; i++)
 				{
@@ -235,6 +241,15 @@ namespace UnityHost
 			foreach (Tutorial_LayoutContent content in Resources.Load<GameObject>("Tutorial_LayoutPanel").GetComponent<Cook2.Tutorial.Tutorial_LayoutPanel>().Contents)
 			{
 				content.gameObject.AddComponent<UnityEngine.UI.Button>();
+			}
+			// The tutorial farm's grid has its crop fields marked, as its prefab has them (four fields on the first row).
+			Cook2.Lib.GridController farm = Resources.Load<GameObject>("HarvestChapter").GetComponent<Cook2.Tutorial.HarvestChapter>().PlantationObject.farmGrid;
+			Cook2.Lib.GridController.NodeSetting crop = new Cook2.Lib.GridController.NodeSetting { tag = "Crop", isEnabled = true };
+			farm.nodeSettings = new List<Cook2.Lib.GridController.NodeSetting> { crop };
+			farm.nodeInfos = new List<Cook2.Lib.GridController.NodeInfo>();
+			for (int i = 0; i < 4; i++)
+			{
+				farm.nodeInfos.Add(new Cook2.Lib.GridController.NodeInfo { index = i, setting = crop });
 			}
 		}
 

@@ -136,6 +136,24 @@ namespace Cook2.Tests
 			target.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 		}
 
+		// The player drags the harvest tool over each crop of the farm and lets it go.
+		static void DragToolOverCrops(Tutorial_PlantationObject farm)
+		{
+			PlayerLoop.RunUntil(() => farm.toolUI.toolImage.GetComponent<UGUIEvent_Drag>() != null && farm.toolUI.toolImage.GetComponent<UGUIEvent_Drag>().enabled, 600);
+			PlayerLoop.RunFrames(30);
+			UGUIEvent_Drag drag = farm.toolUI.toolImage.GetComponent<UGUIEvent_Drag>();
+			Input.SetMouseButton(0, true);
+			drag.OnBeginDrag(new UnityEngine.EventSystems.PointerEventData(null));
+			foreach (Cook2.Town.PlantationView_CropObject crop in farm.cropList)
+			{
+				Input.mousePosition = Camera.main.WorldToScreenPoint(crop.transform.position);
+				drag.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = Input.mousePosition });
+				PlayerLoop.RunFrames(2);
+			}
+			drag.OnEndDrag(new UnityEngine.EventSystems.PointerEventData(null));
+			Input.SetMouseButton(0, false);
+		}
+
 		static void WaitChapter(TutorialChapter chapter)
 		{
 			PlayerLoop.RunUntil(() => Single.Tutorial.History.Contains(chapter), 1500);
@@ -258,6 +276,22 @@ namespace Cook2.Tests
 				// GoFarm: the farm on the town map
 				TapWorld(((GoFarmChapter)Single.Tutorial.CurrentChapter).farmIcon);
 				WaitChapter(TutorialChapter.Harvest_Farm);
+
+				// Harvest_Farm: the field, work, the field, finish with a ruby, the field, drag the tool over the crops, the reward, back
+				HarvestChapter harvest = (HarvestChapter)Single.Tutorial.CurrentChapter;
+				ReadDialogue();
+				TapWorld(harvest.Plantation[0]);
+				Tap(Single.UITutorial.Get<Tutorial_PlantationWorkPanel>().buttonWork);
+				ReadDialogue();
+				TapWorld(harvest.Plantation[0]);
+				Tap(Single.UITutorial.PlantationCooltimeUI.rubyButton);
+				ReadDialogue();
+				TapWorld(harvest.Plantation[0]);
+				DragToolOverCrops(harvest.PlantationObject);
+				Tap(Single.UITutorial.Get<Tutorial_PlantationRewardPanel>().window.closeButton);
+				ReadDialogue();
+				Tap(Single.UITutorial.BackButton);
+				WaitChapter(TutorialChapter.GoAcademy);
 			}
 			finally
 			{

@@ -113,6 +113,7 @@ namespace UnityEngine
 					foreach (MonoBehaviour mb in all) if (mb.m_Started && mb.isActiveAndEnabled) LifeCycle.Call(mb, "FixedUpdate");
 				}
 				if (s_FixedAccumulator > Time.fixedDeltaTime) s_FixedAccumulator = 0f;
+				MouseEvents.Run();
 				foreach (MonoBehaviour mb in all) if (mb.m_Started && mb.isActiveAndEnabled) LifeCycle.Call(mb, "Update");
 				Invokes.Run();
 				Coroutines.Run(false);

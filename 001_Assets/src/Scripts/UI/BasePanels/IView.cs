@@ -98,6 +98,10 @@ namespace Cook2.MVC
 
 		public void Initialize( object pModel, IController pController )
 		{
+			// 모델을 먼저 : OnInitialize 가 모델을 읽는다 (MaterialView_HarvestUI, PlantationView_CropObject)
+			if ( false == m_bInitialized && null != pModel )
+				m_pModel = pModel;
+
 			Initialize();
 
 			if ( null != pModel )
@@ -179,9 +183,16 @@ namespace Cook2.MVC
 				m_pParent.childViews.Add( this );
 		}
 
+		// 이 뷰와 자식 뷰들에게 (밭이 보낸 "Harvest" 는 작물들이 받는다)
 		public Message Send( Message msg )
 		{
-			return messenger.Send( msg );
+			Message sent = messenger.Send( msg );
+			for ( int i = 0; i < childViews.Count; ++i )
+			{
+				if ( null != childViews[i] && null != childViews[i].Send( msg ) )
+					sent = msg;
+			}
+			return sent;
 		}
 
 		public void Notify()
