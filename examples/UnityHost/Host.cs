@@ -89,6 +89,7 @@ namespace UnityHost
 			{ "RecipeView_CommonCard.Levels", 3 },				// the level frames: up to the first cap, over it, at the max
 			{ "RecipeView_CommonCard.levelLabels", 3 },
 			{ "HarvestChapter.Plantation", 4 },					// the tutorial farm's four fields
+			{ "Tutorial_AcademyMixerRewardPanel.card_Position", 6 },	// a place per synthesis element (up to six)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

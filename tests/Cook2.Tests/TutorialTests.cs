@@ -292,6 +292,18 @@ namespace Cook2.Tests
 				ReadDialogue();
 				Tap(Single.UITutorial.BackButton);
 				WaitChapter(TutorialChapter.GoAcademy);
+
+				// GoAcademy: the academy on the town map
+				TapWorld(((GoAcademyChapter)Single.Tutorial.CurrentChapter).academyIcon);
+				WaitChapter(TutorialChapter.TownSynthesis);
+
+				// TownSynthesis: the mixer, its recipe card, synthesise; the reward plays out
+				ReadDialogue();
+				Click(Single.UITutorial.Get<Tutorial_AcademyMainPanel>().Mixer.graphic);
+				PlayerLoop.RunUntil(() => Single.UITutorial.Get<Tutorial_AcademyMixerPanel>().GetComponentInChildren<Cook2.Town.RecipeView_MiniCard>() != null, 600);
+				Click(Single.UITutorial.Get<Tutorial_AcademyMixerPanel>().GetComponentInChildren<Cook2.Town.RecipeView_MiniCard>().cardImage);
+				Tap(Single.UITutorial.Get<Tutorial_AcademyMixerSynthesisPanel>().ConfirmButton);
+				WaitChapter(TutorialChapter.Quest1);
 			}
 			finally
 			{
