@@ -90,6 +90,8 @@ namespace UnityHost
 			{ "RecipeView_CommonCard.levelLabels", 3 },
 			{ "HarvestChapter.Plantation", 4 },					// the tutorial farm's four fields
 			{ "Tutorial_AcademyMixerRewardPanel.card_Position", 6 },	// a place per synthesis element (up to six)
+			{ "Tutorial_QuestPanel.TrophyContent", 3 },			// the trophy tab's three trophies
+			{ "Tutorial_QuestRewardPanel.PileItem", 3 },			// the reward pile's three trophies
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

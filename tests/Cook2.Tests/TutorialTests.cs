@@ -113,7 +113,10 @@ namespace Cook2.Tests
 		{
 			PlayerLoop.RunUntil(() => target.gameObject.activeInHierarchy && target.interactable && CursorShown(), 900);
 			PlayerLoop.RunFrames(60);
-			((UnityEngine.EventSystems.IPointerClickHandler)target).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+			UnityEngine.EventSystems.PointerEventData tap = new UnityEngine.EventSystems.PointerEventData(null);
+			(target as UnityEngine.EventSystems.IPointerDownHandler)?.OnPointerDown(tap);
+			(target as UnityEngine.EventSystems.IPointerUpHandler)?.OnPointerUp(tap);
+			(target as UnityEngine.EventSystems.IPointerClickHandler)?.OnPointerClick(tap);
 		}
 
 		// The player taps a thing in the world (a stove, a field) where it stands on the screen.
@@ -304,6 +307,26 @@ namespace Cook2.Tests
 				Click(Single.UITutorial.Get<Tutorial_AcademyMixerPanel>().GetComponentInChildren<Cook2.Town.RecipeView_MiniCard>().cardImage);
 				Tap(Single.UITutorial.Get<Tutorial_AcademyMixerSynthesisPanel>().ConfirmButton);
 				WaitChapter(TutorialChapter.Quest1);
+
+				// Quest1: the quest button shows the request
+				ReadDialogue();
+				Tap(Single.UITutorial.QuickMenu.QuestButton);
+				WaitChapter(TutorialChapter.Quest2);
+
+				// Quest2: the request's confirm, its reward
+				ReadDialogue();
+				Tap(Single.UITutorial.Get<Tutorial_QuestPanel>().QuestContent.ConfirmButton);
+				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
+				WaitChapter(TutorialChapter.Quest3);
+
+				// Quest3: the quest button, the trophy tab, the trophy's reward, the reward box, its reward
+				ReadDialogue();
+				Tap(Single.UITutorial.QuickMenu.QuestButton);
+				Tap(Single.UITutorial.Get<Tutorial_QuestPanel>().TrophyToggle);
+				Tap(Single.UITutorial.Get<Tutorial_QuestPanel>().TrophyContent[1].RewardButton);
+				Tap(Single.UITutorial.Get<Tutorial_QuestRewardPanel>().RewardBoxButton);
+				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
+				WaitChapter(TutorialChapter.ExpandMyRoom);
 			}
 			finally
 			{
