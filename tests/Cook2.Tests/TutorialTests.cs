@@ -327,6 +327,37 @@ namespace Cook2.Tests
 				Tap(Single.UITutorial.Get<Tutorial_QuestRewardPanel>().RewardBoxButton);
 				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
 				WaitChapter(TutorialChapter.ExpandMyRoom);
+
+				// ExpandMyRoom: menu, layout, the layout panel's shop, the basement room
+				ReadDialogue();
+				Tap(Single.UITutorial.MainMenu.MenuButton);
+				Tap(Single.UITutorial.MainMenu.LayoutButton);
+				Tap(Single.UITutorial.LayoutIndicator.LayoutPanelButton);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().BuyToggle);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[2].GetComponent<UnityEngine.UI.Button>());
+				WaitChapter(TutorialChapter.EntryMyRoom);
+
+				// EntryMyRoom: the warp down to the room
+				ReadDialogue();
+				TapWorld(Single.TutorialLayer.DecoLayer.WarpObject);
+				WaitChapter(TutorialChapter.DisposeTrophy);
+
+				// DisposeTrophy: the room's layout, the layout panel, the trophy, placed
+				ReadDialogue();
+				Tap(Single.UITutorial.MyRoomMenu.LayoutButton);
+				Tap(Single.UITutorial.LayoutIndicator.LayoutPanelButton);
+				Tap(Single.UITutorial.Get<Tutorial_LayoutPanel>().Contents[0].GetComponent<UnityEngine.UI.Button>());
+				Tap(Single.UITutorial.ObjectDisposeMenu._placementButton);
+				WaitChapter(TutorialChapter.BackRestaurant);
+
+				// BackRestaurant: back up to the restaurant, the last words, the tutorial's end message and its OK
+				ReadDialogue();
+				ReadDialogue();
+				PlayerLoop.RunUntil(() => Single.UIGlobal.IsOpenedWarning(), 900);
+				Assert.Equal(Single.Table.GetString(1010150), Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.m_pMessage.text);
+				Assert.Equal(23, Host.Server.LastRequest<Req_SaveTutorial>().Chapter);
+				Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.RightBtn.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
 			}
 			finally
 			{
