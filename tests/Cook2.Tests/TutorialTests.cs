@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Cook2.Tutorial;
 using Cook2Network;
 using GameProtocol;
@@ -356,8 +357,32 @@ namespace Cook2.Tests
 				PlayerLoop.RunUntil(() => Single.UIGlobal.IsOpenedWarning(), 900);
 				Assert.Equal(Single.Table.GetString(1010150), Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.m_pMessage.text);
 				Assert.Equal(23, Host.Server.LastRequest<Req_SaveTutorial>().Chapter);
+				// OK: the game signs the player in again to open the restaurant
 				Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.RightBtn.onClick.Invoke();
-				PlayerLoop.RunFrames(60);
+				PlayerLoop.RunUntil(() => Host.Server.LastRequest<REQ_LOADPLAYER_DATA>() != null, 900);
+				Assert.NotNull(Host.Server.LastRequest<REQ_LOADPLAYER_DATA>());
+
+				// every chapter ran in the order the chapters hand on, and each saved itself with the server
+				TutorialChapter[] order =
+				{
+					TutorialChapter.Input_Name, TutorialChapter.Gacha, TutorialChapter.Learn_Cook, TutorialChapter.ImmediatelyCompleteCooking,
+					TutorialChapter.Distribute_Food, TutorialChapter.Extension_Restaurant, TutorialChapter.Layout_Dispose, TutorialChapter.Challenge_1,
+					TutorialChapter.Challenge_2, TutorialChapter.Synthesis_1, TutorialChapter.Challenge_3, TutorialChapter.Entry_Town, TutorialChapter.GoFarm,
+					TutorialChapter.Harvest_Farm, TutorialChapter.GoAcademy, TutorialChapter.TownSynthesis, TutorialChapter.Quest1, TutorialChapter.Quest2,
+					TutorialChapter.Quest3, TutorialChapter.ExpandMyRoom, TutorialChapter.EntryMyRoom, TutorialChapter.DisposeTrophy, TutorialChapter.BackRestaurant,
+				};
+				Assert.Equal(order, Single.Tutorial.History);
+				System.Collections.Generic.List<int> saved = new System.Collections.Generic.List<int>();
+				lock (Host.Server.Requests)
+				{
+					foreach (GameServer.GameServerStub.Received received in Host.Server.Requests)
+					{
+						if (received.Request is Req_SaveTutorial save)
+							saved.Add(save.Chapter);
+					}
+				}
+				// (the last chapter saves the number 23 as its code writes it, checked above)
+				Assert.Equal(System.Linq.Enumerable.Select(order, c => (int)c).SkipLast(1), saved.SkipLast(1));
 			}
 			finally
 			{
