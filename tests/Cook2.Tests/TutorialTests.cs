@@ -14,15 +14,63 @@ namespace Cook2.Tests
 	public class TutorialTests
 	{
 		// Boots the game for a new player (terms agreed, no chapter done), presses start and runs into the first chapter.
-		static void BootNewPlayerIntoTutorial()
+		static void BootNewPlayerIntoTutorial(TutorialChapter saved = TutorialChapter.None)
 		{
 			RES_LOGIN login = Host.ReturningPlayerLogin();
-			login.TutorialChapter = (int)TutorialChapter.None;
+			login.TutorialChapter = (int)saved;
 			Host.Server.Queue("Login", login);
 			SceneManager.LoadScene("Intro");
 			PlayerLoop.RunUntil(Host.IsStartButtonShown, 3000);
 			Host.PressStartButton();
 			PlayerLoop.RunUntil(() => CKSingleton<TutorialManager>.IsExists && Single.Tutorial.CurrentChapter != null, 3000);
+		}
+
+		// The server refusing a chapter's save keeps the player in that chapter: the name is kept, the gacha does not come.
+		[Fact]
+		public void RefusedSaveKeepsThePlayerInTheChapter()
+		{
+			Host.Start();
+			try
+			{
+				BootNewPlayerIntoTutorial();
+				ReadDialogue();
+				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = true });
+				Host.Server.Queue("SaveTutorial", new Res_SaveTutorial { Result = 1 });
+				EnterName("Piyo");
+				PlayerLoop.RunUntil(() => Host.Server.LastRequest<Req_SaveTutorial>() != null, 900);
+				PlayerLoop.RunFrames(120);
+
+				Assert.Equal((int)TutorialChapter.Input_Name, Host.Server.LastRequest<Req_SaveTutorial>().Chapter);
+				Assert.Equal("Piyo", Single.User.NickName);
+				Assert.Equal(TutorialChapter.Input_Name, Single.User.m_eCurrentTutorialChapter);
+				Assert.DoesNotContain(TutorialChapter.Gacha, Single.Tutorial.History);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// A player who stopped mid-way starts again at the chapter saved, past a stage that has no chapter of its own
+		// (Stage_1_3), on that chapter's screen (the jelly's utensil on the stove).
+		[Fact]
+		public void ResumedTutorialStartsAtTheSavedChapter()
+		{
+			Host.Start();
+			try
+			{
+				BootNewPlayerIntoTutorial(TutorialChapter.Stage_1_3);
+
+				Assert.Equal("Tutorial", SceneManager.GetActiveScene().name);
+				Assert.Equal(new[] { TutorialChapter.ImmediatelyCompleteCooking }, Single.Tutorial.History);
+				Assert.IsType<ImmediatelyCookingChapter>(Single.Tutorial.CurrentChapter);
+				SpineObject stove = (SpineObject)Single.TutorialLayer.InteriorLayer.GetDisposeObjectByGrid(new Grid(3, 0));
+				Assert.Equal(ObjectExtensionType.Utensil, ((SpineObject)stove.GetLinkedObject()).GetExtensionType());
+			}
+			finally
+			{
+				Host.Stop();
+			}
 		}
 
 		// The player taps the dialogue until it closes.
@@ -51,32 +99,6 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void NewPlayerNamesTheRestaurantAndGoesOnToTheGacha()
-		{
-			Host.Start();
-			try
-			{
-				BootNewPlayerIntoTutorial();
-				Assert.Equal("Tutorial", SceneManager.GetActiveScene().name);
-				Assert.Equal(TutorialChapter.Input_Name, Single.User.m_eCurrentTutorialChapter);
-
-				ReadDialogue();
-				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = true });
-				EnterName("Piyo");
-				PlayerLoop.RunUntil(() => Single.Tutorial.History.Contains(TutorialChapter.Gacha), 900);
-
-				Assert.Equal("Piyo", Host.Server.LastRequest<Req_FilterPlayerName>().Name);
-				Assert.Equal("Piyo", Single.User.NickName);
-				Assert.Equal((int)TutorialChapter.Input_Name, Host.Server.LastRequest<Req_SaveTutorial>().Chapter);
-				Assert.Equal(TutorialChapter.Gacha, Single.User.m_eCurrentTutorialChapter);
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
-	
-		[Fact]
 		public void RefusedNameIsNotSavedAndTheNameIsAskedAgain()
 		{
 			Host.Start();
@@ -84,8 +106,15 @@ namespace Cook2.Tests
 			{
 				BootNewPlayerIntoTutorial();
 				ReadDialogue();
+
+				// an empty name is not sent: the panel stays
+				Tutorial_InputNamePanel panel = EnterName("");
+				PlayerLoop.RunFrames(60);
+				Assert.Null(Host.Server.LastRequest<Req_FilterPlayerName>());
+				Assert.True(panel.gameObject.activeInHierarchy);
+
 				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = false });
-				Tutorial_InputNamePanel panel = EnterName("Bad");
+				EnterName("Bad");
 				PlayerLoop.RunFrames(120);
 
 				Assert.False(panel.FilterSuccess);
@@ -175,6 +204,8 @@ namespace Cook2.Tests
 				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = true });
 				EnterName("Piyo");
 				WaitChapter(TutorialChapter.Gacha);
+				Assert.Equal("Piyo", Host.Server.LastRequest<Req_FilterPlayerName>().Name);
+				Assert.Equal("Piyo", Single.User.NickName);
 
 				// Gacha: the gacha button on the quick menu, the egg, confirm, the reward's confirm
 				Host.Server.Queue("GetPlayerName", new Res_GetPlayerName { Name = "Piyo" });
