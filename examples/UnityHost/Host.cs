@@ -245,6 +245,8 @@ namespace UnityHost
 			{
 				content.gameObject.AddComponent<UnityEngine.UI.Button>();
 			}
+			// The tutorial gacha panel's window holds its content under a child named "Panel" (the HUD moves in there).
+			new GameObject("Panel", typeof(RectTransform)).transform.SetParent(Resources.Load<GameObject>("Tutorial_GachaPanel").transform, false);
 			// The tutorial farm's grid has its crop fields marked, as its prefab has them (four fields on the first row).
 			Cook2.Lib.GridController farm = Resources.Load<GameObject>("HarvestChapter").GetComponent<Cook2.Tutorial.HarvestChapter>().PlantationObject.farmGrid;
 			Cook2.Lib.GridController.NodeSetting crop = new Cook2.Lib.GridController.NodeSetting { tag = "Crop", isEnabled = true };
