@@ -7,6 +7,7 @@ using System.IO;
 using Cook2Network;
 using GameProtocol;
 using GameServer;
+using NoahVideoAdsUnity;
 using SelleDor.Native;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -62,6 +63,9 @@ namespace UnityHost
 			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController, BoxCollider2D" },	// a crop: its spine, the collider the harvest tool passes over
 			{ "PlantationEffect_StartNormal", "SkeletonAnimation" },	// the town's timed effects are spine animations
 			{ "PlantationEffect_Complete", "SkeletonAnimation" },
+			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
+			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
+			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -92,6 +96,43 @@ namespace UnityHost
 			{ "Tutorial_AcademyMixerRewardPanel.card_Position", 6 },	// a place per synthesis element (up to six)
 			{ "Tutorial_QuestPanel.TrophyContent", 3 },			// the trophy tab's three trophies
 			{ "Tutorial_QuestRewardPanel.PileItem", 3 },			// the reward pile's three trophies
+			{ "LayoutPanel.m_LayoutTabButton", 6 },			// one tab button per LayoutTabCategory (Buy .. Store)
+			{ "LayoutTabButton.m_Texture", 2 },				// a tab's off and on images
+			{ "LayoutTabButton.m_TextButton", 2 },			// a tab's off and on labels
+			{ "RecipeStoragePanel.m_BalloonPopup", 4 },		// a sort icon's long-press balloon, one per sort toggle (Initialize hides 0 .. 3)
+			{ "RecipeView_InfoWindow.backGrounds", 6 },		// a card background per rarity (1 .. 5) and the purple card's last
+			{ "RecipeView_InfoWindow.RareStar", 5 },
+			{ "RecipeView_InfoWindow.LevelObjectList", 4 },	// level frames: alpha, ruby, up to the max, at the max
+			{ "RecipeView_InfoWindow.levelText", 4 },
+			{ "RecipeView_InfoWindow.titleTexts", 8 },			// cook time, price, flavor, quantity, vital, cost, max level, cook point
+			{ "RecipeView_InfoWindow.valueTexts", 8 },
+			{ "RecipeView_InfoWindow.categoryImages", 3 },		// main category, food category, theme
+			{ "RecipeView_InfoWindow.IconMainList", 4 },
+			{ "RecipeView_InfoWindow.IconFoodList", 6 },
+			{ "RecipeView_InfoWindow.m_BalloonPopup", 3 },		// the category icons' balloons: main, food, theme
+			{ "ProfilePanel.RecipeInfo", 6 },					// the profile's six recipe buttons (onClick_Recipe_1 .. 6)
+			{ "ChefCardScrollRect.List_ChefCardContents", 4 },	// the chef list's pooled rows
+			{ "ChefCardContent.Contents", 3 },					// chef cards per row
+			{ "WaiterCardScrollRect.List_WaiterCardContents", 4 },	// the waiter list's pooled rows
+			{ "WaiterCardContent.Contents", 3 },				// waiter cards per row
+			{ "ProfilePanelWaiterButton.m_Image_Skill", 3 },
+			{ "ProfileWaiterListPanel.m_Button_Waiter_Skill", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Name", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Level", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Icon", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Name_BG", 2 },	// the name's backgrounds: own waiter, friend's waiter
+			{ "ProfileWaiterListPanel.m_Waiter_Name_Button", 1 },
+			{ "ProfileWaiterLevelUpPanel.Effect_Data_List", 3 },	// the level-up effect's steps
+			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
+			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
+			{ "HeadHuntingServiceScrollRect.Contents", 5 },	// the waiter cards the head-hunting list reuses while scrolling
+			{ "RankingUserListScrollRect.List_RankingUserListContents", 6 },
+			{ "RankingUserListContent.m_Image_Crown_List", 3 },		// a crown for ranks 1 .. 3
+			{ "CKToggleGroup.m_Toggles", 3 },					// the collection's tabs: chef, recipe, synthesis (CollectionPanel.TAB_CATEGORY)
+			{ "ChefSortCategoryPanel.ChefCategoryGroup", 6 },	// farm, ranch, fishing hole, forest, mine, all (its CategoryType)
+			{ "QuestScrollRect.List_Contents", 6 },			// the quest list's recycled rows (as its SetContents makes them)
+			{ "QuestPanel.Button_Tabs", 2 },					// QuestKind.Day, QuestKind.Perori
+			{ "ScreenShotPanel.Button_ScreenShot", 3 },			// layout slots: the two a player has (MapSlotCount 2) and one to buy
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -101,6 +142,18 @@ namespace UnityHost
 			{ "IslandLayer", "IslandObject UnderObject" },
 			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
 			{ "EnvironmentLayer", "EnvironmentObject" },
+		};
+
+		// Prefabs wired into a part's field ("OwnerType.field.subfield" -> prefab name), e.g. the cell a list's prefab repeats.
+		public static readonly Dictionary<string, string> PartPrefabs = new Dictionary<string, string>
+		{
+			{ "AcademyView_SynthesisWindow.m_pRecipeScroll.m_CellPrefab", "RecipeView_MiniCard" },
+		};
+
+		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.
+		public static readonly Dictionary<string, string> PartChildren = new Dictionary<string, string>
+		{
+			{ "AcademyView_SynthesisWindow.m_pCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// Event, Jackpot, Success
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -115,6 +168,8 @@ namespace UnityHost
 			PlayerLoop.Reset();
 			PlayerLoop.DataRoot = dataRoot ?? FindDataRoot();
 			PlayerLoop.FrameStep = 1f / 30f;
+			// A start is a new process: the game's static flags start unset (the warning box's open flag among them).
+			CKGlobalCanvas.m_bIsOpenMessage = false;
 			// The installed app is the product build: cash purchases go through the store's billing.
 			Application.identifier = Cook2.Constants.PRODUCT_BUNDLEID;
 			Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "Cook2Host-" + Guid.NewGuid().ToString("N"));
@@ -126,6 +181,7 @@ namespace UnityHost
 			Server.Start();
 			CKPath.SetURLToServer(Server.Url);
 			SelleDorNative.Install(GuestMemberId);
+			NoahVideoAdsNative.Install();
 			foreach (KeyValuePair<string, string> prefab in Prefabs)
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
@@ -133,6 +189,15 @@ namespace UnityHost
 			foreach (KeyValuePair<string, int> array in ArrayLengths)
 			{
 				Resources.RegisterArrayLength(array.Key, array.Value);
+			}
+
+			foreach (KeyValuePair<string, string> part in PartPrefabs)
+			{
+				Resources.RegisterPartPrefab(part.Key, part.Value);
+			}
+			foreach (KeyValuePair<string, string> part in PartChildren)
+			{
+				Resources.RegisterPartChildren(part.Key, part.Value.Split(' '));
 			}
 
 			foreach (KeyValuePair<string, string> layer in SpineFields)
@@ -145,6 +210,7 @@ namespace UnityHost
 			}
 			FillHUDPrefab();
 			FillTutorialPrefabs();
+			FillWaiterListPrefab();
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -170,6 +236,19 @@ namespace UnityHost
 				if (layers != null)
 				{
 					layers.LayerList = Layers(layers.transform, RestaurantLayers);
+					// The interior layer's pooled objects (tables, chairs, stoves placed from the map), children in the scene.
+					for (int i = 0; i < InteriorObjects; i++)
+					{
+						PlayerLoop.Spawn("SpineObject").transform.SetParent(layers.LayerList[5].LayerObject.transform, false);
+					}
+					// The layout grid guider and its guide squares (one per grid of the largest object, 5 x 5).
+					GameObject guider = new GameObject("GridGuider");
+					guider.transform.SetParent(layers.transform, false);
+					for (int i = 0; i < 5 * 5; i++)
+					{
+						new GameObject("Guide" + i).AddComponent<SpriteRenderer>().transform.SetParent(guider.transform, false);
+					}
+					layers.Guider = guider.AddComponent<GridGuider>();
 				}
 			}
 			if (scene == "Town")
@@ -213,6 +292,7 @@ namespace UnityHost
 		// its own); the floor and wall layers hold their pooled tiles as children, as the scene has them.
 		static readonly string[] RestaurantLayers = { "SkyLayer", "IslandLayer", "DecoLayer", "FloorLayer", "GridLayer", "InteriorLayer", "EnvironmentLayer", "WallLayer" };
 		public static int FloorTiles = 400, WallTiles = 40;
+		public static int InteriorObjects = 20;
 
 		static LayerManager.Layer[] Layers(Transform parent, string[] types)
 		{
@@ -276,6 +356,16 @@ namespace UnityHost
 					goods.m_GoodsSprites[i] = Child<UnityEngine.UI.Image>(goods.transform, "Goods" + i);
 				}
 				goods.m_BackgroundSprite = new[] { Resources.Load<Sprite>("Background0"), Resources.Load<Sprite>("Background1") };
+			}
+		}
+
+		// The waiter list prefab's shop button carries the project's BaseUIButton beside its Button (Initialize sets its delay).
+		static void FillWaiterListPrefab()
+		{
+			ProfileWaiterListPanel list = Resources.Load<GameObject>("ProfileWaiterListPanel").GetComponent<ProfileWaiterListPanel>();
+			if (list != null && list.m_Button_WaiterShop != null && list.m_Button_WaiterShop.GetComponent<BaseUIButton>() == null)
+			{
+				list.m_Button_WaiterShop.gameObject.AddComponent<BaseUIButton>();
 			}
 		}
 

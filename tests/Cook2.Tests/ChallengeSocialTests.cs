@@ -77,7 +77,6 @@ namespace Cook2.Tests
 				Host.Server.Queue("GetChallengeBoardList", new Res_GetChallengeBoardList());
 				MainMenu("main menu challengeboard");
 				PlayerLoop.RunFrames(60);
-				foreach (var r in Host.Server.Requests) m_Out.WriteLine(r.Protocol);
 				ChallengeBoardView_MainWindow board = UnityEngine.Object.FindObjectOfType<ChallengeBoardView_MainWindow>();
 				Assert.True(board != null && board.gameObject.activeInHierarchy);
 				Assert.Equal("1 / 5", board.todayRemainRewardCount.text);
@@ -178,39 +177,262 @@ namespace Cook2.Tests
 			}
 		}
 
+		// The player taps one of a panel's buttons.
+		static void Tap<T>(T button) where T : UnityEngine.EventSystems.IPointerDownHandler, UnityEngine.EventSystems.IPointerUpHandler
+		{
+			UnityEngine.EventSystems.PointerEventData touch = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(touch);
+			button.OnPointerUp(touch);
+			PlayerLoop.RunFrames(30);
+		}
+
+		// A hunter challenge as the server lists it.
+		static NChallengeData Challenge(ulong id, ChallengeState state, int price = 0, ChallengeType type = ChallengeType.Basic)
+		{
+			return new NChallengeData { userId = 0, userName = "", ChallengeUniqueId = id, ChallengeSettingUniqueId = id, HunterId = 1, HunterLevel = 1,
+				ChallengeState = (int)state, ChallengeType = (int)type, GoodsType = (int)GoodsType.Coin, Price = price,
+				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks };
+		}
+
+		// The server lists these challenges and, after them, as many waiting ones of the same kind as the panel has cards (each card
+		// shows one).
+		static Res_GetChallengeList ChallengeList(params NChallengeData[] challenges)
+		{
+			Res_GetChallengeList list = new Res_GetChallengeList();
+			list.ChallengeDataList.AddRange(challenges);
+			ChallengeType type = challenges.Length > 0 ? (ChallengeType)challenges[0].ChallengeType : ChallengeType.Basic;
+			for (ulong id = 901; list.ChallengeDataList.Count < Host.ArrayLengths["ChallengeScrollRect.List_ChallengeContents"]; id++)
+				list.ChallengeDataList.Add(Challenge(id, ChallengeState.Waiting, 0, type));
+			return list;
+		}
+
+		// The player opens the challenge panel from the main menu with the server listing these challenges.
+		static ChallengePanel OpenChallenges(params NChallengeData[] challenges)
+		{
+			Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
+			Host.Server.Queue("GetChallengeList", ChallengeList(challenges));
+			MainMenu("main menu challenge");
+			PlayerLoop.RunFrames(60);
+			return UnityEngine.Object.FindObjectOfType<ChallengePanel>();
+		}
+
+		// C1 start: the player taps the coin hunters, then a waiting hunter's card, and confirms; without the coin price the lack-of-coin
+		// warning shows and nothing is sent; with it the start goes to the server, the coins follow its answer and the hunter comes up.
 		[Fact]
 		public void C1_StartChallenge_NeedsTheCoinPrice()
 		{
 			Boot.ToRestaurant();
 			try
 			{
-				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
-				MainMenu("main menu challenge");
-				PlayerLoop.RunFrames(60);
-				ChallengePanel panel = UnityEngine.Object.FindObjectOfType<ChallengePanel>();
-				CUserChallengeInfo info = new CUserChallengeInfo();
-				info.State = ChallengeState.Waiting;
-				info.Type = ChallengeType.Basic;
-				info.MoneyType = CGoodsType.Coin;
-				info.Price = (int)Single.User.Coin + 100;
-				info.ChallengeUniqueID = 5;
-				panel.SetChallengeInfo(info);
-				// The player confirms the start on the challenge warning panel.
-				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
-				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-					.Invoke(panel, new object[] { new BaseEvent("confirm") });
-				PlayerLoop.RunFrames(30);
+				int price = (int)Single.User.Coin + 100;
+				ChallengePanel panel = OpenChallenges(Challenge(5, ChallengeState.Waiting, price));
+				ChallengePanelItemButton item = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Host.Server.Queue("GetChallengeList", ChallengeList(Challenge(5, ChallengeState.Waiting, price)));
+				Tap(panel.CoinHunter);
+				Tap(item);
+				Assert.True(IsOpen<ChallengeWarningPanel>());
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
 				Assert.Equal(WarningMessageText.LackOfCoin, Single.UIRestaurant.m_WarningMessage);
 				Assert.Null(Host.Server.LastRequest<Req_StartChallenge>());
 
-				// With the price in hand the start goes to the server.
-				info.Price = 0;
-				panel.SetChallengeInfo(info);
-				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
-				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-					.Invoke(panel, new object[] { new BaseEvent("confirm") });
-				PlayerLoop.RunFrames(30);
-				Assert.NotNull(Host.Server.LastRequest<Req_StartChallenge>());
+				Single.User.Coin = price + 50;
+				Host.Server.Queue("StartChallenge", new Res_StartChallenge { TotalGoods = new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 50 },
+					ChallengeUniqueId = 500, ChallengeSettingUniqueId = 5, UserName = "Me", ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks });
+				Tap(item);
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
+				Req_StartChallenge req = Host.Server.LastRequest<Req_StartChallenge>();
+				Assert.Equal(price, req.Price);
+				Assert.Equal(5ul, req.ChallengeSettingUniqueId);
+				Assert.Equal(50, (int)Single.User.Coin);
+				// The hunter the player now serves comes up.
+				Assert.Equal(500ul, Host.Server.LastRequest<Req_GetDetailChallenge>().ChallengeUniqueId);
+				Assert.True(IsOpen<ChallengeHunterPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// A player with cook points, room for recipes and one food recipe card (unique id 77, "Recipe 1003") enters the restaurant.
+		static void BootWithRecipe()
+		{
+			Host.Start();
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, CookPoint = 50, Vital = 50, MaxRecipeInventory = 20, FriendMaxSlot = 3 };
+			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostCookPoint, Value = 50 });
+			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostVitalPoint, Value = 50 });
+			Host.Server.Queue("LoadPlayerData", player);
+			Res_GetRecipeList recipes = new Res_GetRecipeList();
+			recipes.RecipeList.Add(new NRecipeInfo { RecipeUniqueId = 77, RecipeId = 1003, RareStar = 1, Level = 1, MaxLevel = 5 });
+			Host.Server.Queue("GetRecipeList", recipes);
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { CookPoint = 50, Vital = 50 });
+			Boot.ToRestaurant(fresh: false);
+		}
+
+		// The server's detail of a running hunter: half fed, an hour left.
+		static Res_GetDetailChallenge Detail(ulong id)
+		{
+			return new Res_GetDetailChallenge { ChallengeUniqueId = id, HunterPoint = 50, MaxHunterPoint = 100, ChallengeState = (int)ChallengeState.Running,
+				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks, ChallengeTime = 3600, RewardCount = new NChallengeRewardCount() };
+		}
+
+		// C1 call the hunter and serve it: with a coin hunter running, the coin-hunter button calls that hunter up (its detail is asked
+		// for); its serve button opens the recipe cards in the hunter's view and the card the player taps is served to it.
+		[Fact]
+		public void C1_CallTheHunterAndServeIt()
+		{
+			BootWithRecipe();
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Assert.Equal(7ul, Host.Server.LastRequest<Req_GetDetailChallenge>().ChallengeUniqueId);
+				ChallengeHunterPanel hunter = UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>();
+				Assert.True(IsOpen<ChallengeHunterPanel>());
+
+				Tap(hunter.Button_Serve);
+				Assert.True(IsOpen<RecipePanel>());
+				Assert.Equal(CRecipeShowType.GurumeHunter, Single.User.GetRecipeShowType());
+				RecipeView_CommonCard card = UnityEngine.Object.FindObjectOfType<RecipeView_GonroCard>();
+				Host.Server.Queue("TreatHunter", new Res_TreatHunter { ChallengeUniqueId = 7, RecipeUniqueId = 77, PlayerCookPoint = Single.User.CookPoint - 1,
+					RemainedHunterPoint = 30, ChallengeState = (int)ChallengeState.Running, RewardCount = new NChallengeRewardCount() });
+				card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(60);
+				Req_TreatHunter treat = Host.Server.LastRequest<Req_TreatHunter>();
+				Assert.Equal(7ul, treat.ChallengeUniqueId);
+				Assert.Equal(77ul, treat.RecipeUniqueId);
+				Assert.False(IsOpen<RecipePanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The player opens the challenge panel and its finished-hunters tab, where the server lists these finished challenges.
+		static ChallengePanel OpenFinished(params NChallengeData[] finished)
+		{
+			ChallengePanel panel = OpenChallenges();
+			Res_GetCompleteChallengeList list = new Res_GetCompleteChallengeList { BoardRewardCount = 5 };
+			foreach (NChallengeData c in finished)
+			{
+				c.CompleteDateTicks = DateTime.UtcNow.AddMinutes(-(int)c.ChallengeUniqueId).Ticks;
+				list.ChallengeDataList.Add(c);
+			}
+			Host.Server.Queue("GetCompleteChallengeList", list);
+			Tap(panel.ToggleGroup.ToggleButtonList[(int)CChallengePanelToggleKind.COMPLETE_HUNTER]);
+			return panel;
+		}
+
+		// C1 rewards one by one: on the finished-hunters tab the newest card's receive button asks for that hunter's reward;
+		// the coins the server gives reach the player and the reward window shows.
+		[Fact]
+		public void C1_ReceiveOneReward()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenFinished(Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete));
+				Res_RewardChallenge reward = new Res_RewardChallenge { ChallengeUniqueId = 11, RemainedBoardRewardCount = 2 };
+				reward.NewGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 300 });
+				reward.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 1300 });
+				Host.Server.Queue("RewardChallenge", reward);
+				Tap(panel.ScrollRect_Challenge.List_ChallengeContents[0].Button_Receive);
+				Assert.Equal(11ul, Host.Server.LastRequest<Req_RewardChallenge>().ChallengeUniqueId);
+				Assert.Equal(1300, (int)Single.User.Coin);
+				Assert.True(Single.UIPanel.IsPopupOpened<CommonView_RewardWindow>());
+				Assert.Equal(2, Single.SinglePlay.RemainRewardCount);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 rewards all at once: with fewer board rewards left today than the finished list holds, the player is asked first and
+		// nothing is sent until yes; then every reward comes at once and the all-receive window shows.
+		[Fact]
+		public void C1_ReceiveAllRewards_AsksWhenBoardRewardsRunShort()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenFinished(Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete));
+				Res_AllRewardChallenge all = new Res_AllRewardChallenge { RemainedBoardRewardCount = 0 };
+				foreach (ulong id in new ulong[] { 11, 12 })
+				{
+					NChallengeRewardData one = new NChallengeRewardData { ChallengeUniqueId = id };
+					one.NewGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 100 });
+					one.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 1000 + 100 * (int)(id - 10) });
+					all.ChallengeRewardDataList.Add(one);
+				}
+				Host.Server.Queue("AllRewardChallenge", all);
+				Tap(panel.Button_AllReceive);
+				Assert.True(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
+				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
+
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.NotNull(Host.Server.LastRequest<Req_AllRewardChallenge>());
+				Assert.True(Single.UIPanel.IsPopupOpened<AllReceivePanel>());
+				Assert.Equal(1200, (int)Single.User.Coin);
+				Assert.Equal(0, Single.SinglePlay.RemainRewardCount);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 rewards all at once with every finished hunter already rewarded: the nothing-to-receive warning shows and nothing is sent.
+		[Fact]
+		public void C1_ReceiveAllRewards_NothingLeftWarns()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData[] done = { Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete) };
+				foreach (NChallengeData c in done)
+					c.IsReward = true;
+				ChallengePanel panel = OpenFinished(done);
+				Tap(panel.Button_AllReceive);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Assert.False(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
+				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 ranking: on a called event hunter the ranking button asks for its supporters and lists them by rank, a crown on the first.
+		[Fact]
+		public void C1_HunterRanking_ListsSupporters()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running, 0, ChallengeType.Event);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.EventHunter);
+				Res_GetDetailChallenge ranked = Detail(7);
+				ranked.SupporterList.Add(new NChallengeSupporter { ranking = 2, supporterUserId = 21, supporterName = "Mimi", supporterPoint = 40 });
+				ranked.SupporterList.Add(new NChallengeSupporter { ranking = 1, supporterUserId = Single.User.ID, supporterName = "Cook", supporterPoint = 60 });
+				Host.Server.Queue("GetDetailChallenge", ranked);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Ranking);
+				Assert.True(IsOpen<RankingUserListPanel>());
+				RankingUserListContent[] rows = UnityEngine.Object.FindObjectOfType<RankingUserListPanel>().m_RankingUserListScrollRect.List_RankingUserListContents;
+				Assert.Equal(new[] { "Cook", "Mimi" }, new[] { rows[0].m_Text_User_Name.text, rows[1].m_Text_User_Name.text });
+				Assert.True(rows[0].m_Image_Crown_List[0].gameObject.activeSelf);
 			}
 			finally
 			{
