@@ -98,6 +98,7 @@ namespace Cook2.Tests
 			return panel;
 		}
 
+		// A name the player leaves empty is not sent; one the server refuses is not saved and the name is asked again.
 		[Fact]
 		public void RefusedNameIsNotSavedAndTheNameIsAskedAgain()
 		{
@@ -122,7 +123,7 @@ namespace Cook2.Tests
 				Assert.Null(Host.Server.LastRequest<Req_UpdatePlayerName>());
 				Assert.Null(Host.Server.LastRequest<Req_SaveTutorial>());
 				Assert.Equal(TutorialChapter.Input_Name, Single.User.m_eCurrentTutorialChapter);
-				// back through the dialogue (its second talk; the shipped dialogue table has no lines) to the name panel again
+				// back through the dialogue (its second talk; the name chapter has no dialogue rows) to the name panel again
 				Assert.Equal(InputNameChapter.State.InputName, ((InputNameChapter)Single.Tutorial.CurrentChapter).stateMachine.current);
 				Assert.True(panel.gameObject.activeInHierarchy);
 			}
@@ -193,6 +194,8 @@ namespace Cook2.Tests
 			Assert.Equal(chapter, Single.User.m_eCurrentTutorialChapter);
 		}
 
+		// U1: a new player goes through every chapter by the input each asks for (the cursor's target, a panel's button, a tap in
+		// the world, the harvest drag) to the tutorial's end message; its OK signs the player in again for the restaurant.
 		[Fact]
 		public void NewPlayerWalksTheWholeTutorial()
 		{
