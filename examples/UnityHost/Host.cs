@@ -61,6 +61,9 @@ namespace UnityHost
 			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController, BoxCollider2D" },	// a crop: its spine, the collider the harvest tool passes over
+			{ "PlantationEffect_StartNormal", "SkeletonAnimation" },	// the town's timed effects are spine animations
+			{ "PlantationEffect_Complete", "SkeletonAnimation" },
 			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
 			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
 			{ "ShopView_PremiumCard", "CKButton, ShopView_PremiumCard" },	// the premium card is its own button (ShopController_PremiumCard)
@@ -97,6 +100,12 @@ namespace UnityHost
 			{ "Tutorial_InteriorLayer.SpriteList", 10 },			// the coin that rises over a paid table (0) .. the quest icon (9)
 			{ "Tutorial_LayoutPanel.Contents", 4 },
 			{ "Tutorial_LayoutContent.MoneyType", 4 },				// one per CKUserData.MoneyType
+			{ "RecipeView_CommonCard.Levels", 3 },				// the level frames: up to the first cap, over it, at the max
+			{ "RecipeView_CommonCard.levelLabels", 3 },
+			{ "HarvestChapter.Plantation", 4 },					// the tutorial farm's four fields
+			{ "Tutorial_AcademyMixerRewardPanel.card_Position", 6 },	// a place per synthesis element (up to six)
+			{ "Tutorial_QuestPanel.TrophyContent", 3 },			// the trophy tab's three trophies
+			{ "Tutorial_QuestRewardPanel.PileItem", 3 },			// the reward pile's three trophies
 			{ "LayoutPanel.m_LayoutTabButton", 6 },			// one tab button per LayoutTabCategory (Buy .. Store)
 			{ "LayoutTabButton.m_Texture", 2 },				// a tab's off and on images
 			{ "LayoutTabButton.m_TextButton", 2 },			// a tab's off and on labels
@@ -373,6 +382,8 @@ namespace UnityHost
 					if (i < 6 + 6)
 						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
+				// The tutorial's town chapters show town views: the scene holds the town UI manager too (its canvas is the tutorial's).
+				PlayerLoop.Spawn("TownUIManager");
 				// The interior's pooled objects (furniture, utensils and effects; characters; food and icons), placed in the scene.
 				for (int i = 0; layers != null && i < 80; i++)
 				{
@@ -417,6 +428,17 @@ namespace UnityHost
 			foreach (Tutorial_LayoutContent content in Resources.Load<GameObject>("Tutorial_LayoutPanel").GetComponent<Cook2.Tutorial.Tutorial_LayoutPanel>().Contents)
 			{
 				content.gameObject.AddComponent<UnityEngine.UI.Button>();
+			}
+			// The tutorial gacha panel's window holds its content under a child named "Panel" (the HUD moves in there).
+			new GameObject("Panel", typeof(RectTransform)).transform.SetParent(Resources.Load<GameObject>("Tutorial_GachaPanel").transform, false);
+			// The tutorial farm's grid has its crop fields marked, as its prefab has them (four fields on the first row).
+			Cook2.Lib.GridController farm = Resources.Load<GameObject>("HarvestChapter").GetComponent<Cook2.Tutorial.HarvestChapter>().PlantationObject.farmGrid;
+			Cook2.Lib.GridController.NodeSetting crop = new Cook2.Lib.GridController.NodeSetting { tag = "Crop", isEnabled = true };
+			farm.nodeSettings = new List<Cook2.Lib.GridController.NodeSetting> { crop };
+			farm.nodeInfos = new List<Cook2.Lib.GridController.NodeInfo>();
+			for (int i = 0; i < 4; i++)
+			{
+				farm.nodeInfos.Add(new Cook2.Lib.GridController.NodeInfo { index = i, setting = crop });
 			}
 		}
 

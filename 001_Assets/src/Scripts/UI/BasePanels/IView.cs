@@ -98,7 +98,7 @@ namespace Cook2.MVC
 
 		public void Initialize( object pModel, IController pController )
 		{
-			// a view initialized with its model reads that model in its OnInitialize
+			// 모델을 먼저 : OnInitialize 가 모델을 읽는다 (MaterialView_HarvestUI, PlantationView_CropObject)
 			if ( false == m_bInitialized && null != pModel )
 				m_pModel = pModel;
 
