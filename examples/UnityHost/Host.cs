@@ -62,13 +62,10 @@ namespace UnityHost
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
 			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController, BoxCollider2D" },	// a crop: its spine, the collider the harvest tool passes over
-			{ "PlantationEffect_StartNormal", "SkeletonAnimation" },	// the town's timed effects are spine animations
-			{ "PlantationEffect_Complete", "SkeletonAnimation" },
 			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
 			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
 			{ "ShopView_PremiumCard", "CKButton, ShopView_PremiumCard" },	// the premium card is its own button (ShopController_PremiumCard)
 			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
-			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController" },	// the crop's spine sits with it
 			{ "PlantationView_FruitObject", "PlantationView_FruitObject, SpineController" },
 			{ "PlantationView_AnimalObject", "PlantationView_AnimalObject, SpineController" },
 			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle" },
