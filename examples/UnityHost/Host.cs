@@ -25,9 +25,9 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
+			{ "Restaurant", new[] { "UIManager", "TownUIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
-			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
+			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TownUIManager", "TutorialLayerManager" } },
 		};
 
 		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
@@ -63,6 +63,7 @@ namespace UnityHost
 			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
 			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
 			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
+			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle, UGUIToggle" },	// a theme toggle of the recipe filter window
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -202,6 +203,7 @@ namespace UnityHost
 			FillHUDPrefab();
 			FillTutorialPrefabs();
 			FillWaiterListPrefab();
+			FillRecipeFilterPrefab();
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -344,6 +346,16 @@ namespace UnityHost
 			if (list != null && list.m_Button_WaiterShop != null && list.m_Button_WaiterShop.GetComponent<BaseUIButton>() == null)
 			{
 				list.m_Button_WaiterShop.gameObject.AddComponent<BaseUIButton>();
+			}
+		}
+
+		// The recipe filter window's toggle groups let any number of their toggles be on (each toggle a filter of its own).
+		static void FillRecipeFilterPrefab()
+		{
+			Cook2.Town.AcademyView_RecipeFilteringWindow filter = Resources.Load<GameObject>("AcademyView_RecipeFilteringWindow").GetComponent<Cook2.Town.AcademyView_RecipeFilteringWindow>();
+			foreach (UGUIToggleGroup group in new[] { filter.mainCategoryToggles, filter.foodCategoryToggles, filter.themeToggles })
+			{
+				group.allowSwitchOff = true;
 			}
 		}
 

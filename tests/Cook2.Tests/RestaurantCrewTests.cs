@@ -200,6 +200,32 @@ namespace Cook2.Tests
 			}
 		}
 
+		// R5 filter: the storage's filter button opens the filter window with a toggle per theme of the player's recipes; the
+		// player turns theme 10 off and confirms, and the list keeps only the recipe of theme 20 (table recipe 1004).
+		[Fact]
+		public void R5_TheFilterWindowNarrowsTheListToTheChosenThemes()
+		{
+			RecipeStoragePanel panel = OpenRecipeStorage(recipes: new[] { Recipe(11, 1001), Recipe(12, 1004), Recipe(13, 1001, 1) });
+			try
+			{
+				Tap(panel.CategoryButton);
+				Assert.True(IsOpen<Cook2.Town.AcademyView_RecipeFilteringWindow>(), "the filter window opens");
+				Cook2.Town.AcademyView_RecipeFilteringWindow filter = Single.UIPanel.Get<Cook2.Town.AcademyView_RecipeFilteringWindow>();
+				Assert.Equal(new uint[] { 10, 20 }, filter.themeToggles.GetToggls().Select(t => t.GetComponent<Cook2.Town.ThemeView_RecipeToggle>().model.GetID()).ToArray());
+
+				Assert.True(filter.themeToggles.GetToggls().All(t => t.isOn), "the player's themes start chosen");
+				filter.themeToggles.GetToggle(0).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+				filter.confirmButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.False(IsOpen<Cook2.Town.AcademyView_RecipeFilteringWindow>());
+				Assert.Equal(new ulong[] { 12 }, Cards(panel));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// The player's data at sign-in: chef 21 (table character 20001) works in the restaurant, waiters as given.
 		static RES_LOADPLAYER_DATA Player(int coin, params NWaiterInfo[] waiters)
 		{

@@ -7,6 +7,6 @@ namespace Cook2
 	{
 		Inventory = 0,
 		Store = 1,
-		UserRecipe = 2,
+		UserRecipe = Inventory,	// the user's own recipes: the filter window's name for the inventory
 	}
 }
