@@ -66,6 +66,13 @@ namespace UnityHost
 			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle, UGUIToggle" },	// a theme toggle of the recipe filter window
 		};
 
+		// Assets (not prefabs) the game loads without a type, and their type (the asset database's say).
+		public static readonly Dictionary<string, Type> Assets = new Dictionary<string, Type>
+		{
+			{ "Ef_character_get", typeof(Spine.Unity.SkeletonDataAsset) },		// the new-chef panel's Spine effects
+			{ "Ef_character_get_fr", typeof(Spine.Unity.SkeletonDataAsset) },
+		};
+
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
@@ -178,6 +185,10 @@ namespace UnityHost
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
 			}
+			foreach (KeyValuePair<string, Type> asset in Assets)
+			{
+				Resources.RegisterAsset(asset.Key, asset.Value);
+			}
 			foreach (KeyValuePair<string, int> array in ArrayLengths)
 			{
 				Resources.RegisterArrayLength(array.Key, array.Value);
@@ -204,6 +215,7 @@ namespace UnityHost
 			FillTutorialPrefabs();
 			FillWaiterListPrefab();
 			FillRecipeFilterPrefab();
+			Resources.Load<GameObject>("GetChefPanel").SetActive(false);	// saved inactive: OnEnable takes the next new chef when OpenGetChefPanel shows it
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{

@@ -400,6 +400,35 @@ namespace Cook2.Tests
 			}
 		}
 
+		// K4: a new chef arrives (AcquireChef at the restaurant's start): the new-chef panel shows it and the capture panel
+		// opens over it; taking the picture opens the post panel to share it.
+		[Fact]
+		public void K4_NewChefCaptureOpensThePostPanel()
+		{
+			Host.Start();
+			Res_AcquireChef chef = new Res_AcquireChef();
+			chef.ChefList.Add(new NAcquireChef { CharacterUniqueId = 31, CharacterId = 20001, AbilityId = 1 });
+			Host.Server.Queue("AcquireChef", chef);
+			Boot.ToRestaurant(fresh: false);
+			try
+			{
+				PlayerLoop.RunFrames(30);
+				Assert.True(IsOpen<GetChefPanel>(), "the new chef is shown");
+				Assert.True(Single.User.HasCharacterInfoByUniqueID(31));
+				Assert.True(IsOpen<PleasureCapturePanel>(), "the capture panel opens");
+				PleasureCapturePanel capture = Single.UIPanel.Get<PleasureCapturePanel>();
+				capture.Button_Take.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, capture.Button_Take.gameObject));
+				PlayerLoop.RunFrames(120);
+				Assert.True(ScreenCaptureTool.Instance.IsSuccess);
+				Assert.True(IsOpen<TwitterPostPanel>(), "the post panel opens");
+				Assert.Equal(TwitterPostPanel.PLEASURE_SCREEN_TYPE.Chef, capture.PleasureType);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K4: the layout menu's save/load panel: saving the restaurant's layout into an empty slot, once the player confirms,
 		// asks the server to save the map and shows the slot's save time.
 		[Fact]

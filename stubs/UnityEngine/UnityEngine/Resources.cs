@@ -75,6 +75,14 @@ namespace UnityEngine
 			s_Cache.Clear();
 		}
 
+		/// <summary>Host-facing (not Unity's API): the asset of that name (last path part) is of that type, a load without a type gives it (not a prefab).</summary>
+		public static void RegisterAsset(string name, Type assetType)
+		{
+			s_AssetTypes[name] = assetType;
+			s_Cache.Clear();
+		}
+		static readonly Dictionary<string, Type> s_AssetTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+
 		public static void RegisterPrefab(string name, string componentTypeName)
 		{
 			Placeholders.s_PrefabComponents[name] = componentTypeName;
@@ -107,6 +115,8 @@ namespace UnityEngine
 			if (type.IsAssignableFrom(typeof(TextAsset)) && file != null)
 				return new TextAsset(File.ReadAllBytes(file)) { name = LastName(path) };
 			if (type == typeof(TextAsset)) return null;
+			if (type == typeof(Object) && s_AssetTypes.TryGetValue(LastName(path), out Type asset))
+				return Placeholders.Asset(asset, LastName(path));
 			if (type == typeof(Object) || type == typeof(GameObject))
 				return Placeholders.Prefab(LastName(path), null);
 			if (typeof(Component).IsAssignableFrom(type))
