@@ -226,6 +226,39 @@ namespace Cook2.Tests
 			}
 		}
 
+		// The themes the storage's filter window shows (the player opens it and confirms it unchanged).
+		static uint[] ShownThemes(RecipeStoragePanel panel)
+		{
+			Tap(panel.CategoryButton);
+			Cook2.Town.AcademyView_RecipeFilteringWindow filter = Single.UIPanel.Get<Cook2.Town.AcademyView_RecipeFilteringWindow>();
+			uint[] shown = filter.themeToggles.GetToggls().Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<Cook2.Town.ThemeView_RecipeToggle>().model.GetID()).ToArray();
+			filter.confirmButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			return shown;
+		}
+
+		// R5 filter themes: the filter window offers the themes of the open tab's recipes: the inventory's (1001: theme 10) on
+		// the inventory tab, the storage's (1004: theme 20) on the storage tab.
+		[Fact]
+		public void R5_TheFilterWindowOffersTheThemesOfTheTabsRecipes()
+		{
+			RecipeStoragePanel panel = OpenRecipeStorage(recipes: new[] { Recipe(11, 1001), Recipe(12, 1001), Recipe(13, 1004, 1) });
+			try
+			{
+				Assert.Equal(new uint[] { 10 }, ShownThemes(panel));
+				ToggleButton storageTab = panel.ContainerToggleGroup.ToggleButtonList[1];
+				storageTab.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+				storageTab.OnPointerUp(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(new ulong[] { 13 }, Cards(panel));
+				Assert.Equal(new uint[] { 20 }, ShownThemes(panel));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// The player's data at sign-in: chef 21 (table character 20001) works in the restaurant, waiters as given.
 		static RES_LOADPLAYER_DATA Player(int coin, params NWaiterInfo[] waiters)
 		{
