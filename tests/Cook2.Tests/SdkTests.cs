@@ -429,6 +429,28 @@ namespace Cook2.Tests
 			}
 		}
 
+		// A chef without an ability joins the player's chefs quietly: no new-chef panel, nothing to capture.
+		[Fact]
+		public void ANewChefWithoutAbilityJoinsWithoutThePanel()
+		{
+			Host.Start();
+			Res_AcquireChef chef = new Res_AcquireChef();
+			chef.ChefList.Add(new NAcquireChef { CharacterUniqueId = 31, CharacterId = 20001, AbilityId = 0 });
+			Host.Server.Queue("AcquireChef", chef);
+			Boot.ToRestaurant(fresh: false);
+			try
+			{
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.User.HasCharacterInfoByUniqueID(31));
+				Assert.False(IsOpen<GetChefPanel>());
+				Assert.False(IsOpen<PleasureCapturePanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K4: the layout menu's save/load panel: saving the restaurant's layout into an empty slot, once the player confirms,
 		// asks the server to save the map and shows the slot's save time.
 		[Fact]
