@@ -26,9 +26,9 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
+			{ "Restaurant", new[] { "UIManager", "TownUIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
-			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
+			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TownUIManager", "TutorialLayerManager" } },
 		};
 
 		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
@@ -68,11 +68,18 @@ namespace UnityHost
 			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
 			{ "PlantationView_FruitObject", "PlantationView_FruitObject, SpineController" },
 			{ "PlantationView_AnimalObject", "PlantationView_AnimalObject, SpineController" },
-			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle" },
 			{ "PlantationEffect_StartNormal", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_StartEvent", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_Complete", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_Twinkle", "SpineController, SkeletonAnimation" },
+			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle, UGUIToggle" },	// a theme toggle of the recipe filter window
+		};
+
+		// Assets (not prefabs) the game loads without a type, and their type (the asset database's say).
+		public static readonly Dictionary<string, Type> Assets = new Dictionary<string, Type>
+		{
+			{ "Ef_character_get", typeof(Spine.Unity.SkeletonDataAsset) },		// the new-chef panel's Spine effects
+			{ "Ef_character_get_fr", typeof(Spine.Unity.SkeletonDataAsset) },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -254,6 +261,10 @@ namespace UnityHost
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
 			}
+			foreach (KeyValuePair<string, Type> asset in Assets)
+			{
+				Resources.RegisterAsset(asset.Key, asset.Value);
+			}
 			foreach (KeyValuePair<string, int> array in ArrayLengths)
 			{
 				Resources.RegisterArrayLength(array.Key, array.Value);
@@ -285,6 +296,8 @@ namespace UnityHost
 			FillHUDPrefab();
 			FillTutorialPrefabs();
 			FillWaiterListPrefab();
+			FillRecipeFilterPrefab();
+			Resources.Load<GameObject>("GetChefPanel").SetActive(false);	// saved inactive: OnEnable takes the next new chef when OpenGetChefPanel shows it
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -467,6 +480,16 @@ namespace UnityHost
 			if (list != null && list.m_Button_WaiterShop != null && list.m_Button_WaiterShop.GetComponent<BaseUIButton>() == null)
 			{
 				list.m_Button_WaiterShop.gameObject.AddComponent<BaseUIButton>();
+			}
+		}
+
+		// The recipe filter window's toggle groups let any number of their toggles be on (each toggle a filter of its own).
+		static void FillRecipeFilterPrefab()
+		{
+			Cook2.Town.AcademyView_RecipeFilteringWindow filter = Resources.Load<GameObject>("AcademyView_RecipeFilteringWindow").GetComponent<Cook2.Town.AcademyView_RecipeFilteringWindow>();
+			foreach (UGUIToggleGroup group in new[] { filter.mainCategoryToggles, filter.foodCategoryToggles, filter.themeToggles })
+			{
+				group.allowSwitchOff = true;
 			}
 		}
 
