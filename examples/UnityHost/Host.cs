@@ -73,6 +73,7 @@ namespace UnityHost
 			{ "PlantationEffect_StartEvent", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_Complete", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_Twinkle", "SpineController, SkeletonAnimation" },
+			{ "TimeLineItemView", "TimeLineItemView, CKButton" },	// the guest book's time line cell: tapped as a button
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -185,6 +186,7 @@ namespace UnityHost
 			{ "AcademyView_PowderRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "AcademyView_SubRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "PiyoShopView_BuyWindow.recipeScroll.m_CellPrefab", "PiyoShopItemView_RecipeCard" },
+			{ "GuestBookView_MainWindow.ScrollView.m_CellPrefab", "TimeLineItemView" },
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.

@@ -136,6 +136,8 @@ namespace Cook2.Tests
 			}
 		}
 
+		// F4 the guest book: the main menu's guest book button asks for the time line; its rows show each guest's name, what they did
+		// (a visit, a thanks) and their level.
 		[Fact]
 		public void F4_GuestBook_ShowsTheTimeLine()
 		{
@@ -143,15 +145,28 @@ namespace Cook2.Tests
 			try
 			{
 				Res_GetTimeLineList list = new Res_GetTimeLineList();
-				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 7, UserName = "Piyo", Level = 12, TimeLineTypeId = 1, ActionDateTicks = DateTime.UtcNow.Ticks });
-				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 8, UserName = "Mimi", Level = 3, TimeLineTypeId = 2, ActionDateTicks = DateTime.UtcNow.Ticks });
+				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 7, UserName = "Piyo", Level = 12, TimeLineTypeId = (int)TimeLineType.Visit, ActionDateTicks = DateTime.UtcNow.Ticks });
+				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 8, UserName = "Mimi", Level = 3, TimeLineTypeId = (int)TimeLineType.Like, ActionDateTicks = DateTime.UtcNow.Ticks });
 				Host.Server.Queue("GetTimeLineList", list);
 				MainMenu("main menu guestbook");
 				PlayerLoop.RunFrames(60);
 				GuestBookView_MainWindow book = UnityEngine.Object.FindObjectOfType<GuestBookView_MainWindow>();
 				Assert.True(book != null && book.gameObject.activeInHierarchy);
-				Assert.Equal(new[] { "Piyo", "Mimi" }, Single.GuestBook.TimeLineModels.ConvertAll(m => m.UserName));
 				Assert.False(book.EmptyBalloon.Go.activeSelf);
+				TimeLineItemView[] rows = book.ScrollView.GetChildren().ConvertAll(b => b.GetComponent<TimeLineItemView>()).ToArray();
+				Assert.Equal(new[] { "Piyo", "Mimi" }, Array.ConvertAll(rows, r => r.DescriptionView.UserName.text));
+				Assert.Equal(new[] { Single.Table.GetString(15010026), Single.Table.GetString(15010029) }, Array.ConvertAll(rows, r => r.DescriptionView.Description.text));
+				Assert.Equal("12", rows[0].ChefView.Level.text);
+
+				// A row's visit button asks first; on yes the visit to that guest goes to the server.
+				rows[0].VisitButton.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(30);
+				Assert.Null(Host.Server.LastRequest<Req_VisitSocial>());
+				Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 7, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 12,
+					SecurityCode = "", UserComment = "", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(120);
+				Assert.Equal(7, Host.Server.LastRequest<Req_VisitSocial>().SocialUserId);
 			}
 			finally
 			{
