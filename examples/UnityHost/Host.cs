@@ -167,6 +167,7 @@ namespace UnityHost
 			{ "ProfileRecipeDetailPanel.RecipeOptionPoint", 3 },
 			{ "PlantationView_WorkWindow.m_WordList", 5 },		// the work window's word per area (farm 0 .. fishing 3)
 			{ "AcademyView_MainRecipeWindow.m_BalloonPopup", 4 },	// the sort toggles' balloons
+			{ "FriendPanelItemContent.Contents", 2 },			// a friend list row's two friends (FriendPanel.ResetFriendInfoScroll: rows = friends / 2)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -187,6 +188,7 @@ namespace UnityHost
 			{ "AcademyView_SubRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "PiyoShopView_BuyWindow.recipeScroll.m_CellPrefab", "PiyoShopItemView_RecipeCard" },
 			{ "GuestBookView_MainWindow.ScrollView.m_CellPrefab", "TimeLineItemView" },
+			{ "FriendPanel.m_ScrollView.prefab", "FriendPanelItemContent" },	// the friend list's row
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.

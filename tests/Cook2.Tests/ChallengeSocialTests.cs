@@ -540,12 +540,35 @@ namespace Cook2.Tests
 			return UnityEngine.Object.FindObjectOfType<FriendPanel>();
 		}
 
-		// The friend list's row showing this friend (the list recycles rows and hands each its friend).
+		// The player opens the friend panel and taps its waiting tab; the server lists the same friends and requests for both.
+		static void OpenWaiting(params NSocialInfo[] social)
+		{
+			FriendPanel panel = OpenFriends(social);
+			Res_GetSocialList list = new Res_GetSocialList { SocialType = (int)SocialType.Empty, FriendToDelete = "" };
+			list.SocialList.AddRange(social);
+			Host.Server.Queue("GetSocialList", list);
+			Tap(panel.ToggleGroup_Friend.ToggleButtonList[(int)CFriendToggleType.WAITING]);
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The friend list's card showing this friend (the list recycles rows and hands each its friends).
 		static FriendPanelItemButton Row(string name)
 		{
-			FriendPanelItemButton row = Single.Resource.GetObjectComponent<FriendPanelItemButton>("FriendPanelItemButton");
-			row.SetFriendInfo(Single.User.GetFriendInfoListByFriendType(CFriendType.Friend).Find(f => f.Name == name));
-			return row;
+			foreach (FriendPanelItemContent row in Single.UIPanel.Get<FriendPanel>().m_ScrollView.GetComponentsInChildren<FriendPanelItemContent>(true))
+			{
+				FriendPanelItemButton card = Array.Find(row.Contents, c => c.gameObject.activeInHierarchy && c.GetFriendInfo().Name == name);
+				if (card != null)
+					return card;
+			}
+			return null;
+		}
+
+		// A friend card made by hand for this friend, as the list's rows make theirs.
+		static FriendPanelItemButton Card(string name)
+		{
+			FriendPanelItemButton card = Single.Resource.GetObjectComponent<FriendPanelItemButton>("FriendPanelItemButton");
+			card.SetFriendInfo(Single.User.GetFriendInfoListByFriendType(CFriendType.Friend).Find(f => f.Name == name));
+			return card;
 		}
 
 		// The player opens the friend list (Piyo, user 211, is a friend unless said otherwise) and taps Piyo's card; the server
@@ -553,7 +576,8 @@ namespace Cook2.Tests
 		static void VisitPiyo(SocialState state = SocialState.Accept)
 		{
 			OpenFriends(Social(211, "Piyo", state));
-			FriendPanelItemButton row = Row("Piyo");
+			// Piyo who has left is in none of the panel's lists: his card is made as the list would make it.
+			FriendPanelItemButton row = state == SocialState.Accept ? Row("Piyo") : Card("Piyo");
 			Tap(row);
 			Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 211, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 5,
 				SecurityCode = "", UserComment = "Hello", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
@@ -574,7 +598,7 @@ namespace Cook2.Tests
 			BootPlayer();
 			try
 			{
-				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
 				Row("Mimi").OnClickAcceptFriendButton();
 				PlayerLoop.RunFrames(30);
 				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
@@ -597,7 +621,7 @@ namespace Cook2.Tests
 			BootPlayer();
 			try
 			{
-				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept), Social(14, "Nana", SocialState.Accept),
+				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept), Social(14, "Nana", SocialState.Accept),
 					Social(12, "Mimi", SocialState.Waiting));
 				Row("Mimi").OnClickAcceptFriendButton();
 				PlayerLoop.RunFrames(30);
@@ -619,7 +643,7 @@ namespace Cook2.Tests
 			BootPlayer();
 			try
 			{
-				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
 				Row("Mimi").OnClickAcceptFriendButton();
 				PlayerLoop.RunFrames(30);
 				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { Result = 10010072, FriendToDelete = "" });
