@@ -73,6 +73,7 @@ namespace UnityHost
 			{ "PlantationEffect_Complete", "SpineController, SkeletonAnimation" },
 			{ "PlantationEffect_Twinkle", "SpineController, SkeletonAnimation" },
 			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle, UGUIToggle" },	// a theme toggle of the recipe filter window
+			{ "TimeLineItemView", "TimeLineItemView, CKButton" },	// the guest book's time line cell: tapped as a button
 		};
 
 		// Assets (not prefabs) the game loads without a type, and their type (the asset database's say).
@@ -173,6 +174,7 @@ namespace UnityHost
 			{ "ProfileRecipeDetailPanel.RecipeOptionPoint", 3 },
 			{ "PlantationView_WorkWindow.m_WordList", 5 },		// the work window's word per area (farm 0 .. fishing 3)
 			{ "AcademyView_MainRecipeWindow.m_BalloonPopup", 4 },	// the sort toggles' balloons
+			{ "FriendPanelItemContent.Contents", 2 },			// a friend list row's two friends (FriendPanel.ResetFriendInfoScroll: rows = friends / 2)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -192,6 +194,8 @@ namespace UnityHost
 			{ "AcademyView_PowderRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "AcademyView_SubRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "PiyoShopView_BuyWindow.recipeScroll.m_CellPrefab", "PiyoShopItemView_RecipeCard" },
+			{ "GuestBookView_MainWindow.ScrollView.m_CellPrefab", "TimeLineItemView" },
+			{ "FriendPanel.m_ScrollView.prefab", "FriendPanelItemContent" },	// the friend list's row
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.

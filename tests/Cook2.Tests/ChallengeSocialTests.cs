@@ -136,6 +136,8 @@ namespace Cook2.Tests
 			}
 		}
 
+		// F4 the guest book: the main menu's guest book button asks for the time line; its rows show each guest's name, what they did
+		// (a visit, a thanks) and their level.
 		[Fact]
 		public void F4_GuestBook_ShowsTheTimeLine()
 		{
@@ -143,15 +145,28 @@ namespace Cook2.Tests
 			try
 			{
 				Res_GetTimeLineList list = new Res_GetTimeLineList();
-				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 7, UserName = "Piyo", Level = 12, TimeLineTypeId = 1, ActionDateTicks = DateTime.UtcNow.Ticks });
-				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 8, UserName = "Mimi", Level = 3, TimeLineTypeId = 2, ActionDateTicks = DateTime.UtcNow.Ticks });
+				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 7, UserName = "Piyo", Level = 12, TimeLineTypeId = (int)TimeLineType.Visit, ActionDateTicks = DateTime.UtcNow.Ticks });
+				list.TimeLineInfoList.Add(new NTimeLineInfo { UserId = 8, UserName = "Mimi", Level = 3, TimeLineTypeId = (int)TimeLineType.Like, ActionDateTicks = DateTime.UtcNow.Ticks });
 				Host.Server.Queue("GetTimeLineList", list);
 				MainMenu("main menu guestbook");
 				PlayerLoop.RunFrames(60);
 				GuestBookView_MainWindow book = UnityEngine.Object.FindObjectOfType<GuestBookView_MainWindow>();
 				Assert.True(book != null && book.gameObject.activeInHierarchy);
-				Assert.Equal(new[] { "Piyo", "Mimi" }, Single.GuestBook.TimeLineModels.ConvertAll(m => m.UserName));
 				Assert.False(book.EmptyBalloon.Go.activeSelf);
+				TimeLineItemView[] rows = book.ScrollView.GetChildren().ConvertAll(b => b.GetComponent<TimeLineItemView>()).ToArray();
+				Assert.Equal(new[] { "Piyo", "Mimi" }, Array.ConvertAll(rows, r => r.DescriptionView.UserName.text));
+				Assert.Equal(new[] { Single.Table.GetString(15010026), Single.Table.GetString(15010029) }, Array.ConvertAll(rows, r => r.DescriptionView.Description.text));
+				Assert.Equal("12", rows[0].ChefView.Level.text);
+
+				// A row's visit button asks first; on yes the visit to that guest goes to the server.
+				rows[0].VisitButton.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(30);
+				Assert.Null(Host.Server.LastRequest<Req_VisitSocial>());
+				Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 7, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 12,
+					SecurityCode = "", UserComment = "", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(120);
+				Assert.Equal(7, Host.Server.LastRequest<Req_VisitSocial>().SocialUserId);
 			}
 			finally
 			{
@@ -525,12 +540,35 @@ namespace Cook2.Tests
 			return UnityEngine.Object.FindObjectOfType<FriendPanel>();
 		}
 
-		// The friend list's row showing this friend (the list recycles rows and hands each its friend).
+		// The player opens the friend panel and taps its waiting tab; the server lists the same friends and requests for both.
+		static void OpenWaiting(params NSocialInfo[] social)
+		{
+			FriendPanel panel = OpenFriends(social);
+			Res_GetSocialList list = new Res_GetSocialList { SocialType = (int)SocialType.Empty, FriendToDelete = "" };
+			list.SocialList.AddRange(social);
+			Host.Server.Queue("GetSocialList", list);
+			Tap(panel.ToggleGroup_Friend.ToggleButtonList[(int)CFriendToggleType.WAITING]);
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The friend list's card showing this friend (the list recycles rows and hands each its friends).
 		static FriendPanelItemButton Row(string name)
 		{
-			FriendPanelItemButton row = Single.Resource.GetObjectComponent<FriendPanelItemButton>("FriendPanelItemButton");
-			row.SetFriendInfo(Single.User.GetFriendInfoListByFriendType(CFriendType.Friend).Find(f => f.Name == name));
-			return row;
+			foreach (FriendPanelItemContent row in Single.UIPanel.Get<FriendPanel>().m_ScrollView.GetComponentsInChildren<FriendPanelItemContent>(true))
+			{
+				FriendPanelItemButton card = Array.Find(row.Contents, c => c.gameObject.activeInHierarchy && c.GetFriendInfo().Name == name);
+				if (card != null)
+					return card;
+			}
+			return null;
+		}
+
+		// A friend card made by hand for this friend, as the list's rows make theirs.
+		static FriendPanelItemButton Card(string name)
+		{
+			FriendPanelItemButton card = Single.Resource.GetObjectComponent<FriendPanelItemButton>("FriendPanelItemButton");
+			card.SetFriendInfo(Single.User.GetFriendInfoListByFriendType(CFriendType.Friend).Find(f => f.Name == name));
+			return card;
 		}
 
 		// The player opens the friend list (Piyo, user 211, is a friend unless said otherwise) and taps Piyo's card; the server
@@ -538,7 +576,8 @@ namespace Cook2.Tests
 		static void VisitPiyo(SocialState state = SocialState.Accept)
 		{
 			OpenFriends(Social(211, "Piyo", state));
-			FriendPanelItemButton row = Row("Piyo");
+			// Piyo who has left is in none of the panel's lists: his card is made as the list would make it.
+			FriendPanelItemButton row = state == SocialState.Accept ? Row("Piyo") : Card("Piyo");
 			Tap(row);
 			Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 211, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 5,
 				SecurityCode = "", UserComment = "Hello", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
@@ -559,7 +598,7 @@ namespace Cook2.Tests
 			BootPlayer();
 			try
 			{
-				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
 				Row("Mimi").OnClickAcceptFriendButton();
 				PlayerLoop.RunFrames(30);
 				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
@@ -582,7 +621,7 @@ namespace Cook2.Tests
 			BootPlayer();
 			try
 			{
-				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept), Social(14, "Nana", SocialState.Accept),
+				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept), Social(14, "Nana", SocialState.Accept),
 					Social(12, "Mimi", SocialState.Waiting));
 				Row("Mimi").OnClickAcceptFriendButton();
 				PlayerLoop.RunFrames(30);
@@ -604,7 +643,7 @@ namespace Cook2.Tests
 			BootPlayer();
 			try
 			{
-				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
 				Row("Mimi").OnClickAcceptFriendButton();
 				PlayerLoop.RunFrames(30);
 				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { Result = 10010072, FriendToDelete = "" });
