@@ -86,7 +86,7 @@ public partial class CKUserData : CKBaseData
                 return this.m_pUserBasicInfo.maxBodyPowerPoint;
             }
 
-            return (int) GetBoostValueAtOptionListByBoostType(BoostType.BoostVitalPoint);
+            return Single.Table.GetLevelDataInfo((uint)Level).MaxVital + (int) GetBoostValueAtOptionListByBoostType(BoostType.BoostVitalPoint);
         }
         set
         {
@@ -176,7 +176,7 @@ public partial class CKUserData : CKBaseData
                 return this.m_pUserBasicInfo.maxCookPoint;
             }
 
-            return (int)GetBoostValueAtOptionListByBoostType(BoostType.BoostCookPoint);
+            return Single.Table.GetLevelDataInfo((uint)Level).MaxCooking + (int)GetBoostValueAtOptionListByBoostType(BoostType.BoostCookPoint);
         }
         set
         {

@@ -109,6 +109,105 @@ namespace Cook2.Tests
 			Assert.Equal(777UL, table.GetUniqueID());
 		}
 
+		// A returning player whose restaurant holds a stove (501 at 2,2), a table (502) and a distribution table (503), with one
+		// recipe (9001: recipe 1101) and full cook and body points.
+		static void BootWithKitchen(int coin = 1000, int ruby = 50)
+		{
+			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, Coin = coin, Ruby = ruby, MaxRecipeInventory = 20,
+				MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } },
+				CobjectList = {
+					new NCOBJECT { CobjectUniqueId = 501, CobjectId = 30001, PosX = 2, PosY = 2, Location = 1, Category = (int)ObjectCategory.Stove },
+					new NCOBJECT { CobjectUniqueId = 502, CobjectId = 20001, PosX = 3, PosY = 3, Location = 1, Category = (int)ObjectCategory.Table },
+					new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 4, PosY = 2, Location = 1, Category = (int)ObjectCategory.Distribution } } });
+			Host.Server.Queue("GetRecipeList", new Res_GetRecipeList { Result = 0, RecipeList = { new NRecipeInfo { RecipeUniqueId = 9001, RecipeId = 1101, RareStar = 1, Level = 1 } } });
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = 0, Vital = 100, CookPoint = 50 });
+			Boot.ToRestaurant(false);
+			// the input opens once the layers have settled and the curtain is up
+			PlayerLoop.RunUntil(() => !Single.Input.m_Locked && !Single.UIGlobal.IsActiveUI(), 300);
+		}
+
+		static void Touch(Vector2 screen, TouchPhase phase)
+		{
+			UnityEngine.Input.SetTouches(new UnityEngine.Touch { fingerId = 0, position = screen, phase = phase });
+			PlayerLoop.RunFrames(1);
+		}
+
+		// The player taps a restaurant object on the screen (the camera looks at the layers' centre).
+		static void TapObject(BaseObject obj)
+		{
+			Vector2 screen = CameraManager.Instance.GetScreenSize() * 0.5f + (Vector2)obj.GetLocalPos() + (Vector2)LayerManager.Instance.transform.localPosition;
+			Touch(screen, TouchPhase.Began);
+			Touch(screen, TouchPhase.Ended);
+			UnityEngine.Input.SetTouches();
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The player's finger presses a UI button and stays down until the UI it answers is gone (the input manager
+		// eats the touch that closed a recipe panel or a cook menu), then lifts.
+		static void PressUI(Action click, Func<bool> closed)
+		{
+			Vector2 screen = CameraManager.Instance.GetScreenSize() * 0.5f;
+			Touch(screen, TouchPhase.Began);
+			click();
+			UnityEngine.Input.SetTouches(new UnityEngine.Touch { fingerId = 0, position = screen, phase = TouchPhase.Stationary });
+			PlayerLoop.RunUntil(closed, 300);
+			Touch(screen, TouchPhase.Ended);
+			UnityEngine.Input.SetTouches();
+			PlayerLoop.RunFrames(30);
+		}
+
+		static BaseObject Stove
+		{
+			get { return LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(2, 2)); }
+		}
+
+		static CUserFoodInfo StoveFood
+		{
+			get { return FoodStateManager.Instance.GetUserFoodInfoByObjectUniqueID(501); }
+		}
+
+		// The player taps the empty stove and picks the recipe's card: DoCooking for that stove and recipe; the cook and body
+		// points become the server's and the food cooks on the stove until the server's end time.
+		static void CookOnTheStove(long endTicks)
+		{
+			TapObject(Stove);
+			RecipePanel panel = Single.UIPanel.Get<RecipePanel>();
+			Assert.True(panel.IsOpened());
+			RecipeView_GonroCard card = panel.GetComponentsInChildren<RecipeView_GonroCard>(true).Single(c => c.model.m_ulRecipeUID == 9001);
+			Host.Server.Queue("DoCooking", new Res_DoCooking { Result = 0, RecipeUniqueId = 9001, FoodUniqueId = 7001, PlayerCookPoint = 47, TotalVital = 95, FoodEndTimeTicks = endTicks, FreshEndTimeTicks = ServerTime.Now.Ticks + TimeSpan.TicksPerHour });
+			PressUI(() => card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(null), () => !panel.IsOpened());
+		}
+
+		// R3: the player cooks a recipe on the stove, it cooks until the server's end time, and the cooked food is served out
+		// to the distribution table from the stove's cook menu (DisposeFood), which levels the restaurant as the server says.
+		[Fact]
+		public void R3_CookOnAStoveAndDistributeTheFood()
+		{
+			BootWithKitchen();
+			CookOnTheStove(ServerTime.Now.Ticks + TimeSpan.TicksPerSecond);
+			Req_DoCooking cook = Host.Server.LastRequest<Req_DoCooking>();
+			Assert.Equal(501UL, cook.CobjectUniqueID);
+			Assert.Equal(9001UL, cook.RecipeUniqueId);
+			Assert.Equal(47, Single.User.CookPoint);
+			Assert.Equal(95, Single.User.BodyPowerPoint);
+			Assert.Equal(CFoodState.Cooking, StoveFood.State);
+			Assert.Equal(7001UL, StoveFood.FoodUniqueID);
+			Assert.Equal(5, StoveFood.Amount);
+			Assert.True(PlayerLoop.RunUntil(() => StoveFood.State == CFoodState.Fresh, 100000) < 100000, "the food never finished cooking");
+
+			TapObject(Stove);
+			CookDisposeMenu menu = Single.UIRestaurant.Menu_CookDispose;
+			Assert.True(Single.UIRestaurant.IsOpenedCookMenu());
+			Host.Server.Queue("DisposeFood", new Res_DisposeFood { Result = 0, FoodUniqueId = 7001, CobjectUniqueID = 503, State = (int)CFoodState.Fresh, PlayerExp = 12, PlayerLevel = 1 });
+			PressUI(() => menu.Button_Dispose.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Dispose.gameObject)), () => !menu.IsOpened());
+			Req_DisposeFood dispose = Host.Server.LastRequest<Req_DisposeFood>();
+			Assert.Equal(7001UL, dispose.FoodUniqueId);
+			Assert.Equal(503UL, dispose.CobjectUniqueID);
+			Assert.Equal(503UL, FoodStateManager.Instance.GetUserFoodInfoByObjectUniqueID(503).ObjectUniqueID);
+			Assert.Equal(0UL, StoveFood.FoodUniqueID);
+			Assert.Equal(12, Single.User.RestaurantExp);
+		}
+
 		// R6: the restaurant HUD's coin and ruby indicators follow the user's values as they change.
 		[Fact]
 		public void R6_HudIndicatorsFollowTheUsersValues()

@@ -19,7 +19,7 @@ namespace Cook2 {
             component.transform.localScale = scale;
         }
         public static bool IsZero2Scale (this Component component) {
-            return component.transform.localScale == Vector3.zero;
+            return component.transform.localScale.x == 0f && component.transform.localScale.y == 0f;
         }
         public static void SetParent (this Component component, Component parent, bool resetTransform = false) {
             if (parent == null) {
