@@ -109,7 +109,7 @@ namespace Cook2.Tests
 			Assert.Equal(777UL, table.GetUniqueID());
 		}
 
-		// A returning player whose restaurant holds a stove (501 at 2,2), a table (502) and a distribution table (503), with one
+		// A returning player whose restaurant holds two stoves (501 at 2,2; 504), a table (502) and a distribution table (503), with one
 		// recipe (9001: recipe 1101) and full cook and body points.
 		static void BootWithKitchen(int coin = 1000, int ruby = 50)
 		{
@@ -118,7 +118,8 @@ namespace Cook2.Tests
 				CobjectList = {
 					new NCOBJECT { CobjectUniqueId = 501, CobjectId = 30001, PosX = 2, PosY = 2, Location = 1, Category = (int)ObjectCategory.Stove },
 					new NCOBJECT { CobjectUniqueId = 502, CobjectId = 20001, PosX = 3, PosY = 3, Location = 1, Category = (int)ObjectCategory.Table },
-					new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 4, PosY = 2, Location = 1, Category = (int)ObjectCategory.Distribution } } });
+					new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 4, PosY = 2, Location = 1, Category = (int)ObjectCategory.Distribution },
+					new NCOBJECT { CobjectUniqueId = 504, CobjectId = 30001, PosX = 1, PosY = 4, Location = 1, Category = (int)ObjectCategory.Stove } } });
 			Host.Server.Queue("GetRecipeList", new Res_GetRecipeList { Result = 0, RecipeList = { new NRecipeInfo { RecipeUniqueId = 9001, RecipeId = 1101, RareStar = 1, Level = 1 } } });
 			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = 0, Vital = 100, CookPoint = 50 });
 			Boot.ToRestaurant(false);
@@ -168,13 +169,13 @@ namespace Cook2.Tests
 
 		// The player taps the empty stove and picks the recipe's card: DoCooking for that stove and recipe; the cook and body
 		// points become the server's and the food cooks on the stove until the server's end time.
-		static void CookOnTheStove(long endTicks)
+		static void CookOnTheStove(long endTicks, int cookPoint = 47)
 		{
 			TapObject(Stove);
 			RecipePanel panel = Single.UIPanel.Get<RecipePanel>();
 			Assert.True(panel.IsOpened());
 			RecipeView_GonroCard card = panel.GetComponentsInChildren<RecipeView_GonroCard>(true).Single(c => c.model.m_ulRecipeUID == 9001);
-			Host.Server.Queue("DoCooking", new Res_DoCooking { Result = 0, RecipeUniqueId = 9001, FoodUniqueId = 7001, PlayerCookPoint = 47, TotalVital = 95, FoodEndTimeTicks = endTicks, FreshEndTimeTicks = ServerTime.Now.Ticks + TimeSpan.TicksPerHour });
+			Host.Server.Queue("DoCooking", new Res_DoCooking { Result = 0, RecipeUniqueId = 9001, FoodUniqueId = 7001, PlayerCookPoint = cookPoint, TotalVital = 95, FoodEndTimeTicks = endTicks, FreshEndTimeTicks = ServerTime.Now.Ticks + TimeSpan.TicksPerHour });
 			PressUI(() => card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(null), () => !panel.IsOpened());
 		}
 
@@ -206,6 +207,68 @@ namespace Cook2.Tests
 			Assert.Equal(503UL, FoodStateManager.Instance.GetUserFoodInfoByObjectUniqueID(503).ObjectUniqueID);
 			Assert.Equal(0UL, StoveFood.FoodUniqueID);
 			Assert.Equal(12, Single.User.RestaurantExp);
+		}
+
+		// The player opens the cook menu of the stove whose food is still cooking and taps "complete at once".
+		static CookDisposeMenu PressQuickFinish()
+		{
+			TapObject(Stove);
+			CookDisposeMenu menu = Single.UIRestaurant.Menu_CookDispose;
+			Assert.True(Single.UIRestaurant.IsOpenedCookMenu());
+			Tap(menu.Button_QuickFinish);
+			return menu;
+		}
+
+		// R3: food still cooking is completed at once for the rubies the completion table asks for the time left
+		// (ImmediatelyCompleteCooking); the rubies become the server's and the food is cooked.
+		[Fact]
+		public void R3_CompletingTheCookingAtOnceTakesRubies()
+		{
+			BootWithKitchen(ruby: 50);
+			CookOnTheStove(ServerTime.Now.Ticks + 1800 * TimeSpan.TicksPerSecond);
+			PressQuickFinish();
+			WarningPanel warning = Single.UIPanel.Get<WarningPanel>();
+			Assert.True(warning.IsOpened());
+			Assert.Equal(WarningMessageText.QUICK_COOK_BY_RUBY, Single.UIRestaurant.m_WarningMessage);
+			Host.Server.Queue("ImmediatelyCompleteCooking", new Res_ImmediatelyCompleteCooking { Result = 0, FoodUniqueId = 7001, EndTimeTicks = ServerTime.Now.Ticks, State = (int)CFoodState.Fresh, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 45 } });
+			Tap(warning.Button_Confirm);
+			PlayerLoop.RunFrames(30);
+			Req_ImmediatelyCompleteCooking req = Host.Server.LastRequest<Req_ImmediatelyCompleteCooking>();
+			Assert.Equal(7001UL, req.FoodUniqueId);
+			Assert.Equal(5, req.Ruby);
+			Assert.Equal(45, Single.User.Ruby);
+			Assert.Equal(CFoodState.Fresh, StoveFood.State);
+		}
+
+		// R3 rules: with fewer cook points than the recipe costs, picking it warns and asks no cooking; with fewer rubies than
+		// completing at once costs, the cook menu warns and asks nothing, and the rubies stay.
+		[Fact]
+		public void R3_TooFewCookPointsOrRubiesWarnAndSendNothing()
+		{
+			BootWithKitchen(ruby: 2);
+			CookOnTheStove(ServerTime.Now.Ticks + 1800 * TimeSpan.TicksPerSecond, cookPoint: 2);
+			PressQuickFinish();
+			Assert.True(Single.UIPanel.Get<WarningPanel>().IsOpened());
+			Assert.Equal(WarningMessageText.LackOfRuby, Single.UIRestaurant.m_WarningMessage);
+			Assert.Null(Host.Server.LastRequest<Req_ImmediatelyCompleteCooking>());
+			Assert.Equal(2, Single.User.Ruby);
+			Assert.Equal(CFoodState.Cooking, StoveFood.State);
+
+			// the player cancels the warning, taps the other stove (closing the cook menu) and taps it again
+			Tap(Single.UIPanel.Get<WarningPanel>().Button_Cancel);
+			int cooks = Host.Server.Requests.Count(r => r.Request is Req_DoCooking);
+			BaseObject other = LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(1, 4));
+			TapObject(other);
+			Assert.False(Single.UIRestaurant.IsOpenedCookMenu());
+			TapObject(other);
+			RecipePanel panel = Single.UIPanel.Get<RecipePanel>();
+			Assert.True(panel.IsOpened());
+			RecipeView_GonroCard card = panel.GetComponentsInChildren<RecipeView_GonroCard>(true).Single(c => c.model.m_ulRecipeUID == 9001);
+			PressUI(() => card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(null), () => true);
+			Assert.True(Single.UIPanel.Get<WarningPanel>().IsOpened());
+			Assert.Equal(WarningMessageText.LackOfCookpointAndUseRecover, Single.UIRestaurant.m_WarningMessage);
+			Assert.Equal(cooks, Host.Server.Requests.Count(r => r.Request is Req_DoCooking));
+			Assert.Equal(2, Single.User.CookPoint);
 		}
 
 		// R6: the restaurant HUD's coin and ruby indicators follow the user's values as they change.
