@@ -109,6 +109,24 @@ namespace Cook2.Tests
 			Assert.Equal(777UL, table.GetUniqueID());
 		}
 
+		// R2 rule: with fewer coins than the store's price, tapping the card shows the coin shortage warning; nothing is put on
+		// the floor, nothing is bought and the coins stay.
+		[Fact]
+		public void R2_TooFewCoinsWarnAndBuyNothing()
+		{
+			Boot.ToRestaurant();
+			Single.User.Coin = 50;
+			LayoutPanel panel = OpenLayoutPanel();
+			TapCard(panel, 20001);
+			WarningPanel warning = Single.UIPanel.Get<WarningPanel>();
+			Assert.True(warning.IsOpened());
+			Assert.Equal(Single.Table.GetString(1010007u), warning.Text_Message.text);
+			Assert.NotEqual(LayerModeType.DisposeObject, LayerManager.Instance.GetLayerMode());
+			Assert.Null(LayerManager.Instance.GetSelectedObject());
+			Assert.Null(Host.Server.LastRequest<REQ_BUYCOBJECT>());
+			Assert.Equal(50, Single.User.Coin);
+		}
+
 		// A returning player whose restaurant holds two stoves (501 at 2,2; 504), a table (502) and a distribution table (503), with one
 		// recipe (9001: recipe 1101) and full cook and body points.
 		static void BootWithKitchen(int coin = 1000, int ruby = 50)
