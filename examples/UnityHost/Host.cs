@@ -81,6 +81,7 @@ namespace UnityHost
 			{ "LayoutPanel.m_LayoutTabButton", 6 },			// one tab button per LayoutTabCategory (Buy .. Store)
 			{ "LayoutTabButton.m_Texture", 2 },				// a tab's off and on images
 			{ "LayoutTabButton.m_TextButton", 2 },			// a tab's off and on labels
+			{ "ScreenShotPanel.Button_ScreenShot", 3 },		// the layout save slots
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

@@ -127,7 +127,8 @@ namespace Cook2.Tests
 			Assert.Equal(50, Single.User.Coin);
 		}
 
-		// A returning player whose restaurant holds two stoves (501 at 2,2; 504), a table (502) and a distribution table (503), with one
+		// A returning player whose restaurant holds its sky and island, two stoves (501 at 2,2; 504), a table (502 at 3,3) and a
+		// distribution table (503 at 4,2), with one
 		// recipe (9001: recipe 1101) and full cook and body points.
 		static void BootWithKitchen(int coin = 1000, int ruby = 50)
 		{
@@ -137,7 +138,9 @@ namespace Cook2.Tests
 					new NCOBJECT { CobjectUniqueId = 501, CobjectId = 30001, PosX = 2, PosY = 2, Location = 1, Category = (int)ObjectCategory.Stove },
 					new NCOBJECT { CobjectUniqueId = 502, CobjectId = 20001, PosX = 3, PosY = 3, Location = 1, Category = (int)ObjectCategory.Table },
 					new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 4, PosY = 2, Location = 1, Category = (int)ObjectCategory.Distribution },
-					new NCOBJECT { CobjectUniqueId = 504, CobjectId = 30001, PosX = 1, PosY = 4, Location = 1, Category = (int)ObjectCategory.Stove } } });
+					new NCOBJECT { CobjectUniqueId = 504, CobjectId = 30001, PosX = 1, PosY = 4, Location = 1, Category = (int)ObjectCategory.Stove },
+					new NCOBJECT { CobjectUniqueId = 505, CobjectId = 10001, Location = 1, Category = (int)ObjectCategory.Sky },
+					new NCOBJECT { CobjectUniqueId = 506, CobjectId = 11001, Location = 1, Category = (int)ObjectCategory.Island } } });
 			Host.Server.Queue("GetRecipeList", new Res_GetRecipeList { Result = 0, RecipeList = { new NRecipeInfo { RecipeUniqueId = 9001, RecipeId = 1101, RareStar = 1, Level = 1 } } });
 			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = 0, Vital = 100, CookPoint = 50 });
 			Boot.ToRestaurant(false);
@@ -287,6 +290,59 @@ namespace Cook2.Tests
 			Assert.Equal(WarningMessageText.LackOfCookpointAndUseRecover, Single.UIRestaurant.m_WarningMessage);
 			Assert.Equal(cooks, Host.Server.Requests.Count(r => r.Request is Req_DoCooking));
 			Assert.Equal(2, Single.User.CookPoint);
+		}
+
+		// R2: in layout mode the player drags the table to another grid and places it, stores the distribution table from its
+		// menu, and saves the map in the first save slot: the new layout goes to the server (MultiDisposeCobject: the table
+		// at its new grid, the distribution table stored) before SaveMap for that slot, whose save date the slot keeps.
+		[Fact]
+		public void R2_LayoutMovesStoresAndSavesTheMap()
+		{
+			BootWithKitchen();
+			UIManager ui = Single.UIRestaurant;
+			Tap(ui.Indicator_MainUI.Menu_Main.Button_Menu);
+			Tap(ui.Indicator_MainUI.Menu_Main.Button_Layout);
+			Assert.Equal(LayerModeType.ObjectSelect, LayerManager.Instance.GetLayerMode());
+			BaseObject table = LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(3, 3));
+			TapObject(table);
+			Assert.Same(table, LayerManager.Instance.GetSelectedObject());
+			Vector2 centre = CameraManager.Instance.GetScreenSize() * 0.5f + (Vector2)LayerManager.Instance.transform.localPosition;
+			Vector2 from = centre + (Vector2)table.GetLocalPos();
+			Vector2 to = centre + (Vector2)LayerManager.Instance.getGridLayerByCategory(LayerCategory.Floor).GetObjLocalPosByGrid(new Grid(4, 4));
+			Touch(from, TouchPhase.Began);
+			for (int i = 1; i <= 5; i++)
+			{
+				Touch(Vector2.Lerp(from, to, i / 5f), TouchPhase.Moved);
+			}
+			Touch(to, TouchPhase.Ended);
+			UnityEngine.Input.SetTouches();
+			Assert.Equal(new Grid(4, 4), table.GetCurrentGrid());
+			Tap(ui.Menu_ObjectDispose.Button_Place);
+			Assert.Equal(new Grid(4, 4), Single.User.GetDisposeObjectByUniqueID(502).DispositionGrid);
+
+			TapObject(LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(4, 2)));
+			Tap(ui.Menu_ObjectDispose.Button_Dispose);
+			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(40001));
+			Assert.Equal(0, Single.User.GetDisposeObjectCountByID(40001));
+
+			Tap(ui.Indicator_LayoutUI.Button_ScreenShot);
+			ScreenShotPanel slots = Single.UIPanel.Get<ScreenShotPanel>();
+			Assert.True(slots.IsOpened());
+			Tap(slots.Button_ScreenShot[0].Button_Save);
+			WarningPanel confirm = Single.UIPanel.Get<WarningPanel>();
+			Assert.True(confirm.IsOpened());
+			Host.Server.Queue("SaveMap", new Res_SaveMap { Result = 0, Slot = 0, SaveDate = "2026-12-10 21:00:00" });
+			Tap(confirm.Button_Confirm);
+			PlayerLoop.RunFrames(90);
+			REQ_MULTIDISPOSECOBJECT layout = Host.Server.LastRequest<REQ_MULTIDISPOSECOBJECT>();
+			NCobjectLocation moved = layout.CobjectList.Single(c => c.CobjectUniqueId == 502);
+			Assert.Equal(4, moved.PosX);
+			Assert.Equal(4, moved.PosY);
+			Assert.False(moved.IsInventoried);
+			Assert.True(layout.CobjectList.Single(c => c.CobjectUniqueId == 503).IsInventoried);
+			Assert.Equal(0, Host.Server.LastRequest<Req_SaveMap>().Slot);
+			Assert.True(Host.Server.Requests.FindIndex(r => r.Request is Req_SaveMap) > Host.Server.Requests.FindIndex(r => r.Request is REQ_MULTIDISPOSECOBJECT));
+			Assert.Equal("2026-12-10 21:00:00", Single.User.GetMapScreenShotListBySlot(0).SaveDate);
 		}
 
 		// R6: the restaurant HUD's coin and ruby indicators follow the user's values as they change.
