@@ -345,6 +345,31 @@ namespace Cook2.Tests
 			Assert.Equal("2026-12-10 21:00:00", Single.User.GetMapScreenShotListBySlot(0).SaveDate);
 		}
 
+		// R2: the layout panel's floor list offers the next map size (the floor table's, for coins); the player scrolls to it,
+		// taps it and confirms: ExpandMap for that size and price, the coins become the server's and the map grows by one.
+		[Fact]
+		public void R2_LayoutExpandsTheMap()
+		{
+			BootWithKitchen(coin: 1000);
+			LayoutPanel panel = OpenLayoutPanel();
+			panel.m_ScrollRect.ScrollRect.verticalNormalizedPosition = 0f;
+			PlayerLoop.RunFrames(5);
+			LayoutView_Card card = panel.GetComponentsInChildren<LayoutView_Card>(true).Single(c => c.gameObject.activeInHierarchy && c.model.LayoutCategory == LayoutCategory.Floor_Expansion);
+			((UnityEngine.UI.Button)card.GetComponent<Cook2.Framework.UI.CKButton>()).onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			WarningPanel confirm = Single.UIPanel.Get<WarningPanel>();
+			Assert.True(confirm.IsOpened());
+			Host.Server.Queue("ExpandMap", new Res_ExpandMap { Result = 0, MapSize = 7, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 500 } });
+			Tap(confirm.Button_Confirm);
+			PlayerLoop.RunFrames(300);
+			Req_ExpandMap req = Host.Server.LastRequest<Req_ExpandMap>();
+			Assert.Equal(7, req.MapSize);
+			Assert.Equal(500, req.Price);
+			Assert.Equal((int)CGoodsType.Coin, req.GoodsType);
+			Assert.Equal(500, Single.User.Coin);
+			Assert.Equal(7, Single.User.MapGridSize.X);
+		}
+
 		// R6: the restaurant HUD's coin and ruby indicators follow the user's values as they change.
 		[Fact]
 		public void R6_HudIndicatorsFollowTheUsersValues()
