@@ -59,10 +59,16 @@ namespace Cook2.Tests
 			return panel;
 		}
 
-		// The player taps the layout panel's card of that object.
+		// The player scrolls the layout panel's list down to the card of that object and taps it.
 		static void TapCard(LayoutPanel panel, uint objectId)
 		{
-			LayoutView_Card card = panel.GetComponentsInChildren<LayoutView_Card>(true).First(c => c.gameObject.activeInHierarchy && c.model != null && c.model.ObjectID == objectId);
+			Func<LayoutView_Card> shown = () => panel.GetComponentsInChildren<LayoutView_Card>(true).FirstOrDefault(c => c.gameObject.activeInHierarchy && c.model != null && c.model.ObjectID == objectId);
+			for (int step = 1; shown() == null && step <= 10; step++)
+			{
+				panel.m_ScrollRect.ScrollRect.verticalNormalizedPosition = 1f - step / 10f;
+				PlayerLoop.RunFrames(1);
+			}
+			LayoutView_Card card = shown();
 			((UnityEngine.UI.Button)card.GetComponent<Cook2.Framework.UI.CKButton>()).onClick.Invoke();
 			PlayerLoop.RunFrames(30);
 		}
@@ -130,9 +136,9 @@ namespace Cook2.Tests
 		// A returning player whose restaurant holds its sky and island, two stoves (501 at 2,2; 504), a table (502 at 3,3) and a
 		// distribution table (503 at 4,2), with one
 		// recipe (9001: recipe 1101) and full cook and body points.
-		static void BootWithKitchen(int coin = 1000, int ruby = 50)
+		static void BootWithKitchen(int coin = 1000, int ruby = 50, params NCOBJECT[] more)
 		{
-			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, Coin = coin, Ruby = ruby, MaxRecipeInventory = 20,
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, Coin = coin, Ruby = ruby, MaxRecipeInventory = 20,
 				MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } },
 				CobjectList = {
 					new NCOBJECT { CobjectUniqueId = 501, CobjectId = 30001, PosX = 2, PosY = 2, Location = 1, Category = (int)ObjectCategory.Stove },
@@ -140,7 +146,9 @@ namespace Cook2.Tests
 					new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 4, PosY = 2, Location = 1, Category = (int)ObjectCategory.Distribution },
 					new NCOBJECT { CobjectUniqueId = 504, CobjectId = 30001, PosX = 1, PosY = 4, Location = 1, Category = (int)ObjectCategory.Stove },
 					new NCOBJECT { CobjectUniqueId = 505, CobjectId = 10001, Location = 1, Category = (int)ObjectCategory.Sky },
-					new NCOBJECT { CobjectUniqueId = 506, CobjectId = 11001, Location = 1, Category = (int)ObjectCategory.Island } } });
+					new NCOBJECT { CobjectUniqueId = 506, CobjectId = 11001, Location = 1, Category = (int)ObjectCategory.Island } } };
+			player.CobjectList.AddRange(more);
+			Host.Server.Queue("LoadPlayerData", player);
 			Host.Server.Queue("GetRecipeList", new Res_GetRecipeList { Result = 0, RecipeList = { new NRecipeInfo { RecipeUniqueId = 9001, RecipeId = 1101, RareStar = 1, Level = 1 } } });
 			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = 0, Vital = 100, CookPoint = 50 });
 			Boot.ToRestaurant(false);
@@ -368,6 +376,31 @@ namespace Cook2.Tests
 			Assert.Equal((int)CGoodsType.Coin, req.GoodsType);
 			Assert.Equal(500, Single.User.Coin);
 			Assert.Equal(7, Single.User.MapGridSize.X);
+		}
+
+		// R2: on the layout panel's arrange tab the player taps a floor held in the storage and not laid: the layout warning
+		// offers to sell it, and selling sends SellCobject for that object; the coins become the server's and it leaves the storage.
+		[Fact]
+		public void R2_LayoutSellsAStoredObject()
+		{
+			BootWithKitchen(1000, 50, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 12001, Location = 0, Category = (int)ObjectCategory.Floor });
+			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(12001));
+			LayoutPanel panel = OpenLayoutPanel();
+			LayoutTabButton arrange = panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange];
+			arrange.m_LayoutPanel = panel;		// the tab buttons as the panel's prefab wires them
+			arrange.m_LayoutTabCategory = LayoutTabCategory.Arrange;
+			arrange.SetLayoutTabCategory();
+			PlayerLoop.RunFrames(30);
+			TapCard(panel, 12001);
+			LayoutWarningPanel warning = panel.Panel_Warning;
+			Assert.True(warning.IsOpened());
+			Assert.Equal(LayoutWarningPanel.LayoutWarningState.YesOrNoWithSell, warning.GetWarningState());
+			Host.Server.Queue("SellCobject", new RES_SELLCOBJECT { Result = 0, CobjectUniqueIdList = { 507UL }, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 1010 } });
+			Tap(warning.Button_Sell);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(new[] { 507UL }, Host.Server.LastRequest<REQ_SELLCOBJECT>().CobjectUniqueIdList);
+			Assert.Equal(1010, Single.User.Coin);
+			Assert.Equal(0, Single.User.GetObjectInventoryCountByID(12001));
 		}
 
 		// R6: the restaurant HUD's coin and ruby indicators follow the user's values as they change.
