@@ -85,8 +85,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void R2_LayoutBuysAndPlacesAnObject()
 		{
-			Boot.ToRestaurant();
-			Single.User.Coin = 1000;
+			BootWithKitchen(coin: 1000);
 			LayoutPanel panel = OpenLayoutPanel();
 			TapCard(panel, 20001);
 			BaseObject table = LayerManager.Instance.GetSelectedObject();
@@ -111,7 +110,7 @@ namespace Cook2.Tests
 			Assert.Equal((int)CGoodsType.Coin, req.GoodsType);
 			Assert.Equal(1, req.Count);
 			Assert.Equal(900, Single.User.Coin);
-			Assert.Equal(1, Single.User.GetDisposeObjectCountByID(20001));
+			Assert.Equal(2, Single.User.GetDisposeObjectCountByID(20001));
 			Assert.Equal(777UL, table.GetUniqueID());
 		}
 
@@ -120,8 +119,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void R2_TooFewCoinsWarnAndBuyNothing()
 		{
-			Boot.ToRestaurant();
-			Single.User.Coin = 50;
+			BootWithKitchen(coin: 50);
 			LayoutPanel panel = OpenLayoutPanel();
 			TapCard(panel, 20001);
 			WarningPanel warning = Single.UIPanel.Get<WarningPanel>();
