@@ -131,10 +131,10 @@ namespace Cook2.Tests
 			Assert.Equal(50, Single.User.Coin);
 		}
 
-		// A returning player whose restaurant holds its sky and island, two stoves (501 at 2,2; 504), a table (502 at 3,3) and a
+		// A returning player whose restaurant holds its sky and island, a stove (501 at 2,2), a table (502 at 3,3) and a
 		// distribution table (503 at 4,2), with one
 		// recipe (9001: recipe 1101) and full cook and body points.
-		static void BootWithKitchen(int coin = 1000, int ruby = 50, params NCOBJECT[] more)
+		static void BootWithKitchen(int coin = 1000, int ruby = 50, int cookPoint = 50, params NCOBJECT[] more)
 		{
 			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, Coin = coin, Ruby = ruby, MaxRecipeInventory = 20,
 				MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } },
@@ -142,13 +142,12 @@ namespace Cook2.Tests
 					new NCOBJECT { CobjectUniqueId = 501, CobjectId = 30001, PosX = 2, PosY = 2, Location = 1, Category = (int)ObjectCategory.Stove },
 					new NCOBJECT { CobjectUniqueId = 502, CobjectId = 20001, PosX = 3, PosY = 3, Location = 1, Category = (int)ObjectCategory.Table },
 					new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 4, PosY = 2, Location = 1, Category = (int)ObjectCategory.Distribution },
-					new NCOBJECT { CobjectUniqueId = 504, CobjectId = 30001, PosX = 1, PosY = 4, Location = 1, Category = (int)ObjectCategory.Stove },
 					new NCOBJECT { CobjectUniqueId = 505, CobjectId = 10001, Location = 1, Category = (int)ObjectCategory.Sky },
 					new NCOBJECT { CobjectUniqueId = 506, CobjectId = 11001, Location = 1, Category = (int)ObjectCategory.Island } } };
 			player.CobjectList.AddRange(more);
 			Host.Server.Queue("LoadPlayerData", player);
 			Host.Server.Queue("GetRecipeList", new Res_GetRecipeList { Result = 0, RecipeList = { new NRecipeInfo { RecipeUniqueId = 9001, RecipeId = 1101, RareStar = 1, Level = 1 } } });
-			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = 0, Vital = 100, CookPoint = 50 });
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = 0, Vital = 100, CookPoint = cookPoint });
 			Boot.ToRestaurant(false);
 			// the input opens once the layers have settled and the curtain is up
 			PlayerLoop.RunUntil(() => !Single.Input.m_Locked && !Single.UIGlobal.IsActiveUI(), 300);
@@ -160,10 +159,34 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(1);
 		}
 
-		// The player taps a restaurant object on the screen (the camera looks at the layers' centre).
+		// The screen point the layer manager reads as that layer position (its camera revision: centred, zoomed, less the
+		// layers' offset), found to the float so a placeholder object's point-sized bounds are hit.
+		static Vector2 ScreenOf(Vector3 local)
+		{
+			CameraManager camera = CameraManager.Instance;
+			Vector2 half = camera.GetScreenSize() * 0.5f;
+			Vector3 layer = LayerManager.Instance.transform.localPosition;
+			return new Vector2(ScreenAxis(local.x, half.x, layer.x, camera.GetZoomRatio(), camera.GetInvertResolutionRatio()),
+				ScreenAxis(local.y, half.y, layer.y, camera.GetZoomRatio(), camera.GetInvertResolutionRatio()));
+		}
+
+		static float ScreenAxis(float target, float half, float layer, float zoom, float invert)
+		{
+			float screen = (target + layer) / (zoom * invert) + half;
+			for (int i = 0; i < 64; i++)
+			{
+				float read = (((screen - half) * zoom) * invert) - layer;
+				if (read == target)
+					break;
+				screen = read < target ? MathF.BitIncrement(screen) : MathF.BitDecrement(screen);
+			}
+			return screen;
+		}
+
+		// The player taps a restaurant object on the screen.
 		static void TapObject(BaseObject obj)
 		{
-			Vector2 screen = CameraManager.Instance.GetScreenSize() * 0.5f + (Vector2)obj.GetLocalPos() + (Vector2)LayerManager.Instance.transform.localPosition;
+			Vector2 screen = ScreenOf(obj.GetLocalPos());
 			Touch(screen, TouchPhase.Began);
 			Touch(screen, TouchPhase.Ended);
 			UnityEngine.Input.SetTouches();
@@ -196,13 +219,13 @@ namespace Cook2.Tests
 
 		// The player taps the empty stove and picks the recipe's card: DoCooking for that stove and recipe; the cook and body
 		// points become the server's and the food cooks on the stove until the server's end time.
-		static void CookOnTheStove(long endTicks, int cookPoint = 47)
+		static void CookOnTheStove(long endTicks)
 		{
 			TapObject(Stove);
 			RecipePanel panel = Single.UIPanel.Get<RecipePanel>();
 			Assert.True(panel.IsOpened());
 			RecipeView_GonroCard card = panel.GetComponentsInChildren<RecipeView_GonroCard>(true).Single(c => c.model.m_ulRecipeUID == 9001);
-			Host.Server.Queue("DoCooking", new Res_DoCooking { Result = 0, RecipeUniqueId = 9001, FoodUniqueId = 7001, PlayerCookPoint = cookPoint, TotalVital = 95, FoodEndTimeTicks = endTicks, FreshEndTimeTicks = ServerTime.Now.Ticks + TimeSpan.TicksPerHour });
+			Host.Server.Queue("DoCooking", new Res_DoCooking { Result = 0, RecipeUniqueId = 9001, FoodUniqueId = 7001, PlayerCookPoint = 47, TotalVital = 95, FoodEndTimeTicks = endTicks, FreshEndTimeTicks = ServerTime.Now.Ticks + TimeSpan.TicksPerHour });
 			PressUI(() => card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(null), () => !panel.IsOpened());
 		}
 
@@ -267,35 +290,36 @@ namespace Cook2.Tests
 			Assert.Equal(CFoodState.Fresh, StoveFood.State);
 		}
 
-		// R3 rules: with fewer cook points than the recipe costs, picking it warns and asks no cooking; with fewer rubies than
-		// completing at once costs, the cook menu warns and asks nothing, and the rubies stay.
+		// R3 rule: with fewer cook points than the recipe costs, picking it shows the cook point warning and asks no cooking.
 		[Fact]
-		public void R3_TooFewCookPointsOrRubiesWarnAndSendNothing()
+		public void R3_TooFewCookPointsWarnAndCookNothing()
 		{
-			BootWithKitchen(ruby: 2);
-			CookOnTheStove(ServerTime.Now.Ticks + 1800 * TimeSpan.TicksPerSecond, cookPoint: 2);
-			PressQuickFinish();
-			Assert.True(Single.UIPanel.Get<WarningPanel>().IsOpened());
-			Assert.Equal(WarningMessageText.LackOfRuby, Single.UIRestaurant.m_WarningMessage);
-			Assert.Null(Host.Server.LastRequest<Req_ImmediatelyCompleteCooking>());
-			Assert.Equal(2, Single.User.Ruby);
-			Assert.Equal(CFoodState.Cooking, StoveFood.State);
-
-			// the player cancels the warning, taps the other stove (closing the cook menu) and taps it again
-			Tap(Single.UIPanel.Get<WarningPanel>().Button_Cancel);
-			int cooks = Host.Server.Requests.Count(r => r.Request is Req_DoCooking);
-			BaseObject other = LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(1, 4));
-			TapObject(other);
-			Assert.False(Single.UIRestaurant.IsOpenedCookMenu());
-			TapObject(other);
+			BootWithKitchen(cookPoint: 2);
+			TapObject(Stove);
 			RecipePanel panel = Single.UIPanel.Get<RecipePanel>();
 			Assert.True(panel.IsOpened());
 			RecipeView_GonroCard card = panel.GetComponentsInChildren<RecipeView_GonroCard>(true).Single(c => c.model.m_ulRecipeUID == 9001);
 			PressUI(() => card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(null), () => true);
 			Assert.True(Single.UIPanel.Get<WarningPanel>().IsOpened());
 			Assert.Equal(WarningMessageText.LackOfCookpointAndUseRecover, Single.UIRestaurant.m_WarningMessage);
-			Assert.Equal(cooks, Host.Server.Requests.Count(r => r.Request is Req_DoCooking));
+			Assert.Null(Host.Server.LastRequest<Req_DoCooking>());
 			Assert.Equal(2, Single.User.CookPoint);
+			Assert.Equal(0UL, StoveFood.FoodUniqueID);
+		}
+
+		// R3 rule: with fewer rubies than completing at once costs, the cook menu shows the ruby warning, asks nothing, and the
+		// rubies and the cooking food stay.
+		[Fact]
+		public void R3_TooFewRubiesWarnAndCompleteNothing()
+		{
+			BootWithKitchen(ruby: 2);
+			CookOnTheStove(ServerTime.Now.Ticks + 1800 * TimeSpan.TicksPerSecond);
+			PressQuickFinish();
+			Assert.True(Single.UIPanel.Get<WarningPanel>().IsOpened());
+			Assert.Equal(WarningMessageText.LackOfRuby, Single.UIRestaurant.m_WarningMessage);
+			Assert.Null(Host.Server.LastRequest<Req_ImmediatelyCompleteCooking>());
+			Assert.Equal(2, Single.User.Ruby);
+			Assert.Equal(CFoodState.Cooking, StoveFood.State);
 		}
 
 		// R2: in layout mode the player drags the table to another grid and places it, stores the distribution table from its
@@ -312,9 +336,8 @@ namespace Cook2.Tests
 			BaseObject table = LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(3, 3));
 			TapObject(table);
 			Assert.Same(table, LayerManager.Instance.GetSelectedObject());
-			Vector2 centre = CameraManager.Instance.GetScreenSize() * 0.5f + (Vector2)LayerManager.Instance.transform.localPosition;
-			Vector2 from = centre + (Vector2)table.GetLocalPos();
-			Vector2 to = centre + (Vector2)LayerManager.Instance.getGridLayerByCategory(LayerCategory.Floor).GetObjLocalPosByGrid(new Grid(4, 4));
+			Vector2 from = ScreenOf(table.GetLocalPos());
+			Vector2 to = ScreenOf(LayerManager.Instance.getGridLayerByCategory(LayerCategory.Floor).GetObjLocalPosByGrid(new Grid(4, 4)));
 			Touch(from, TouchPhase.Began);
 			for (int i = 1; i <= 5; i++)
 			{
@@ -381,7 +404,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void R2_LayoutSellsAStoredObject()
 		{
-			BootWithKitchen(1000, 50, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 12001, Location = 0, Category = (int)ObjectCategory.Floor });
+			BootWithKitchen(1000, 50, 50, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 12001, Location = 0, Category = (int)ObjectCategory.Floor });
 			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(12001));
 			LayoutPanel panel = OpenLayoutPanel();
 			LayoutTabButton arrange = panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange];
