@@ -4,9 +4,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Cook2Network;
 using GameProtocol;
 using GameServer;
+using NoahVideoAdsUnity;
 using SelleDor.Native;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -24,9 +26,9 @@ namespace UnityHost
 			{ "Patch", new[] { "CKPatchSceneManager", "CKPatchSceneUIManager" } },
 			{ "Login", new[] { "CKLoginSceneManager", "CKLoginSceneUIManager" } },
 			{ "Loading", new[] { "CKLoadingSceneManager", "CKLoadingSceneUIManager" } },
-			{ "Restaurant", new[] { "UIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
+			{ "Restaurant", new[] { "UIManager", "TownUIManager", "LayerManager", "CharacterManager", "FoodStateManager", "GameSceneManager" } },
 			{ "Town", new[] { "TownStepManager", "TownUIManager", "TownSoundManager", "TownEffectManager" } },
-			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TutorialLayerManager" } },
+			{ "Tutorial", new[] { "Camera", "TutorialManager", "TutorialUIManager", "TownUIManager", "TutorialLayerManager" } },
 		};
 
 		// Prefabs whose name is not the type name of the component they carry (the asset database's say).
@@ -36,7 +38,7 @@ namespace UnityHost
 			{ "Panel_ScreenMask", "ScreenMaskPanel" },
 			{ "Panel_TutorialDialogue", "DialoguePanel" },
 			{ "Animation_Card", "CardAnimation" },
-			{ "ChefObject", "ChefView_Object" },
+			{ "ChefObject", "ChefView_Object, SpineController" },
 			{ "Plantation_CooltimeUI", "PlantationView_CooltimeUI" },
 			{ "Plantation_LockIcon", "PlantationView_LockIcon" },
 			{ "SpineCharacterObject", "CharacterObject" },
@@ -59,7 +61,25 @@ namespace UnityHost
 			{ "Panel_LayoutWarning", "LayoutWarningPanel" },
 			{ "Panel_LayoutTheme", "ThemePanel" },
 			{ "TownStep_StoreHouse", "TownStep_Storage" },
+			{ "PlantationView_CropObject", "PlantationView_CropObject, SpineController, BoxCollider2D" },	// a crop: its spine, the collider the harvest tool passes over
 			{ "LayoutView_Card", "LayoutView_Card, CKButton" },		// the layout panel's item card: tapped as a button
+			{ "ShopView_ItemCard", "CKButton, ShopView_ItemCard" },	// the card is its own button (ShopController_ItemCard)
+			{ "ShopView_PremiumCard", "CKButton, ShopView_PremiumCard" },	// the premium card is its own button (ShopController_PremiumCard)
+			{ "MoreGameView_Banner", "MoreGameView_Banner, CKButton" },	// the more-games list's banner cell
+			{ "PlantationView_FruitObject", "PlantationView_FruitObject, SpineController" },
+			{ "PlantationView_AnimalObject", "PlantationView_AnimalObject, SpineController" },
+			{ "PlantationEffect_StartNormal", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_StartEvent", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_Complete", "SpineController, SkeletonAnimation" },
+			{ "PlantationEffect_Twinkle", "SpineController, SkeletonAnimation" },
+			{ "Theme_RecipeToggle", "ThemeView_RecipeToggle, UGUIToggle" },	// a theme toggle of the recipe filter window
+		};
+
+		// Assets (not prefabs) the game loads without a type, and their type (the asset database's say).
+		public static readonly Dictionary<string, Type> Assets = new Dictionary<string, Type>
+		{
+			{ "Ef_character_get", typeof(Spine.Unity.SkeletonDataAsset) },		// the new-chef panel's Spine effects
+			{ "Ef_character_get_fr", typeof(Spine.Unity.SkeletonDataAsset) },
 		};
 
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
@@ -78,10 +98,81 @@ namespace UnityHost
 			{ "EventPanel.m_Team_Info_List", 2 },
 			{ "TownStep_WorldMap.MarkList", 6 },				// a harvest mark per PlantationTag (Farm 1 .. Mine 5)
 			{ "UserView_MoneyHUD.moneyImage", 5 },				// coin, ruby, .., yen (SetMoney's indices 0 .. 4)
+			{ "RecipeCardIndicator.SpriteList", 8 },			// a card per rare star 1 .. 5, then the purple cards of stars 3 .. 5
+			{ "GachaPanel.Sprite_TitleList", 2 },				// the ten results' title bar: all recipes, mixed
+			{ "GachaRecipeGetTenPanel.Animation_Cards", 10 },
+			{ "Tutorial_InteriorLayer.SpriteList", 10 },			// the coin that rises over a paid table (0) .. the quest icon (9)
+			{ "Tutorial_LayoutPanel.Contents", 4 },
+			{ "Tutorial_LayoutContent.MoneyType", 4 },				// one per CKUserData.MoneyType
+			{ "RecipeView_CommonCard.Levels", 3 },				// the level frames: up to the first cap, over it, at the max
+			{ "RecipeView_CommonCard.levelLabels", 3 },
+			{ "HarvestChapter.Plantation", 4 },					// the tutorial farm's four fields
+			{ "Tutorial_AcademyMixerRewardPanel.card_Position", 6 },	// a place per synthesis element (up to six)
+			{ "Tutorial_QuestPanel.TrophyContent", 3 },			// the trophy tab's three trophies
+			{ "Tutorial_QuestRewardPanel.PileItem", 3 },			// the reward pile's three trophies
 			{ "LayoutPanel.m_LayoutTabButton", 6 },			// one tab button per LayoutTabCategory (Buy .. Store)
 			{ "LayoutTabButton.m_Texture", 2 },				// a tab's off and on images
 			{ "LayoutTabButton.m_TextButton", 2 },			// a tab's off and on labels
-			{ "ScreenShotPanel.Button_ScreenShot", 3 },		// the layout save slots
+			{ "RecipeStoragePanel.m_BalloonPopup", 4 },		// a sort icon's long-press balloon, one per sort toggle (Initialize hides 0 .. 3)
+			{ "RecipeView_InfoWindow.backGrounds", 6 },		// a card background per rarity (1 .. 5) and the purple card's last
+			{ "RecipeView_InfoWindow.RareStar", 5 },
+			{ "RecipeView_InfoWindow.LevelObjectList", 4 },	// level frames: alpha, ruby, up to the max, at the max
+			{ "RecipeView_InfoWindow.levelText", 4 },
+			{ "RecipeView_InfoWindow.titleTexts", 8 },			// cook time, price, flavor, quantity, vital, cost, max level, cook point
+			{ "RecipeView_InfoWindow.valueTexts", 8 },
+			{ "RecipeView_InfoWindow.categoryImages", 3 },		// main category, food category, theme
+			{ "RecipeView_InfoWindow.IconMainList", 4 },
+			{ "RecipeView_InfoWindow.IconFoodList", 6 },
+			{ "RecipeView_InfoWindow.m_BalloonPopup", 3 },		// the category icons' balloons: main, food, theme
+			{ "ProfilePanel.RecipeInfo", 6 },					// the profile's six recipe buttons (onClick_Recipe_1 .. 6)
+			{ "ChefCardScrollRect.List_ChefCardContents", 4 },	// the chef list's pooled rows
+			{ "ChefCardContent.Contents", 3 },					// chef cards per row
+			{ "WaiterCardScrollRect.List_WaiterCardContents", 4 },	// the waiter list's pooled rows
+			{ "WaiterCardContent.Contents", 3 },				// waiter cards per row
+			{ "ProfilePanelWaiterButton.m_Image_Skill", 3 },
+			{ "ProfileWaiterListPanel.m_Button_Waiter_Skill", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Name", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Level", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Skill_Icon", 3 },
+			{ "ProfileWaiterListPanel.m_Waiter_Name_BG", 2 },	// the name's backgrounds: own waiter, friend's waiter
+			{ "ProfileWaiterListPanel.m_Waiter_Name_Button", 1 },
+			{ "ProfileWaiterLevelUpPanel.Effect_Data_List", 3 },	// the level-up effect's steps
+			{ "UIRateInfoLabelGrid.m_label", 4 },				// the academy mixer's rates: event, jackpot, success, fail
+			{ "UIRateInfoLabelGrid.m_typeSprits", 4 },
+			{ "HeadHuntingServiceScrollRect.Contents", 5 },	// the waiter cards the head-hunting list reuses while scrolling
+			{ "ShopPackageItemScrollRect.List_ChallengeContents", 3 },	// the package contents' rows
+			{ "ShopPackageItemContent.List_ItemButtons", 3 },		// items per row
+			{ "RankingUserListScrollRect.List_RankingUserListContents", 6 },
+			{ "RankingUserListContent.m_Image_Crown_List", 3 },		// a crown for ranks 1 .. 3
+			{ "CKToggleGroup.m_Toggles", 3 },					// the collection's tabs: chef, recipe, synthesis (CollectionPanel.TAB_CATEGORY)
+			{ "ChefSortCategoryPanel.ChefCategoryGroup", 6 },	// farm, ranch, fishing hole, forest, mine, all (its CategoryType)
+			{ "QuestScrollRect.List_Contents", 6 },			// the quest list's recycled rows (as its SetContents makes them)
+			{ "QuestPanel.Button_Tabs", 2 },					// QuestKind.Day, QuestKind.Perori
+			{ "ScreenShotPanel.Button_ScreenShot", 3 },			// layout slots: the two a player has (MapSlotCount 2) and one to buy
+			{ "UserUI.Text_RankingTitle", 6 },				// one per ProfileRankingType (profile panels)
+			{ "UserUI.Text_RankingCount", 6 },
+			{ "EventPanel.m_Event_Title_Back_List", 3 },		// a title back per event kind (RefreshUI's indices 0 .. 2)
+			{ "EventPanel.m_Image_Event_Detail_Title_Back_List", 3 },
+			{ "EventPanel.m_Image_Event_Detail_Message1", 2 },	// held / not held
+			{ "EventPanel.m_Image_Event_Detail_Message2", 2 },
+			{ "EventPanel.m_Image_Event_Detail_Message3", 2 },
+			{ "EventPanel.m_Image_Event_Icon_List", 5 },
+			{ "EventPanel.m_Rank_Info_List", 5 },				// the top five
+			{ "EventPanel.SpriteMedalList", 4 },
+			{ "EventPanel.m_Text_Team_Name_List", 3 },			// three teams
+			{ "EventPanel.m_Text_Team_Point_List", 3 },
+			{ "EventPanel.m_Image_Team_Color_Icon_List", 3 },
+			{ "EventPanel.m_Image_Team_Color_Graph_List", 3 },
+			{ "EventPanel.m_Image_Tag_List", 3 },
+			{ "EventPanel.m_Image_Timer_List", 2 },
+			{ "UserUI.Image_Secret", 7 },					// a secret cover per ranking the friend hides (indices 1 .. 6)
+			{ "UserUI.Button_Name", 1 },					// the profile's name button
+			{ "ProfileRecipeDetailPanel.RecipeTitleBackground", 6 },	// one per recipe category (ProfilePanel.CurrentCategoryIndex)
+			{ "ProfileRecipeDetailPanel.RecipeIcon", 6 },
+			{ "ProfileRecipeDetailPanel.RecipeOptionLabel", 3 },
+			{ "ProfileRecipeDetailPanel.RecipeOptionPoint", 3 },
+			{ "PlantationView_WorkWindow.m_WordList", 5 },		// the work window's word per area (farm 0 .. fishing 3)
+			{ "AcademyView_MainRecipeWindow.m_BalloonPopup", 4 },	// the sort toggles' balloons
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -91,6 +182,53 @@ namespace UnityHost
 			{ "IslandLayer", "IslandObject UnderObject" },
 			{ "DecoLayer", "HasigoObject DecoObject MailBoxObject SignObject WarpObject WarpObject2" },
 			{ "EnvironmentLayer", "EnvironmentObject" },
+		};
+
+		// Prefabs wired into a part's field ("OwnerType.field.subfield" -> prefab name), e.g. the cell a list's prefab repeats.
+		public static readonly Dictionary<string, string> PartPrefabs = new Dictionary<string, string>
+		{
+			{ "AcademyView_SynthesisWindow.m_pRecipeScroll.m_CellPrefab", "RecipeView_MiniCard" },
+			{ "AcademyView_MainRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "AcademyView_PowderRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "AcademyView_SubRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "PiyoShopView_BuyWindow.recipeScroll.m_CellPrefab", "PiyoShopItemView_RecipeCard" },
+		};
+
+		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.
+		public static readonly Dictionary<string, string> PartChildren = new Dictionary<string, string>
+		{
+			{ "AcademyView_SynthesisWindow.m_pCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// Event, Jackpot, Success
+			{ "AcademyView_MainRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green, red, bookmark
+			{ "AcademyView_MainRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// star, regist, taste, time
+			{ "AcademyView_PowderRecipeWindow.filteringToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green
+			{ "AcademyView_PowderRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
+			{ "AcademyView_SubRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
+			{ "AcademyView_RecipeFilteringWindow.foodCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// appetizer .. beverage
+		};
+
+		// The nodes a prefab's grid holds ("Type.field" -> "tag index index ..."), as the grid editor saved them: the plantations'
+		// crop, animal and point places.
+		public static readonly Dictionary<string, string> GridNodes = new Dictionary<string, string>
+		{
+			{ "FarmPlantationView_Farm.normalFarmGrid", "Crop 0 1 2 3 4 5" },
+			{ "FarmPlantationView_Farm.eventFarmGrid", "Crop 0 1 2 3 4 5" },
+			{ "FarmPlantationView_Fishing.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Forest.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Mine.grid", "Point 0 1 2" },
+			{ "FarmPlantationView_Ranch.animalGrid", "Animal 1 2 3" },
+			{ "FarmPlantationView_Ranch.normalChefGrid", "Animal 1 2 3" },	// node 0: the chef's place
+			{ "FarmPlantationView_Ranch.eventChefGrid", "Animal 1 2 3" },
+		};
+
+		// Parts a prefab keeps on one object ("Type.field" -> the field whose object also carries it): the plantation steps'
+		// camera moves by the CameraMovement on the camera itself.
+		public static readonly Dictionary<string, string> SameObject = new Dictionary<string, string>
+		{
+			{ "TownStep_Farm.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Ranch.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Fishing.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Forest.m_cameraMovement", "m_pCamera" },
+			{ "TownStep_Mine.m_cameraMovement", "m_pCamera" },
 		};
 
 		// The member id the device's sign-in service gives a new guest account.
@@ -103,6 +241,8 @@ namespace UnityHost
 		{
 			Stop();
 			PlayerLoop.Reset();
+			// A fresh launch: no network warning is open (the flag is static, so a run's earlier world may have left it set).
+			CKGlobalCanvas.m_bIsOpenMessage = false;
 			PlayerLoop.DataRoot = dataRoot ?? FindDataRoot();
 			PlayerLoop.FrameStep = 1f / 30f;
 			// The installed app is the product build: cash purchases go through the store's billing.
@@ -116,13 +256,33 @@ namespace UnityHost
 			Server.Start();
 			CKPath.SetURLToServer(Server.Url);
 			SelleDorNative.Install(GuestMemberId);
+			NoahVideoAdsNative.Install();
 			foreach (KeyValuePair<string, string> prefab in Prefabs)
 			{
 				Resources.RegisterPrefab(prefab.Key, prefab.Value);
 			}
+			foreach (KeyValuePair<string, Type> asset in Assets)
+			{
+				Resources.RegisterAsset(asset.Key, asset.Value);
+			}
 			foreach (KeyValuePair<string, int> array in ArrayLengths)
 			{
 				Resources.RegisterArrayLength(array.Key, array.Value);
+			}
+
+			foreach (KeyValuePair<string, string> part in PartPrefabs)
+			{
+				Resources.RegisterPartPrefab(part.Key, part.Value);
+			}
+			foreach (KeyValuePair<string, string> part in PartChildren)
+			{
+				Resources.RegisterPartChildren(part.Key, part.Value.Split(' '));
+			}
+
+			foreach (string part in new List<string>(GridNodes.Keys).Concat(SameObject.Keys))
+			{
+				string prefab = part.Split('.')[0];
+				Resources.RegisterPrefabSetup(prefab, go => FillPrefab(go, prefab));
 			}
 
 			foreach (KeyValuePair<string, string> layer in SpineFields)
@@ -134,6 +294,10 @@ namespace UnityHost
 				}
 			}
 			FillHUDPrefab();
+			FillTutorialPrefabs();
+			FillWaiterListPrefab();
+			FillRecipeFilterPrefab();
+			Resources.Load<GameObject>("GetChefPanel").SetActive(false);	// saved inactive: OnEnable takes the next new chef when OpenGetChefPanel shows it
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
 			{
@@ -148,6 +312,33 @@ namespace UnityHost
 				});
 			}
 			return Server;
+		}
+
+		// What the prefab holds beyond its references: its grids' nodes (GridNodes), added as the grid editor adds them, and
+		// the parts that share one object (SameObject).
+		static void FillPrefab(GameObject go, string prefab)
+		{
+			Component view = go.GetComponent(prefab);
+			foreach (KeyValuePair<string, string> same in SameObject)
+			{
+				string[] owner = same.Key.Split('.');
+				if (view == null || owner[0] != prefab)
+					continue;
+				System.Reflection.FieldInfo field = view.GetType().GetField(owner[1]);
+				Component host = view.GetType().GetField(same.Value).GetValue(view) as Component;
+				if (host != null)
+					field.SetValue(view, host.GetComponent(field.FieldType) ?? host.gameObject.AddComponent(field.FieldType));
+			}
+			foreach (KeyValuePair<string, string> grid in GridNodes)
+			{
+				string[] owner = grid.Key.Split('.');
+				string[] nodes = grid.Value.Split(' ');
+				Cook2.Lib.GridController field = view == null || owner[0] != prefab ? null : view.GetType().GetField(owner[1]).GetValue(view) as Cook2.Lib.GridController;
+				for (int i = 1; field != null && i < nodes.Length; i++)
+				{
+					field.AddNodeInfo(int.Parse(nodes[i]), nodes[0]);
+				}
+			}
 		}
 
 		// The persistent calls the editor would have saved on the scene's objects (a button's OnClick target).
@@ -201,6 +392,13 @@ namespace UnityHost
 					if (i < 6 + 6)
 						PlayerLoop.Spawn("WallObject").transform.SetParent(layers.WallLayer.transform, false);
 				}
+				// The tutorial's town chapters show town views: the scene holds the town UI manager too (its canvas is the tutorial's).
+				PlayerLoop.Spawn("TownUIManager");
+				// The interior's pooled objects (furniture, utensils and effects; characters; food and icons), placed in the scene.
+				for (int i = 0; layers != null && i < 80; i++)
+				{
+					PlayerLoop.Spawn(i < 60 ? "SpineObject" : i < 68 ? "CharacterObject" : "ImageObject").transform.SetParent(layers.InteriorLayer.transform, false);
+				}
 			}
 		}
 
@@ -234,6 +432,26 @@ namespace UnityHost
 			return c;
 		}
 
+		// The tutorial layout panel's item cells are buttons, as its prefab has them (the chapters tap them).
+		static void FillTutorialPrefabs()
+		{
+			foreach (Tutorial_LayoutContent content in Resources.Load<GameObject>("Tutorial_LayoutPanel").GetComponent<Cook2.Tutorial.Tutorial_LayoutPanel>().Contents)
+			{
+				content.gameObject.AddComponent<UnityEngine.UI.Button>();
+			}
+			// The tutorial gacha panel's window holds its content under a child named "Panel" (the HUD moves in there).
+			new GameObject("Panel", typeof(RectTransform)).transform.SetParent(Resources.Load<GameObject>("Tutorial_GachaPanel").transform, false);
+			// The tutorial farm's grid has its crop fields marked, as its prefab has them (four fields on the first row).
+			Cook2.Lib.GridController farm = Resources.Load<GameObject>("HarvestChapter").GetComponent<Cook2.Tutorial.HarvestChapter>().PlantationObject.farmGrid;
+			Cook2.Lib.GridController.NodeSetting crop = new Cook2.Lib.GridController.NodeSetting { tag = "Crop", isEnabled = true };
+			farm.nodeSettings = new List<Cook2.Lib.GridController.NodeSetting> { crop };
+			farm.nodeInfos = new List<Cook2.Lib.GridController.NodeInfo>();
+			for (int i = 0; i < 4; i++)
+			{
+				farm.nodeInfos.Add(new Cook2.Lib.GridController.NodeInfo { index = i, setting = crop });
+			}
+		}
+
 		// The HUD prefab's goods indicators hold one icon per goods type, their two backgrounds and a value text reading "0".
 		static void FillHUDPrefab()
 		{
@@ -252,6 +470,26 @@ namespace UnityHost
 					goods.m_GoodsSprites[i] = Child<UnityEngine.UI.Image>(goods.transform, "Goods" + i);
 				}
 				goods.m_BackgroundSprite = new[] { Resources.Load<Sprite>("Background0"), Resources.Load<Sprite>("Background1") };
+			}
+		}
+
+		// The waiter list prefab's shop button carries the project's BaseUIButton beside its Button (Initialize sets its delay).
+		static void FillWaiterListPrefab()
+		{
+			ProfileWaiterListPanel list = Resources.Load<GameObject>("ProfileWaiterListPanel").GetComponent<ProfileWaiterListPanel>();
+			if (list != null && list.m_Button_WaiterShop != null && list.m_Button_WaiterShop.GetComponent<BaseUIButton>() == null)
+			{
+				list.m_Button_WaiterShop.gameObject.AddComponent<BaseUIButton>();
+			}
+		}
+
+		// The recipe filter window's toggle groups let any number of their toggles be on (each toggle a filter of its own).
+		static void FillRecipeFilterPrefab()
+		{
+			Cook2.Town.AcademyView_RecipeFilteringWindow filter = Resources.Load<GameObject>("AcademyView_RecipeFilteringWindow").GetComponent<Cook2.Town.AcademyView_RecipeFilteringWindow>();
+			foreach (UGUIToggleGroup group in new[] { filter.mainCategoryToggles, filter.foodCategoryToggles, filter.themeToggles })
+			{
+				group.allowSwitchOff = true;
 			}
 		}
 

@@ -77,7 +77,6 @@ namespace Cook2.Tests
 				Host.Server.Queue("GetChallengeBoardList", new Res_GetChallengeBoardList());
 				MainMenu("main menu challengeboard");
 				PlayerLoop.RunFrames(60);
-				foreach (var r in Host.Server.Requests) m_Out.WriteLine(r.Protocol);
 				ChallengeBoardView_MainWindow board = UnityEngine.Object.FindObjectOfType<ChallengeBoardView_MainWindow>();
 				Assert.True(board != null && board.gameObject.activeInHierarchy);
 				Assert.Equal("1 / 5", board.todayRemainRewardCount.text);
@@ -138,24 +137,6 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void F3_EventButton_OpensRankingEvents()
-		{
-			Boot.ToRestaurant();
-			try
-			{
-				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
-				PlayerLoop.RunFrames(60);
-				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
-				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
-				Assert.NotNull(Host.Server.LastRequest<Req_GetRankingList>());
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
-
-		[Fact]
 		public void F4_GuestBook_ShowsTheTimeLine()
 		{
 			Boot.ToRestaurant();
@@ -178,39 +159,675 @@ namespace Cook2.Tests
 			}
 		}
 
+		// The player taps one of a panel's buttons.
+		static void Tap<T>(T button) where T : UnityEngine.EventSystems.IPointerDownHandler, UnityEngine.EventSystems.IPointerUpHandler
+		{
+			UnityEngine.EventSystems.PointerEventData touch = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(touch);
+			button.OnPointerUp(touch);
+			PlayerLoop.RunFrames(30);
+		}
+
+		// A hunter challenge as the server lists it.
+		static NChallengeData Challenge(ulong id, ChallengeState state, int price = 0, ChallengeType type = ChallengeType.Basic)
+		{
+			return new NChallengeData { userId = 0, userName = "", ChallengeUniqueId = id, ChallengeSettingUniqueId = id, HunterId = 1, HunterLevel = 1,
+				ChallengeState = (int)state, ChallengeType = (int)type, GoodsType = (int)GoodsType.Coin, Price = price,
+				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks };
+		}
+
+		// The server lists these challenges and, after them, as many waiting ones of the same kind as the panel has cards (each card
+		// shows one).
+		static Res_GetChallengeList ChallengeList(params NChallengeData[] challenges)
+		{
+			Res_GetChallengeList list = new Res_GetChallengeList();
+			list.ChallengeDataList.AddRange(challenges);
+			ChallengeType type = challenges.Length > 0 ? (ChallengeType)challenges[0].ChallengeType : ChallengeType.Basic;
+			for (ulong id = 901; list.ChallengeDataList.Count < Host.ArrayLengths["ChallengeScrollRect.List_ChallengeContents"]; id++)
+				list.ChallengeDataList.Add(Challenge(id, ChallengeState.Waiting, 0, type));
+			return list;
+		}
+
+		// The player opens the challenge panel from the main menu with the server listing these challenges.
+		static ChallengePanel OpenChallenges(params NChallengeData[] challenges)
+		{
+			Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
+			Host.Server.Queue("GetChallengeList", ChallengeList(challenges));
+			MainMenu("main menu challenge");
+			PlayerLoop.RunFrames(60);
+			return UnityEngine.Object.FindObjectOfType<ChallengePanel>();
+		}
+
+		// C1 start: the player taps the coin hunters, then a waiting hunter's card, and confirms; without the coin price the lack-of-coin
+		// warning shows and nothing is sent; with it the start goes to the server, the coins follow its answer and the hunter comes up.
 		[Fact]
 		public void C1_StartChallenge_NeedsTheCoinPrice()
 		{
 			Boot.ToRestaurant();
 			try
 			{
-				Host.Server.Queue("GetChallengeBoardInfo", BoardInfo());
-				MainMenu("main menu challenge");
-				PlayerLoop.RunFrames(60);
-				ChallengePanel panel = UnityEngine.Object.FindObjectOfType<ChallengePanel>();
-				CUserChallengeInfo info = new CUserChallengeInfo();
-				info.State = ChallengeState.Waiting;
-				info.Type = ChallengeType.Basic;
-				info.MoneyType = CGoodsType.Coin;
-				info.Price = (int)Single.User.Coin + 100;
-				info.ChallengeUniqueID = 5;
-				panel.SetChallengeInfo(info);
-				// The player confirms the start on the challenge warning panel.
-				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
-				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-					.Invoke(panel, new object[] { new BaseEvent("confirm") });
-				PlayerLoop.RunFrames(30);
+				int price = (int)Single.User.Coin + 100;
+				ChallengePanel panel = OpenChallenges(Challenge(5, ChallengeState.Waiting, price));
+				ChallengePanelItemButton item = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Host.Server.Queue("GetChallengeList", ChallengeList(Challenge(5, ChallengeState.Waiting, price)));
+				Tap(panel.CoinHunter);
+				Tap(item);
+				Assert.True(IsOpen<ChallengeWarningPanel>());
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
 				Assert.Equal(WarningMessageText.LackOfCoin, Single.UIRestaurant.m_WarningMessage);
 				Assert.Null(Host.Server.LastRequest<Req_StartChallenge>());
 
-				// With the price in hand the start goes to the server.
-				info.Price = 0;
-				panel.SetChallengeInfo(info);
-				panel.Panel_ChallengeWarning.m_WarningState = ChallengeWarningPanel.ChallengeWarningState.CHALLENGE;
-				typeof(ChallengePanel).GetMethod("onEventWarningPanel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-					.Invoke(panel, new object[] { new BaseEvent("confirm") });
+				Single.User.Coin = price + 50;
+				Host.Server.Queue("StartChallenge", new Res_StartChallenge { TotalGoods = new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 50 },
+					ChallengeUniqueId = 500, ChallengeSettingUniqueId = 5, UserName = "Me", ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks });
+				Tap(item);
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
+				Req_StartChallenge req = Host.Server.LastRequest<Req_StartChallenge>();
+				Assert.Equal(price, req.Price);
+				Assert.Equal(5ul, req.ChallengeSettingUniqueId);
+				Assert.Equal(50, (int)Single.User.Coin);
+				// The hunter the player now serves comes up.
+				Assert.Equal(500ul, Host.Server.LastRequest<Req_GetDetailChallenge>().ChallengeUniqueId);
+				Assert.True(IsOpen<ChallengeHunterPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// A player with cook points, room for recipes and three friends, and one food recipe card (unique id 77, "Recipe 1003")
+		// enters the restaurant.
+		static void BootPlayer(int cookPoints = 50)
+		{
+			Host.Start();
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, CookPoint = 50, Vital = 50, MaxRecipeInventory = 20, FriendMaxSlot = 3 };
+			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostCookPoint, Value = 50 });
+			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostVitalPoint, Value = 50 });
+			Host.Server.Queue("LoadPlayerData", player);
+			Res_GetRecipeList recipes = new Res_GetRecipeList();
+			recipes.RecipeList.Add(new NRecipeInfo { RecipeUniqueId = 77, RecipeId = 1003, RareStar = 1, Level = 1, MaxLevel = 5 });
+			Host.Server.Queue("GetRecipeList", recipes);
+			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { CookPoint = cookPoints, Vital = 50 });
+			Boot.ToRestaurant(fresh: false);
+		}
+
+		// The server's detail of a running hunter: half fed, an hour left.
+		static Res_GetDetailChallenge Detail(ulong id)
+		{
+			return new Res_GetDetailChallenge { ChallengeUniqueId = id, HunterPoint = 50, MaxHunterPoint = 100, ChallengeState = (int)ChallengeState.Running,
+				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks, ChallengeTime = 3600, RewardCount = new NChallengeRewardCount() };
+		}
+
+		// C1 call the hunter and serve it: with a coin hunter running, the coin-hunter button calls that hunter up (its detail is asked
+		// for); its serve button opens the recipe cards in the hunter's view and the card the player taps is served to it.
+		[Fact]
+		public void C1_CallTheHunterAndServeIt()
+		{
+			BootPlayer();
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Assert.Equal(7ul, Host.Server.LastRequest<Req_GetDetailChallenge>().ChallengeUniqueId);
+				ChallengeHunterPanel hunter = UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>();
+				Assert.True(IsOpen<ChallengeHunterPanel>());
+
+				Tap(hunter.Button_Serve);
+				Assert.True(IsOpen<RecipePanel>());
+				Assert.Equal(CRecipeShowType.GurumeHunter, Single.User.GetRecipeShowType());
+				RecipeView_CommonCard card = UnityEngine.Object.FindObjectOfType<RecipeView_GonroCard>();
+				Host.Server.Queue("TreatHunter", new Res_TreatHunter { ChallengeUniqueId = 7, RecipeUniqueId = 77, PlayerCookPoint = Single.User.CookPoint - 1,
+					RemainedHunterPoint = 30, ChallengeState = (int)ChallengeState.Running, RewardCount = new NChallengeRewardCount() });
+				card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(60);
+				Req_TreatHunter treat = Host.Server.LastRequest<Req_TreatHunter>();
+				Assert.Equal(7ul, treat.ChallengeUniqueId);
+				Assert.Equal(77ul, treat.RecipeUniqueId);
+				Assert.False(IsOpen<RecipePanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The player opens the challenge panel and its finished-hunters tab, where the server lists these finished challenges.
+		static ChallengePanel OpenFinished(params NChallengeData[] finished)
+		{
+			ChallengePanel panel = OpenChallenges();
+			Res_GetCompleteChallengeList list = new Res_GetCompleteChallengeList { BoardRewardCount = 5 };
+			foreach (NChallengeData c in finished)
+			{
+				c.CompleteDateTicks = DateTime.UtcNow.AddMinutes(-(int)c.ChallengeUniqueId).Ticks;
+				list.ChallengeDataList.Add(c);
+			}
+			Host.Server.Queue("GetCompleteChallengeList", list);
+			Tap(panel.ToggleGroup.ToggleButtonList[(int)CChallengePanelToggleKind.COMPLETE_HUNTER]);
+			return panel;
+		}
+
+		// C1 rewards one by one: on the finished-hunters tab the newest card's receive button asks for that hunter's reward;
+		// the coins the server gives reach the player and the reward window shows.
+		[Fact]
+		public void C1_ReceiveOneReward()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenFinished(Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete));
+				Res_RewardChallenge reward = new Res_RewardChallenge { ChallengeUniqueId = 11, RemainedBoardRewardCount = 2 };
+				reward.NewGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 300 });
+				reward.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 1300 });
+				Host.Server.Queue("RewardChallenge", reward);
+				Tap(panel.ScrollRect_Challenge.List_ChallengeContents[0].Button_Receive);
+				Assert.Equal(11ul, Host.Server.LastRequest<Req_RewardChallenge>().ChallengeUniqueId);
+				Assert.Equal(1300, (int)Single.User.Coin);
+				Assert.True(Single.UIPanel.IsPopupOpened<CommonView_RewardWindow>());
+				Assert.Equal(2, Single.SinglePlay.RemainRewardCount);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 rewards all at once: with fewer board rewards left today than the finished list holds, the player is asked first and
+		// nothing is sent until yes; then every reward comes at once and the all-receive window shows.
+		[Fact]
+		public void C1_ReceiveAllRewards_AsksWhenBoardRewardsRunShort()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenFinished(Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete));
+				Res_AllRewardChallenge all = new Res_AllRewardChallenge { RemainedBoardRewardCount = 0 };
+				foreach (ulong id in new ulong[] { 11, 12 })
+				{
+					NChallengeRewardData one = new NChallengeRewardData { ChallengeUniqueId = id };
+					one.NewGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 100 });
+					one.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)GoodsType.Coin, Resource = 1000 + 100 * (int)(id - 10) });
+					all.ChallengeRewardDataList.Add(one);
+				}
+				Host.Server.Queue("AllRewardChallenge", all);
+				Tap(panel.Button_AllReceive);
+				Assert.True(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
+				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
+
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.NotNull(Host.Server.LastRequest<Req_AllRewardChallenge>());
+				Assert.True(Single.UIPanel.IsPopupOpened<AllReceivePanel>());
+				Assert.Equal(1200, (int)Single.User.Coin);
+				Assert.Equal(0, Single.SinglePlay.RemainRewardCount);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 rewards all at once with every finished hunter already rewarded: the nothing-to-receive warning shows and nothing is sent.
+		[Fact]
+		public void C1_ReceiveAllRewards_NothingLeftWarns()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData[] done = { Challenge(11, ChallengeState.Complete), Challenge(12, ChallengeState.Complete),
+					Challenge(13, ChallengeState.Complete), Challenge(14, ChallengeState.Complete) };
+				foreach (NChallengeData c in done)
+					c.IsReward = true;
+				ChallengePanel panel = OpenFinished(done);
+				Tap(panel.Button_AllReceive);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Assert.False(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
+				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 ranking: on a called event hunter the ranking button asks for its supporters and lists them by rank, a crown on the first.
+		[Fact]
+		public void C1_HunterRanking_ListsSupporters()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running, 0, ChallengeType.Event);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.EventHunter);
+				Res_GetDetailChallenge ranked = Detail(7);
+				ranked.SupporterList.Add(new NChallengeSupporter { ranking = 2, supporterUserId = 21, supporterName = "Mimi", supporterPoint = 40 });
+				ranked.SupporterList.Add(new NChallengeSupporter { ranking = 1, supporterUserId = Single.User.ID, supporterName = "Cook", supporterPoint = 60 });
+				Host.Server.Queue("GetDetailChallenge", ranked);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Ranking);
+				Assert.True(IsOpen<RankingUserListPanel>());
+				RankingUserListContent[] rows = UnityEngine.Object.FindObjectOfType<RankingUserListPanel>().m_RankingUserListScrollRect.List_RankingUserListContents;
+				Assert.Equal(new[] { "Cook", "Mimi" }, new[] { rows[0].m_Text_User_Name.text, rows[1].m_Text_User_Name.text });
+				Assert.True(rows[0].m_Image_Crown_List[0].gameObject.activeSelf);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 help a friend's challenge: on the friends'-hunters tab the player taps a friend's running hunter; its detail is asked
+		// for under the friend's id and the hunter comes up to be served.
+		[Fact]
+		public void C1_HelpAFriendsChallenge()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenChallenges();
+				Res_GetHelpFriendChallengeList friends = new Res_GetHelpFriendChallengeList();
+				for (ulong id = 31; id < 35; id++)
+				{
+					NChallengeData c = Challenge(id, ChallengeState.Running);
+					c.userId = 21;
+					c.userName = "Mimi";
+					friends.ChallengeDataList.Add(c);
+				}
+				Host.Server.Queue("GetHelpFriendChallengeList", friends);
+				Tap(panel.ToggleGroup.ToggleButtonList[(int)CChallengePanelToggleKind.FRIEND_HELP]);
+				Assert.NotNull(Host.Server.LastRequest<Req_GetHelpFriendChallengeList>());
+
+				ChallengePanelItemButton card = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Host.Server.Queue("GetDetailChallenge", Detail(card.GetChallengeInfo().ChallengeUniqueID));
+				Tap(card);
+				Req_GetDetailChallenge asked = Host.Server.LastRequest<Req_GetDetailChallenge>();
+				Assert.Equal(card.GetChallengeInfo().ChallengeUniqueID, asked.ChallengeUniqueId);
+				Assert.Equal(21, asked.OwnerUserId);
+				Assert.True(IsOpen<ChallengeHunterPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 a hunter that can't be started: the table's hunters 61-64 are for levels 10-20; the player's card for one is locked and shows
+		// the level warning instead of the start question, and nothing is sent.
+		[Fact]
+		public void C1_LockedHunter_ShowsTheLevelWarning()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenChallenges();
+				Host.Server.Queue("GetChallengeList", new Res_GetChallengeList());
+				Tap(panel.CoinHunter);
+				ChallengePanelItemButton locked = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Assert.Equal(61ul, locked.GetChallengeInfo().ChallengeUniqueID);
+				Assert.True(locked.Image_Lock.gameObject.activeSelf);
+				Tap(locked);
+				Assert.Equal(WarningMessageText.LIMIT_LEVEL_CHALLENGE, Single.UIRestaurant.m_WarningMessage);
+				Assert.False(IsOpen<ChallengeWarningPanel>());
+				Assert.Null(Host.Server.LastRequest<Req_StartChallenge>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 serving without the recipe's cook points: the lack-of-cook-points warning shows and no treat is sent.
+		[Fact]
+		public void C1_ServeWithoutCookPoints_Warns()
+		{
+			BootPlayer(cookPoints: 0);
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Serve);
+				RecipeView_CommonCard card = UnityEngine.Object.FindObjectOfType<RecipeView_GonroCard>();
+				card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 				PlayerLoop.RunFrames(30);
-				Assert.NotNull(Host.Server.LastRequest<Req_StartChallenge>());
+				Assert.Equal(WarningMessageText.LackOfCookpointAndUseRecover, Single.UIRestaurant.m_WarningMessage);
+				Assert.Null(Host.Server.LastRequest<Req_TreatHunter>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		static NSocialInfo Social(int userId, string name, SocialState state)
+		{
+			return new NSocialInfo { UserId = userId, UserName = name, Level = 5, SocialState = (int)state, SocialType = (int)SocialType.Friend,
+				RegistTime = "2026-12-01 10:00:00", UserComment = "" };
+		}
+
+		// The player opens the friend panel from the main menu with the server listing these friends and requests.
+		static FriendPanel OpenFriends(params NSocialInfo[] social)
+		{
+			Res_GetSocialList list = new Res_GetSocialList { SocialType = (int)SocialType.Friend, FriendToDelete = "" };
+			list.SocialList.AddRange(social);
+			Host.Server.Queue("GetSocialList", list);
+			MainMenu("main friend");
+			PlayerLoop.RunFrames(60);
+			return UnityEngine.Object.FindObjectOfType<FriendPanel>();
+		}
+
+		// The friend list's row showing this friend (the list recycles rows and hands each its friend).
+		static FriendPanelItemButton Row(string name)
+		{
+			FriendPanelItemButton row = Single.Resource.GetObjectComponent<FriendPanelItemButton>("FriendPanelItemButton");
+			row.SetFriendInfo(Single.User.GetFriendInfoListByFriendType(CFriendType.Friend).Find(f => f.Name == name));
+			return row;
+		}
+
+		// The player opens the friend list (Piyo, user 211, is a friend unless said otherwise) and taps Piyo's card; the server
+		// answers with Piyo's restaurant.
+		static void VisitPiyo(SocialState state = SocialState.Accept)
+		{
+			OpenFriends(Social(211, "Piyo", state));
+			FriendPanelItemButton row = Row("Piyo");
+			Tap(row);
+			Host.Server.Queue("VisitSocial", new Res_VisitSocial { SocialUserId = 211, SocialType = (int)SocialType.Friend, Name = "Piyo", Level = 5,
+				SecurityCode = "", UserComment = "Hello", FriendToDelete = "", WaiterInfo = new NWaiterInfo() });
+			row.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+			row.m_ButtonFriendCard.onClick.Invoke();
+			PlayerLoop.RunFrames(120);
+		}
+
+		static int AcceptedFriends()
+		{
+			return Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).Count;
+		}
+
+		// F1 accept a request: the player accepts Mimi's request and confirms; the request goes to the server and Mimi becomes a friend.
+		[Fact]
+		public void F1_AcceptAFriendRequest()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal(12, sent.SocialStateDataList[0].SocialUserId);
+				Assert.Equal(2, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 a full friend list (three of three slots) refuses to accept another: its message shows and nothing is sent.
+		[Fact]
+		public void F1_FullFriendList_Warns()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept), Social(14, "Nana", SocialState.Accept),
+					Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
+				Assert.Null(Host.Server.LastRequest<Req_UpdateSocialState>());
+				Assert.Equal(3, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 a request the other player has withdrawn: the server refuses it, its warning shows and Mimi stays a request.
+		[Fact]
+		public void F1_RefusedRequest_Warns()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
+				Row("Mimi").OnClickAcceptFriendButton();
+				PlayerLoop.RunFrames(30);
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { Result = 10010072, FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Assert.NotNull(Host.Server.LastRequest<Req_UpdateSocialState>());
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Assert.Equal(Single.Table.GetString(10010072), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Equal(1, AcceptedFriends());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 delete: the player holds a friend's row until the delete question comes and confirms; the friend leaves the list.
+		[Fact]
+		public void F1_DeleteAFriend()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept));
+				FriendPanelItemButton row = Row("Koko");
+				row.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null));
+				PlayerLoop.RunFrames(90);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal(13, sent.SocialStateDataList[0].SocialUserId);
+				Assert.Equal((int)CFriendSocialState.MOVE, sent.SocialState);
+				Assert.Equal(new[] { "Piyo" }, Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).ConvertAll(f => f.Name));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 visit: the player taps a friend's card; the friend's restaurant is asked for and shown (the player is visiting), and the
+		// friend HUD's home button brings the player back.
+		[Fact]
+		public void F1_VisitAFriendAndComeBack()
+		{
+			BootPlayer();
+			try
+			{
+				VisitPiyo();
+				Assert.Equal(211, Host.Server.LastRequest<Req_VisitSocial>().SocialUserId);
+				Assert.True(Single.User.IsVisitFriend());
+				Assert.Equal(211, Single.User.GetFriendUserId());
+
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend gotohome"));
+				PlayerLoop.RunFrames(120);
+				Assert.False(Single.User.IsVisitFriend());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 change the name: on the player's own profile the name button opens the name window; the name typed goes to the server and,
+		// once it answers, shows on the profile and in the player's data.
+		[Fact]
+		public void F2_Profile_ChangesTheName()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Single.UIPanel.m_OpenProfilePanel = true;
+				Single.UIPanel.OpenPanel<ProfileUIPanel>();
+				PlayerLoop.RunFrames(60);
+				ProfilePanel profile = UnityEngine.Object.FindObjectOfType<ProfilePanel>();
+				profile.friendUI.Button_Name[0].onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				InputWindow window = UnityEngine.Object.FindObjectOfType<InputWindow>();
+				window.inputField.text = "Hana";
+				window.inputField.onEndEdit.Invoke("Hana");
+				Host.Server.Queue("UpdatePlayerName", new Res_UpdatePlayerName());
+				window.buttonYes.onClick.Invoke(window.buttonYes);
+				PlayerLoop.RunFrames(60);
+				Assert.Equal("Hana", Host.Server.LastRequest<Req_UpdatePlayerName>().Name);
+				Assert.Equal("Hana", Single.User.NickName);
+				Assert.Equal("Hana", profile.friendUI.Text_Name.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 details: from the player's own profile the restaurant's info button opens the restaurant detail and a recipe category's
+		// button opens the recipe detail.
+		[Fact]
+		public void F2_Profile_OpensRestaurantAndRecipeDetails()
+		{
+			BootPlayer();
+			try
+			{
+				Single.UIPanel.m_OpenProfilePanel = true;
+				Single.UIPanel.OpenPanel<ProfileUIPanel>();
+				PlayerLoop.RunFrames(60);
+				ProfilePanel profile = UnityEngine.Object.FindObjectOfType<ProfilePanel>();
+				profile.restaurantUI.Button_Info.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<ProfileRestaurantDetailPanel>());
+				Single.UIPanel.Get<ProfileRestaurantDetailPanel>().Dismiss();
+				PlayerLoop.RunFrames(60);
+
+				profile.RecipeInfo[0].Button_Recipe.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<ProfileRecipeDetailPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F2 a friend's profile: while visiting Piyo the friend HUD's profile button opens Piyo's profile with Piyo's name.
+		[Fact]
+		public void F2_FriendsProfile()
+		{
+			BootPlayer();
+			try
+			{
+				VisitPiyo();
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend main profile"));
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<FriendProfilePanel>());
+				Assert.Equal("Piyo", UnityEngine.Object.FindObjectOfType<FriendProfilePanel>().friendUI.Text_Name.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F3 ranking lists: the event button asks for the running ranking events and the picked event's ranking; the panel shows its top
+		// cooks and the player's own rank, and the ranking button lists every ranked cook.
+		[Fact]
+		public void F3_RankingEvent_ListsTheRanking()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Res_GetRankingList events = new Res_GetRankingList();
+				events.RankingDataList.Add(new TRankingData { RankingUniqueId = 41, RankingType = (int)RankingType.Collection, RankingSizeType = (int)RankingSizeType.Quantity,
+					StartDateTicks = DateTime.UtcNow.AddDays(-1).Ticks, EndDateTicks = DateTime.UtcNow.AddDays(1).Ticks, DelegateResourceName = "", DescriptionResourceName = "",
+					DecoResourceName = "", DescriptionURL = "", PointRewardURL = "", RankRewardURL = "", PopUpUIURL = "" });
+				Host.Server.Queue("GetRankingList", events);
+				Res_GetRankingDetail ranking = new Res_GetRankingDetail { MyRanking = 2, MyPoint = 80 };
+				ranking.RankingDetailDataList.Add(new TRankingDetailData { UserId = 21, Name = "Mimi", Point = 120, Rank = 1 });
+				ranking.RankingDetailDataList.Add(new TRankingDetailData { UserId = Single.User.ID, Name = "Cook", Point = 80, Rank = 2 });
+				Host.Server.Queue("GetRankingDetail", ranking);
+				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
+				PlayerLoop.RunFrames(60);
+				Assert.Equal(41ul, Host.Server.LastRequest<Req_GetRankingDetail>().RankingUniqueId);
+				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
+				Assert.Equal("Mimi", panel.m_Rank_Info_List[0].user_name.text);
+				Assert.Equal("Cook", panel.m_Rank_Info_List[1].user_name.text);
+				Assert.Equal("80", panel.m_Text_My_Point.text);
+
+				panel.m_Button_Ranking_Detail.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(IsOpen<RankingUserListPanel>());
+				RankingUserListContent[] rows = UnityEngine.Object.FindObjectOfType<RankingUserListPanel>().m_RankingUserListScrollRect.List_RankingUserListContents;
+				Assert.Equal(new[] { "Mimi", "Cook" }, new[] { rows[0].m_Text_User_Name.text, rows[1].m_Text_User_Name.text });
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// F1 send a request: visiting Piyo, who has left the player's friends, the player taps the friend HUD's request button and
+		// confirms; the request for Piyo goes to the server.
+		[Fact]
+		public void F1_SendAFriendRequest()
+		{
+			BootPlayer();
+			try
+			{
+				VisitPiyo(SocialState.Leave);
+				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend match"));
+				PlayerLoop.RunFrames(30);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal((int)CFriendSocialState.APPLY, sent.SocialState);
+				Assert.Equal(211, sent.SocialStateDataList[0].SocialUserId);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// C1 ask friends for help: on a called hunter the help button asks whether to call the friends and, once confirmed, the call for
+		// that hunter goes to the server.
+		[Fact]
+		public void C1_AskFriendsForHelp()
+		{
+			BootPlayer();
+			try
+			{
+				OpenFriends(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept));
+				Single.UIPanel.Get<FriendPanel>().Dismiss();
+				PlayerLoop.RunFrames(30);
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Host.Server.Queue("GetDetailChallenge", Detail(7));
+				Tap(panel.CoinHunter);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Help);
+				Assert.True(IsOpen<ChallengeWarningPanel>());
+				Assert.Null(Host.Server.LastRequest<Req_HelpFriendChallenge>());
+				Host.Server.Queue("HelpFriendChallenge", new Res_HelpFriendChallenge { ChallengeUniqueId = 7 });
+				Tap(panel.Panel_ChallengeWarning.Button_Yes);
+				Assert.Equal(7ul, Host.Server.LastRequest<Req_HelpFriendChallenge>().ChallengeUniqueId);
 			}
 			finally
 			{

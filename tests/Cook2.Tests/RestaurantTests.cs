@@ -131,7 +131,7 @@ namespace Cook2.Tests
 			Assert.Equal(50, Single.User.Coin);
 		}
 
-		// A returning player whose restaurant holds its sky and island, a stove (501 at 2,2), a table (502 at 3,3) and a
+		// A returning player whose restaurant holds its sky and island, a stove (501 at 2,2), a table (502 at 1,4) and a
 		// distribution table (503 at 4,2), with one
 		// recipe (9001: recipe 1101) and full cook and body points.
 		static void BootWithKitchen(int coin = 1000, int ruby = 50, int cookPoint = 50, params NCOBJECT[] more)
@@ -140,11 +140,14 @@ namespace Cook2.Tests
 				MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } },
 				CobjectList = {
 					new NCOBJECT { CobjectUniqueId = 501, CobjectId = 30001, PosX = 2, PosY = 2, Location = 1, Category = (int)ObjectCategory.Stove },
-					new NCOBJECT { CobjectUniqueId = 502, CobjectId = 20001, PosX = 3, PosY = 3, Location = 1, Category = (int)ObjectCategory.Table },
+					new NCOBJECT { CobjectUniqueId = 502, CobjectId = 20001, PosX = 1, PosY = 4, Location = 1, Category = (int)ObjectCategory.Table },
 					new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 4, PosY = 2, Location = 1, Category = (int)ObjectCategory.Distribution },
-					new NCOBJECT { CobjectUniqueId = 505, CobjectId = 10001, Location = 1, Category = (int)ObjectCategory.Sky },
-					new NCOBJECT { CobjectUniqueId = 506, CobjectId = 11001, Location = 1, Category = (int)ObjectCategory.Island } } };
+					new NCOBJECT { CobjectUniqueId = 505, CobjectId = 11001, Location = 1, Category = (int)ObjectCategory.Sky },
+					new NCOBJECT { CobjectUniqueId = 506, CobjectId = 12001, Location = 1, Category = (int)ObjectCategory.Island } } };
 			player.CobjectList.AddRange(more);
+			// the maxima of body and cook points come as the cash-object options
+			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostVitalPoint, Value = 100 });
+			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostCookPoint, Value = 50 });
 			Host.Server.Queue("LoadPlayerData", player);
 			Host.Server.Queue("GetRecipeList", new Res_GetRecipeList { Result = 0, RecipeList = { new NRecipeInfo { RecipeUniqueId = 9001, RecipeId = 1101, RareStar = 1, Level = 1 } } });
 			Host.Server.Queue("GetChargeTime", new Res_GetChargeTime { Result = 0, Vital = 100, CookPoint = cookPoint });
@@ -183,10 +186,26 @@ namespace Cook2.Tests
 			return screen;
 		}
 
+		// A point of the object's art that no other interior object covers (the player taps what they see of it).
+		static Vector3 PointOn(BaseObject obj)
+		{
+			InteriorLayer interior = LayerManager.Instance.getInteriorLayer();
+			foreach (float dy in new[] { 0f, 5f, 15f, 30f, 45f, 60f, 75f, 90f })
+			{
+				foreach (float dx in new[] { 0f, -30f, 30f })
+				{
+					Vector3 point = obj.GetLocalPos() + new Vector3(dx, dy, 0f);
+					if (interior.GetIntersectObject(point) == obj)
+						return point;
+				}
+			}
+			return obj.GetLocalPos();
+		}
+
 		// The player taps a restaurant object on the screen.
 		static void TapObject(BaseObject obj)
 		{
-			Vector2 screen = ScreenOf(obj.GetLocalPos());
+			Vector2 screen = ScreenOf(PointOn(obj));
 			Touch(screen, TouchPhase.Began);
 			Touch(screen, TouchPhase.Ended);
 			UnityEngine.Input.SetTouches();
@@ -285,7 +304,7 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 			Req_ImmediatelyCompleteCooking req = Host.Server.LastRequest<Req_ImmediatelyCompleteCooking>();
 			Assert.Equal(7001UL, req.FoodUniqueId);
-			Assert.Equal(5, req.Ruby);
+			Assert.Equal(3, req.Ruby);
 			Assert.Equal(45, Single.User.Ruby);
 			Assert.Equal(CFoodState.Fresh, StoveFood.State);
 		}
@@ -333,11 +352,12 @@ namespace Cook2.Tests
 			Tap(ui.Indicator_MainUI.Menu_Main.Button_Menu);
 			Tap(ui.Indicator_MainUI.Menu_Main.Button_Layout);
 			Assert.Equal(LayerModeType.ObjectSelect, LayerManager.Instance.GetLayerMode());
-			BaseObject table = LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(3, 3));
+			BaseObject table = LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(1, 4));
 			TapObject(table);
 			Assert.Same(table, LayerManager.Instance.GetSelectedObject());
-			Vector2 from = ScreenOf(table.GetLocalPos());
-			Vector2 to = ScreenOf(LayerManager.Instance.getGridLayerByCategory(LayerCategory.Floor).GetObjLocalPosByGrid(new Grid(4, 4)));
+			Vector3 grip = PointOn(table) - table.GetLocalPos();
+			Vector2 from = ScreenOf(table.GetLocalPos() + grip);
+			Vector2 to = ScreenOf(LayerManager.Instance.getGridLayerByCategory(LayerCategory.Floor).GetObjLocalPosByGrid(new Grid(1, 5)) + grip);
 			Touch(from, TouchPhase.Began);
 			for (int i = 1; i <= 5; i++)
 			{
@@ -345,9 +365,9 @@ namespace Cook2.Tests
 			}
 			Touch(to, TouchPhase.Ended);
 			UnityEngine.Input.SetTouches();
-			Assert.Equal(new Grid(4, 4), table.GetCurrentGrid());
+			Assert.Equal(new Grid(1, 5), table.GetCurrentGrid());
 			Tap(ui.Menu_ObjectDispose.Button_Place);
-			Assert.Equal(new Grid(4, 4), Single.User.GetDisposeObjectByUniqueID(502).DispositionGrid);
+			Assert.Equal(new Grid(1, 5), Single.User.GetDisposeObjectByUniqueID(502).DispositionGrid);
 
 			TapObject(LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(4, 2)));
 			Tap(ui.Menu_ObjectDispose.Button_Dispose);
@@ -365,8 +385,8 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(90);
 			REQ_MULTIDISPOSECOBJECT layout = Host.Server.LastRequest<REQ_MULTIDISPOSECOBJECT>();
 			NCobjectLocation moved = layout.CobjectList.Single(c => c.CobjectUniqueId == 502);
-			Assert.Equal(4, moved.PosX);
-			Assert.Equal(4, moved.PosY);
+			Assert.Equal(1, moved.PosX);
+			Assert.Equal(5, moved.PosY);
 			Assert.False(moved.IsInventoried);
 			Assert.True(layout.CobjectList.Single(c => c.CobjectUniqueId == 503).IsInventoried);
 			Assert.Equal(0, Host.Server.LastRequest<Req_SaveMap>().Slot);
@@ -404,15 +424,15 @@ namespace Cook2.Tests
 		[Fact]
 		public void R2_LayoutSellsAStoredObject()
 		{
-			BootWithKitchen(1000, 50, 50, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 12001, Location = 0, Category = (int)ObjectCategory.Floor });
-			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(12001));
+			BootWithKitchen(1000, 50, 50, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 13001, Location = 0, Category = (int)ObjectCategory.Floor });
+			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(13001));
 			LayoutPanel panel = OpenLayoutPanel();
 			LayoutTabButton arrange = panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange];
 			arrange.m_LayoutPanel = panel;		// the tab buttons as the panel's prefab wires them
 			arrange.m_LayoutTabCategory = LayoutTabCategory.Arrange;
 			arrange.SetLayoutTabCategory();
 			PlayerLoop.RunFrames(30);
-			TapCard(panel, 12001);
+			TapCard(panel, 13001);
 			LayoutWarningPanel warning = panel.Panel_Warning;
 			Assert.True(warning.IsOpened());
 			Assert.Equal(LayoutWarningPanel.LayoutWarningState.YesOrNoWithSell, warning.GetWarningState());
@@ -421,7 +441,7 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 			Assert.Equal(new[] { 507UL }, Host.Server.LastRequest<REQ_SELLCOBJECT>().CobjectUniqueIdList);
 			Assert.Equal(1010, Single.User.Coin);
-			Assert.Equal(0, Single.User.GetObjectInventoryCountByID(12001));
+			Assert.Equal(0, Single.User.GetObjectInventoryCountByID(13001));
 		}
 
 		// R6: the restaurant HUD's coin and ruby indicators follow the user's values as they change.

@@ -1,4 +1,5 @@
 using GameProtocol;
+using SelleDor.Native;
 using UnityEngine;
 using UnityHost;
 using Xunit;
@@ -6,14 +7,14 @@ using Object = UnityEngine.Object;
 
 namespace Cook2.Tests
 {
-	// Job H1 and the cash purchase: the shop opened as the game's buttons open it (Single.UIPanel.OpenShopPanel), a
-	// product bought as the player's "yes" in the confirm window buys it (ShopPanel.OnConfirmPurchase).
+	// Jobs H1 and H2: the shop opened as the game's buttons open it (Single.UIPanel.OpenShopPanel), a product bought by
+	// tapping its card and answering the windows the game opens (yes, or the age asked before a cash purchase).
 	[Collection("Host")]
 	public class ShopTests
 	{
-		static ShopPanel OpenShop(CShopMenuTabType tab)
+		static ShopPanel OpenShop(CShopMenuTabType tab, bool fresh = true)
 		{
-			Boot.ToRestaurant();
+			Boot.ToRestaurant(fresh);
 			// the shop prefab's item list: its cell is the item card prefab, as the prefab wires it
 			Single.UIPanel.Get<ShopPanel>().ShopScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_ItemCard").transform;
 			Single.UIPanel.OpenShopPanel(tab);
@@ -24,19 +25,19 @@ namespace Cook2.Tests
 			return shop;
 		}
 
+		// H1: the player taps the item card and says yes: the server is asked to buy it and the coins become its answer.
 		[Fact]
 		public void CoinItemIsBoughtFromTheServerAndTheCoinsChange()
 		{
 			ShopPanel shop = OpenShop(CShopMenuTabType.Item);
 			try
 			{
-				// the item list shows the table's item cards
-				Assert.Equal(2000001u, shop.ShopScrollRect.GetChildren()[0].GetComponent<ShopView_ItemCard>().model.ShopID);
 				Single.User.Coin = 500;
 				Res_BuyShopItem answer = new Res_BuyShopItem { Result = 0 };
 				answer.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 400 });
 				Host.Server.Queue("BuyShopItem", answer);
-				shop.OnConfirmPurchase(Single.Table.GetShopInfo(2000001));
+				Tap(Card(shop, 2000001));
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
 				PlayerLoop.RunFrames(30);
 				Req_BuyShopItem request = Host.Server.LastRequest<Req_BuyShopItem>();
 				Assert.NotNull(request);
@@ -49,6 +50,29 @@ namespace Cook2.Tests
 			}
 		}
 
+		// H1: with fewer coins than the price, tapping the card shows the coin shortage and asks the server nothing.
+		[Fact]
+		public void CoinItemWithTooFewCoinsShowsTheShortageAndSendsNothing()
+		{
+			ShopPanel shop = OpenShop(CShopMenuTabType.Item);
+			try
+			{
+				Single.User.Coin = 99;
+				Tap(Card(shop, 2000001));
+				Cook2.Town.CommonView_OkWindow shortage = Object.FindObjectOfType<Cook2.Town.CommonView_OkWindow>();
+				Assert.True(shortage != null && shortage.gameObject.activeInHierarchy);
+				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shortage.descriptionLabel.text);
+				Assert.Null(Host.Server.LastRequest<Req_BuyShopItem>());
+				Assert.Equal(99, Single.User.Coin);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H2: a pack sold for cash goes to billing (SelleDorManager.Purchase), which answers unpaid: the game takes its failed
+		// purchase path (the error message), asks the server nothing and grants nothing.
 		[Fact]
 		public void CashPackAsksBillingWhichAnswersUnpaidSoNothingIsGranted()
 		{
@@ -56,8 +80,7 @@ namespace Cook2.Tests
 			try
 			{
 				int ruby = Single.User.Ruby;
-				shop.OnConfirmPurchase(Single.Table.GetShopInfo(1000001));
-				PlayerLoop.RunFrames(30);
+				BuyForCash(shop, 1000001);
 				Assert.Null(Host.Server.LastRequest<Req_BuyShopItem>());
 				Assert.Null(Host.Server.LastRequest<Req_CheckReceipt>());
 				Assert.Equal(ruby, Single.User.Ruby);
@@ -70,6 +93,267 @@ namespace Cook2.Tests
 			{
 				Host.Stop();
 			}
+		}
+
+		// The shop's card of a product, as its list shows it.
+		static ShopView_ItemCard Card(ShopPanel shop, uint shopId)
+		{
+			foreach (RectTransform cell in shop.ShopScrollRect.GetChildren())
+			{
+				ShopView_ItemCard card = cell.GetComponent<ShopView_ItemCard>();
+				if (card != null && card.model != null && card.model.ShopID == shopId)
+					return card;
+			}
+			throw new Xunit.Sdk.XunitException("the shop lists no card of " + shopId);
+		}
+
+		// The player taps a card (the card is its own button): pointer down, up, click; held is a long press.
+		static void Tap(ShopView_ItemCard card, bool held = false)
+		{
+			Cook2.Framework.UI.CKButton button = card.GetComponent<Cook2.Framework.UI.CKButton>();
+			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(pointer);
+			PlayerLoop.RunFrames(held ? 30 : 1);
+			button.OnPointerUp(pointer);
+			((UnityEngine.UI.Button)button).onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The player taps a cash product's card: the game first asks the player's age (PurchaseRestrictionsPanel), then billing.
+		static void BuyForCash(ShopPanel shop, uint shopId)
+		{
+			Tap(Card(shop, shopId));
+			PurchaseRestrictionsPanel age = Single.UIPanel.Get<PurchaseRestrictionsPanel>();
+			Assert.True(age.gameObject.activeInHierarchy);
+			age.Button_Over20.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, age.Button_Over20.gameObject));
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The player presses the OK of the restaurant's message box (WarningPanel, UIManager.OpenMessageBox).
+		static WarningPanel PressMessageBoxOk(uint message)
+		{
+			WarningPanel box = Single.UIPanel.Get<WarningPanel>();
+			Assert.True(box.gameObject.activeInHierarchy, "no message box");
+			Assert.Equal(Single.Table.GetString(message), box.GetMessage().Replace("\n", ""));
+			box.Button_OK.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, box.Button_OK.gameObject));
+			PlayerLoop.RunFrames(30);
+			return box;
+		}
+
+		// H1 package: a long press on the package's card shows what it holds (ShopPackageItemConfirmPanel, from the package
+		// table); a tap and yes buys it with rubies: the server's rubies and the black tickets it holds are the player's.
+		[Fact]
+		public void PackageShowsItsContentsAndIsBoughtWithRubies()
+		{
+			ShopPanel shop = OpenShop(CShopMenuTabType.Item);
+			try
+			{
+				Single.User.Ruby = 100;
+				Single.User.BlackGachaTicket = 0;
+				ShopView_ItemCard card = Card(shop, 3000001);
+				Tap(card, held: true);
+				ShopPackageItemConfirmPanel contents = Single.UIPanel.Get<ShopPackageItemConfirmPanel>();
+				Assert.True(contents.IsOpened());
+				Assert.Equal(1u, contents.m_ID);
+				ShopPackageItemButton first = contents.Panel_ScrollRect.List_ChallengeContents[0].List_ItemButtons[0];
+				Assert.Equal(Single.Table.GetObjectInfo(20001).Name, first.Text_Name.text);
+				Assert.Equal("x1", first.Text_ItemCount.text);
+				Assert.Equal("x2", contents.Panel_ScrollRect.List_ChallengeContents[0].List_ItemButtons[1].Text_ItemCount.text);
+				contents.Button_Confirm.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, contents.Button_Confirm.gameObject));
+				PlayerLoop.RunFrames(30);
+				Res_BuyShopItem answer = new Res_BuyShopItem { Result = 0 };
+				answer.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 50 });
+				answer.ItemList.Add(new NItemInfo { ItemId = 3020000, Count = 2 });
+				Host.Server.Queue("BuyShopItem", answer);
+				Tap(card);
+				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Req_BuyShopItem request = Host.Server.LastRequest<Req_BuyShopItem>();
+				Assert.NotNull(request);
+				Assert.Equal(3000001u, request.ShopId);
+				Assert.Equal(50, Single.User.Ruby);
+				Assert.Equal(2, Single.User.BlackGachaTicket);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H1 premium extension: a player whose premium ran out while playing is offered its extension (PremiumView_NoticeWindow
+		// with the extension controller, opened by LayerManager); its confirm opens the shop on the premium tab, where the premium
+		// card is bought for cash (age asked, billing paid by the test's own call, receipt checked) and the premium runs again.
+		[Fact]
+		public void ExpiredPremiumOffersTheExtensionWhichIsBoughtInThePremiumShop()
+		{
+			Host.Start();
+			System.DateTime end = System.DateTime.UtcNow.AddSeconds(3);
+			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { PremiumItemTicks = end.Ticks });
+			Boot.ToRestaurant(fresh: false);
+			try
+			{
+				Assert.Equal(1, PlayerPrefs.GetInt("Premium"));
+				while (System.DateTime.UtcNow < end)
+					System.Threading.Thread.Sleep(50);
+				PlayerLoop.RunFrames(30);
+				PremiumView_NoticeWindow notice = Object.FindObjectOfType<PremiumView_NoticeWindow>();
+				Assert.True(notice != null && notice.gameObject.activeInHierarchy, "no premium extension offered");
+				Assert.Equal(Single.Table.GetString(9010052), notice._noticeText.text);
+				ShopPanel shop = Single.UIPanel.Get<ShopPanel>();
+				shop.PremiumScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_PremiumCard").transform;
+				((UnityEngine.UI.Button)notice._confirmButton).onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.True(shop.IsOpened());
+				Assert.Equal(CShopMenuTabType.Premium, shop.CurrentShopCategory);
+				Assert.Equal(0u, Single.User.GetPremiumRemainTimeForSec());
+
+				SelleDorNative.PayNextPurchase("com.valrevo.cook2.premium30");
+				Host.Server.Queue("CheckReceipt", new Res_CheckReceipt { Result = 0, ProductId = "com.valrevo.cook2.premium30", RemainedPremiumTicks = System.DateTime.UtcNow.AddDays(30).Ticks, TotalGoods = new NTotalGoods() });
+				Cook2.Framework.UI.CKButton card = shop.PremiumScrollRect.GetChildren()[0].GetComponent<Cook2.Framework.UI.CKButton>();
+				((UnityEngine.UI.Button)card).onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				PurchaseRestrictionsPanel age = Single.UIPanel.Get<PurchaseRestrictionsPanel>();
+				age.Button_Over20.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, age.Button_Over20.gameObject));
+				PlayerLoop.RunFrames(30);
+				Req_CheckReceipt request = Host.Server.LastRequest<Req_CheckReceipt>();
+				Assert.NotNull(request);
+				Assert.Equal(1000011u, request.ShopId);
+				Assert.True(Single.User.GetPremiumRemainTimeForSec() > 29 * 86400);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H2: with the store's purchase paid (the test's own call), the receipt goes to the server's check, the rubies become
+		// the server's, the store's purchase is finished and the success message shows.
+		[Fact]
+		public void PaidCashPackHasItsReceiptCheckedAndTheRubiesBecomeTheServers()
+		{
+			ShopPanel shop = OpenShop(CShopMenuTabType.Ruby);
+			try
+			{
+				ShopInfo pack = Single.Table.GetShopInfo(1000001);
+				SelleDorNative.PayNextPurchase(pack.ChargeCode);
+				Host.Server.Queue("CheckReceipt", new Res_CheckReceipt { Result = 0, ProductId = pack.ChargeCode, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 510 } });
+				BuyForCash(shop, pack.ShopID);
+				Req_CheckReceipt request = Host.Server.LastRequest<Req_CheckReceipt>();
+				Assert.NotNull(request);
+				Assert.Equal(pack.ChargeCode, request.ProductId);
+				Assert.Equal(pack.ShopID, request.ShopId);
+				Assert.False(string.IsNullOrEmpty(request.PurchaseToken));
+				Assert.Equal(510, Single.User.Ruby);
+				PressMessageBoxOk(1010121);
+				Assert.Null(Host.Server.LastRequest<Req_BuyShopItem>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H2: a paid purchase the store still holds unfinished (handed over at sign-in into m_RetryPurchaseInfo) is announced when
+		// the shop opens; the player's OK sends its receipt to the server's check, the rubies are granted and the purchase is finished.
+		[Fact]
+		public void UnfinishedPurchaseIsRetriedWhenTheShopOpens()
+		{
+			Host.Start();
+			SelleDorNative.HoldUnfinishedPurchase("com.valrevo.cook2.ruby10");
+			ShopPanel shop = OpenShop(CShopMenuTabType.Ruby, fresh: false);
+			try
+			{
+				Assert.Single(SelleDorManager.Instance.m_RetryPurchaseInfo);
+				Host.Server.Queue("CheckReceipt", new Res_CheckReceipt { Result = 0, ProductId = "com.valrevo.cook2.ruby10", TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 520 } });
+				PressMessageBoxOk(1010125);
+				Req_CheckReceipt request = Host.Server.LastRequest<Req_CheckReceipt>();
+				Assert.NotNull(request);
+				Assert.Equal("com.valrevo.cook2.ruby10", request.ProductId);
+				Assert.Equal(1000001u, request.ShopId);
+				Assert.Equal(520, Single.User.Ruby);
+				Assert.Empty(SelleDorManager.Instance.m_RetryPurchaseInfo);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H1 head-hunting: the main menu's head-hunting button lists the waiters the server offers; tapping one with enough
+		// coins and confirming buys it: BuyWaiter is sent, the coins become the server's and the waiter joins the player.
+		[Fact]
+		public void HeadHuntingBuysTheTappedWaiterWithCoins()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				HeadHuntingServiceContent waiter = OpenHeadHunting();
+				Single.User.Coin = 1000;
+				Single.User.WaiterSlotCount = 5;
+				Host.Server.Queue("BuyWaiter", new Res_BuyWaiter { Result = 0, CharacterUniqueId = 777, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 700 } });
+				Press(waiter);
+				HeadHuntingPurchaseMessagePanel confirm = Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>();
+				Assert.True(confirm.gameObject.activeInHierarchy);
+				confirm.Confirm.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, confirm.Confirm.gameObject));
+				PlayerLoop.RunFrames(30);
+				Req_BuyWaiter request = Host.Server.LastRequest<Req_BuyWaiter>();
+				Assert.NotNull(request);
+				Assert.Equal(30001u, request.CharacterId);
+				Assert.Equal(700, Single.User.Coin);
+				Assert.True(Single.User.GetWaiterDic().ContainsKey(777));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// H1 head-hunting: with fewer coins than the waiter's price the tap shows the coin shortage and nothing is bought.
+		[Fact]
+		public void HeadHuntingWithTooFewCoinsShowsTheShortageAndSendsNothing()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				HeadHuntingServiceContent waiter = OpenHeadHunting();
+				Single.User.Coin = 299;
+				Press(waiter);
+				Cook2.Town.CommonView_YesNoWindow shortage = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+				Assert.True(shortage.gameObject.activeInHierarchy);
+				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shortage.descriptionText.text);
+				Assert.False(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().gameObject.activeInHierarchy);
+				Assert.Null(Host.Server.LastRequest<Req_BuyWaiter>());
+				Assert.Equal(299, Single.User.Coin);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// The main menu's head-hunting button; the server offers waiter 30001 (coin price 300 in the waiter table).
+		static HeadHuntingServiceContent OpenHeadHunting()
+		{
+			Res_GetWaiterIntroList offer = new Res_GetWaiterIntroList { Result = 0, EndTimeTicks = System.DateTime.UtcNow.AddHours(1).Ticks };
+			offer.CharacterList.Add(new NWaiterIntro { CharacterId = 30001 });
+			Host.Server.Queue("GetWaiterIntroList", offer);
+			Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main menu head hunting"));
+			PlayerLoop.RunFrames(60);
+			HeadHuntingServicePanel panel = Single.UIPanel.Get<HeadHuntingServicePanel>();
+			Assert.True(panel.gameObject.activeInHierarchy);
+			HeadHuntingServiceContent waiter = panel.ScrollRect.Contents[0];
+			Assert.Equal(30001u, waiter.ContentData.CharacterId);
+			Assert.Equal("300", waiter.Price.text);
+			return waiter;
+		}
+
+		// A tap on a UGUI button of the game (pointer down, then up).
+		static void Press(BaseUIButton button)
+		{
+			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(pointer);
+			button.OnPointerUp(pointer);
+			PlayerLoop.RunFrames(30);
 		}
 	}
 }

@@ -16,9 +16,9 @@ namespace Cook2.Tests
 
 		// Boots to the restaurant and takes the main menu's village button (UIManager "main village" ->
 		// GameSceneManager.onEventVisitTown -> Single.Scene.GoTo(Town)); returns the town's world map.
-		static Cook2.Town.TownStep_WorldMap EnterTown()
+		static Cook2.Town.TownStep_WorldMap EnterTown(bool fresh = true)
 		{
-			Boot.ToRestaurant();
+			Boot.ToRestaurant(fresh);
 			UIManager ui = UnityEngine.Object.FindObjectOfType<UIManager>();
 			ui.Indicator_MainUI.Menu_Main.DispatchEvent(new GameEvent("main village", ui.Indicator_MainUI.Menu_Main.gameObject));
 			PlayerLoop.RunUntil(() => InScene("Town"), 300);
@@ -82,9 +82,6 @@ namespace Cook2.Tests
 			Assert.Equal(eTownStep.PiyopiShop, Single.TownStep.m_eCurrentStep);
 			Cook2.Town.PiyoShopView_MainWindow shop = Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>();
 			Assert.NotNull(shop);
-			// the buy window prefab's recipe list: its cell is the recipe card prefab, as the prefab wires it
-			Cook2.Town.PiyoShopView_BuyWindow window = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
-			window.recipeScroll.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("PiyoShopItemView_RecipeCard").transform;
 			Tap(shop.buyButton);
 			PlayerLoop.RunFrames(30);
 			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
@@ -98,18 +95,60 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
+		// The toast (recipe level-up): the academy's toast button, a main food recipe from the main recipe window, sub
+		// recipes ticked in the sub recipe window; the server's answer levels the main recipe up, takes the subs and sets the coins.
 		[Fact]
-		public void W2_AcademyOpensItsMainWindowAndTheToastWindow()
+		public void W2_AcademyToastLevelsARecipeUpWithSubRecipes_TheServersResult()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Single.User.CountRecipeInventory = 20;
+			Single.User.Coin = 5000;
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 1, RareStar = 3 }), false);
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8005, RecipeId = 1013, Level = 1, RareStar = 3 }), false);
 			map.OnClick_Academy();
 			PlayerLoop.RunFrames(60);
 			Assert.Equal(eTownStep.Academy, Single.TownStep.m_eCurrentStep);
 			Cook2.Town.AcademyView_MainWindow academy = Single.UIPanel.Get<Cook2.Town.AcademyView_MainWindow>();
-			Assert.NotNull(academy);
 			academy.toastGraphic.onClick.Invoke(academy.toastGraphic);
 			PlayerLoop.RunFrames(30);
-			Assert.NotNull(Single.UIPanel.Get<Cook2.Town.AcademyView_ToastWindow>());
+			Cook2.Town.AcademyView_ToastWindow toast = Single.UIPanel.Get<Cook2.Town.AcademyView_ToastWindow>();
+			Assert.True(toast.gameObject.activeInHierarchy);
+
+			toast.mainSlot.onClick.Invoke(toast.mainSlot);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_MainRecipeWindow main = Single.UIPanel.Get<Cook2.Town.AcademyView_MainRecipeWindow>();
+			Assert.Equal(2, main.recipeScroll.GetChildren().Count);
+			Tap(main.recipeScroll.GetChildren().Find(c => c.GetComponent<RecipeView_CommonCard>().model.m_ulRecipeUID == 8003).GetComponent<RecipeView_CommonCard>().cardImage);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(8003ul, toast.mainCard.model.m_ulRecipeUID);
+
+			toast.subSlot.onClick.Invoke(toast.subSlot);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_SubRecipeWindow sub = Single.UIPanel.Get<Cook2.Town.AcademyView_SubRecipeWindow>();
+			Assert.Empty(sub.recipeScroll.GetChildren());	// three stars and more show only on "show all"
+			sub.showAllButton.onClick.Invoke(sub.showAllButton);
+			PlayerLoop.RunFrames(10);
+			Tap(sub.recipeScroll.GetChildren().Find(c => c.GetComponent<RecipeView_CommonCard>().model.m_ulRecipeUID == 8005).GetComponent<RecipeView_CommonCard>().cardImage);
+			PlayerLoop.RunFrames(10);
+			sub.confirmButton.onClick.Invoke(sub.confirmButton);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(8005ul, Assert.Single(toast.subCards).model.m_ulRecipeUID);
+			Assert.Equal("300", toast.moneyLabel.text);
+
+			Host.Server.Queue("SetSynthesisRecipeLevelUp", new GameProtocol.Res_SetSynthesisRecipeLevelUp
+			{
+				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 2, RareStar = 3, Exp = 10 },
+				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 4000 },
+			});
+			toast.okButton.onClick.Invoke(toast.okButton);
+			PlayerLoop.RunFrames(60);
+			GameProtocol.Req_SetSynthesisRecipeLevelUp sent = Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeLevelUp>();
+			Assert.Equal(8003ul, sent.TargetRecipeUniqueId);
+			Assert.Equal(8005ul, Assert.Single(sent.UseRecipeUniqueIdList));
+			Assert.Equal(2, Single.User.GetRecipeInfoByUniqueID(8003).m_iLevel);
+			Assert.False(Single.User.HasRecipeInfoByUniqueID(8005));
+			Assert.Equal(4000, Single.User.Coin);
+			Assert.NotNull(Single.UITown.GetComponentInChildren<Cook2.Town.AcademyView_ToastEffect>());
 			Host.Stop();
 		}
 
@@ -142,6 +181,379 @@ namespace Cook2.Tests
 			map.OnClick_Restaurant();
 			PlayerLoop.RunUntil(() => InScene("Restaurant"), 600);
 			Assert.True(InScene("Restaurant"));
+			Host.Stop();
+		}
+
+		// Boots into the town, gives the player two of material 501 (the synthesis row 101's element) and coins,
+		// and opens the academy's mixer (the main window's mixer button): the recipe list of the success tab.
+		static Cook2.Town.AcademyView_SynthesisWindow OpenMixer(int materials, int coin)
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Single.User.m_pStorage.AddMaterial(new Cook2.Town.MaterialModel(501, materials));
+			Single.User.Coin = coin;
+			Single.User.CountRecipeInventory = 20;
+			map.OnClick_Academy();
+			PlayerLoop.RunFrames(60);
+			Cook2.Town.AcademyView_MainWindow academy = Single.UIPanel.Get<Cook2.Town.AcademyView_MainWindow>();
+			academy.mixerGraphic.onClick.Invoke(academy.mixerGraphic);
+			PlayerLoop.RunFrames(60);
+			return Single.UIPanel.Get<Cook2.Town.AcademyView_SynthesisWindow>();
+		}
+
+		[Fact]
+		public void W2_AcademyMixerSynthesizesFromMaterials_TheServersResultAndGoods()
+		{
+			Cook2.Town.AcademyView_SynthesisWindow list = OpenMixer(2, 500);
+			Assert.NotNull(Host.Server.LastRequest<GameProtocol.Req_GetSynthesisEffectList>());
+			Cook2.Town.RecipeView_MiniCard card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
+			Assert.Equal(1002u, card.model.GetRecipeID());
+			Tap(card.cardImage);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_MixerWindow mixer = Single.UIPanel.Get<Cook2.Town.AcademyView_MixerWindow>();
+			Assert.Equal("100", mixer.m_costLabel.m_costLabel.text);
+
+			GameProtocol.Res_SetSynthesisRecipeCreate answer = new GameProtocol.Res_SetSynthesisRecipeCreate { SynthesisResult = (int)SynthesisResultType.Success };
+			answer.NewRecipeInfoList.Add(new GameProtocol.NRecipeInfo { RecipeUniqueId = 7700, RecipeId = 1002, Level = 1, RareStar = 1 });
+			answer.TotalGoodsList.Add(new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 400 });
+			Host.Server.Queue("SetSynthesisRecipeCreate", answer);
+			mixer.confirmButton.onClick.Invoke(mixer.confirmButton);
+			PlayerLoop.RunUntil(() => Single.UIPanel.Get<Cook2.Town.AcademyView_MixerEffect>() != null, 300);
+			PlayerLoop.RunFrames(10);
+			GameProtocol.Req_SetSynthesisRecipeCreate sent = Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeCreate>();
+			Assert.Equal(101u, sent.SynthesisId);
+			GameProtocol.NMaterialQtyInfo used = Assert.Single(sent.UseMaterialQuantityList);
+			Assert.Equal(501u, used.MaterialId);
+			Assert.Equal(2, used.Qty);
+			Assert.False(Single.User.m_pStorage.HasMaterial(501));
+			Assert.Equal(400, Single.User.Coin);
+			Assert.Equal(1002u, Single.User.GetRecipeInfoByUniqueID(7700).GetRecipeID());
+			Host.Stop();
+		}
+
+		// The mixer's filters and its rule on materials: a recipe the player lacks materials for shows its card covered,
+		// the "with my materials" filter hides it, as does the filter window without its food category; its confirm only
+		// warns (no request).
+		[Fact]
+		public void W2_MixerFilters_WithoutTheMaterialsConfirmWarnsAndSendsNothing()
+		{
+			Cook2.Town.AcademyView_SynthesisWindow list = OpenMixer(1, 500);
+			Cook2.Town.RecipeView_MiniCard card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
+			Assert.True(card.coverImage.gameObject.activeSelf);
+
+			list.m_pToggleMixer.isOn = true;
+			PlayerLoop.RunFrames(5);
+			Assert.Empty(list.m_pRecipeScroll.GetChildren());
+			Assert.True(list.m_pEmptyBaloon.activeSelf);
+			list.m_pToggleMixer.isOn = false;
+			PlayerLoop.RunFrames(5);
+			Assert.Single(list.m_pRecipeScroll.GetChildren());
+
+			// the filter window: the soup category (the result recipe's) unticked hides it, ticked again shows it
+			foreach (bool soup in new[] { false, true })
+			{
+				list.m_pButtonFilter.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Cook2.Town.AcademyView_RecipeFilteringWindow filter = Single.UIPanel.Get<Cook2.Town.AcademyView_RecipeFilteringWindow>();
+				filter.foodCategoryToggles.GetToggle(1).isOn = soup;
+				filter.confirmButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(soup ? 1 : 0, list.m_pRecipeScroll.GetChildren().Count);
+			}
+			card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
+
+			Tap(card.cardImage);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_MixerWindow mixer = Single.UIPanel.Get<Cook2.Town.AcademyView_MixerWindow>();
+			mixer.confirmButton.onClick.Invoke(mixer.confirmButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_OkWindow warning = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
+			Assert.True(warning != null && warning.gameObject.activeInHierarchy);
+			Assert.Equal(Single.Table.GetString(14010023), warning.descriptionLabel.text);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeCreate>());
+			Assert.True(Single.User.m_pStorage.HasMaterial(501, 1));
+			Host.Stop();
+		}
+
+		// The player's town as the server's town data has it (sent on the way into the town): three of the area's tool
+		// (9x, tag x) and the area's plot (x001) open and empty; and a ready town chef (unique id 501: nothing loads the town's
+		// chefs yet, see the final note). Then into the area from the world map.
+		static Cook2.Town.TownStep_Plantation EnterPlantation(Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)
+		{
+			Host.Start();
+			GameProtocol.RES_LOADTOWN_DATA town = new GameProtocol.RES_LOADTOWN_DATA();
+			town.ToolList.Add(new GameProtocol.NToolInfo { ToolId = 90 + (uint)tag, Qty = 3 });
+			town.PlantationList.Add(new GameProtocol.NPlantationInfo { PlantationId = (uint)tag * 1000 + 1 });
+			Host.Server.Queue("LoadTownData", town);
+			Cook2.Town.TownStep_WorldMap map = EnterTown(false);
+			Assert.NotNull(Host.Server.LastRequest<GameProtocol.REQ_LOADTOWN_DATA>());
+			ChefModel chef = new ChefModel(new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 });
+			chef.SetReady();
+			Single.User.m_pTownChefInven.AddChef(chef);
+			click(map);
+			PlayerLoop.RunFrames(60);
+			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_Plantation>();
+		}
+
+		// A tap on a plantation object (its InputEvent_Click's click, as a touch on its collider gives it).
+		static void TapPlot(Cook2.Town.PlantationView_Object plot)
+		{
+			plot.spineObject.SendMessage("OnClick");
+			PlayerLoop.RunFrames(30);
+		}
+
+		// The server's answer to the work button: the plot planted with the tool by the chef until endTicks.
+		static GameProtocol.Res_SetPlantingBegin PlantingBegun(uint plotId, uint toolId, long endTicks)
+		{
+			return new GameProtocol.Res_SetPlantingBegin
+			{
+				PlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = plotId, IsPlanting = true, ToolId = toolId, CharacterUniqueId = 501, PlantingEndTimeTicks = endTicks },
+				RefreshToolInfo = new GameProtocol.NToolInfo { ToolId = toolId, Qty = 2 },
+				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1, ChefLocation = (int)Cook2Network.CharacterLocation.Farm, PlantingEndTimeTicks = endTicks },
+			};
+		}
+
+		// A tap on the ripe field opens its harvest window; the player drags the window's tool over the field (every harvest
+		// object under the pointer); the server answers the check and the harvest with three of material 501.
+		static Cook2.Town.PlantationView_RewardWindow Harvest(Cook2.Town.PlantationView_Object field, uint plotId)
+		{
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
+			TapPlot(field);
+			PlantationView_HarvestWindow harvest = Single.UIPanel.Get<PlantationView_HarvestWindow>();
+			Assert.Same(field, harvest.Target);
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
+			GameProtocol.Res_SetPlantingReward reward = new GameProtocol.Res_SetPlantingReward
+			{
+				RefreshPlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = plotId },
+				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 },
+			};
+			reward.RefreshMaterialList.Add(new GameProtocol.NMaterialInfo { MaterialId = 501, Qty = 3 });
+			Host.Server.Queue("SetPlantingReward", reward);
+			UGUIEvent_Drag drag = harvest._frame.GetComponent<UGUIEvent_Drag>();
+			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
+			drag.OnPointerDown(pointer);
+			drag.OnBeginDrag(pointer);
+			field.BroadcastMessage("OnMouseEnter");
+			drag.OnEndDrag(pointer);
+			drag.OnPointerUp(pointer);
+			PlayerLoop.RunFrames(120);
+			Assert.Equal(plotId, Host.Server.LastRequest<GameProtocol.Req_SetPlantingReward>().PlantationId);
+			Cook2.Town.PlantationView_RewardWindow window = Single.UIPanel.Get<Cook2.Town.PlantationView_RewardWindow>();
+			Assert.True(window.gameObject.activeInHierarchy);
+			return window;
+		}
+
+		[Fact]
+		public void W3_FarmWork_FinishedAtOnceWithRuby_HarvestedIntoTheRewardWindow()
+		{
+			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm);
+			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
+
+			// the empty plot opens the work window with the ready chef and the farm tool; work starts on the server's answer
+			TapPlot(farm.GetPlantation(1001));
+			Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+			Assert.True(work.gameObject.activeInHierarchy);
+			Assert.Equal(501ul, work.m_selectedChef.GetUniqueID());
+			Host.Server.Queue("SetPlantingBegin", PlantingBegun(1001, 91, ServerTime.Now.AddHours(1).Ticks));
+			work.buttonWork.onClick.Invoke(work.buttonWork);
+			PlayerLoop.RunFrames(60);
+			GameProtocol.Req_SetPlantingBegin begin = Host.Server.LastRequest<GameProtocol.Req_SetPlantingBegin>();
+			Assert.Equal((1001u, 91u, 501ul), (begin.PlantationId, begin.ToolId, begin.ChefUniqueId));
+			Assert.False(work.gameObject.activeInHierarchy);
+			Assert.Equal(PlantationState.Planting, plot.state);
+			Assert.Equal(2, Single.User.GetToolItem(91).GetQuantity());
+			Cook2.Town.FarmPlantationView_Farm field = Assert.IsType<Cook2.Town.FarmPlantationView_Farm>(farm.GetPlantation(1001));
+
+			// the planted field shows its cool time; its ruby button finishes it at once
+			TapPlot(field);
+			PlantationView_CoolTimeWindow cool = Single.UIPanel.Get<PlantationView_CoolTimeWindow>();
+			Assert.True(cool.gameObject.activeInHierarchy);
+			Assert.Contains(cool._time.text, new[] { "1時間0分0秒", "0時間59分59秒" });	// the hour of work left
+			Single.User.Ruby = 10;
+			cool._immediatelyButton.onClick.Invoke(cool._immediatelyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			Host.Server.Queue("SetPlantingImmediatelyComplete", new GameProtocol.Res_SetPlantingImmediatelyComplete
+			{
+				PlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = 1001, IsPlanting = true, ToolId = 91, CharacterUniqueId = 501 },
+				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 },
+				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 7 },
+			});
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>().PlantationId);
+			Assert.Equal(PlantationState.CompletePlant, plot.state);
+			Assert.Equal(3, Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>().Ruby);
+			Assert.Equal(7, Single.User.Ruby);
+
+			// the ripe field opens the harvest window; the tool dragged over every crop harvests it; the reward window lists the server's materials
+			Cook2.Town.PlantationView_RewardWindow rewardWindow = Harvest(field, 1001);
+			Cook2.Town.MaterialView_MiniCard card = Assert.Single(rewardWindow.rewardScroll.GetChildList<Cook2.Town.MaterialView_MiniCard>());
+			Assert.Equal((501u, 3), (card.model.GetID(), card.model.GetQuantity()));
+			Assert.Equal(PlantationState.Cultivate, plot.state);
+			Host.Stop();
+		}
+
+		// The other four areas take the same path with their own fields (fishing and mine crops, forest fruits, ranch animals):
+		// the work ends on its cool time (the plot's timer on the server's clock), then harvest and reward.
+		[Fact]
+		public void W3_FishingForestMineRanch_WorkEndsOnItsCoolTime_HarvestedIntoTheRewardWindow()
+		{
+			var areas = new (Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)[]
+			{
+				(m => m.OnClick_Fishing(), PlantationTag.Fishing), (m => m.OnClick_Forest(), PlantationTag.Forest),
+				(m => m.OnClick_Mine(), PlantationTag.Mine), (m => m.OnClick_Ranch(), PlantationTag.Ranch),
+			};
+			foreach (var area in areas)
+			{
+				Cook2.Town.TownStep_Plantation step = EnterPlantation(area.click, area.tag);
+				uint plotId = (uint)area.tag * 1000 + 1;
+				Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(plotId);
+				TapPlot(step.GetPlantation(plotId));
+				Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+				Host.Server.Queue("SetPlantingBegin", PlantingBegun(plotId, 90 + (uint)area.tag, ServerTime.Now.AddSeconds(1).Ticks));
+				work.buttonWork.onClick.Invoke(work.buttonWork);
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(PlantationState.Planting, plot.state);
+				PlayerLoop.RunUntil(() => { System.Threading.Thread.Sleep(5); return plot.state == PlantationState.CompletePlant; }, 1000);
+				Assert.Equal(PlantationState.CompletePlant, plot.state);
+				Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>());
+				Harvest(step.GetPlantation(plotId), plotId);
+				Assert.Equal(PlantationState.Cultivate, plot.state);
+				Host.Stop();
+			}
+		}
+
+		// Finishing at once costs rubies by the time left (an hour: 3): short of them, the game asks to go to the shop and
+		// sends nothing. A harvest the server refuses for a full storage asks to expand it; yes goes to the storehouse.
+		[Fact]
+		public void W3_FinishAtOnceShortOfRuby_AsksForTheShop_AndAFullStorageSendsTheHarvestToTheStorehouse()
+		{
+			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm);
+			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
+			TapPlot(farm.GetPlantation(1001));
+			Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+			Host.Server.Queue("SetPlantingBegin", PlantingBegun(1001, 91, ServerTime.Now.AddHours(1).Ticks));
+			work.buttonWork.onClick.Invoke(work.buttonWork);
+			PlayerLoop.RunFrames(60);
+
+			Single.User.Ruby = 2;
+			TapPlot(farm.GetPlantation(1001));
+			PlantationView_CoolTimeWindow cool = Single.UIPanel.Get<PlantationView_CoolTimeWindow>();
+			cool._immediatelyButton.onClick.Invoke(cool._immediatelyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_YesNoWindow question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Assert.True(question.gameObject.activeInHierarchy);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetPlantingImmediatelyComplete>());
+			Assert.Equal(PlantationState.Planting, plot.state);
+			question.noButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+
+			plot.CompletePlanting();
+			PlayerLoop.RunFrames(10);
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck { Result = 11010035 });
+			TapPlot(farm.GetPlantation(1001));
+			Assert.Null(Single.UIPanel.Get<PlantationView_HarvestWindow>().Target);
+			question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Assert.True(question.gameObject.activeInHierarchy);
+			question.yesButton.onClick.Invoke();
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(eTownStep.StoreHouse, Single.TownStep.m_eCurrentStep);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetPlantingReward>());
+			Host.Stop();
+		}
+
+		// The waffle (recipe upgrade): the main recipe chosen in the main recipe window (its "all" tab), a powder recipe in
+		// the powder window; short of the price (3 stars: 3000 coins) it asks for the shop and sends nothing, else the
+		// server's answer takes the powder and sets the coins, and the waffle effect plays.
+		[Fact]
+		public void W2_AcademyWaffleUpgradesARecipeWithAPowder_ShortOfCoinsAsksForTheShop()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Single.User.CountRecipeInventory = 20;
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 1, RareStar = 3 }), false);
+			Single.User.AddRecipeInfo(new CUserRecipeInfo(new GameProtocol.NRecipeInfo { RecipeUniqueId = 8004, RecipeId = 1014, Level = 1, RareStar = 3 }), false);
+			map.OnClick_Academy();
+			PlayerLoop.RunFrames(60);
+			Cook2.Town.AcademyView_MainWindow academy = Single.UIPanel.Get<Cook2.Town.AcademyView_MainWindow>();
+			academy.puffsGraphic.onClick.Invoke(academy.puffsGraphic);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_WaffleWindow waffle = Single.UIPanel.Get<Cook2.Town.AcademyView_WaffleWindow>();
+
+			Tap(waffle.mainRecipeImage);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_MainRecipeWindow main = Single.UIPanel.Get<Cook2.Town.AcademyView_MainRecipeWindow>();
+			RectTransform mainCard = Assert.Single(main.recipeScroll.GetChildren());	// the food recipe of 3 stars, not the powder
+			Tap(mainCard.GetComponent<RecipeView_CommonCard>().cardImage);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(8003ul, waffle.mainCard.model.m_ulRecipeUID);
+			Assert.Equal("3000", waffle.moneyLabel.text);
+			Tap(waffle.subRecipeImage);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.AcademyView_PowderRecipeWindow powder = Single.UIPanel.Get<Cook2.Town.AcademyView_PowderRecipeWindow>();
+			Tap(Assert.Single(powder.recipeScroll.GetChildren()).GetComponent<RecipeView_CommonCard>().cardImage);
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(8004ul, waffle.subCard.model.m_ulRecipeUID);
+
+			Single.User.Coin = 500;
+			Tap(waffle.okButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_YesNoWindow question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Assert.True(question.gameObject.activeInHierarchy);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeUpgrade>());
+			question.noButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+
+			Single.User.Coin = 5000;
+			Host.Server.Queue("SetSynthesisRecipeUpgrade", new GameProtocol.Res_SetSynthesisRecipeUpgrade
+			{
+				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 1, RareStar = 3, DeepFlavor = 5 },
+				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 2000 },
+			});
+			Tap(waffle.okButton);
+			PlayerLoop.RunFrames(60);
+			GameProtocol.Req_SetSynthesisRecipeUpgrade sent = Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeUpgrade>();
+			Assert.Equal((8003ul, 8004ul), (sent.TargetRecipeUniqueId, sent.UseRecipeUniqueId));
+			Assert.Equal(2000, Single.User.Coin);
+			Assert.False(Single.User.HasRecipeInfoByUniqueID(8004));
+			Assert.NotNull(Single.UITown.GetComponentInChildren<Cook2.Town.AcademyView_WaffleEffect>());
+			Host.Stop();
+		}
+
+		// A plot not yet opened (not in the server's town data) shows its price (the plantation row's 100 coins): short of coins the game asks for the shop and
+		// sends nothing; with them the server opens it and the plot becomes workable.
+		[Fact]
+		public void W3_ALockedPlotOpensForItsCoins_ShortOfCoinsAsksForTheShop()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
+			Assert.Equal(PlantationState.Uncultivate, plot.state);	// the server's town data does not list it
+			map.OnClick_Farm();
+			PlayerLoop.RunFrames(60);
+			Cook2.Town.TownStep_Plantation farm = Single.TownStep.GetCurrent<Cook2.Town.TownStep_Plantation>();
+
+			Single.User.Coin = 50;
+			TapPlot(farm.GetPlantation(1001));
+			Cook2.Town.CommonView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_YesNoWindow question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Assert.True(question.gameObject.activeInHierarchy);
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetOpenPlantation>());
+			question.noButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+
+			Single.User.Coin = 500;
+			Host.Server.Queue("SetOpenPlantation", new GameProtocol.Res_SetOpenPlantation { TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 400 } });
+			TapPlot(farm.GetPlantation(1001));
+			buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyWindow>();
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetOpenPlantation>().PlantationId);
+			Assert.Equal(PlantationState.Cultivate, plot.state);
+			Assert.Equal(400, Single.User.Coin);
 			Host.Stop();
 		}
 	}

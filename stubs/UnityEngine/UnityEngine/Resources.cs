@@ -61,6 +61,34 @@ namespace UnityEngine
 			Placeholders.s_FieldComponents[ownerAndField] = componentTypeName;
 		}
 
+		/// <summary>Host-facing (not Unity's API): the part's field ("OwnerType.field.subfield", e.g. a list's cell prefab) holds the prefab of that name.</summary>
+		public static void RegisterPartPrefab(string ownerFieldAndSubfield, string prefabName)
+		{
+			Placeholders.s_PartPrefabs[ownerFieldAndSubfield] = prefabName;
+			s_Cache.Clear();
+		}
+
+		/// <summary>Host-facing (not Unity's API): the part in "OwnerType.field" has children carrying these components, in order (e.g. a toggle group's toggles).</summary>
+		public static void RegisterPartChildren(string ownerAndField, params string[] componentTypeNames)
+		{
+			Placeholders.s_PartChildren[ownerAndField] = componentTypeNames;
+			s_Cache.Clear();
+		}
+
+		/// <summary>Host-facing (not Unity's API): on the prefab of that name the host fills in data the asset holds beyond its references.</summary>
+		public static void RegisterPrefabSetup(string name, Action<GameObject> setup)
+		{
+			Placeholders.s_PrefabSetups[name] = setup;
+			s_Cache.Clear();
+		}
+		/// <summary>Host-facing (not Unity's API): the asset of that name (last path part) is of that type, a load without a type gives it (not a prefab).</summary>
+		public static void RegisterAsset(string name, Type assetType)
+		{
+			s_AssetTypes[name] = assetType;
+			s_Cache.Clear();
+		}
+		static readonly Dictionary<string, Type> s_AssetTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+
 		public static void RegisterPrefab(string name, string componentTypeName)
 		{
 			Placeholders.s_PrefabComponents[name] = componentTypeName;
@@ -93,6 +121,8 @@ namespace UnityEngine
 			if (type.IsAssignableFrom(typeof(TextAsset)) && file != null)
 				return new TextAsset(File.ReadAllBytes(file)) { name = LastName(path) };
 			if (type == typeof(TextAsset)) return null;
+			if (type == typeof(Object) && s_AssetTypes.TryGetValue(LastName(path), out Type asset))
+				return Placeholders.Asset(asset, LastName(path));
 			if (type == typeof(Object) || type == typeof(GameObject))
 				return Placeholders.Prefab(LastName(path), null);
 			if (typeof(Component).IsAssignableFrom(type))
