@@ -395,6 +395,12 @@ namespace Cook2.Tests
 				Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.RightBtn.onClick.Invoke();
 				PlayerLoop.RunUntil(() => Host.Server.LastRequest<REQ_LOADPLAYER_DATA>() != null, 900);
 				Assert.NotNull(Host.Server.LastRequest<REQ_LOADPLAYER_DATA>());
+				PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Restaurant", 3000);
+				// the sign-in chain runs on from the tutorial scene to its end and the restaurant opens
+				Assert.Equal("Restaurant", SceneManager.GetActiveScene().name);
+				Assert.Equal(eSceneType.Restaurant, Single.Scene.GetCurrentScene());
+				Assert.NotNull(Single.UIRestaurant);
+				Assert.True(Single.Web.LoginFinish);
 
 				// every chapter ran in the order the chapters hand on, and each saved itself with the server
 				TutorialChapter[] order =

@@ -69,10 +69,10 @@ public class CKSceneManager : CKSingleton<CKSceneManager>
 		return eSceneType.Login == m_eCurrentScene && m_bBackgroundLoading;
 	}
 
-	/// <summary>튜토리얼로 갈 데이터를 로딩 중인가</summary>
+	/// <summary>튜토리얼 씬에서 레스토랑으로 갈 데이터를 로딩 중인가 (튜토리얼 끝의 재로그인 : 아직 Loading 씬 전)</summary>
 	public bool IsLoadingToTutorialFromRestaurant()
 	{
-		return eSceneType.Tutorial == m_eCurrentScene && eSceneType.Loading == GetActiveScene();
+		return eSceneType.Tutorial == m_eCurrentScene;
 	}
 
 	public static eSceneType ToSceneType(string strSceneName)
