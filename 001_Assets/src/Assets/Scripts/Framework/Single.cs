@@ -3,8 +3,8 @@ using Cook2.Tutorial;
 
 //==============================================
 // comment : 게임 매니저 접근 (Single.User, Single.Table, Single.Web ...)
-//           씬 UI 매니저(UILogin, UILoading, UIRestaurant, UITown, UITutorial)는 그 씬에 있을 때만 (없으면 null)
-//           나머지는 처음 접근할 때 생성한다.
+//           씬 UI 매니저(UILogin, UIRestaurant, UITown, UITutorial)는 그 씬에 있을 때만 (없으면 null)
+//           나머지는 처음 접근할 때 생성한다. (UILoading 도 : 튜토리얼 끝의 재로그인이 Loading 씬 전에 게이지를 부른다)
 //==============================================
 public abstract class Single
 {
@@ -33,7 +33,7 @@ public abstract class Single
     public static UIPanelManager UIPanel                { get { return CKSingleton<UIPanelManager>.Instance; } }
     public static CKGlobalUIManager UIGlobal            { get { return CKSingleton<CKGlobalUIManager>.Instance; } }
     public static CKLoginSceneUIManager UILogin         { get { return GetIfExists<CKLoginSceneUIManager>(); } }
-    public static CKLoadingSceneUIManager UILoading     { get { return GetIfExists<CKLoadingSceneUIManager>(); } }
+    public static CKLoadingSceneUIManager UILoading     { get { return CKSingleton<CKLoadingSceneUIManager>.Instance; } }
     public static UIManager UIRestaurant                { get { return GetIfExists<UIManager>(); } }
     public static TownUIManager UITown                  { get { return GetIfExists<TownUIManager>(); } }
     public static TutorialUIManager UITutorial          { get { return GetIfExists<TutorialUIManager>(); } }
