@@ -275,8 +275,8 @@ namespace Cook2.Tests
 		}
 
 		// The player's town as the server's town data has it (sent on the way into the town): three of the area's tool
-		// (9x, tag x) and the area's plot (x001) open and empty; and a ready town chef (unique id 501: nothing loads the town's
-		// chefs yet, see the final note). Then into the area from the world map.
+		// (9x, tag x) and the area's plot (x001) open and empty; and the server's chef list (also asked on the way in): a ready
+		// town chef (unique id 501, in no place). Then into the area from the world map.
 		static Cook2.Town.TownStep_Plantation EnterPlantation(Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)
 		{
 			Host.Start();
@@ -284,11 +284,12 @@ namespace Cook2.Tests
 			town.ToolList.Add(new GameProtocol.NToolInfo { ToolId = 90 + (uint)tag, Qty = 3 });
 			town.PlantationList.Add(new GameProtocol.NPlantationInfo { PlantationId = (uint)tag * 1000 + 1 });
 			Host.Server.Queue("LoadTownData", town);
+			GameProtocol.Res_GetChefList chefs = new GameProtocol.Res_GetChefList();
+			chefs.ChefInfoList.Add(new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 });
+			Host.Server.Queue("GetChefList", chefs);
 			Cook2.Town.TownStep_WorldMap map = EnterTown(false);
 			Assert.NotNull(Host.Server.LastRequest<GameProtocol.REQ_LOADTOWN_DATA>());
-			ChefModel chef = new ChefModel(new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 });
-			chef.SetReady();
-			Single.User.m_pTownChefInven.AddChef(chef);
+			Assert.NotNull(Host.Server.LastRequest<GameProtocol.Req_GetChefList>());
 			click(map);
 			PlayerLoop.RunFrames(60);
 			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_Plantation>();

@@ -48,8 +48,16 @@ public class CKServerData : CKBaseData
             {
                 new CKGoodsUpdater().TownData(result);
 
-                if (null != pDone)
-                    pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo));
+                // 마을의 요리사 목록 (농장에서 일할 요리사)
+                Single.Web.GetChefList(delegate (GameProtocol.Res_GetChefList chefs)
+                {
+                    Single.User.m_pTownChefInven.Clear();
+                    for (int i = 0; i < chefs.ChefInfoList.Count; ++i)
+                        Single.User.m_pTownChefInven.AddChef(new Cook2.ChefModel(chefs.ChefInfoList[i]));
+
+                    if (null != pDone)
+                        pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo));
+                });
             });
             return;
         }
