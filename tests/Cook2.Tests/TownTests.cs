@@ -557,5 +557,41 @@ namespace Cook2.Tests
 			Assert.Equal(400, Single.User.Coin);
 			Host.Stop();
 		}
+
+		// The fishing rod bought from the work window's tool list (rod 96 from the tool store, 10 coins) starts the fishing tool
+		// timer on the server's buying end time; it counts down on the device's clock and at its end the bought rods are gone
+		// and the reloaded list still offers the store's rod.
+		[Fact]
+		public void W3_FishingRodBoughtFromTheToolList_ItsTimerEndsTheRods()
+		{
+			Cook2.Town.TownStep_Plantation fishing = EnterPlantation(m => m.OnClick_Fishing(), PlantationTag.Fishing);
+			TapPlot(fishing.GetPlantation(3001));
+			Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+			work.uiToolSelect.buttonSelect.onClick.Invoke(work.uiToolSelect.buttonSelect);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.ToolView_ListWindow list = Single.UIPanel.Get<Cook2.Town.ToolView_ListWindow>();
+			Func<uint, Cook2.Town.ToolView_CardUI> card = id => list.toolScroll.GetChildList<Cook2.Town.ToolView_CardUI>().Find(c => c.model.GetID() == id);
+			Single.User.Coin = 100;
+			card(96).cardButton.onClick.Invoke(card(96).cardButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_BuyItemWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyItemWindow>();
+			Host.Server.Queue("SetBuyTool", new GameProtocol.Res_SetBuyTool { RefreshToolInfo = new GameProtocol.NToolInfo { ToolId = 96, Qty = 1 }, TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 90 } });
+			Host.Server.Queue("GetAbleBuyFishingTool", new GameProtocol.Res_GetAbleBuyFishingTool { AbleBuyEndTicks = ServerTime.Now.AddSeconds(2).Ticks });
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(9601u, Host.Server.LastRequest<GameProtocol.Req_SetBuyTool>().ToolStoreId);
+			Assert.Equal((1, 90), (Single.User.GetToolItem(96).GetQuantity(), Single.User.Coin));
+			Timer timer = Single.FishingToolTimer._timer;
+			Assert.Equal(Timer.State.RUNNING, timer.state);
+			Assert.InRange(timer.remainedTotalSecond, 1, 2);
+
+			PlayerLoop.RunUntil(() => { System.Threading.Thread.Sleep(5); return Single.User.BuyFishingLodRemainTicks == 0; }, 1000);
+			PlayerLoop.RunFrames(5);
+			Assert.Equal(0L, Single.User.BuyFishingLodRemainTicks);
+			Assert.Equal(Timer.State.STOP, timer.state);
+			Assert.Equal(0, Single.User.GetToolItem(96).GetQuantity());
+			Assert.NotNull(card(96));
+			Host.Stop();
+		}
 	}
 }
