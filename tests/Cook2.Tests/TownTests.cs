@@ -277,7 +277,7 @@ namespace Cook2.Tests
 		// The player's town as the server's town data has it (sent on the way into the town): three of the area's tool
 		// (9x, tag x) and the area's plot (x001) open and empty; and the server's chef list (also asked on the way in): a ready
 		// town chef (unique id 501, in no place). Then into the area from the world map.
-		static Cook2.Town.TownStep_Plantation EnterPlantation(Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)
+		static Cook2.Town.TownStep_Plantation EnterPlantation(Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag, GameProtocol.NChefInfo firstChef = null)
 		{
 			Host.Start();
 			GameProtocol.RES_LOADTOWN_DATA town = new GameProtocol.RES_LOADTOWN_DATA();
@@ -285,6 +285,8 @@ namespace Cook2.Tests
 			town.PlantationList.Add(new GameProtocol.NPlantationInfo { PlantationId = (uint)tag * 1000 + 1 });
 			Host.Server.Queue("LoadTownData", town);
 			GameProtocol.Res_GetChefList chefs = new GameProtocol.Res_GetChefList();
+			if (firstChef != null)
+				chefs.ChefInfoList.Add(firstChef);
 			chefs.ChefInfoList.Add(new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 });
 			Host.Server.Queue("GetChefList", chefs);
 			Cook2.Town.TownStep_WorldMap map = EnterTown(false);
@@ -591,6 +593,19 @@ namespace Cook2.Tests
 			Assert.Equal(Timer.State.STOP, timer.state);
 			Assert.Equal(0, Single.User.GetToolItem(96).GetQuantity());
 			Assert.NotNull(card(96));
+			Host.Stop();
+		}
+
+		// The server's chef list sets each town chef's state: listed first, a chef at work in the mine for an hour is busy,
+		// and the farm's work window offers the ready chef instead.
+		[Fact]
+		public void W3_TheWorkWindowOffersTheReadyChef_NotOneTheServerListsAtWork()
+		{
+			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm, new GameProtocol.NChefInfo
+				{ CharacterUniqueId = 502, CharacterId = 10010, ChefId = 1, ChefLevel = 1, ChefLocation = (int)Cook2Network.CharacterLocation.Mine, PlantingEndTimeTicks = ServerTime.Now.AddHours(1).Ticks });
+			Assert.Equal(ChefState.Planting, Single.User.m_pTownChefInven.GetChef(502).state);
+			TapPlot(farm.GetPlantation(1001));
+			Assert.Equal(501ul, Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>().m_selectedChef.GetUniqueID());
 			Host.Stop();
 		}
 	}
