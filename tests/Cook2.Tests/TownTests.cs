@@ -275,20 +275,23 @@ namespace Cook2.Tests
 		}
 
 		// The player's town as the server's town data has it (sent on the way into the town): three of the area's tool
-		// (9x, tag x) and the area's plot (x001) open and empty; and a ready town chef (unique id 501: nothing loads the town's
-		// chefs yet, see the final note). Then into the area from the world map.
-		static Cook2.Town.TownStep_Plantation EnterPlantation(Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)
+		// (9x, tag x) and the area's plot (x001) open and empty; and the server's chef list (also asked on the way in): a ready
+		// town chef (unique id 501, in no place). Then into the area from the world map.
+		static Cook2.Town.TownStep_Plantation EnterPlantation(Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag, GameProtocol.NChefInfo firstChef = null)
 		{
 			Host.Start();
 			GameProtocol.RES_LOADTOWN_DATA town = new GameProtocol.RES_LOADTOWN_DATA();
 			town.ToolList.Add(new GameProtocol.NToolInfo { ToolId = 90 + (uint)tag, Qty = 3 });
 			town.PlantationList.Add(new GameProtocol.NPlantationInfo { PlantationId = (uint)tag * 1000 + 1 });
 			Host.Server.Queue("LoadTownData", town);
+			GameProtocol.Res_GetChefList chefs = new GameProtocol.Res_GetChefList();
+			if (firstChef != null)
+				chefs.ChefInfoList.Add(firstChef);
+			chefs.ChefInfoList.Add(new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 });
+			Host.Server.Queue("GetChefList", chefs);
 			Cook2.Town.TownStep_WorldMap map = EnterTown(false);
 			Assert.NotNull(Host.Server.LastRequest<GameProtocol.REQ_LOADTOWN_DATA>());
-			ChefModel chef = new ChefModel(new GameProtocol.NChefInfo { CharacterUniqueId = 501, CharacterId = 10010, ChefId = 1, ChefLevel = 1 });
-			chef.SetReady();
-			Single.User.m_pTownChefInven.AddChef(chef);
+			Assert.NotNull(Host.Server.LastRequest<GameProtocol.Req_GetChefList>());
 			click(map);
 			PlayerLoop.RunFrames(60);
 			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_Plantation>();
@@ -554,6 +557,55 @@ namespace Cook2.Tests
 			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetOpenPlantation>().PlantationId);
 			Assert.Equal(PlantationState.Cultivate, plot.state);
 			Assert.Equal(400, Single.User.Coin);
+			Host.Stop();
+		}
+
+		// The fishing rod bought from the work window's tool list (rod 96 from the tool store, 10 coins) starts the fishing tool
+		// timer on the server's buying end time; it counts down on the device's clock and at its end the bought rods are gone
+		// and the reloaded list still offers the store's rod.
+		[Fact]
+		public void W3_FishingRodBoughtFromTheToolList_ItsTimerEndsTheRods()
+		{
+			Cook2.Town.TownStep_Plantation fishing = EnterPlantation(m => m.OnClick_Fishing(), PlantationTag.Fishing);
+			TapPlot(fishing.GetPlantation(3001));
+			Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+			work.uiToolSelect.buttonSelect.onClick.Invoke(work.uiToolSelect.buttonSelect);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.ToolView_ListWindow list = Single.UIPanel.Get<Cook2.Town.ToolView_ListWindow>();
+			Func<uint, Cook2.Town.ToolView_CardUI> card = id => list.toolScroll.GetChildList<Cook2.Town.ToolView_CardUI>().Find(c => c.model.GetID() == id);
+			Single.User.Coin = 100;
+			card(96).cardButton.onClick.Invoke(card(96).cardButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.CommonView_BuyItemWindow buy = Single.UIPanel.Get<Cook2.Town.CommonView_BuyItemWindow>();
+			Host.Server.Queue("SetBuyTool", new GameProtocol.Res_SetBuyTool { RefreshToolInfo = new GameProtocol.NToolInfo { ToolId = 96, Qty = 1 }, TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 90 } });
+			Host.Server.Queue("GetAbleBuyFishingTool", new GameProtocol.Res_GetAbleBuyFishingTool { AbleBuyEndTicks = ServerTime.Now.AddSeconds(2).Ticks });
+			buy.buyButton.onClick.Invoke(buy.buyButton);
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(9601u, Host.Server.LastRequest<GameProtocol.Req_SetBuyTool>().ToolStoreId);
+			Assert.Equal((1, 90), (Single.User.GetToolItem(96).GetQuantity(), Single.User.Coin));
+			Timer timer = Single.FishingToolTimer._timer;
+			Assert.Equal(Timer.State.RUNNING, timer.state);
+			Assert.InRange(timer.remainedTotalSecond, 1, 2);
+
+			PlayerLoop.RunUntil(() => { System.Threading.Thread.Sleep(5); return Single.User.BuyFishingLodRemainTicks == 0; }, 1000);
+			PlayerLoop.RunFrames(5);
+			Assert.Equal(0L, Single.User.BuyFishingLodRemainTicks);
+			Assert.Equal(Timer.State.STOP, timer.state);
+			Assert.Equal(0, Single.User.GetToolItem(96).GetQuantity());
+			Assert.NotNull(card(96));
+			Host.Stop();
+		}
+
+		// The server's chef list sets each town chef's state: listed first, a chef at work in the mine for an hour is busy,
+		// and the farm's work window offers the ready chef instead.
+		[Fact]
+		public void W3_TheWorkWindowOffersTheReadyChef_NotOneTheServerListsAtWork()
+		{
+			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm, new GameProtocol.NChefInfo
+				{ CharacterUniqueId = 502, CharacterId = 10010, ChefId = 1, ChefLevel = 1, ChefLocation = (int)Cook2Network.CharacterLocation.Mine, PlantingEndTimeTicks = ServerTime.Now.AddHours(1).Ticks });
+			Assert.Equal(ChefState.Planting, Single.User.m_pTownChefInven.GetChef(502).state);
+			TapPlot(farm.GetPlantation(1001));
+			Assert.Equal(501ul, Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>().m_selectedChef.GetUniqueID());
 			Host.Stop();
 		}
 	}
