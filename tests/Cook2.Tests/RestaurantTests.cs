@@ -134,9 +134,9 @@ namespace Cook2.Tests
 		// A returning player whose restaurant holds its sky and island, a stove (501 at 2,2), a table (502 at 1,4) and a
 		// distribution table (503 at 4,2), with one
 		// recipe (9001: recipe 1101) and full cook and body points.
-		static void BootWithKitchen(int coin = 1000, int ruby = 50, int cookPoint = 50, params NCOBJECT[] more)
+		static void BootWithKitchen(int coin = 1000, int ruby = 50, int cookPoint = 50, NWaiterInfo waiter = null, params NCOBJECT[] more)
 		{
-			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, Coin = coin, Ruby = ruby, MaxRecipeInventory = 20,
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, Coin = coin, Ruby = ruby, MaxRecipeInventory = 20, GuestVisitSec = 10,
 				MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } },
 				CobjectList = {
 					new NCOBJECT { CobjectUniqueId = 501, CobjectId = 30001, PosX = 2, PosY = 2, Location = 1, Category = (int)ObjectCategory.Stove },
@@ -145,6 +145,11 @@ namespace Cook2.Tests
 					new NCOBJECT { CobjectUniqueId = 505, CobjectId = 11001, Location = 1, Category = (int)ObjectCategory.Sky },
 					new NCOBJECT { CobjectUniqueId = 506, CobjectId = 12001, Location = 1, Category = (int)ObjectCategory.Island } } };
 			player.CobjectList.AddRange(more);
+			if (waiter != null)
+			{
+				player.WaiterInfoList.Add(waiter);
+				player.CharacterInfoList.Add(new NCharacterInfo { CharacterUniqueId = waiter.CharacterUniqueId, CharacterId = waiter.CharacterId, Location = 1, level = 1 });
+			}
 			// the maxima of body and cook points come as the cash-object options
 			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostVitalPoint, Value = 100 });
 			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostCookPoint, Value = 50 });
@@ -424,7 +429,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void R2_LayoutSellsAStoredObject()
 		{
-			BootWithKitchen(1000, 50, 50, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 13001, Location = 0, Category = (int)ObjectCategory.Floor });
+			BootWithKitchen(1000, 50, 50, null, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 13001, Location = 0, Category = (int)ObjectCategory.Floor });
 			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(13001));
 			LayoutPanel panel = OpenLayoutPanel();
 			LayoutTabButton arrange = panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange];
@@ -456,6 +461,33 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(3);
 			Assert.Equal("4321", hud.m_GoodsView.m_ValueText.text);
 			Assert.Equal("55", hud.m_RubyView.m_ValueText.text);
+		}
+	
+
+
+		// R3: with a chair facing the table, a guest walks in on game time, sits and is served the distributed food by the
+		// waiter; the served food goes out with the next serving request (ServingFood) and the reputation becomes the server's.
+		[Fact]
+		public void R3_AGuestIsServedTheDistributedFood()
+		{
+			BootWithKitchen(waiter: new NWaiterInfo { UserId = 1, CharacterUniqueId = 31, CharacterId = 30001, Name = "Waiter 1", Level = 1, Location = 1 }, more: new NCOBJECT { CobjectUniqueId = 504, CobjectId = 89001060, PosX = 0, PosY = 4, CobjectDirection = (int)ObjectDirection.Front_Left, Location = 1, Category = (int)ObjectCategory.Chair });
+			CookOnTheStove(ServerTime.Now.Ticks + TimeSpan.TicksPerSecond);
+			PlayerLoop.RunUntil(() => StoveFood.State == CFoodState.Fresh, 100000);
+			TapObject(Stove);
+			CookDisposeMenu menu = Single.UIRestaurant.Menu_CookDispose;
+			Host.Server.Queue("DisposeFood", new Res_DisposeFood { Result = 0, FoodUniqueId = 7001, CobjectUniqueID = 503, State = (int)CFoodState.Fresh, PlayerExp = 12, PlayerLevel = 1 });
+			PressUI(() => menu.Button_Dispose.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Dispose.gameObject)), () => !menu.IsOpened());
+			Assert.True(PlayerLoop.RunUntil(() => CharacterManager.Instance.GetRestaurantCharInfoListByCharacterType(CharacterType.Guest).Any(g => g.IsSit), 30 * 120) < 30 * 120, "no guest sat down");
+
+			// the serving request goes out on its 60 s schedule (a guest who found no chair may send one before)
+			for (int i = 0; i < 2; i++)
+				Host.Server.Queue("ServingFood", new Res_ServingFood { Result = 0, ReputationPoint = 120, TotalGoods = new NTotalGoods { GoodsType = 0, Resource = 50 } });
+			Assert.True(PlayerLoop.RunUntil(() => Host.Server.LastRequest<Req_ServingFood>()?.ServingFoodList.Count > 0, 30 * 200) < 30 * 200, "no serving request went out");
+			PlayerLoop.RunFrames(30);
+			NServingFood served = Host.Server.LastRequest<Req_ServingFood>().ServingFoodList.Single();
+			Assert.Equal(7001UL, served.FoodUniqueId);
+			Assert.Equal(1101u, (uint)served.RecipeId);
+			Assert.Equal(120, Single.User.ReputationPoint);
 		}
 	}
 }
