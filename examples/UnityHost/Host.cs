@@ -175,6 +175,7 @@ namespace UnityHost
 			{ "PlantationView_WorkWindow.m_WordList", 5 },		// the work window's word per area (farm 0 .. fishing 3)
 			{ "AcademyView_MainRecipeWindow.m_BalloonPopup", 4 },	// the sort toggles' balloons
 			{ "FriendPanelItemContent.Contents", 2 },			// a friend list row's two friends (FriendPanel.ResetFriendInfoScroll: rows = friends / 2)
+			{ "AllReceivePanelItemContent.Contents", 4 },		// an all-receive row's four rewards (AllReceivePanel.ResetFriendInfoScroll: rows = rewards / 4)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -196,6 +197,7 @@ namespace UnityHost
 			{ "PiyoShopView_BuyWindow.recipeScroll.m_CellPrefab", "PiyoShopItemView_RecipeCard" },
 			{ "GuestBookView_MainWindow.ScrollView.m_CellPrefab", "TimeLineItemView" },
 			{ "FriendPanel.m_ScrollView.prefab", "FriendPanelItemContent" },	// the friend list's row
+			{ "AllReceivePanel.m_ScrollView.prefab", "AllReceivePanelItemContent" },	// the all-receive window's row
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.

@@ -114,6 +114,7 @@ namespace Cook2.Tests
 			all.DeleteUniqueList.AddRange(new ulong[] { 31, 32 });
 			all.NewChefList.Add(new NChefInfo { CharacterUniqueId = 9101, CharacterId = 10010, ChefLevel = 1 });
 			all.NewChefList.Add(new NChefInfo { CharacterUniqueId = 9102, CharacterId = 10010, ChefLevel = 1 });
+			all.NewCobjectList.Add(new NCobjectInfo { CobjectUniqueId = 9103, CobjectId = 20001 });
 			all.TotalGoodsList.Add(new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = Single.User.Ruby + 20 });
 			Host.Server.Queue("SetMailOpenAll", all);
 			int rubies = Single.User.Ruby;
@@ -128,6 +129,10 @@ namespace Cook2.Tests
 			Assert.Equal(rubies + 20, Single.User.Ruby);
 			Assert.Empty(Single.User.GeneralMailContainer);
 			Assert.True(Single.UIPanel.IsPopupOpened<AllReceivePanel>());
+			// the window's list has a card per reward, the object first (a chef's card names it only once its idle animation plays)
+			AllReceiveButton[] shown = Single.UIPanel.Get<AllReceivePanel>().m_ScrollView.GetComponentsInChildren<AllReceiveButton>();
+			Assert.Equal(3, shown.Length);
+			Assert.Equal("x1 シンプルなテーブル", shown[0].Text_ItemCount.text + " " + shown[0].Text_Name.text);
 		}
 
 		// M1: delete read mail: only the opened mails are sent for deletion and leave the box; with none read, nothing is sent.
