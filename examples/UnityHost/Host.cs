@@ -102,7 +102,8 @@ namespace UnityHost
 			{ "RecipeCardIndicator.SpriteList", 8 },			// a card per rare star 1 .. 5, then the purple cards of stars 3 .. 5
 			{ "GachaPanel.Sprite_TitleList", 2 },				// the ten results' title bar: all recipes, mixed
 			{ "GachaRecipeGetTenPanel.Animation_Cards", 10 },
-			{ "Tutorial_InteriorLayer.SpriteList", 10 },			// the coin that rises over a paid table (0) .. the quest icon (9)
+			{ "Tutorial_InteriorLayer.SpriteList", 10 },
+			{ "InteriorLayer.SpriteList", 10 },					// as its tutorial twin: the coin (0), the food categories (1 .. 6), ..			// the coin that rises over a paid table (0) .. the quest icon (9)
 			{ "Tutorial_LayoutPanel.Contents", 4 },
 			{ "Tutorial_LayoutContent.MoneyType", 4 },				// one per CKUserData.MoneyType
 			{ "RecipeView_CommonCard.Levels", 3 },				// the level frames: up to the first cap, over it, at the max
@@ -352,6 +353,13 @@ namespace UnityHost
 		{
 			if (scene == "Restaurant")
 			{
+				// The gain effect the interior layer copies over a table (UIManager.Image_UpEffect) is an Image with its ImageNumber.
+				UIManager restaurantUI = Object.FindObjectOfType<UIManager>();
+				if (restaurantUI != null && restaurantUI.Image_UpEffect != null && restaurantUI.Image_UpEffect.GetComponent<ImageNumber>() == null)
+				{
+					restaurantUI.Image_UpEffect.AddComponent<UnityEngine.UI.Image>();
+					restaurantUI.Image_UpEffect.AddComponent<ImageNumber>();
+				}
 				LayerManager layers = Object.FindObjectOfType<LayerManager>();
 				if (layers != null)
 				{
