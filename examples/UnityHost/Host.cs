@@ -177,6 +177,9 @@ namespace UnityHost
 			{ "AcademyView_MainRecipeWindow.m_BalloonPopup", 4 },	// the sort toggles' balloons
 			{ "FriendPanelItemContent.Contents", 2 },			// a friend list row's two friends (FriendPanel.ResetFriendInfoScroll: rows = friends / 2)
 			{ "AllReceivePanelItemContent.Contents", 4 },		// an all-receive row's four rewards (AllReceivePanel.ResetFriendInfoScroll: rows = rewards / 4)
+			{ "EtcScrollRect.Contents", 1 },					// the etc menu's page of items
+			{ "EtcContent.Contents", 5 },						// its items: option, guide, move data, serial code (CheckLimitContent's 3), ruby history
+			{ "AcademyView_ToastEffect.toast_card_sub", 5 },	// the toaster's sub card spines (PlayToastSubCardAnimation: more sub recipes reuse the last)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the
@@ -199,6 +202,13 @@ namespace UnityHost
 			{ "GuestBookView_MainWindow.ScrollView.m_CellPrefab", "TimeLineItemView" },
 			{ "FriendPanel.m_ScrollView.prefab", "FriendPanelItemContent" },	// the friend list's row
 			{ "AllReceivePanel.m_ScrollView.prefab", "AllReceivePanelItemContent" },	// the all-receive window's row
+			{ "MailBoxPanel.ScrollRect.m_CellPrefab", "MailBoxView_MailItem" },	// the mail box's mail row
+			{ "CollectionPanel.ScrollRect.m_CellPrefab", "CollectionView_MiniCard" },
+			{ "ShopPanel.ShopScrollRect.m_CellPrefab", "ShopView_ItemCard" },
+			{ "ShopPanel.PremiumScrollRect.m_CellPrefab", "ShopView_PremiumCard" },
+			{ "LayoutPanel.m_ScrollRect.m_CellPrefab", "LayoutView_Card" },
+			{ "RecipeStoragePanel.ScrollView.m_CellPrefab", "RecipeView_CommonCard" },
+			{ "MoreGameView_MainWindow._scrollView.m_CellPrefab", "MoreGameView_Banner" },	// the more-games list's banner
 		};
 
 		// The children a prefab puts under one of its parts ("OwnerType.field" -> their components in order), e.g. a toggle group's toggles.
@@ -304,6 +314,7 @@ namespace UnityHost
 			FillTutorialPrefabs();
 			FillWaiterListPrefab();
 			FillRecipeFilterPrefab();
+			FillMenuPrefabs();
 			Resources.Load<GameObject>("GetChefPanel").SetActive(false);	// saved inactive: OnEnable takes the next new chef when OpenGetChefPanel shows it
 
 			foreach (KeyValuePair<string, string[]> scene in Scenes)
@@ -504,6 +515,33 @@ namespace UnityHost
 			foreach (UGUIToggleGroup group in new[] { filter.mainCategoryToggles, filter.foodCategoryToggles, filter.themeToggles })
 			{
 				group.allowSwitchOff = true;
+			}
+		}
+
+		// What the menu prefabs hold beyond their references: the etc menu's items (EtcPanelItemButtons) and their categories,
+		// the layout panel's tab buttons (their panel and tab; their Button's OnClick calls SetLayoutTabCategory), and the
+		// layout save panel's slots in their saved start state (no layout shown: Indicator_Shot off, the empty slot's buy
+		// button on, as ScreenShotPanel.Initialize and ScreenShotPanelItemButton.Start read them).
+		static void FillMenuPrefabs()
+		{
+			Resources.RegisterField("EtcContent.Contents", "EtcPanelItemButton");
+			EtcPanelEvent.Category[] items = { EtcPanelEvent.Category.ETC_MENU_OPTION, EtcPanelEvent.Category.ETC_MENU_GUIDE, EtcPanelEvent.Category.ETC_MENU_MOVEDATA, EtcPanelEvent.Category.ETC_MENU_SERIAL, EtcPanelEvent.Category.ETC_RUBY_HISTORY };
+			foreach (EtcContent content in Resources.Load<GameObject>("EtcPanel").GetComponent<EtcPanel>().ScrollRect.Contents)
+			{
+				for (int i = 0; i < content.Contents.Length; i++)
+				{
+					((EtcPanelItemButton)content.Contents[i]).Category = items[i];
+				}
+			}
+			LayoutPanel layout = Resources.Load<GameObject>("LayoutPanel").GetComponent<LayoutPanel>();
+			for (int i = 0; i < layout.m_LayoutTabButton.Length; i++)
+			{
+				layout.m_LayoutTabButton[i].m_LayoutPanel = layout;
+				layout.m_LayoutTabButton[i].m_LayoutTabCategory = (LayoutTabCategory)i;
+			}
+			foreach (ScreenShotPanelItemButton slot in Resources.Load<GameObject>("ScreenShotPanel").GetComponent<ScreenShotPanel>().Button_ScreenShot)
+			{
+				slot.Indicator_Shot.SetActive(false);
 			}
 		}
 

@@ -48,8 +48,6 @@ namespace Cook2.Tests
 			Host.Server.Queue("GetRecipeList", list);
 			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, Coin = coin, MaxRecipeInventory = 30, MaxRecipeStore = storageSlots });
 			Boot.ToRestaurant(false);
-			// the storage prefab's scroll view: its cell is the recipe card prefab, as the prefab wires it
-			Single.UIPanel.Get<RecipeStoragePanel>().ScrollView.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("RecipeView_CommonCard").transform;
 			MainMenu menu = Single.UIRestaurant.Indicator_MainUI.Menu_Main;
 			Tap(menu.Button_Menu);
 			Tap(menu.Button_RecipeStorage);

@@ -41,7 +41,7 @@ namespace Cook2.Tests
 		}
 
 		// The player opens the main menu and taps its layout button (UIManager's "main layout"), then the layout bar's
-		// layout button, which opens the layout panel on its buy tab (its card list wired as the panel's prefab wires it).
+		// layout button, which opens the layout panel on its buy tab.
 		static LayoutPanel OpenLayoutPanel()
 		{
 			UIManager ui = Single.UIRestaurant;
@@ -52,7 +52,6 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 			Assert.True(ui.IsLayoutMode);
 			LayoutPanel panel = Single.UIPanel.Get<LayoutPanel>();
-			panel.m_ScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("LayoutView_Card").transform;
 			ui.Indicator_LayoutUI.Button_Layout.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, ui.Indicator_LayoutUI.Button_Layout.gameObject));
 			PlayerLoop.RunFrames(60);
 			Assert.True(panel.IsOpened());
@@ -432,10 +431,7 @@ namespace Cook2.Tests
 			BootWithKitchen(1000, 50, 50, null, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 13001, Location = 0, Category = (int)ObjectCategory.Floor });
 			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(13001));
 			LayoutPanel panel = OpenLayoutPanel();
-			LayoutTabButton arrange = panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange];
-			arrange.m_LayoutPanel = panel;		// the tab buttons as the panel's prefab wires them
-			arrange.m_LayoutTabCategory = LayoutTabCategory.Arrange;
-			arrange.SetLayoutTabCategory();
+			panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange].SetLayoutTabCategory();	// the arrange tab's button (its OnClick)
 			PlayerLoop.RunFrames(30);
 			TapCard(panel, 13001);
 			LayoutWarningPanel warning = panel.Panel_Warning;

@@ -29,24 +29,19 @@ namespace Cook2.Tests
 			return new NReceiveMail { MailUniqueId = id, ExpireTimeTicks = DateTime.UtcNow.AddDays(7).Ticks, AttachedType = (int)MailAttachedType.Chef, AttachedId = 10010, AttachedOption = 1 };
 		}
 
-		// What the main menu's mail box button does (UIManager.onEventMainUI, "main menu mail box").
+		// The player opens the main menu and taps its mail box button (MainMenu.Button_Post: "main menu mail box").
 		static MailBoxPanel OpenMailBox(Res_GetMailboxList mails)
 		{
 			Host.Server.Queue("GetMailboxList", mails);
-			// the mail box prefab's list: its content and its mail item cell, as the prefab wires them
-			UGUIScrollView list = Single.UIPanel.Get<MailBoxPanel>().ScrollRect;
-			if (list.ScrollRect.content == null)
-			{
-				list.ScrollRect.content = (RectTransform)new GameObject("Content", typeof(RectTransform)).transform;
-				list.ScrollRect.content.SetParent(list.transform, false);
-			}
-			list.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("MailBoxView_MailItem").transform;
-			Single.UIPanel.OpenPanel<MailBoxPanel>();
+			MainMenu menu = Single.UIRestaurant.Indicator_MainUI.Menu_Main;
+			menu.Button_Menu.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Menu.gameObject));
+			PlayerLoop.RunFrames(30);
+			menu.Button_Post.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Post.gameObject));
 			PlayerLoop.RunFrames(60);
 			return Single.UIPanel.Get<MailBoxPanel>();
 		}
 
-		// M1: the mail box asks the server for the mail and lists it.
+		// M1: the mail box asks the server for the mail and lists it, a row per mail.
 		[Fact]
 		public void MailBoxListsTheServersMail()
 		{
@@ -59,6 +54,7 @@ namespace Cook2.Tests
 			Assert.NotNull(Host.Server.LastRequest<Req_GetMailboxList>());
 			Assert.True(panel.IsOpened());
 			Assert.Equal(2, Single.User.GeneralMailContainer.Count);
+			Assert.Equal(2, panel.ScrollRect.GetChildren().Count);
 		}
 
 		// M1: the player opens a mail holding a chef: the chef and the coins reach the user's data, the mail leaves the
@@ -224,15 +220,15 @@ namespace Cook2.Tests
 			Host.Server.Queue("LoadPlayerData", data);
 		}
 
-		// What the main menu's collection button does (MainMenu -> UIManager.onEventMainUI "main menu collection").
+		// The player opens the main menu and taps its collection button (MainMenu.Button_Collection: "main menu collection").
 		static CollectionPanel OpenCollection()
 		{
-			CollectionPanel panel = Single.UIPanel.Get<CollectionPanel>();
-			// the collection prefab's list cell, as the prefab wires it
-			panel.ScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("CollectionView_MiniCard").transform;
-			Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main menu collection"));
+			MainMenu menu = Single.UIRestaurant.Indicator_MainUI.Menu_Main;
+			menu.Button_Menu.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Menu.gameObject));
+			PlayerLoop.RunFrames(30);
+			menu.Button_Collection.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Collection.gameObject));
 			PlayerLoop.RunFrames(60);
-			return panel;
+			return Single.UIPanel.Get<CollectionPanel>();
 		}
 
 		static int Cards()

@@ -103,14 +103,19 @@ namespace Cook2.Tests
 			Boot.ToRestaurant(fresh: false);
 		}
 
+		// The player opens the main menu, taps its etc button and then the etc menu's item of that category.
 		static void EtcMenu(EtcPanelEvent.Category item)
 		{
-			MainUIIndicator ui = Single.UIRestaurant.Indicator_MainUI;
-			ui.Menu_Main.DispatchEvent(new BaseEvent("main etc"));
+			MainMenu menu = Single.UIRestaurant.Indicator_MainUI.Menu_Main;
+			menu.Button_Menu.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Menu.gameObject));
+			PlayerLoop.RunFrames(30);
+			menu.Button_ETC.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_ETC.gameObject));
 			PlayerLoop.RunFrames(30);
 			Assert.True(IsOpen<EtcPanel>(), "the etc menu is open");
-			// the etc menu's item, as its content hands the item's category to the main menu
-			ui.Menu_Main.DispatchEvent(new EtcPanelEvent(item.ToString(), null));
+			EtcPanelItemButton button = UnityEngine.Object.FindObjectOfType<EtcPanel>().GetComponentsInChildren<EtcPanelItemButton>().Single(b => b.Category == item);
+			UnityEngine.EventSystems.PointerEventData touch = new UnityEngine.EventSystems.PointerEventData(null);
+			button.OnPointerDown(touch);
+			button.OnPointerUp(touch);
 			PlayerLoop.RunFrames(30);
 		}
 
@@ -452,12 +457,15 @@ namespace Cook2.Tests
 		}
 
 		// K4: the layout menu's save/load panel: saving the restaurant's layout into an empty slot, once the player confirms,
-		// asks the server to save the map and shows the slot's save time.
+		// asks the server to save the map and shows the slot's save time; the third slot (the player has two) is bought
+		// with 10 rubies from its buy button and then shows as a slot of the player's.
 		[Fact]
 		public void K4_LayoutSaveStoresTheRestaurantInASlot()
 		{
 			// the restaurant's sky and island, placed (the object table's Sky 1 and Island 1)
 			RES_LOADPLAYER_DATA player = Player();
+			player.Ruby = 50;
+			player.MapInfoList.Add(new NMapInfo { Location = 1, MapSlotCount = 2, MapSize = 5 });
 			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 1, CobjectId = 11001, Location = 1 });
 			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 2, CobjectId = 12001, Location = 1 });
 			BootWith(player);
@@ -480,6 +488,21 @@ namespace Cook2.Tests
 				Assert.Equal("2026-01-02 03:04:05", saved.SaveDate);
 				Assert.Equal(11001u, saved.SkyObjectId);
 				Assert.Equal(12001u, saved.IslandObjectId);
+
+				ScreenShotPanelItemButton third = Single.UIPanel.Get<ScreenShotPanel>().Button_ScreenShot[2];
+				Assert.True(third.Indicator_Empty.activeSelf);
+				third.Button_NewSlot.DispatchEvent(new BaseEvent("selected", third.Button_NewSlot.gameObject));
+				PlayerLoop.RunFrames(30);
+				Assert.True(IsOpen<WarningPanel>());
+				Host.Server.Queue("BuyMapSlot", new Res_BuyMapSlot { Slot = 2, PlayerMapSlotCount = 3, TotalGoods = new NTotalGoods { GoodsType = (int)CGoodsType.Ruby, Resource = 40 } });
+				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
+				PlayerLoop.RunFrames(120);
+				Req_BuyMapSlot bought = Host.Server.LastRequest<Req_BuyMapSlot>();
+				Assert.Equal(2, bought.Slot);
+				Assert.Equal(10, bought.Price);
+				Assert.Equal(40, Single.User.Ruby);
+				Assert.True(third.Indicator_Shot.activeSelf);
+				Assert.False(third.Indicator_Empty.activeSelf);
 			}
 			finally
 			{
@@ -531,8 +554,6 @@ namespace Cook2.Tests
 				guides.GuideList.Add(new NObbemexGuideInfo { Id = 2, Title = "", TitleString = "Game 2" });
 				Host.Server.Queue("GetObbemexGuide", guides);
 
-				// the more-games window's list: its cell is the banner prefab, as the window's prefab wires it
-				Single.UIPanel.Get<MoreGameView_MainWindow>()._scrollView.m_CellPrefab = Resources.Load<GameObject>("MoreGameView_Banner").GetComponent<Cook2.Framework.UI.CKButton>();
 				LayerManager.Instance.ProcessMoreGame();
 				MoreGameView_MainWindow view = Single.UIPanel.Get<MoreGameView_MainWindow>();
 				PlayerLoop.RunUntil(() => view.IsOpened(), 300);
@@ -540,6 +561,8 @@ namespace Cook2.Tests
 				Assert.NotNull(Single.MoreGame._collection[1].Banner);
 				Assert.Single(Single.MoreGame._collection[1].ScreenShotList);
 				Assert.Equal("Game 1", view._gameTitle.text);
+				Cook2.Framework.UI.CKButton shown = Assert.Single(view._scrollView.GetChildren());	// the list's banner row
+				Assert.Equal(1u, shown.GetComponent<MoreGameView_Banner>().model.Key);
 
 				view._downloadButton.onClick.Invoke(view._downloadButton);
 				PlayerLoop.RunFrames(60);

@@ -15,8 +15,6 @@ namespace Cook2.Tests
 		static ShopPanel OpenShop(CShopMenuTabType tab, bool fresh = true)
 		{
 			Boot.ToRestaurant(fresh);
-			// the shop prefab's item list: its cell is the item card prefab, as the prefab wires it
-			Single.UIPanel.Get<ShopPanel>().ShopScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_ItemCard").transform;
 			Single.UIPanel.OpenShopPanel(tab);
 			PlayerLoop.RunFrames(30);
 			ShopPanel shop = Object.FindObjectOfType<ShopPanel>();
@@ -200,7 +198,6 @@ namespace Cook2.Tests
 				Assert.True(notice != null && notice.gameObject.activeInHierarchy, "no premium extension offered");
 				Assert.Equal(Single.Table.GetString(9010052), notice._noticeText.text);
 				ShopPanel shop = Single.UIPanel.Get<ShopPanel>();
-				shop.PremiumScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_PremiumCard").transform;
 				((UnityEngine.UI.Button)notice._confirmButton).onClick.Invoke();
 				PlayerLoop.RunFrames(30);
 				Assert.True(shop.IsOpened());

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityHost;
@@ -140,6 +141,7 @@ namespace Cook2.Tests
 				RefreshRecipeInfo = new GameProtocol.NRecipeInfo { RecipeUniqueId = 8003, RecipeId = 1013, Level = 2, RareStar = 3, Exp = 10 },
 				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.Coin, Resource = 4000 },
 			});
+			int synthesized = AppsFlyer.SentEvents.Count(e => e.Key == "af_recipe_synthesis");
 			toast.okButton.onClick.Invoke(toast.okButton);
 			PlayerLoop.RunFrames(60);
 			GameProtocol.Req_SetSynthesisRecipeLevelUp sent = Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeLevelUp>();
@@ -148,7 +150,11 @@ namespace Cook2.Tests
 			Assert.Equal(2, Single.User.GetRecipeInfoByUniqueID(8003).m_iLevel);
 			Assert.False(Single.User.HasRecipeInfoByUniqueID(8005));
 			Assert.Equal(4000, Single.User.Coin);
-			Assert.NotNull(Single.UITown.GetComponentInChildren<Cook2.Town.AcademyView_ToastEffect>());
+			// the toaster's effect takes the cards in, then shows its result (the level-up without a new max level)
+			Cook2.Town.AcademyView_ToastEffect effect = Single.UITown.GetComponentInChildren<Cook2.Town.AcademyView_ToastEffect>();
+			PlayerLoop.RunUntil(() => effect.description.activeSelf, 300);
+			Assert.Equal(synthesized + 1, AppsFlyer.SentEvents.Count(e => e.Key == "af_recipe_synthesis"));
+			Assert.True(effect.description.activeSelf);
 			Host.Stop();
 		}
 

@@ -181,10 +181,12 @@ namespace UnityEngine
 					object pv = ft == typeof(GameObject) ? prefab : typeof(Transform).IsAssignableFrom(ft) ? (object)prefab.transform : prefab.GetComponent(ft);
 					if (pv != null) { f.SetValue(target, pv); continue; }
 				}
+				Type made = null;	// an array's elements: the subclass the editor wired into each
 				if (s_FieldComponents.TryGetValue(target.GetType().Name + "." + f.Name, out string wired))
 				{
 					Type w = ComponentTypeByName(wired);
 					if (w != null && ft.IsAssignableFrom(w)) ft = w;
+					else if (w != null && ft.IsArray && ft.GetElementType().IsAssignableFrom(w)) made = w;
 				}
 				s_Parts.Add(target.GetType().Name + "." + f.Name);
 				object v;
@@ -192,7 +194,7 @@ namespace UnityEngine
 				{
 					bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
 					v = (ft.IsArray || list) && s_ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int length)
-						? MakeArray(list ? ft.GetGenericArguments()[0] : ft.GetElementType(), f.Name, length, owner, depth)
+						? MakeArray(list ? ft.GetGenericArguments()[0] : ft.GetElementType(), f.Name, length, owner, depth, made)
 						: MakeValue(ft, f.Name, owner, depth);
 					if (list && v is Array items) v = Activator.CreateInstance(ft, items);
 				}
@@ -201,10 +203,10 @@ namespace UnityEngine
 			}
 		}
 
-		static Array MakeArray(Type et, string name, int length, GameObject owner, int depth)
+		static Array MakeArray(Type et, string name, int length, GameObject owner, int depth, Type made = null)
 		{
 			Array a = Array.CreateInstance(et, length);
-			for (int i = 0; i < length; i++) a.SetValue(MakeValue(et, name + i, owner, depth), i);
+			for (int i = 0; i < length; i++) a.SetValue(MakeValue(made ?? et, name + i, owner, depth), i);
 			return a;
 		}
 

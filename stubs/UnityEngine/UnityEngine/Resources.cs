@@ -55,7 +55,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Host-facing (not Unity's API): the prefab of that name (last path part) carries the component of that type name (or several, comma-separated).</summary>
-		/// <summary>Host-facing (not Unity's API): the serialized field ("OwnerType.field") holds a component of that type name, a subclass of the field's type.</summary>
+		/// <summary>Host-facing (not Unity's API): the serialized field ("OwnerType.field") holds a component of that type name, a subclass of the field's type (of an array: each element).</summary>
 		public static void RegisterField(string ownerAndField, string componentTypeName)
 		{
 			Placeholders.s_FieldComponents[ownerAndField] = componentTypeName;
