@@ -252,8 +252,6 @@ namespace UnityHost
 			CKGlobalCanvas.m_bIsOpenMessage = false;
 			PlayerLoop.DataRoot = dataRoot ?? FindDataRoot();
 			PlayerLoop.FrameStep = 1f / 30f;
-			// The installed app is the product build: cash purchases go through the store's billing.
-			Application.identifier = Cook2.Constants.PRODUCT_BUNDLEID;
 			Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "Cook2Host-" + Guid.NewGuid().ToString("N"));
 
 			Server = new GameServerStub();

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Application: paths, platform and version are values the host sets (default: an Android phone).
+// Stand-in for Unity's UnityEngine.Application: paths, platform and version are values the host sets (default: an Android phone); the id is the installed product build's, fixed.
 using System;
 using System.IO;
 
@@ -34,8 +34,10 @@ namespace UnityEngine
 		public static int targetFrameRate { get; set; } = -1;
 		public static string version { get; set; } = "1.0.0";
 		public static string unityVersion { get; set; } = "2017.4.0f1";
-		public static string identifier { get; set; } = "com.cook2.client";
-		[Obsolete] public static string bundleIdentifier { get { return identifier; } set { identifier = value; } }
+		// The installed phone build's id (the product's, Constants.PRODUCT_BUNDLEID): no run can change it, so the shop's
+		// cash purchases always go to the store's billing.
+		public static string identifier { get { return "com.valrevo.cook2"; } }
+		[Obsolete] public static string bundleIdentifier { get { return identifier; } }
 		public static string productName { get; set; } = "Cook2";
 		public static string companyName { get; set; } = "Cook2";
 		public static string installerName { get; set; } = "com.android.vending";

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Screen and SystemInfo: device values the host sets (default: a 720x1280... Android phone in landscape).
+// Stand-in for Unity's UnityEngine.Screen and SystemInfo: device values the host sets (default: a 720x1280... Android phone in landscape); the device type is a phone, fixed.
 using System;
 
 namespace UnityEngine
@@ -45,7 +45,8 @@ namespace UnityEngine
 	public sealed class SystemInfo
 	{
 		public const string unsupportedIdentifier = "n/a";
-		public static DeviceType deviceType { get; set; } = DeviceType.Handheld;
+		// A phone, fixed: no run can make the game take its desktop branch (the shop's cash purchases skip billing there).
+		public static DeviceType deviceType { get { return DeviceType.Handheld; } }
 		public static string deviceUniqueIdentifier { get; set; } = "0123456789abcdef0123456789abcdef";
 		public static string deviceModel { get; set; } = "samsung SM-G960N";
 		public static string deviceName { get; set; } = "Galaxy S9";

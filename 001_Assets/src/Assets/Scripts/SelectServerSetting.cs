@@ -5,7 +5,7 @@ public class SelectServerSetting
 {
 	public static bool m_isReleaseVersion;
 	public static bool m_LogCallback;
-	public static bool m_Billing = true;	// 폰 빌드: 현금 상품은 스토어 결제(SelleDorManager.Purchase)로만 산다
+	public static readonly bool m_Billing = true;	// 폰 빌드: 현금 상품은 스토어 결제(SelleDorManager.Purchase)로만 산다
 	public static bool m_EnableOrca;
 	public static bool m_DisableCaptureScreen;
 
