@@ -661,16 +661,6 @@ public class GuideQuestManager : SingletonWithEventDispatch<GuideQuestManager>
 		}
 	}
 
-	// 서빙을 그만두었을 때 (LayerManager) : 열려 있는 가이드 퀘스트 안내를 내린다 (순서는 그대로)
-	public void HideServeBalloon()
-	{
-		GuideQuestPanel panel = Single.UIPanel.Get<GuideQuestPanel>();
-		if(panel != null && panel.IsOpened())
-		{
-			closeGuideQuestPanel();
-		}
-	}
-
 	void closeGuideQuestPanel()
 	{
 		GuideQuestPanel panel = Single.UIPanel.Get<GuideQuestPanel>();

@@ -38,7 +38,7 @@ namespace Cook2.Town
             animalList = new List<PlantationView_AnimalObject>(nodes.Length);
             for (var i = 0; i < nodes.Length; i++)
             {
-                var animalView = PlantationView_AnimalObject.Create();
+                var animalView = PlantationView_AnimalObject.Create("PlantationView_AnimalObject", model);
                 animalView.SetParent(this, true);
                 animalView.SetParentView(this);
                 animalView.SetStartIndex(animalGrid, nodes[i].index);

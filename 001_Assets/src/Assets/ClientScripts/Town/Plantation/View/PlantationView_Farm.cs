@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Cook2.Lib;
 
 namespace Cook2.Town
 {

@@ -46,7 +46,7 @@ public class FishingPlantationController : IController<PlantationModel, FishingP
 			if(model.currentEventSpecialty == Cook2Network.PlantSpecialtyType.Fishing ||
 			    model.currentEventSpecialty == Cook2Network.PlantSpecialtyType.All) {
 				if(model.plantationType == model.currentEventplantationType ||
-			        model.currentEventplantationType == Cook2Network.PlantType.NONE) {
+			        model.currentEventplantationType == Cook2Network.PlantationType.None) {
 						view.eventEffect.SetActive(true);
 				}
 			}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Cook2.Lib;
+using Cook2;
 using Cook2.Town;
 
 public class FishingPlantationView : PlantationView_Object {
