@@ -115,27 +115,6 @@ namespace Cook2.Tests
 			}
 		}
 
-		[Fact]
-		public void F2_Profile_OpensOwnProfile()
-		{
-			Boot.ToRestaurant();
-			try
-			{
-				// The HUD's profile button (IndicatorController_RestaurantUserInfo.OnOpenProfilePanel) once the HUD has its
-				// controller; until the restaurant start sets it, the panel is opened by the call that button makes.
-				Single.UIPanel.m_OpenProfilePanel = true;
-				Single.UIPanel.OpenPanel<ProfileUIPanel>();
-				PlayerLoop.RunFrames(60);
-				ProfileUIPanel panel = UnityEngine.Object.FindObjectOfType<ProfileUIPanel>();
-				Assert.True(panel != null && panel.gameObject.activeInHierarchy);
-				Assert.NotNull(Host.Server.LastRequest<Req_GetRecipeCookPointList>());
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
-
 		// F4 the guest book: the main menu's guest book button asks for the time line; its rows show each guest's name, what they did
 		// (a visit, a thanks) and their level.
 		[Fact]

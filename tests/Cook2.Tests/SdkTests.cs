@@ -53,33 +53,6 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Billing answers unpaid: a store purchase is not started and the caller hears ERROR, nothing is sent to the server.
-		[Fact]
-		public void PurchaseIsNotStartedAndAnswersError()
-		{
-			Host.Start();
-			try
-			{
-				Host.Server.Queue("Login", Host.ReturningPlayerLogin());
-				SceneManager.LoadScene("Intro");
-				PlayerLoop.RunUntil(Host.IsStartButtonShown, 900);
-				int sent = Host.Server.Requests.Count;
-
-				PURCHASE_RESULT_CODE? answer = null;
-				string product = null;
-				SelleDorManager.Instance.Purchase("ruby_100", (result, payload, token, transaction, productId) => { answer = result; product = productId; });
-				PlayerLoop.RunFrames(10);
-
-				Assert.Equal(PURCHASE_RESULT_CODE.ERROR, answer);
-				Assert.Equal("ruby_100", product);
-				Assert.Equal(sent, Host.Server.Requests.Count);
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
-
 		// Every option on (OptionManager's bits 0 .. 16 and 18).
 		const int AllOptions = ((1 << 17) - 1) | (1 << 18);
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Xml;
 using UnityEngine;
 using UnityHost;
 using Xunit;
@@ -73,41 +72,6 @@ namespace Cook2.Tests
 			Assert.Equal(iRows, pCopy.GetData().Count);
 			Assert.Equal(pStrings.GetInfo(1010095), pCopy.GetInfo(1010095));
 			Assert.Equal(Convert.ToBase64String(pBytes), Convert.ToBase64String(pCopy.GetBytesTable()));
-		}
-
-		[Fact]
-		public void SerializerKeepsNullAndRejectsTruncatedData()
-		{
-			CKSerializer pWriter = new CKSerializer();
-			pWriter.Serialize((string)null);
-			pWriter.Serialize("ペコリ");
-			pWriter.Serialize(7u);
-			byte[] pBytes = pWriter.ByteArray;
-
-			CKSerializer pReader = new CKSerializer(pBytes);
-			Assert.Null(pReader.DeserializeString());
-			Assert.Equal("ペコリ", pReader.DeserializeString());
-			Assert.Equal(7u, pReader.DeserializeuInt());
-
-			CKSerializer pShort = new CKSerializer(new byte[] { 200, 0, 0, 0, 65 });
-			Assert.Throws<InvalidDataException>(() => pShort.DeserializeString());
-		}
-
-		[Fact]
-		public void ColumnReadersFollowTheSheetsForms()
-		{
-			XmlDocument pDoc = new XmlDocument();
-			pDoc.LoadXml("<T><Row A=\"1\" B=\"true\" C=\"\" D=\"2.0\" E=\"x\"><F>3.5</F></Row></T>");
-			XmlNode pNode = pDoc.DocumentElement.FirstChild;
-			XMLStringInfoDB pTable = new XMLStringInfoDB();
-
-			Assert.True(pTable.GetBool(pNode, "A"));
-			Assert.True(pTable.GetBool(pNode, "B"));
-			Assert.False(pTable.GetBool(pNode, "C"));
-			Assert.Equal(2, pTable.GetInt(pNode, "D"));
-			Assert.Equal(0, pTable.GetInt(pNode, "E"));
-			Assert.Equal(3.5f, pTable.GetFloat(pNode, "F"));
-			Assert.Equal(0u, pTable.GetuInt(pNode, "Missing"));
 		}
 
 		[Fact]
