@@ -1,4 +1,7 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Cook2Network;
 using GameProtocol;
 using UnityEngine;
@@ -818,6 +821,54 @@ namespace Cook2.Tests
 			finally
 			{
 				Host.Stop();
+			}
+		}
+
+		// The ranking event's banners: the panel shows the picture downloaded from the address in the server's event list (a
+		// picture served on this machine); a banner whose address answers nothing is left hidden.
+		[Fact]
+		public void RankingEvent_ShowsTheBannerFromTheServersAddress()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			string site = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+			probe.Stop();
+			HttpListener pictures = new HttpListener();
+			pictures.Prefixes.Add(site);
+			pictures.Start();
+			// a PNG's signature and header chunk: 320 x 120
+			byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 1, 64, 0, 0, 0, 120, 8, 6, 0, 0, 0, 0, 0, 0, 0 };
+			Task.Run(() =>
+			{
+				while (pictures.IsListening)
+				{
+					HttpListenerContext call;
+					try { call = pictures.GetContext(); } catch (Exception) { return; }
+					call.Response.StatusCode = call.Request.Url.AbsolutePath == "/event41.png" ? 200 : 404;
+					if (call.Response.StatusCode == 200)
+						call.Response.OutputStream.Write(png, 0, png.Length);
+					call.Response.Close();
+				}
+			});
+			Boot.ToRestaurant();
+			try
+			{
+				Res_GetRankingList events = new Res_GetRankingList();
+				events.RankingDataList.Add(new TRankingData { RankingUniqueId = 41, RankingType = (int)RankingType.Collection, RankingSizeType = (int)RankingSizeType.Quantity,
+					StartDateTicks = DateTime.UtcNow.AddDays(-1).Ticks, EndDateTicks = DateTime.UtcNow.AddDays(1).Ticks, DelegateResourceName = site + "event41.png",
+					DescriptionResourceName = site + "gone.png", DecoResourceName = "", DescriptionURL = "", PointRewardURL = "", RankRewardURL = "", PopUpUIURL = "" });
+				Host.Server.Queue("GetRankingList", events);
+				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
+				PlayerLoop.RunFrames(60);
+				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
+				Assert.True(panel.m_Image_Event_Main.gameObject.activeSelf);
+				Assert.Equal(new Vector2(320, 120), new Vector2(panel.m_Image_Event_Main.sprite.texture.width, panel.m_Image_Event_Main.sprite.texture.height));
+				Assert.False(panel.m_Image_Event_Detail_Back.gameObject.activeSelf);
+			}
+			finally
+			{
+				Host.Stop();
+				pictures.Close();
 			}
 		}
 

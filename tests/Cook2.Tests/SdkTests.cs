@@ -256,6 +256,37 @@ namespace Cook2.Tests
 			}
 		}
 
+		// The options' music switch: the island's music playing in the restaurant is silenced when it goes off and sounds
+		// again when it goes back on (the music plays on all the while).
+		[Fact]
+		public void MusicFollowsTheOptionsSwitch()
+		{
+			RES_LOADPLAYER_DATA player = Player();
+			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 2, CobjectId = 12001, Location = 1 });
+			BootWith(player);
+			try
+			{
+				AudioSource music = Single.Audio.GetComponents<AudioSource>().Single(a => a.isPlaying);
+				Assert.Equal("bgm_floor_01", music.clip.name);
+				Assert.Equal(1f, music.volume);
+				foreach (bool on in new[] { false, true })
+				{
+					EtcMenu(EtcPanelEvent.Category.ETC_MENU_OPTION);
+					OptionPanel options = Single.UIPanel.Get<OptionPanel>();
+					options.Toggle_BGM.isOn = on;
+					options.Button_Close.DispatchEvent(new BaseEvent(BaseEvent.BUTTON_UP, options.Button_Close.gameObject));
+					PlayerLoop.RunFrames(60);
+					Assert.False(IsOpen<OptionPanel>());
+					Assert.True(music.isPlaying);
+					Assert.Equal(on ? 1f : 0f, music.volume);
+				}
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K6: moving the data of another phone here: the friend code and password go to the server (TransferPhone); on
 		// success the pushes of this phone are cancelled and the game starts again from its start.
 		[Fact]
@@ -369,6 +400,47 @@ namespace Cook2.Tests
 				Assert.False(IsOpen<CameraPanel>());
 				Assert.NotEqual(LayerModeType.TakeAPicture, LayerManager.Instance.GetLayerMode());
 				Assert.True(IsOpen<TwitterPostPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// K4 post: the picture taken from the friend panel's share button is posted with the player's words: the Twitter
+		// sign-in's request token goes to the server (GetTwitterInfo), the picture and words reach Twitter, and the post-count
+		// quest is sent.
+		[Fact]
+		public void K4_PostSendsThePictureToTwitterAndTheQuest()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Host.Server.Queue("GetTwitterInfo", new Res_GetTwitterInfo { OauthVerifier = "verifier-7" });
+				Single.UIRestaurant.Indicator_MainUI.Menu_Main.DispatchEvent(new BaseEvent("main friend"));
+				PlayerLoop.RunFrames(60);
+				FriendPanel friends = Single.UIPanel.Get<FriendPanel>();
+				friends.Button_SocialTwitter.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, friends.Button_SocialTwitter.gameObject));
+				PlayerLoop.RunFrames(60);
+				CameraPanel camera = Single.UIPanel.Get<CameraPanel>();
+				camera.Button_Take.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, camera.Button_Take.gameObject));
+				PlayerLoop.RunFrames(120);
+				Texture2D picture = ScreenCaptureTool.Instance.CapturedTexture2D;
+				TwitterPostPanel post = Single.UIPanel.Get<TwitterPostPanel>();
+				Assert.True(IsOpen<TwitterPostPanel>());
+
+				post.Input_Text.text = "My restaurant";
+				int posts = TwitterAPI.Posts.Count;
+				post.Button_Post.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, post.Button_Post.gameObject));
+				PlayerLoop.RunFrames(60);
+				Assert.Equal(posts + 1, TwitterAPI.Posts.Count);
+				TwitterAPI.Post sent = TwitterAPI.Posts.Last();
+				Assert.Same(picture, sent.Picture);
+				Assert.Equal("My restaurant", sent.Text);
+				Assert.Equal(Host.Server.LastRequest<Req_GetTwitterInfo>().OauthToken, sent.RequestToken);
+				Assert.Equal("verifier-7", sent.OauthVerifier);
+				Assert.Equal((int)QuestType.SNSTwitterWriteCount, Host.Server.LastRequest<Req_SNSQuest>().QuestType);
+				Assert.False(IsOpen<TwitterPostPanel>());
 			}
 			finally
 			{

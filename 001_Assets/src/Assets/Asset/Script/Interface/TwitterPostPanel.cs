@@ -1,10 +1,13 @@
 using System;
+using System.Collections;
+using Cook2Network;
+using GameProtocol;
 using UnityEngine;
 using UnityEngine.UI;
 
 //==============================================
 // comment : 기념 촬영(PleasureCapturePanel)으로 찍은 화면을 보여주고 올리는 창
-//           닫히면 "close" (EVENT_TYPE.Close) 를 알린다. 올리기는 기기의 공유 기능 (여기서는 하지 않음)
+//           닫히면 "close" (EVENT_TYPE.Close) 를 알린다. 올리기 : 트위터 로그인(요청 토큰을 서버로) -> 사진과 글 투고 -> 투고 횟수 퀘스트
 //==============================================
 public class TwitterPostPanel : BasePanel
 {
@@ -42,9 +45,13 @@ public class TwitterPostPanel : BasePanel
 
 	public Image Image_Capture;
 
+	public InputField Input_Text;
+
 	public BaseUIButton Button_Post;
 
 	private PLEASURE_SCREEN_TYPE m_type = PLEASURE_SCREEN_TYPE.Empty;
+
+	private string m_strRequestToken = string.Empty;
 
 	public PLEASURE_SCREEN_TYPE PleasureType
 	{
@@ -84,7 +91,50 @@ public class TwitterPostPanel : BasePanel
 
 	private void onSelectedPost(BaseEvent _event)
 	{
+		Button_Post.RemoveEventListener("selected", onSelectedPost);
 		DispatchEvent(new BaseEvent(EVENT_TYPE.Post, gameObject));
+		StartCoroutine(processPost());
+	}
+
+	// 트위터 로그인 : 받은 요청 토큰을 서버에 넘긴다 (Communication_TwitterOAuthStart)
+	private IEnumerator processPost()
+	{
+		while (Single.Web.GetServerSendCount() > 0)
+		{
+			yield return null;
+		}
+
+		m_strRequestToken = TwitterAPI.GetRequestToken();
+		Single.Web.AddEventListener("common web complete", onCompleteGetTwitterInfo);
+		Single.Web.RequestGetTwitterInfo(m_strRequestToken);
+	}
+
+	private void onCompleteGetTwitterInfo(BaseEvent _event)
+	{
+		Single.Web.RemoveEventListener("common web complete", onCompleteGetTwitterInfo);
+
+		Res_GetTwitterInfo pResponse = GameReceivePacket.ResponsePacketData<Res_GetTwitterInfo>(Single.Web.GetStringResultData(PROTODEF.GetTwitterInfo));
+		if (null == pResponse || 0 != pResponse.Result)
+		{
+			closePost();
+			return;
+		}
+
+		TwitterAPI.PostPicture(m_strRequestToken, pResponse.OauthVerifier, ScreenCaptureTool.Instance.CapturedTexture2D, (null != Input_Text) ? Input_Text.text : string.Empty);
+
+		// 투고 횟수 퀘스트
+		Single.Web.AddEventListener("common web complete", onCompleteSNSQuest);
+		Single.Web.RequestSNSQuest(QuestType.SNSTwitterWriteCount);
+	}
+
+	private void onCompleteSNSQuest(BaseEvent _event)
+	{
+		Single.Web.RemoveEventListener("common web complete", onCompleteSNSQuest);
+		closePost();
+	}
+
+	private void closePost()
+	{
 		ScreenCaptureTool.Instance.CapturedTexture2D = null;
 		Dismiss();
 	}

@@ -106,10 +106,20 @@ public class CKResourceManager : CKSingleton<CKResourceManager>
         return Object.Instantiate<T>(pOriginal);
     }
 
-    /// <summary>내려받은 텍스처 (웹 이미지는 받지 않으므로 없음)</summary>
+    /// <summary>주소의 이미지를 내려받은 텍스처 (받기를 마칠 때까지 기다린다, 실패하면 없음)</summary>
     public Texture2D GetDownloadTexture(string strURL)
     {
-        return null;
+        WWW www = new WWW(strURL);
+        while (!www.isDone)
+            System.Threading.Thread.Sleep(1);
+
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogWarningFormat("Download texture failed : {0} ({1})", strURL, www.error);
+            return null;
+        }
+
+        return www.texture;
     }
 
     private static string RemoveExtension(string strPath)
