@@ -56,8 +56,8 @@ namespace GameServer
 			m_Thread.Start();
 		}
 
-		// The next answer to PROTOCOL (a Res_ object; its Result may be an error code), or null to drop the
-		// connection (the client sees a failed request).
+		// The next answer to PROTOCOL (a Res_ object; its Result may be an error code), or null to refuse it
+		// (an HTTP 503 with no body: the client sees a failed request).
 		public void Queue(string protocol, object response)
 		{
 			m_Queued.GetOrAdd(protocol, _ => new ConcurrentQueue<object>()).Enqueue(response);
@@ -161,7 +161,8 @@ namespace GameServer
 			bool queued = m_Queued.TryGetValue(protocol, out queue) && queue.TryDequeue(out response);
 			if (queued && response == null)
 			{
-				context.Response.Abort();
+				context.Response.StatusCode = 503;
+				context.Response.Close();
 				return;
 			}
 			Type responseType = ResponseType(protocol);

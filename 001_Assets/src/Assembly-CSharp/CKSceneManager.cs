@@ -41,6 +41,10 @@ public class CKSceneManager : CKSingleton<CKSceneManager>
 
 	public eSceneType GetActiveScene()
 	{
+		// 로그인 씬에 겹쳐 로드한 Loading 이 데이터를 로딩 중이면 Loading (CKLoadingSceneManager.OnEventToLoadError 가 로그인 -> 레스토랑 로딩을 맡는다)
+		if (m_bBackgroundLoading && false == Single.Data.Loader.IsDone())
+			return eSceneType.Loading;
+
 		return ToSceneType(SceneManager.GetActiveScene().name);
 	}
 

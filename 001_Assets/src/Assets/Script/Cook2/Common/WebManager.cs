@@ -196,6 +196,7 @@ public partial class WebManager : CKSingleton<WebManager>
 	#region Callback Method
 
 	private Action<RES_LOGIN> m_pSuccessOnlySuperPassAuthToken = null;
+	private RES_LOGIN m_pLoginWaitingTerms = null;	// 약관 동의를 기다리는 로그인 응답 (동의하면 StartTutorialOrLogin)
 
 	public System.Action<GameProtocol.Res_GetMapScreenShot> OnCompleteGetMapScreenShot = null;
 
@@ -313,6 +314,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
                 TempTutorialChapter = resultData.TutorialChapter;
                 m_TutorialChapter = (TutorialChapter)resultData.TutorialChapter;
+                m_pLoginWaitingTerms = resultData;
 
                 if (SelectServerSetting.m_ProcessGA == true && GAManager.Instance != null)
                 {
@@ -458,6 +460,8 @@ public partial class WebManager : CKSingleton<WebManager>
 
             m_PossibleTutorial = true;
             m_Agreed = true;
+            if (null != m_pLoginWaitingTerms)
+                StartTutorialOrLogin(m_pLoginWaitingTerms);
         }
         else
         {
@@ -802,6 +806,7 @@ public partial class WebManager : CKSingleton<WebManager>
         bGetFoodInfoOnce = true;
 
 		m_Agreed = false;
+		LoginFinish = false;
 
 		AcademyStaticData.Reset();
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 //==============================================
 // comment : 서버 데이터 (Single.Data.ServerData)
 //           로그인 씬에서 레스토랑으로 가는 로딩 때 로그인과 유저 정보 요청을 한다.
-//           (WebManager 가 "user data load complete" 를 보내면 완료)
+//           (WebManager 가 "user data load complete" 를 보내면 완료, 그 사이 통신이 실패하면 Common_WWW : 로딩 씬이 경고와 재시도)
 //==============================================
 public class CKServerData : CKBaseData
 {
@@ -42,6 +42,10 @@ public class CKServerData : CKBaseData
         if (null != pStart)
             pStart(pInfo.m_strName, new CKLoadStartInfo(pInfo));
 
+        m_pLoadingInfo  = pInfo;
+        m_pDone         = pDone;
+        WebManager.WWWError = false;
+
         if (LOAD_TOWN == pInfo.m_strName)
         {
             Single.Web.GetLoadTown(delegate (GameProtocol.RES_LOADTOWN_DATA result)
@@ -55,8 +59,7 @@ public class CKServerData : CKBaseData
                     for (int i = 0; i < chefs.ChefInfoList.Count; ++i)
                         Single.User.m_pTownChefInven.AddChef(new Cook2.ChefModel(chefs.ChefInfoList[i]));
 
-                    if (null != pDone)
-                        pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo));
+                    Done(eLoadErrorCode.None);
                 });
             });
             return;
@@ -64,30 +67,39 @@ public class CKServerData : CKBaseData
 
         if (LOAD_LOGIN != pInfo.m_strName)
         {
-            if (null != pDone)
-                pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo, eLoadErrorCode.Common_NotFound));
+            Done(eLoadErrorCode.Common_NotFound);
             return;
         }
-
-        m_pLoadingInfo  = pInfo;
-        m_pDone         = pDone;
 
         Single.Web.RemoveEventListener(BaseEvent.USER_DATA_LOAD_COMPLETE, OnEventToUserDataLoadComplete);
         Single.Web.AddEventListener(BaseEvent.USER_DATA_LOAD_COMPLETE, OnEventToUserDataLoadComplete);
         Single.Web.RequestAuthToken();
     }
 
+    public override void FrameMove()
+    {
+        if (null != m_pDone && WebManager.WWWError)
+        {
+            Single.Web.RemoveEventListener(BaseEvent.USER_DATA_LOAD_COMPLETE, OnEventToUserDataLoadComplete);
+            Done(eLoadErrorCode.Common_WWW);
+        }
+    }
+
     private void OnEventToUserDataLoadComplete(BaseEvent pEvent)
     {
         Single.Web.RemoveEventListener(BaseEvent.USER_DATA_LOAD_COMPLETE, OnEventToUserDataLoadComplete);
+        Done(eLoadErrorCode.None);
+    }
 
+    private void Done(eLoadErrorCode eErrorCode)
+    {
         CKLoadData pInfo = m_pLoadingInfo;
         Action<string, CKLoadEndInfo> pDone = m_pDone;
         m_pLoadingInfo  = null;
         m_pDone         = null;
 
         if (null != pInfo && null != pDone)
-            pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo));
+            pDone(pInfo.m_strName, new CKLoadEndInfo(pInfo, eErrorCode));
     }
 
     /// <summary>서버 통신 중 표시 닫기</summary>
