@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using GameProtocol;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -37,6 +39,36 @@ namespace Cook2.Tests
 			{
 				return Host.Server.Requests.Any(r => r.Protocol == protocol);
 			}
+		}
+
+		static int Count(string protocol)
+		{
+			lock (Host.Server.Requests)
+			{
+				return Host.Server.Requests.Count(r => r.Protocol == protocol);
+			}
+		}
+
+		// A row of the shipped string table as a window shows it ('^' is a line break).
+		static string Row(uint id)
+		{
+			XElement row = XDocument.Load(Path.Combine(PlayerLoop.DataRoot, "Resources", "Table", "XMLStringInfoDB.xml")).Descendants("Row")
+				.First(r => (string)r.Attribute("StringID") == id.ToString());
+			return row.Attribute("String_JP").Value.Replace("^", "\n");
+		}
+
+		// The restaurant's first request (GetLimitList) is refused: the network warning opens over the restaurant.
+		static NetworkWarningPanel RefusedInTheRestaurant()
+		{
+			Host.Server.Queue("GetLimitList", null);
+			RunToTitle();
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => Single.UIGlobal.IsOpenedWarning(), 600);
+			Assert.Equal("Restaurant", Scene());
+			NetworkWarningPanel warning = Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning;
+			Assert.Equal(Row(1010096) + "\n(PROTODEF : GetLimitList)", warning.m_pMessage.text);
+			Assert.False(Requested("GetFoodList"));
+			return warning;
 		}
 
 		// Intro -> Patch -> Login, up to the title showing its start button.
@@ -164,6 +196,67 @@ namespace Cook2.Tests
 			}
 			PlayerLoop.RunUntil(() => Scene() == "Tutorial", 600);
 			Assert.Equal("Tutorial", Scene());
+		}
+
+		// S5: a refused request shows the network warning; Retry sends it again and its answer starts the restaurant.
+		[Fact]
+		public void S5_RefusedRequestWarnsAndRetrySendsItAgain()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			NetworkWarningPanel warning = RefusedInTheRestaurant();
+			Assert.Equal(Row(1010101), warning.m_pRightText.text);
+
+			warning.RightBtn.onClick.Invoke();
+			PlayerLoop.RunUntil(() => Requested("GetChargeTime"), 600);
+			Assert.False(Single.UIGlobal.IsOpenedWarning());
+			Assert.Equal(2, Count("GetLimitList"));
+			Assert.True(Requested("GetFoodList"), "the retried request's answer goes on with the restaurant's start");
+		}
+
+		// S6: the network warning's "to title" signs in again: the restaurant is entered with the new login and player data.
+		[Fact]
+		public void S6_ToTitleSignsInAgainAndUsesTheNewAnswers()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin(7, "Hanako"));
+			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Name = "Hanako", Level = 12, Coin = 100 });
+			NetworkWarningPanel warning = RefusedInTheRestaurant();
+			Assert.Equal(7, Single.User.ID);
+
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin(8, "Taro"));
+			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Name = "Taro", Level = 3, Coin = 500 });
+			Assert.Equal(Row(1010102), warning.m_pLeftText.text);
+			warning.leftBtn.onClick.Invoke();
+			PlayerLoop.RunUntil(() => Count("LoadPlayerData") == 2 && Host.IsStartButtonShown(), 900);
+			Assert.Equal(2, Count("Login"));
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => Count("GetChargeTime") == 1, 600);
+
+			Assert.Equal("Restaurant", Scene());
+			Assert.Equal(8, Single.User.ID);
+			Assert.Equal(500, Single.User.Coin);
+			Assert.Equal("token-8", Host.Server.LastRequest<Req_GetChargeTime>().AuthToken);
+		}
+
+		// S7: a refused sign-in: the Loading scene's warning; its Retry signs in once the server answers.
+		[Fact]
+		public void S7_RefusedSignInWarnsAndRetrySignsIn()
+		{
+			Host.Server.Queue("Login", null);
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin(7, "Hanako"));
+			SceneManager.LoadScene("Intro");
+			PlayerLoop.RunUntil(() => Single.UIGlobal != null && Single.UIGlobal.IsOpenedWarning(), 900);
+			NetworkWarningPanel warning = Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning;
+			Assert.Equal(Row(1010095), warning.m_pMessage.text);
+			Assert.Equal(Row(1010101), warning.m_pRightText.text);
+			Assert.False(Requested("LoadPlayerData"));
+
+			warning.RightBtn.onClick.Invoke();
+			PlayerLoop.RunUntil(Host.IsStartButtonShown, 900);
+			Assert.Equal(2, Count("Login"));
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => Requested("GetChargeTime"), 600);
+			Assert.Equal("Restaurant", Scene());
+			Assert.Equal(7, Single.User.ID);
 		}
 	}
 }
