@@ -257,7 +257,7 @@ namespace Cook2.Tests
 		}
 
 		// K6: moving the data of another phone here: the friend code and password go to the server (TransferPhone); on
-		// success the pushes of this phone are cancelled and the game starts again from its start.
+		// success the pushes of this phone are cancelled and the game starts again from its start, signed in as the moved account.
 		[Fact]
 		public void K6_MoveDataSendsTransferPhoneAndRestarts()
 		{
@@ -279,9 +279,17 @@ namespace Cook2.Tests
 				Assert.Equal("secret99", sent.Password);
 				Assert.True(panel.m_MoveDataResultPopup.activeSelf);
 				Assert.False(SelleDorNative.Alarms.ContainsKey(3), "this phone's pushes are cancelled");
+				Host.Server.Queue("Login", Host.ReturningPlayerLogin(9, "Moved"));
+				Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Name = "Moved", Level = 20, Coin = 900 });
 				panel.CloseMoveDataResultPopup();
 				PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Intro", 300);
 				Assert.Equal("Intro", SceneManager.GetActiveScene().name);
+				PlayerLoop.RunUntil(Host.IsStartButtonShown, 900);
+				Host.PressStartButton();
+				PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Restaurant", 600);
+				Assert.Equal(9, Single.User.ID);
+				Assert.Equal(900, Single.User.Coin);
+				Assert.Equal("token-9", Host.Server.LastRequest<Req_GetLimitList>().AuthToken);
 			}
 			finally
 			{
@@ -318,7 +326,7 @@ namespace Cook2.Tests
 		}
 
 		// Terms of service: a player who has not agreed sees the terms at sign-in (analytics hears the agreement screen);
-		// agreeing sends the agreement.
+		// agreeing sends the agreement, and the sign-in goes on (SDK, player data) to the start button and the restaurant.
 		[Fact]
 		public void K6_TermsOfServiceAreShownAndTheAgreementSent()
 		{
@@ -338,6 +346,11 @@ namespace Cook2.Tests
 				PlayerLoop.RunFrames(60);
 				Assert.True(Host.Server.LastRequest<Req_TermsOfServiceConfirm>().IsAgree);
 				Assert.False(terms.bOpened);
+				PlayerLoop.RunUntil(Host.IsStartButtonShown, 900);
+				Assert.True(Requested("LoadPlayerData"), "the player's data is loaded after the agreement");
+				Host.PressStartButton();
+				PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Restaurant", 600);
+				Assert.Equal("Restaurant", SceneManager.GetActiveScene().name);
 			}
 			finally
 			{
