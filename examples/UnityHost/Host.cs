@@ -83,6 +83,15 @@ namespace UnityHost
 			{ "Ef_character_get_fr", typeof(Spine.Unity.SkeletonDataAsset) },
 		};
 
+		// Spine skeleton assets and the animations their data holds with its length in seconds ("name seconds ..."); any other
+		// animation lasts SkeletonData.PlainDuration. A hunter eats through the whole serving show it plays beside (the dish comes
+		// at 1.3 s, hits the hunter at 2.7 s, the score rises and is gone at 3.7 s: ChallengeHunterPanel, Tutorial_ChallengeServingPanel).
+		public static readonly Dictionary<string, string> SpineAnimations = new Dictionary<string, string>
+		{
+			{ "Hunter_1_start", "fl_eat 4" },
+			{ "Hunter_2_start", "fl_eat 4" },
+		};
+
 		// Serialized arrays and how many wired elements their prefab holds ("Type.field"; the asset database's say).
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
@@ -271,6 +280,10 @@ namespace UnityHost
 			foreach (KeyValuePair<string, Type> asset in Assets)
 			{
 				Resources.RegisterAsset(asset.Key, asset.Value);
+			}
+			foreach (KeyValuePair<string, string> skeleton in SpineAnimations)
+			{
+				global::SkeletonDataAsset.RegisterAnimations(skeleton.Key, skeleton.Value);
 			}
 			foreach (KeyValuePair<string, int> array in ArrayLengths)
 			{

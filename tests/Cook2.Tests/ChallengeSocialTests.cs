@@ -275,7 +275,8 @@ namespace Cook2.Tests
 		}
 
 		// C1 call the hunter and serve it: with a coin hunter running, the coin-hunter button calls that hunter up (its detail is asked
-		// for); its serve button opens the recipe cards in the hunter's view and the card the player taps is served to it.
+		// for); its serve button opens the recipe cards in the hunter's view and the card the player taps is served to it; when the
+		// hunter has eaten, the player's cook points are the server's.
 		[Fact]
 		public void C1_CallTheHunterAndServeIt()
 		{
@@ -295,14 +296,21 @@ namespace Cook2.Tests
 				Assert.True(IsOpen<RecipePanel>());
 				Assert.Equal(CRecipeShowType.GurumeHunter, Single.User.GetRecipeShowType());
 				RecipeView_CommonCard card = UnityEngine.Object.FindObjectOfType<RecipeView_GonroCard>();
-				Host.Server.Queue("TreatHunter", new Res_TreatHunter { ChallengeUniqueId = 7, RecipeUniqueId = 77, PlayerCookPoint = Single.User.CookPoint - 1,
+				// the server's count of the player's cook points, off the player's own (a count within one of it skips the show)
+				Host.Server.Queue("TreatHunter", new Res_TreatHunter { ChallengeUniqueId = 7, RecipeUniqueId = 77, PlayerCookPoint = Single.User.CookPoint - 10,
 					RemainedHunterPoint = 30, ChallengeState = (int)ChallengeState.Running, RewardCount = new NChallengeRewardCount() });
+				int served = Single.User.CookPoint - 10;
 				card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 				PlayerLoop.RunFrames(60);
 				Req_TreatHunter treat = Host.Server.LastRequest<Req_TreatHunter>();
 				Assert.Equal(7ul, treat.ChallengeUniqueId);
 				Assert.Equal(77ul, treat.RecipeUniqueId);
 				Assert.False(IsOpen<RecipePanel>());
+				// the hunter eats through the serving show (no Skip); at its end the cook points are the server's
+				Assert.True(hunter.Button_SkipAnimation.gameObject.activeInHierarchy);
+				PlayerLoop.RunFrames(150);
+				Assert.Equal(served, Single.User.CookPoint);
+				Assert.False(hunter.Image_HunterAniPanel.gameObject.activeSelf);
 			}
 			finally
 			{
@@ -591,21 +599,40 @@ namespace Cook2.Tests
 			return Single.User.GetFriendInfoListByAcceptState(CFriendType.Friend, CFriendAcceptState.Accepted).Count;
 		}
 
-		// F1 accept a request: the player accepts Mimi's request and confirms; the request goes to the server and Mimi becomes a friend.
+		// The player taps a button on a card (a hidden button takes no tap).
+		static void Press(UnityEngine.UI.Button button)
+		{
+			button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(30);
+		}
+
+		// F1 accept and refuse requests: on the waiting tab the player taps the accept button on Mimi's card and confirms (the
+		// request goes to the server and Mimi becomes a friend), then the refuse button on Nana's card and confirms (Nana's
+		// request is deleted and she leaves the list).
 		[Fact]
-		public void F1_AcceptAFriendRequest()
+		public void F1_AcceptAndRefuseFriendRequests()
 		{
 			BootPlayer();
 			try
 			{
-				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
-				Row("Mimi").OnClickAcceptFriendButton();
-				PlayerLoop.RunFrames(30);
+				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting), Social(14, "Nana", SocialState.Waiting));
+				Press(Row("Mimi").m_ButtonAcceptFriend);
 				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
 				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
 				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
 				Req_UpdateSocialState sent = Host.Server.LastRequest<Req_UpdateSocialState>();
 				Assert.Equal(12, sent.SocialStateDataList[0].SocialUserId);
+				Assert.Equal(2, AcceptedFriends());
+
+				Press(Row("Nana").m_ButtonReleaseFriend);
+				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+				sent = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal(14, sent.SocialStateDataList[0].SocialUserId);
+				Assert.Equal((int)CFriendSocialState.DELETE, sent.SocialState);
+				Assert.DoesNotContain(Single.User.GetFriendInfoListByFriendType(CFriendType.Friend), f => f.Name == "Nana");
+				Assert.Null(Row("Nana"));
 				Assert.Equal(2, AcceptedFriends());
 			}
 			finally
@@ -623,8 +650,7 @@ namespace Cook2.Tests
 			{
 				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(13, "Koko", SocialState.Accept), Social(14, "Nana", SocialState.Accept),
 					Social(12, "Mimi", SocialState.Waiting));
-				Row("Mimi").OnClickAcceptFriendButton();
-				PlayerLoop.RunFrames(30);
+				Press(Row("Mimi").m_ButtonAcceptFriend);
 				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
 				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
 				Assert.Null(Host.Server.LastRequest<Req_UpdateSocialState>());
@@ -644,8 +670,7 @@ namespace Cook2.Tests
 			try
 			{
 				OpenWaiting(Social(11, "Piyo", SocialState.Accept), Social(12, "Mimi", SocialState.Waiting));
-				Row("Mimi").OnClickAcceptFriendButton();
-				PlayerLoop.RunFrames(30);
+				Press(Row("Mimi").m_ButtonAcceptFriend);
 				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { Result = 10010072, FriendToDelete = "" });
 				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
 				Assert.NotNull(Host.Server.LastRequest<Req_UpdateSocialState>());

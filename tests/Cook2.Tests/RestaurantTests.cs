@@ -147,6 +147,8 @@ namespace Cook2.Tests
 			player.CobjectList.AddRange(more);
 			if (waiter != null)
 			{
+				// a chef at work comes first in the player's list, the waiter after it
+				player.CharacterInfoList.Add(new NCharacterInfo { CharacterUniqueId = 21, CharacterId = 20001, Location = 1, level = 1 });
 				player.WaiterInfoList.Add(waiter);
 				player.CharacterInfoList.Add(new NCharacterInfo { CharacterUniqueId = waiter.CharacterUniqueId, CharacterId = waiter.CharacterId, Location = 1, level = 1 });
 			}
@@ -191,7 +193,7 @@ namespace Cook2.Tests
 			return screen;
 		}
 
-		// A point of the object's art that no other interior object covers (the player taps what they see of it).
+		// A point of the object's art that no other interior object or character covers (the player taps what they see of it).
 		static Vector3 PointOn(BaseObject obj)
 		{
 			InteriorLayer interior = LayerManager.Instance.getInteriorLayer();
@@ -200,7 +202,7 @@ namespace Cook2.Tests
 				foreach (float dx in new[] { 0f, -30f, 30f })
 				{
 					Vector3 point = obj.GetLocalPos() + new Vector3(dx, dy, 0f);
-					if (interior.GetIntersectObject(point) == obj)
+					if (interior.GetIntersectObject(point) == obj && interior.GetInterSectCharacter(point) == null)
 						return point;
 				}
 			}
@@ -466,7 +468,8 @@ namespace Cook2.Tests
 
 
 		// R3: with a chair facing the table, a guest walks in on game time, sits and is served the distributed food by the
-		// waiter; the served food goes out with the next serving request (ServingFood) and the reputation becomes the server's.
+		// waiter (who walks in though a chef is listed before it); the served food goes out with the next serving request
+		// (ServingFood) and the reputation becomes the server's.
 		[Fact]
 		public void R3_AGuestIsServedTheDistributedFood()
 		{

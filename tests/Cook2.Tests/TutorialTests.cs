@@ -51,21 +51,45 @@ namespace Cook2.Tests
 			}
 		}
 
-		// A player who stopped mid-way starts again at the chapter saved, past a stage that has no chapter of its own
-		// (Stage_1_3), on that chapter's screen (the jelly's utensil on the stove).
+		// A player who stopped mid-way starts again at the chapter after the one saved, on that chapter's screen (the jelly's
+		// utensil on the stove).
 		[Fact]
 		public void ResumedTutorialStartsAtTheSavedChapter()
 		{
 			Host.Start();
 			try
 			{
-				BootNewPlayerIntoTutorial(TutorialChapter.Stage_1_3);
+				BootNewPlayerIntoTutorial(TutorialChapter.Learn_Cook);
 
 				Assert.Equal("Tutorial", SceneManager.GetActiveScene().name);
 				Assert.Equal(new[] { TutorialChapter.ImmediatelyCompleteCooking }, Single.Tutorial.History);
 				Assert.IsType<ImmediatelyCookingChapter>(Single.Tutorial.CurrentChapter);
 				SpineObject stove = (SpineObject)Single.TutorialLayer.InteriorLayer.GetDisposeObjectByGrid(new Grid(3, 0));
 				Assert.Equal(ObjectExtensionType.Utensil, ((SpineObject)stove.GetLinkedObject()).GetExtensionType());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// A player who finished the tutorial (the server holds 23, what its end saves) signs in again to the restaurant.
+		[Fact]
+		public void FinishedPlayerSignsInToTheRestaurant()
+		{
+			Host.Start();
+			try
+			{
+				RES_LOGIN login = Host.ReturningPlayerLogin();
+				login.TutorialChapter = 23;
+				Host.Server.Queue("Login", login);
+				SceneManager.LoadScene("Intro");
+				PlayerLoop.RunUntil(Host.IsStartButtonShown, 3000);
+				Host.PressStartButton();
+				PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Restaurant", 3000);
+
+				Assert.Equal("Restaurant", SceneManager.GetActiveScene().name);
+				Assert.Equal(TutorialChapter.Complete, Single.Web.GetTutorialChapter());
 			}
 			finally
 			{

@@ -9,6 +9,7 @@ namespace Cook2Network
 		Friend = 1,
 		Newbie = 2,
 		Bookmark = 3,
-		FriendWait = 4,
+		// 친구 신청 대기 탭: 탭이 Empty 로 두고 목록도 Empty 로 묻는다 (카드는 FriendWait 로 읽는다)
+		FriendWait = Empty,
 	}
 }

@@ -333,8 +333,8 @@ public partial class CharacterManager : DispatcherObject
 				}
 				else
 				{
-					// 웨이터는 입구 밖에서 걸어 들어온다
-					initGrid = new Grid(-(i + 1), 0);
+					// 웨이터는 입구 밖(입구 옆 칸)에서 걸어 들어온다: 목록의 순서와 상관없이 모두 같은 칸
+					initGrid = new Grid(-1, 0);
 				}
 
 				uint index = AddRestaurantCharInfo(charInfo.CharacterID, initGrid, disposedList[i].CharUniqueID, CharacterState.Empty);
