@@ -196,6 +196,10 @@ namespace UnityHost
 			{ "AcademyView_PowderRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "AcademyView_SubRecipeWindow.recipeScroll.m_CellPrefab", "RecipeView_CommonCard" },
 			{ "PiyoShopView_BuyWindow.recipeScroll.m_CellPrefab", "PiyoShopItemView_RecipeCard" },
+			{ "PiyoShopView_BuyWindow.interiorScroll.m_CellPrefab", "PiyoShopItemView_CobjectCard" },
+			{ "PiyoShopView_BuyWindow.itemScroll.m_CellPrefab", "PiyoShopItemView_ItemCard" },
+			{ "PiyoShopView_BuyWindow.packageItemScroll.m_CellPrefab", "PiyoShopItemView_PackageItemCard" },
+			{ "PiyoShopView_SellWindow.cobjectScroll.m_CellPrefab", "CobjectView_Card" },	// the sell window's owned object
 			{ "GuestBookView_MainWindow.ScrollView.m_CellPrefab", "TimeLineItemView" },
 			{ "FriendPanel.m_ScrollView.prefab", "FriendPanelItemContent" },	// the friend list's row
 			{ "AllReceivePanel.m_ScrollView.prefab", "AllReceivePanelItemContent" },	// the all-receive window's row
@@ -211,6 +215,9 @@ namespace UnityHost
 			{ "AcademyView_PowderRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
 			{ "AcademyView_SubRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
 			{ "AcademyView_RecipeFilteringWindow.foodCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// appetizer .. beverage
+			{ "PiyoShopView_BuyWindow.categoryTogglges", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// recipe, interior, item, package (its Category)
+			{ "PiyoShopView_SellWindow.categoryTogglges", "UGUIToggle UGUIToggle UGUIToggle" },	// object, recipe, item (its Category)
+			{ "PiyoShopView_FilteringWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// chair .. signboard, others (CobjectModel.HasCategory's 0 .. 11)
 		};
 
 		// The nodes a prefab's grid holds ("Type.field" -> "tag index index ..."), as the grid editor saved them: the plantations'

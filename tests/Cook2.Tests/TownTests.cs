@@ -62,36 +62,96 @@ namespace Cook2.Tests
 			target.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 		}
 
-		// The shipped shop table is empty: the test puts one Piyopi-shop recipe row on it (the table's own XML loader).
-		static void AddPiyopiRecipeRow(uint shopId, uint recipeId, int price)
+		// The shipped rows of a data table (001_Assets/Resources/Table).
+		static System.Collections.Generic.List<System.Xml.XmlElement> ShippedRows(string table)
 		{
 			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-			doc.LoadXml(string.Format("<Row ProductID=\"{0}\" StartDate=\"2000-01-01\" EndDate=\"2100-01-01\" Active=\"1\" Market=\"{1}\" MenuTab=\"{2}\" Order=\"1\" Day=\"{3}\" Unit_Type=\"{4}\" Unit_ID=\"{5}\" Unit_Count=\"1\" Unit_Bonus=\"0\" MoneyType=\"{6}\" Price=\"{7}\" Discount=\"0\" ChargeCode=\"\" RestrictionCount=\"0\" Tag=\"0\" StringID_Name=\"0\" StringID_Description=\"0\" IconFile=\"\" />",
-				shopId, (int)MarketType.All, (int)CShopMenuTabType.Piyopi_Recipe, (int)eDay.All, (int)UnitType.Recipe, recipeId, (int)CGoodsType.PekoriMedal, price));
-			Single.Table.GetTable("XMLShopInfoDB").LoadXMLTable(doc.DocumentElement);
-			Single.User.m_pPiyoShop.Initialize();
+			doc.Load(System.IO.Path.Combine(PlayerLoop.DataRoot, "Resources", "Table", table + ".xml"));
+			return new System.Collections.Generic.List<System.Xml.XmlElement>(System.Linq.Enumerable.OfType<System.Xml.XmlElement>(doc.DocumentElement.ChildNodes));
 		}
 
+		static uint[] CardIds(UGUIScrollView scroll)
+		{
+			return scroll.GetChildren().ConvertAll(c => c.GetComponent<Cook2.MVC.IViewComponent<Cook2.Town.PiyoShopItemModel>>().model.GetID()).ToArray();
+		}
+
+		// W5 buy: the Piyo shop's four tabs list the shipped table's rows of their menu tab (recipe 6, interior 7, item 8,
+		// package 9); on the interior tab the player taps the object's card and says yes; the server's object joins the town's objects.
 		[Fact]
-		public void W5_PiyoShopOpensItsBuyWindowWithTheTablesRecipe()
+		public void W5_PiyoShopTabsListTheShippedRows_AndTheInteriorTabBuys()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
-			AddPiyopiRecipeRow(9001, 1001, 10);
 			map.OnClick_Shop();
 			PlayerLoop.RunFrames(60);
 			Assert.Equal(eTownStep.PiyopiShop, Single.TownStep.m_eCurrentStep);
-			Cook2.Town.PiyoShopView_MainWindow shop = Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>();
-			Assert.NotNull(shop);
-			Tap(shop.buyButton);
+			Tap(Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>().buyButton);
 			PlayerLoop.RunFrames(30);
 			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
-			Assert.NotNull(buy);
-			Cook2.Town.PiyoShopItemModel item = Assert.Single(Single.User.m_pPiyoShop.GetItems(UnitType.Recipe));
-			Assert.Equal(1001u, item.recipe.GetRecipeID());
-			Assert.Equal(9001u, item.GetID());
-			// the buy window's recipe list shows that item's card
-			RectTransform card = Assert.Single(buy.recipeScroll.GetChildren());
-			Assert.Equal(9001u, card.GetComponent<Cook2.Town.PiyoShopItemView_RecipeCard>().model.GetID());
+			System.Collections.Generic.List<System.Xml.XmlElement> rows = ShippedRows("XMLShopInfoDB");
+			Func<int, uint[]> tab = menuTab => rows.FindAll(r => r.GetAttribute("MenuTab") == menuTab.ToString()).ConvertAll(r => uint.Parse(r.GetAttribute("ProductID"))).ToArray();
+			UGUIScrollView[] scrolls = { buy.recipeScroll, buy.interiorScroll, buy.itemScroll, buy.packageItemScroll };
+			for (int i = 0; i < scrolls.Length; ++i)
+			{
+				Assert.NotEmpty(tab((int)CShopMenuTabType.Piyopi_Recipe + i));
+				Assert.Equal(tab((int)CShopMenuTabType.Piyopi_Recipe + i), CardIds(scrolls[i]));
+			}
+			Cook2.Town.PiyoShopItemView_PackageItemCard package = buy.packageItemScroll.GetChildren()[0].GetComponent<Cook2.Town.PiyoShopItemView_PackageItemCard>();
+			string nameId = rows.Find(r => r.GetAttribute("MenuTab") == ((int)CShopMenuTabType.PackageItem).ToString()).GetAttribute("StringID_Name");
+			Assert.Equal(ShippedRows("XMLStringInfoDB").Find(r => r.GetAttribute("StringID") == nameId).GetAttribute("String_JP"), package.nameText.text);
+
+			// the interior tab: its card, yes, the server's object
+			buy.categoryTogglges.GetToggle((int)Cook2.Town.PiyoShopView_BuyWindow.Category.Interior).isOn = true;
+			PlayerLoop.RunFrames(10);
+			Assert.True(buy.interiorScroll.gameObject.activeSelf);
+			Assert.False(buy.recipeScroll.gameObject.activeSelf);
+			Cook2.Town.PiyoShopItemView_CobjectCard card = buy.interiorScroll.GetChildren()[0].GetComponent<Cook2.Town.PiyoShopItemView_CobjectCard>();
+			Single.User.PiyoStamp = card.model.GetMoney().GetValue();
+			Tap(card.cardImage);
+			PlayerLoop.RunFrames(10);
+			Cook2.Town.CommonView_YesNoWindow yes = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+			Host.Server.Queue("BuyPiyopiCobject", new GameProtocol.Res_BuyPiyopiCobject { CobjectList = { new GameProtocol.NCOBJECT { CobjectUniqueId = 701, CobjectId = card.model.cobject.GetID() } },
+				TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.PiyoStamp, Resource = 0 } });
+			yes.yesButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(card.model.GetID(), Host.Server.LastRequest<GameProtocol.Req_BuyPiyopiCobject>().ShopId);
+			Assert.Equal(card.model.cobject.GetID(), Single.User.m_pTownCobjectInven.Get(701UL).GetID());
+			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(card.model.cobject.GetID()));
+			Assert.Equal(0, Single.User.PiyoStamp);
+			Host.Stop();
+		}
+
+		// W5 sell: the player's stored table (object inventory, from the player's data) is on the sell window; the player taps
+		// it, sells and confirms; the server's stamps come and the table leaves the list.
+		[Fact]
+		public void W5_PiyoShopSellsAnOwnedObject()
+		{
+			Host.Start();
+			Host.Server.Queue("LoadPlayerData", new GameProtocol.RES_LOADPLAYER_DATA { Name = "Cook", Level = 1,
+				CobjectList = { new GameProtocol.NCOBJECT { CobjectUniqueId = 601, CobjectId = 20001, Location = 0, Category = (int)ObjectCategory.Table } } });
+			Cook2.Town.TownStep_WorldMap map = EnterTown(false);
+			map.OnClick_Shop();
+			PlayerLoop.RunFrames(60);
+			Tap(Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>().sellButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.PiyoShopView_SellWindow sell = Single.UIPanel.Get<Cook2.Town.PiyoShopView_SellWindow>();
+			Cook2.Town.CobjectView_Card card = Assert.Single(sell.cobjectScroll.GetChildren()).GetComponent<Cook2.Town.CobjectView_Card>();
+			Assert.Equal(601UL, card.model.GetUniqueID());
+			Tap(card.cardImage);
+			PlayerLoop.RunFrames(10);
+			Cook2.Town.CommonView_SellItemWindow window = Single.UIPanel.Get<Cook2.Town.CommonView_SellItemWindow>();
+			window.sellButton.onClick.Invoke(window.sellButton);
+			PlayerLoop.RunFrames(10);
+			Cook2.Town.CommonView_SellItemNoticeWindow notice = Single.UIPanel.Get<Cook2.Town.CommonView_SellItemNoticeWindow>();
+			Host.Server.Queue("SellCobject", new GameProtocol.RES_SELLCOBJECT { CobjectUniqueIdList = { 601UL }, TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.PiyoStamp, Resource = 5 } });
+			notice.confirmButton.onClick.Invoke(notice.confirmButton);
+			// the stamp effect plays the stamps won and loops until the player taps it
+			PlayerLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<Cook2.Town.PiyoShopView_StampEffect>()?.state == Cook2.Town.PiyoShopView_StampEffect.State.Loop, 300);
+			UnityEngine.Object.FindObjectOfType<Cook2.Town.PiyoShopView_StampEffect>().stampSpine.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(10);
+			Assert.Equal(new[] { 601UL }, Host.Server.LastRequest<GameProtocol.REQ_SELLCOBJECT>().CobjectUniqueIdList);
+			Assert.Equal(5, Single.User.PiyoStamp);
+			Assert.Null(Single.User.m_pTownCobjectInven.Get(601UL));
+			Assert.Empty(sell.cobjectScroll.GetChildren());
 			Host.Stop();
 		}
 

@@ -47,7 +47,7 @@ public class XMLThemeInfoDB : CKBaseTable
             return false;
         }
 
-        ThemeInfo _Info = default(ThemeInfo);
+        ThemeInfo _Info = new ThemeInfo();
 		_Info.ThemeID = GetuInt(pNode,(eColumList.CobjectThemeID).ToString());
 		_Info.NameIndex = GetuInt(pNode,(eColumList.NameStringID).ToString());
 		_Info.GMUserID = GetInt(pNode, (eColumList.GmUserID).ToString());
@@ -72,7 +72,7 @@ public class XMLThemeInfoDB : CKBaseTable
         for (int i = 0; i < nCount; ++i)
         {
 			uint		_Key = _Serializer.DeserializeuInt();
-            ThemeInfo _Info = default(ThemeInfo);
+            ThemeInfo _Info = new ThemeInfo();
 
             _Info.ThemeID = _Serializer.DeserializeuInt();
             _Info.NameIndex = _Serializer.DeserializeuInt();

@@ -48,6 +48,11 @@ public class CKServerData : CKBaseData
             {
                 new CKGoodsUpdater().TownData(result);
 
+                // 마을의 오브젝트 인벤토리 (삐요 상점에서 팔 수 있는 보관 중인 오브젝트) : 유저의 오브젝트 인벤토리에서
+                Single.User.m_pTownCobjectInven.Clear();
+                foreach (Cook2.UserObjectInvenInfo pObject in Single.User.m_dicObjectInfo.Values)
+                    Single.User.m_pTownCobjectInven.Add(new Cook2.Town.CobjectModel(pObject.ObjectUniqueID, pObject.ObjectID));
+
                 // 마을의 요리사 목록 (농장에서 일할 요리사)
                 Single.Web.GetChefList(delegate (GameProtocol.Res_GetChefList chefs)
                 {
