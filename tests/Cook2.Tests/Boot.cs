@@ -23,5 +23,21 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(60);
 			Assert.Equal("Restaurant", SceneManager.GetActiveScene().name);
 		}
+
+		// The text a row of the shipped string table holds (String_JP, its "^" a line break), to check a window's text against.
+		public static string Text(uint id)
+		{
+			return Row("XMLStringInfoDB", "StringID", id.ToString(), "String_JP").Replace("^", "\n");
+		}
+
+		// An attribute of the first row of a shipped table whose key column has the value.
+		public static string Row(string table, string key, string value, string column)
+		{
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.Load(System.IO.Path.Combine(Host.FindDataRoot(), "Resources", "Table", table + ".xml"));
+			System.Xml.XmlElement row = (System.Xml.XmlElement)doc.DocumentElement.SelectSingleNode(key == null ? "Row" : "Row[@" + key + "='" + value + "']");
+			Assert.True(row != null, table + " has no row " + value);
+			return row.GetAttribute(column);
+		}
 	}
 }

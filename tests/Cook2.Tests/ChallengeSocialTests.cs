@@ -155,7 +155,7 @@ namespace Cook2.Tests
 				Assert.False(book.EmptyBalloon.Go.activeSelf);
 				TimeLineItemView[] rows = book.ScrollView.GetChildren().ConvertAll(b => b.GetComponent<TimeLineItemView>()).ToArray();
 				Assert.Equal(new[] { "Piyo", "Mimi" }, Array.ConvertAll(rows, r => r.DescriptionView.UserName.text));
-				Assert.Equal(new[] { Single.Table.GetString(15010026), Single.Table.GetString(15010029) }, Array.ConvertAll(rows, r => r.DescriptionView.Description.text));
+				Assert.Equal(new[] { Boot.Text(15010026), Boot.Text(15010029) }, Array.ConvertAll(rows, r => r.DescriptionView.Description.text));
 				Assert.Equal("12", rows[0].ChefView.Level.text);
 
 				// A row's visit button asks first; on yes the visit to that guest goes to the server.
@@ -650,7 +650,7 @@ namespace Cook2.Tests
 				Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
 				Assert.NotNull(Host.Server.LastRequest<Req_UpdateSocialState>());
 				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
-				Assert.Equal(Single.Table.GetString(10010072), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Equal(Boot.Text(10010072), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
 				Assert.Equal(1, AcceptedFriends());
 			}
 			finally

@@ -174,7 +174,7 @@ namespace Cook2.Tests
 				Tap(tenDraw ? panel.Button_Ten : panel.Button_One);
 				PlayerLoop.RunFrames(30);
 				Assert.True(panel.Panel_Warning.IsOpened());
-				Assert.Equal(Single.Table.GetString(warning).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Equal(Boot.Text(warning).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2TenOpen>());
 				Assert.Equal(10, Single.User.Ruby);
@@ -229,7 +229,7 @@ namespace Cook2.Tests
 				Tap(panel.Button_One);
 				PlayerLoop.RunFrames(30);
 				Assert.True(panel.Panel_Warning.IsOpened());
-				Assert.Equal(Single.Table.GetString(8010024).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Equal(Boot.Text(8010024).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
 				Tap(panel.Panel_Warning.Button_Confirm);
 				PlayerLoop.RunFrames(30);

@@ -189,7 +189,7 @@ namespace Cook2.Tests
 				panel.ScrollView.GetChildren()[0].GetComponent<RecipeView_CommonCard>().cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 				PlayerLoop.RunFrames(30);
 				Assert.True(refused.gameObject.activeInHierarchy, "the last-recipe message shows");
-				Assert.Equal(Single.Table.GetString(5010047).InsertNewLine(18), refused.descriptionLabel.text);
+				Assert.Equal(Boot.Text(5010047).InsertNewLine(18), refused.descriptionLabel.text);
 				Assert.False(IsOpen<Cook2.Town.CommonView_YesNoWindow>());
 				Assert.Null(Host.Server.LastRequest<Req_UpdateRecipeLocation>());
 				Assert.True(Single.User.HasRecipeInfoByUniqueID(11));
@@ -357,13 +357,20 @@ namespace Cook2.Tests
 				detail.Dismiss();
 				PlayerLoop.RunFrames(30);
 
+				// the reset price is the level reset cost table's, read without the missing-table error
+				System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
+				Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Error) errors.Add(text); };
+				Application.logMessageReceived += onLog;
 				Press(cards[1], hold: true);
+				Application.logMessageReceived -= onLog;
 				Assert.Equal("3", detail.levelLabel.text);
-				Assert.Equal(100000u, detail.ChefResetPrice);
+				Assert.Equal(Boot.Row("XMLLevelResetCostInfoDB", null, null, "Coin"), detail.ChefResetPrice.ToString());
+				Assert.Equal(detail.ChefResetPrice.ToString(), detail.resetPriceLabel.text);
+				Assert.DoesNotContain(errors, e => e.Contains("XMLLevelResetCostInfoDB"));
 				detail.resetButton.onClick.Invoke(detail.resetButton);
 				PlayerLoop.RunFrames(30);
 				Assert.True(IsOpen<Cook2.Town.CommonView_YesNoWindow>(), "too few coins: the shop is offered");
-				Assert.Equal(Single.Table.GetString(1010007u).InsertNewLine(18), Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().descriptionText.text);
+				Assert.Equal(Boot.Text(1010007u).InsertNewLine(18), Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().descriptionText.text);
 				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().noButton.onClick.Invoke();
 				PlayerLoop.RunFrames(30);
 				Assert.Null(Host.Server.LastRequest<Req_ResetChef>());
@@ -503,11 +510,11 @@ namespace Cook2.Tests
 			try
 			{
 				Tap(list.m_Button_Waiter_Sell);
-				Assert.Equal(Single.Table.GetString(4090005), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Equal(Boot.Text(4090005), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
 				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
 				Select(WaiterCard(list, 31));
 				Tap(list.m_Button_Waiter_Sell);
-				Assert.Equal(Single.Table.GetString(4090006), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Equal(Boot.Text(4090006), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
 				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
 				Assert.Null(Host.Server.LastRequest<Req_SaleWaiter>());
 
@@ -541,7 +548,7 @@ namespace Cook2.Tests
 			{
 				Select(WaiterCard(list, 31));
 				Tap(list.m_Button_Waiter_Food_Coin);
-				Assert.Equal(StringUtility.ReplaceByParameter(Single.Table.GetString(1010009), new[] { CKHard.GetGoodsString(Cook2Network.GoodsType.Coin) }), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Equal(StringUtility.ReplaceByParameter(Boot.Text(1010009), new[] { CKHard.GetGoodsString(Cook2Network.GoodsType.Coin) }), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
 				Confirm();
 				PlayerLoop.RunFrames(30);
 				Assert.True(IsOpen<ShopPanel>(), "the coin shop opens");
@@ -553,7 +560,7 @@ namespace Cook2.Tests
 				ProfileWaiterListPanel.RefreshScrollList();
 				Select(WaiterCard(list, 32));
 				Tap(list.m_Button_Waiter_Food_Coin);
-				Assert.Equal(Single.Table.GetString(4090047), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Equal(Boot.Text(4090047), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
 				Assert.Null(Host.Server.LastRequest<Req_GiveFoodWaiter>());
 			}
 			finally
@@ -690,7 +697,7 @@ namespace Cook2.Tests
 				Choose(panel.ScrollRect.Contents[0]);
 				Cook2.Town.CommonView_YesNoWindow shop = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
 				Assert.True(shop.gameObject.activeInHierarchy, "too few coins: the shop is offered");
-				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shop.descriptionText.text);
+				Assert.Equal(Boot.Text(1010007).InsertNewLine(18), shop.descriptionText.text);
 				Assert.False(IsOpen<HeadHuntingPurchaseMessagePanel>());
 				shop.noButton.onClick.Invoke();
 				PlayerLoop.RunFrames(30);
@@ -701,7 +708,7 @@ namespace Cook2.Tests
 				Tap(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().Confirm);
 				Cook2.Town.CommonView_OkWindow full = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
 				Assert.True(full.gameObject.activeInHierarchy, "no free slot: it says so");
-				Assert.Equal(Single.Table.GetString(4090028).InsertNewLine(18), full.descriptionLabel.text);
+				Assert.Equal(Boot.Text(4090028).InsertNewLine(18), full.descriptionLabel.text);
 				Assert.Null(Host.Server.LastRequest<Req_BuyWaiter>());
 				Assert.False(Single.User.GetWaiterDic().Count > 1);
 			}

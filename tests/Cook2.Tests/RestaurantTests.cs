@@ -124,7 +124,7 @@ namespace Cook2.Tests
 			TapCard(panel, 20001);
 			WarningPanel warning = Single.UIPanel.Get<WarningPanel>();
 			Assert.True(warning.IsOpened());
-			Assert.Equal(Single.Table.GetString(1010007u), warning.Text_Message.text);
+			Assert.Equal(Boot.Text(1010007u), warning.Text_Message.text);
 			Assert.NotEqual(LayerModeType.DisposeObject, LayerManager.Instance.GetLayerMode());
 			Assert.Null(LayerManager.Instance.GetSelectedObject());
 			Assert.Null(Host.Server.LastRequest<REQ_BUYCOBJECT>());
@@ -281,6 +281,27 @@ namespace Cook2.Tests
 			Assert.Equal(503UL, FoodStateManager.Instance.GetUserFoodInfoByObjectUniqueID(503).ObjectUniqueID);
 			Assert.Equal(0UL, StoveFood.FoodUniqueID);
 			Assert.Equal(12, Single.User.RestaurantExp);
+		}
+
+		// R3: the food served out levels the restaurant up (the server's PlayerLevel 2): the level-up panel opens with the
+		// level's description, the string row its level table row names, less the row's "[@n]" icon mark.
+		[Fact]
+		public void R3_ALevelUpShowsTheNewLevelsDescription()
+		{
+			BootWithKitchen();
+			CookOnTheStove(ServerTime.Now.Ticks + TimeSpan.TicksPerSecond);
+			Assert.True(PlayerLoop.RunUntil(() => StoveFood.State == CFoodState.Fresh, 100000) < 100000, "the food never finished cooking");
+			TapObject(Stove);
+			CookDisposeMenu menu = Single.UIRestaurant.Menu_CookDispose;
+			Host.Server.Queue("DisposeFood", new Res_DisposeFood { Result = 0, FoodUniqueId = 7001, CobjectUniqueID = 503, State = (int)CFoodState.Fresh, PlayerExp = 12, PlayerLevel = 2 });
+			PressUI(() => menu.Button_Dispose.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Dispose.gameObject)), () => !menu.IsOpened());
+			PlayerLoop.RunFrames(60);
+			RestaurantLevelupPanel panel = Single.UIPanel.Get<RestaurantLevelupPanel>();
+			Assert.True(panel.gameObject.activeInHierarchy, "the level-up panel opens");
+			Assert.Equal("2", panel.m_TextLevel.text);
+			string row = Boot.Text(uint.Parse(Boot.Row("XMLLevelDataInfoDB", "Level", "2", "StringID_Description1")));
+			Assert.Equal(row.Substring(row.IndexOf(']') + 1), panel.m_TextDescription.text);
+			Assert.NotEqual(string.Empty, panel.m_TextDescription.text);
 		}
 
 		// The player opens the cook menu of the stove whose food is still cooking and taps "complete at once".

@@ -305,7 +305,7 @@ namespace Cook2.Tests
 					panel.OnClickOKButton();
 					panel.OnClickConfirmMoveData();
 					PlayerLoop.RunFrames(30);
-					Assert.Equal(Single.Table.GetString(input[0] == "" ? 15050007u : 15050006u), panel.m_ResultMessage.text);
+					Assert.Equal(Boot.Text(input[0] == "" ? 15050007u : 15050006u), panel.m_ResultMessage.text);
 					panel.CloseMoveDataResultPopup();
 				}
 				Assert.Null(Host.Server.LastRequest<Req_TransferPhone>());

@@ -61,7 +61,7 @@ namespace Cook2.Tests
 				Tap(Card(shop, 2000001));
 				Cook2.Town.CommonView_OkWindow shortage = Object.FindObjectOfType<Cook2.Town.CommonView_OkWindow>();
 				Assert.True(shortage != null && shortage.gameObject.activeInHierarchy);
-				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shortage.descriptionLabel.text);
+				Assert.Equal(Boot.Text(1010007).InsertNewLine(18), shortage.descriptionLabel.text);
 				Assert.Null(Host.Server.LastRequest<Req_BuyShopItem>());
 				Assert.Equal(99, Single.User.Coin);
 			}
@@ -87,7 +87,7 @@ namespace Cook2.Tests
 				Cook2.Town.CommonView_OkWindow failed = Object.FindObjectOfType<Cook2.Town.CommonView_OkWindow>();
 				Assert.NotNull(failed);
 				Assert.True(failed.gameObject.activeInHierarchy);
-				Assert.Equal(Single.Table.GetString(1010123).InsertNewLine(18), failed.descriptionLabel.text);
+				Assert.Equal(Boot.Text(1010123).InsertNewLine(18), failed.descriptionLabel.text);
 			}
 			finally
 			{
@@ -134,7 +134,7 @@ namespace Cook2.Tests
 		{
 			WarningPanel box = Single.UIPanel.Get<WarningPanel>();
 			Assert.True(box.gameObject.activeInHierarchy, "no message box");
-			Assert.Equal(Single.Table.GetString(message), box.GetMessage().Replace("\n", ""));
+			Assert.Equal(Boot.Text(message), box.GetMessage().Replace("\n", ""));
 			box.Button_OK.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, box.Button_OK.gameObject));
 			PlayerLoop.RunFrames(30);
 			return box;
@@ -198,7 +198,7 @@ namespace Cook2.Tests
 				PlayerLoop.RunFrames(30);
 				PremiumView_NoticeWindow notice = Object.FindObjectOfType<PremiumView_NoticeWindow>();
 				Assert.True(notice != null && notice.gameObject.activeInHierarchy, "no premium extension offered");
-				Assert.Equal(Single.Table.GetString(9010052), notice._noticeText.text);
+				Assert.Equal(Boot.Text(9010052), notice._noticeText.text);
 				ShopPanel shop = Single.UIPanel.Get<ShopPanel>();
 				shop.PremiumScrollRect.m_CellPrefab = (RectTransform)Resources.Load<GameObject>("ShopView_PremiumCard").transform;
 				((UnityEngine.UI.Button)notice._confirmButton).onClick.Invoke();
@@ -320,7 +320,7 @@ namespace Cook2.Tests
 				Press(waiter);
 				Cook2.Town.CommonView_YesNoWindow shortage = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
 				Assert.True(shortage.gameObject.activeInHierarchy);
-				Assert.Equal(Single.Table.GetString(1010007).InsertNewLine(18), shortage.descriptionText.text);
+				Assert.Equal(Boot.Text(1010007).InsertNewLine(18), shortage.descriptionText.text);
 				Assert.False(Single.UIPanel.Get<HeadHuntingPurchaseMessagePanel>().gameObject.activeInHierarchy);
 				Assert.Null(Host.Server.LastRequest<Req_BuyWaiter>());
 				Assert.Equal(299, Single.User.Coin);

@@ -87,7 +87,7 @@ namespace Cook2.Tests
 
 			NetworkWarningPanel warning = Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning;
 			Assert.True(Single.UIGlobal.IsOpenedWarning(), "the network warning is open");
-			Assert.Equal(Single.Table.GetString(1010099), warning.m_pMessage.text);
+			Assert.Equal(Boot.Text(1010099), warning.m_pMessage.text);
 			Assert.False(Host.IsStartButtonShown());
 
 			warning.RightBtn.onClick.Invoke();

@@ -268,7 +268,7 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 			Cook2.Town.CommonView_OkWindow warning = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
 			Assert.True(warning != null && warning.gameObject.activeInHierarchy);
-			Assert.Equal(Single.Table.GetString(14010023), warning.descriptionLabel.text);
+			Assert.Equal(Boot.Text(14010023), warning.descriptionLabel.text);
 			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_SetSynthesisRecipeCreate>());
 			Assert.True(Single.User.m_pStorage.HasMaterial(501, 1));
 			Host.Stop();

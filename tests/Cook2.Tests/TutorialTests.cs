@@ -389,7 +389,7 @@ namespace Cook2.Tests
 				ReadDialogue();
 				ReadDialogue();
 				PlayerLoop.RunUntil(() => Single.UIGlobal.IsOpenedWarning(), 900);
-				Assert.Equal(Single.Table.GetString(1010150), Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.m_pMessage.text);
+				Assert.Equal(Boot.Text(1010150), Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.m_pMessage.text);
 				Assert.Equal(23, Host.Server.LastRequest<Req_SaveTutorial>().Chapter);
 				// OK: the game signs the player in again to open the restaurant
 				Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.RightBtn.onClick.Invoke();
