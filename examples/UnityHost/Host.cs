@@ -87,6 +87,8 @@ namespace UnityHost
 		public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
 			{ "MainMenuLeftBottom.Image_MarkList", 4 },
+			{ "RestaurantLevelupPanel.m_SpriteIcon", 1 },		// the level-up icons the level rows' "[@n]" mark picks (n = 1)
+			{ "Tutorial_RestaurantLevelupPanel.IconContainer", 1 },
 			{ "MailBoxCategoryIconBehaviour.Icon", 3 },
 			{ "GachaPanel.m_SpineUIGachaList", 14 },
 			{ "GachaScrollRect.List_GachaContents", 10 },
