@@ -558,6 +558,7 @@ namespace UnityHost
 			{
 				layout.m_LayoutTabButton[i].m_LayoutPanel = layout;
 				layout.m_LayoutTabButton[i].m_LayoutTabCategory = (LayoutTabCategory)i;
+				UnityEditor.Events.UnityEventTools.AddPersistentListener(layout.m_LayoutTabButton[i].gameObject.AddComponent<UnityEngine.UI.Button>().onClick, layout.m_LayoutTabButton[i].SetLayoutTabCategory);
 			}
 			foreach (ScreenShotPanelItemButton slot in Resources.Load<GameObject>("ScreenShotPanel").GetComponent<ScreenShotPanel>().Button_ScreenShot)
 			{

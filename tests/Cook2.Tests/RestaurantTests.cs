@@ -454,7 +454,7 @@ namespace Cook2.Tests
 			BootWithKitchen(1000, 50, 50, null, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 13001, Location = 0, Category = (int)ObjectCategory.Floor });
 			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(13001));
 			LayoutPanel panel = OpenLayoutPanel();
-			panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange].SetLayoutTabCategory();	// the arrange tab's button (its OnClick)
+			panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange].GetComponent<UnityEngine.UI.Button>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));	// the player taps the arrange tab
 			PlayerLoop.RunFrames(30);
 			TapCard(panel, 13001);
 			LayoutWarningPanel warning = panel.Panel_Warning;

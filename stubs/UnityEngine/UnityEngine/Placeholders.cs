@@ -384,8 +384,10 @@ namespace UnityEngine
 			}
 			if (t.Assembly == typeof(Object).Assembly)
 			{
-				// stand-in helper objects (e.g. UnityEvent): a fresh one, as runtime listeners are not copied
-				try { result = Activator.CreateInstance(t, true); return true; } catch (MissingMethodException) { return false; }
+				// stand-in helper objects (e.g. UnityEvent): a fresh one, as runtime listeners are not copied (persistent ones are)
+				try { result = Activator.CreateInstance(t, true); } catch (MissingMethodException) { return false; }
+				if (v is Events.UnityEventBase ev) ((Events.UnityEventBase)result).CopyPersistentCalls(ev, o => map.TryGetValue(o, out object m) ? (Object)m : o);
+				return true;
 			}
 			if (IsSerializableClass(t))
 			{
