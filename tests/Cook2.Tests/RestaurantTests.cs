@@ -162,7 +162,7 @@ namespace Cook2.Tests
 			PlayerLoop.RunUntil(() => !Single.Input.m_Locked && !Single.UIGlobal.IsActiveUI(), 300);
 		}
 
-		static void Touch(Vector2 screen, TouchPhase phase)
+		internal static void Touch(Vector2 screen, TouchPhase phase)
 		{
 			UnityEngine.Input.SetTouches(new UnityEngine.Touch { fingerId = 0, position = screen, phase = phase });
 			PlayerLoop.RunFrames(1);
@@ -170,7 +170,7 @@ namespace Cook2.Tests
 
 		// The screen point the layer manager reads as that layer position (its camera revision: centred, zoomed, less the
 		// layers' offset), found to the float so a placeholder object's point-sized bounds are hit.
-		static Vector2 ScreenOf(Vector3 local)
+		internal static Vector2 ScreenOf(Vector3 local)
 		{
 			CameraManager camera = CameraManager.Instance;
 			Vector2 half = camera.GetScreenSize() * 0.5f;

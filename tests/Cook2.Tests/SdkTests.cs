@@ -592,14 +592,20 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K5: the more-games banners: the server's guide list (a guide without a banner left out), the banners and screenshots
-		// downloaded, the list shown with the first game selected; its download button tells the server and opens the store.
+		// K5: the player touches character 10020 in the restaurant: the more-games banners: the server's guide list (a guide
+		// without a banner left out), the banners and screenshots downloaded, the list shown with the first game selected;
+		// its download button tells the server and opens the store.
 		[Fact]
 		public void K5_MoreGamesListsTheBannersAndOpensTheStore()
 		{
-			Boot.ToRestaurant();
+			Host.Start();
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } } };
+			player.CharacterInfoList.Add(new NCharacterInfo { CharacterUniqueId = 21, CharacterId = 10020, Location = 1, level = 1 });	// stands in the restaurant
+			Host.Server.Queue("LoadPlayerData", player);
+			Boot.ToRestaurant(false);
 			try
 			{
+				PlayerLoop.RunUntil(() => !Single.Input.m_Locked && !Single.UIGlobal.IsActiveUI(), 300);
 				Directory.CreateDirectory(Application.persistentDataPath);
 				string banner = Path.Combine(Application.persistentDataPath, "banner1.png");
 				string shot = Path.Combine(Application.persistentDataPath, "shot1.png");
@@ -612,7 +618,11 @@ namespace Cook2.Tests
 				guides.GuideList.Add(new NObbemexGuideInfo { Id = 2, Title = "", TitleString = "Game 2" });
 				Host.Server.Queue("GetObbemexGuide", guides);
 
-				LayerManager.Instance.ProcessMoreGame();
+				CharacterObject obbemex = UnityEngine.Object.FindObjectsOfType<CharacterObject>().Single(c => c.GetID() == 10020);
+				Vector2 screen = RestaurantTests.ScreenOf(obbemex.transform.localPosition + new Vector3(0f, 50f, 0f));	// the middle of its art
+				RestaurantTests.Touch(screen, TouchPhase.Began);
+				RestaurantTests.Touch(screen, TouchPhase.Ended);
+				UnityEngine.Input.SetTouches();
 				MoreGameView_MainWindow view = Single.UIPanel.Get<MoreGameView_MainWindow>();
 				PlayerLoop.RunUntil(() => view.IsOpened(), 300);
 				Assert.Equal(new uint[] { 1 }, Single.MoreGame._collection.Keys.ToArray());
