@@ -54,7 +54,6 @@ namespace UnityEngine
 			return i < 0 ? path : path.Substring(i + 1);
 		}
 
-		/// <summary>Host-facing (not Unity's API): the prefab of that name (last path part) carries the component of that type name (or several, comma-separated).</summary>
 		/// <summary>Host-facing (not Unity's API): the serialized field ("OwnerType.field") holds a component of that type name, a subclass of the field's type (of an array: each element).</summary>
 		public static void RegisterField(string ownerAndField, string componentTypeName)
 		{
@@ -89,6 +88,7 @@ namespace UnityEngine
 		}
 		static readonly Dictionary<string, Type> s_AssetTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 
+		/// <summary>Host-facing (not Unity's API): the prefab of that name (last path part) carries the component of that type name (or several, comma-separated).</summary>
 		public static void RegisterPrefab(string name, string componentTypeName)
 		{
 			Placeholders.s_PrefabComponents[name] = componentTypeName;
