@@ -560,6 +560,12 @@ namespace UnityHost
 				layout.m_LayoutTabButton[i].m_LayoutTabCategory = (LayoutTabCategory)i;
 				UnityEditor.Events.UnityEventTools.AddPersistentListener(layout.m_LayoutTabButton[i].gameObject.AddComponent<UnityEngine.UI.Button>().onClick, layout.m_LayoutTabButton[i].SetLayoutTabCategory);
 			}
+			// The friend panel's code button: its Button's OnClick calls ProcessRequestFriendByEnterCode (the code window); the
+			// window's Text_Input is its code field's text (what the player types, read as the code).
+			FriendPanel friend = Resources.Load<GameObject>("FriendPanel").GetComponent<FriendPanel>();
+			UnityEditor.Events.UnityEventTools.AddPersistentListener(friend.Button_FriendCodeEnter.m_button.onClick, friend.ProcessRequestFriendByEnterCode);
+			FriendWarningPanel code = Resources.Load<GameObject>("Panel_FriendWarning").GetComponent<FriendWarningPanel>();
+			code.Input_FriendCode.textComponent = code.Text_Input;
 			foreach (ScreenShotPanelItemButton slot in Resources.Load<GameObject>("ScreenShotPanel").GetComponent<ScreenShotPanel>().Button_ScreenShot)
 			{
 				slot.Indicator_Shot.SetActive(false);

@@ -233,12 +233,13 @@ namespace Cook2.Tests
 			}
 		}
 
-		// A player with cook points, room for recipes and three friends, and one food recipe card (unique id 77, "Recipe 1003")
-		// enters the restaurant.
+		// A player with cook points, room for recipes and three friends, a friend code, and one food recipe card (unique id 77,
+		// "Recipe 1003") enters the restaurant.
 		static void BootPlayer(int cookPoints = 50)
 		{
 			Host.Start();
-			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, CookPoint = 50, Vital = 50, MaxRecipeInventory = 20, FriendMaxSlot = 3 };
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 5, CookPoint = 50, Vital = 50, MaxRecipeInventory = 20, FriendMaxSlot = 3,
+				SecurityCode = "cook1234" };
 			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostCookPoint, Value = 50 });
 			player.m_pCobjectOption.Add(new NCobjectOption { OptionType = (uint)BoostType.BoostVitalPoint, Value = 50 });
 			Host.Server.Queue("LoadPlayerData", player);
@@ -876,14 +877,29 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F1 send a request: visiting Piyo, who has left the player's friends, the player taps the friend HUD's request button and
-		// confirms; the request for Piyo goes to the server.
+		// F1 send a request: on the friend panel the player taps the code button; the code window asks for a friend code and the
+		// code typed there goes to the server with the request. Then, visiting Piyo, who has left the player's friends, the player
+		// taps the friend HUD's request button and confirms; the request for Piyo goes to the server.
 		[Fact]
 		public void F1_SendAFriendRequest()
 		{
 			BootPlayer();
 			try
 			{
+				FriendPanel panel = OpenFriends();
+				Tap(panel.Button_FriendCodeEnter);
+				Press(panel.Button_FriendCodeEnter.m_button);
+				FriendWarningPanel window = panel.Panel_Warning;
+				Assert.True(window.IsOpened() && window.Input_FriendCode.gameObject.activeInHierarchy);
+				Assert.Equal(Boot.Text(10010019), window.Text_Message.text);
+				window.Input_FriendCode.text = "mimi4321";
+				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
+				Tap(window.Button_Friend);
+				Req_UpdateSocialState code = Host.Server.LastRequest<Req_UpdateSocialState>();
+				Assert.Equal("mimi4321", code.FriendCode);
+				Assert.Equal((int)CFriendSocialState.APPLY, code.SocialState);
+				Tap(panel.Button_Close);
+
 				VisitPiyo(SocialState.Leave);
 				Single.UIRestaurant.Indicator_FriendMainUI.DispatchEvent(new BaseEvent("friend match"));
 				PlayerLoop.RunFrames(30);
