@@ -334,6 +334,7 @@ namespace UnityHost
 			FillTutorialPrefabs();
 			FillWaiterListPrefab();
 			FillRecipeFilterPrefab();
+			FillChefFilterPrefab();
 			FillMenuPrefabs();
 			Resources.Load<GameObject>("GetChefPanel").SetActive(false);	// saved inactive: OnEnable takes the next new chef when OpenGetChefPanel shows it
 
@@ -535,6 +536,16 @@ namespace UnityHost
 			foreach (UGUIToggleGroup group in new[] { filter.mainCategoryToggles, filter.foodCategoryToggles, filter.themeToggles })
 			{
 				group.allowSwitchOff = true;
+			}
+		}
+
+		// The collection's chef filter is saved with its six specialty toggles on (ChefSortCategoryPanel starts with
+		// ToggleSwitchAllType true and its select-all label reading "deselect all").
+		static void FillChefFilterPrefab()
+		{
+			foreach (ToggleButton specialty in Resources.Load<GameObject>("Panel_SortChefCategory").GetComponent<ChefSortCategoryPanel>().ChefCategoryGroup)
+			{
+				specialty.SetToggleOn(true);
 			}
 		}
 

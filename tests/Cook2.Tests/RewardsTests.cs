@@ -239,8 +239,9 @@ namespace Cook2.Tests
 			return n;
 		}
 
-		// M3: the collection lists the chefs (after the player selects every specialty in the chef filter), the recipes and
-		// the synthesis recipes, with the owned / total progress toward the collection rewards.
+		// M3: the collection opens on the chefs (every specialty of the chef filter on), then lists the recipes and the
+		// synthesis recipes, with the owned / total progress toward the collection rewards; the chef filter's select-all
+		// first turns every specialty off.
 		[Fact]
 		public void CollectionShowsChefRecipeAndSynthesisProgress()
 		{
@@ -249,15 +250,16 @@ namespace Cook2.Tests
 			CollectionPanel panel = OpenCollection();
 			Assert.True(panel.IsOpened());
 			Assert.Equal(CollectionPanel.TAB_CATEGORY.Chef, panel.CategoryType);
+			Assert.Equal("1 / 2", panel.RewardCountText.text);
+			Assert.Equal(2, Cards());
 
 			Tap(panel.CategoryButton);
 			ChefSortCategoryPanel filter = panel.ChefSortCategoryPanel;
 			Assert.True(filter.IsOpened());
 			Tap(filter.ToggleSwitchAll);
-			Tap(filter.ToggleSwitchAll);
 			Tap(filter.ConfirmButton);
-			Assert.Equal("1 / 2", panel.RewardCountText.text);
-			Assert.Equal(2, Cards());
+			Assert.Equal("0 / 0", panel.RewardCountText.text);
+			Assert.Equal(0, Cards());
 
 			panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Recipe].isOn = true;
 			PlayerLoop.RunFrames(30);
