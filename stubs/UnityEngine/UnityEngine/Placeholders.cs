@@ -104,7 +104,14 @@ namespace UnityEngine
 			// a scroll view made in the editor carries its content, a child RectTransform (also when a script requires the ScrollRect)
 			if (c is UI.ScrollRect scroll && scroll.content == null)
 				scroll.content = (RectTransform)Child(go, "Content").transform;
-			// a button or toggle made in the editor carries an Image as its target graphic
+			// a toggle made in the editor carries its background Image (target graphic) on a child and its checkmark (graphic) below that
+			if (c is UI.Toggle toggle && toggle.targetGraphic == null)
+			{
+				GameObject background = Child(go, "Background");
+				toggle.targetGraphic = (UI.Graphic)AddFilled(background, typeof(UI.Image), depth);
+				toggle.graphic = (UI.Graphic)AddFilled(Child(background, "Checkmark"), typeof(UI.Image), depth);
+			}
+			// a button made in the editor carries an Image as its target graphic
 			if (c is UI.Selectable s && s.targetGraphic == null)
 				s.targetGraphic = (UI.Graphic)(go.GetComponent(typeof(UI.Graphic)) ?? AddFilled(go, typeof(UI.Image), depth));
 			return c;
