@@ -333,6 +333,7 @@ namespace UnityHost
 			FillHUDPrefab();
 			FillTutorialPrefabs();
 			FillWaiterListPrefab();
+			FillPiyoShopPrefab();
 			FillRecipeFilterPrefab();
 			FillMenuPrefabs();
 			Resources.Load<GameObject>("GetChefPanel").SetActive(false);	// saved inactive: OnEnable takes the next new chef when OpenGetChefPanel shows it
@@ -526,6 +527,14 @@ namespace UnityHost
 			{
 				list.m_Button_WaiterShop.gameObject.AddComponent<BaseUIButton>();
 			}
+		}
+
+		// The Piyo shop buy window's counters show the medals and the stamps (their UserView_MoneyHUD.moneyType).
+		static void FillPiyoShopPrefab()
+		{
+			Cook2.Town.PiyoShopView_BuyWindow shop = Resources.Load<GameObject>("PiyoShopView_BuyWindow").GetComponent<Cook2.Town.PiyoShopView_BuyWindow>();
+			shop.pecoriMedalHud.moneyType = Cook2.CGoodsType.PekoriMedal;
+			shop.piyoStampHud.moneyType = Cook2.CGoodsType.PiyoStamp;
 		}
 
 		// The recipe filter window's toggle groups let any number of their toggles be on (each toggle a filter of its own).
