@@ -100,7 +100,10 @@ public partial class CKGoodsUpdater
             for (int i = 0; i < cobjectList.Count; i++)
             {
                 if (null != cobjectList[i] && 0 < cobjectList[i].CobjectUniqueId && REWARD_EXCEPTION_SEND_MAIL != cobjectList[i].Exception)
+                {
                     Single.User.AddObjectInventoryInfo(cobjectList[i].CobjectUniqueId, cobjectList[i].CobjectId);
+                    Single.User.m_pTownCobjectInven.Add(new CobjectModel(cobjectList[i].CobjectUniqueId, cobjectList[i].CobjectId));
+                }
             }
         }
 
