@@ -76,18 +76,33 @@ namespace Cook2.Tests
 			return scroll.GetChildren().ConvertAll(c => c.GetComponent<Cook2.MVC.IViewComponent<Cook2.Town.PiyoShopItemModel>>().model.GetID()).ToArray();
 		}
 
+		// The player taps a Piyo shop tab's button: it is shown, as are the other tabs' buttons.
+		static void TapTab(UGUIToggleGroup tabs, int index)
+		{
+			Assert.All(tabs.GetToggls(), t => Assert.True(t.gameObject.activeInHierarchy, "a tab's button is hidden"));
+			tabs.GetToggle(index).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(10);
+		}
+
 		// W5 buy: the Piyo shop's four tabs list the shipped table's rows of their menu tab (recipe 6, interior 7, item 8,
-		// package 9); on the interior tab the player taps the object's card and says yes; the server's object joins the town's objects.
+		// package 9); the counters show the player's medals and stamps; each tab's button stays as the player goes through
+		// the tabs and back to the recipe tab; the package (20 medals) with 12 medals brings the shortage warning; on the
+		// interior tab the player taps the object's card and says yes; the server's object joins the town's objects.
 		[Fact]
 		public void W5_PiyoShopTabsListTheShippedRows_AndTheInteriorTabBuys()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Single.User.Coin = 90;
+			Single.User.PecoriMedal = 12;
+			Single.User.PiyoStamp = 30;
 			map.OnClick_Shop();
 			PlayerLoop.RunFrames(60);
 			Assert.Equal(eTownStep.PiyopiShop, Single.TownStep.m_eCurrentStep);
 			Tap(Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>().buyButton);
 			PlayerLoop.RunFrames(30);
 			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
+			Assert.Equal("12", buy.pecoriMedalHud.moneyLabel.text);
+			Assert.Equal("30", buy.piyoStampHud.moneyLabel.text);
 			System.Collections.Generic.List<System.Xml.XmlElement> rows = ShippedRows("XMLShopInfoDB");
 			Func<int, uint[]> tab = menuTab => rows.FindAll(r => r.GetAttribute("MenuTab") == menuTab.ToString()).ConvertAll(r => uint.Parse(r.GetAttribute("ProductID"))).ToArray();
 			UGUIScrollView[] scrolls = { buy.recipeScroll, buy.interiorScroll, buy.itemScroll, buy.packageItemScroll };
@@ -100,13 +115,31 @@ namespace Cook2.Tests
 			string nameId = rows.Find(r => r.GetAttribute("MenuTab") == ((int)CShopMenuTabType.PackageItem).ToString()).GetAttribute("StringID_Name");
 			Assert.Equal(ShippedRows("XMLStringInfoDB").Find(r => r.GetAttribute("StringID") == nameId).GetAttribute("String_JP"), package.nameText.text);
 
-			// the interior tab: its card, yes, the server's object
-			buy.categoryTogglges.GetToggle((int)Cook2.Town.PiyoShopView_BuyWindow.Category.Interior).isOn = true;
+			// the tabs: interior, item, package, then the recipe tab again; each shows its own list only
+			foreach (int index in new[] { 1, 2, 3, 0 })
+			{
+				TapTab(buy.categoryTogglges, index);
+				Assert.Equal(index, Array.FindIndex(scrolls, s => s.gameObject.activeSelf));
+				Assert.Single(scrolls, s => s.gameObject.activeSelf);
+			}
+
+			// the package tab: 20 medals, the player has 12: the shortage warning, nothing sent
+			TapTab(buy.categoryTogglges, (int)Cook2.Town.PiyoShopView_BuyWindow.Category.PackageItem);
+			Tap(package.cardImage);
 			PlayerLoop.RunFrames(10);
+			Cook2.Town.CommonView_OkWindow warning = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
+			Assert.True(warning.gameObject.activeInHierarchy);
+			Assert.Equal(Boot.Text(14010030).InsertNewLine(18), warning.descriptionLabel.text);
+			Assert.Contains(Boot.Text(9070005), Boot.Text(14010030));	// it names the medals the package costs ("Pecori medal")
+			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_BuyShopItem>());
+			warning.Dismiss();
+			PlayerLoop.RunFrames(30);
+
+			// the interior tab: its card, yes, the server's object
+			TapTab(buy.categoryTogglges, (int)Cook2.Town.PiyoShopView_BuyWindow.Category.Interior);
 			Assert.True(buy.interiorScroll.gameObject.activeSelf);
-			Assert.False(buy.recipeScroll.gameObject.activeSelf);
 			Cook2.Town.PiyoShopItemView_CobjectCard card = buy.interiorScroll.GetChildren()[0].GetComponent<Cook2.Town.PiyoShopItemView_CobjectCard>();
-			Single.User.PiyoStamp = card.model.GetMoney().GetValue();
+			Assert.Equal(30, card.model.GetMoney().GetValue());
 			Tap(card.cardImage);
 			PlayerLoop.RunFrames(10);
 			Cook2.Town.CommonView_YesNoWindow yes = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
@@ -118,40 +151,72 @@ namespace Cook2.Tests
 			Assert.Equal(card.model.cobject.GetID(), Single.User.m_pTownCobjectInven.Get(701UL).GetID());
 			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(card.model.cobject.GetID()));
 			Assert.Equal(0, Single.User.PiyoStamp);
+			Assert.Equal("0", buy.piyoStampHud.moneyLabel.text);
 			Host.Stop();
 		}
 
-		// W5 sell: the player's stored table (object inventory, from the player's data) is on the sell window; the player taps
-		// it, sells and confirms; the server's stamps come and the table leaves the list.
+		// W5 sell: the player's two stored tables (object inventory, from the player's data) are on the sell window; the
+		// player closes it, buys the package on the buy window's package tab (the server's answer brings a third table;
+		// the medal counter follows), reopens the sell window: it lists the three tables; the player sells them all and
+		// confirms; the server's stamps come and the tables leave the list.
 		[Fact]
 		public void W5_PiyoShopSellsAnOwnedObject()
 		{
 			Host.Start();
 			Host.Server.Queue("LoadPlayerData", new GameProtocol.RES_LOADPLAYER_DATA { Name = "Cook", Level = 1,
-				CobjectList = { new GameProtocol.NCOBJECT { CobjectUniqueId = 601, CobjectId = 20001, Location = 0, Category = (int)ObjectCategory.Table } } });
+				CobjectList = { new GameProtocol.NCOBJECT { CobjectUniqueId = 601, CobjectId = 20001, Location = 0, Category = (int)ObjectCategory.Table },
+					new GameProtocol.NCOBJECT { CobjectUniqueId = 602, CobjectId = 20001, Location = 0, Category = (int)ObjectCategory.Table } } });
 			Cook2.Town.TownStep_WorldMap map = EnterTown(false);
+			Single.User.PecoriMedal = 25;
 			map.OnClick_Shop();
 			PlayerLoop.RunFrames(60);
-			Tap(Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>().sellButton);
+			Cook2.Town.PiyoShopView_MainWindow main = Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>();
+			Tap(main.sellButton);
 			PlayerLoop.RunFrames(30);
 			Cook2.Town.PiyoShopView_SellWindow sell = Single.UIPanel.Get<Cook2.Town.PiyoShopView_SellWindow>();
+			Assert.Equal("2 / 2", Assert.Single(sell.cobjectScroll.GetChildren()).GetComponent<Cook2.Town.CobjectView_Card>().quantityText.text);
+			sell.window.closeButton.onClick.Invoke(sell.window.closeButton);
+			PlayerLoop.RunFrames(30);
+
+			// the package: its card, yes, the server's table
+			Tap(main.buyButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.PiyoShopView_BuyWindow buy = Single.UIPanel.Get<Cook2.Town.PiyoShopView_BuyWindow>();
+			TapTab(buy.categoryTogglges, (int)Cook2.Town.PiyoShopView_BuyWindow.Category.PackageItem);
+			Tap(buy.packageItemScroll.GetChildren()[0].GetComponent<Cook2.Town.PiyoShopItemView_PackageItemCard>().cardImage);
+			PlayerLoop.RunFrames(10);
+			Host.Server.Queue("BuyShopItem", new GameProtocol.Res_BuyShopItem { CobjectList = { new GameProtocol.NCobjectInfo { CobjectUniqueId = 603, CobjectId = 20001 } },
+				TotalGoodsList = { new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.PekoriMedal, Resource = 5 } } });
+			Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(4000004u, Host.Server.LastRequest<GameProtocol.Req_BuyShopItem>().ShopId);
+			Assert.Equal("5", buy.pecoriMedalHud.moneyLabel.text);
+			Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>().Dismiss();
+			buy.window.closeButton.onClick.Invoke(buy.window.closeButton);
+			PlayerLoop.RunFrames(30);
+
+			// the sell window again: the three tables; all three sold
+			Tap(main.sellButton);
+			PlayerLoop.RunFrames(30);
 			Cook2.Town.CobjectView_Card card = Assert.Single(sell.cobjectScroll.GetChildren()).GetComponent<Cook2.Town.CobjectView_Card>();
-			Assert.Equal(601UL, card.model.GetUniqueID());
+			Assert.Equal("3 / 3", card.quantityText.text);
 			Tap(card.cardImage);
 			PlayerLoop.RunFrames(10);
 			Cook2.Town.CommonView_SellItemWindow window = Single.UIPanel.Get<Cook2.Town.CommonView_SellItemWindow>();
+			window.plusButton.onClick.Invoke(window.plusButton);
+			window.plusButton.onClick.Invoke(window.plusButton);
 			window.sellButton.onClick.Invoke(window.sellButton);
 			PlayerLoop.RunFrames(10);
 			Cook2.Town.CommonView_SellItemNoticeWindow notice = Single.UIPanel.Get<Cook2.Town.CommonView_SellItemNoticeWindow>();
-			Host.Server.Queue("SellCobject", new GameProtocol.RES_SELLCOBJECT { CobjectUniqueIdList = { 601UL }, TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.PiyoStamp, Resource = 5 } });
+			Host.Server.Queue("SellCobject", new GameProtocol.RES_SELLCOBJECT { CobjectUniqueIdList = { 601UL, 602UL, 603UL }, TotalGoods = new GameProtocol.NTotalGoods { GoodsType = (int)CGoodsType.PiyoStamp, Resource = 15 } });
 			notice.confirmButton.onClick.Invoke(notice.confirmButton);
 			// the stamp effect plays the stamps won and loops until the player taps it
 			PlayerLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<Cook2.Town.PiyoShopView_StampEffect>()?.state == Cook2.Town.PiyoShopView_StampEffect.State.Loop, 300);
 			UnityEngine.Object.FindObjectOfType<Cook2.Town.PiyoShopView_StampEffect>().stampSpine.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 			PlayerLoop.RunFrames(10);
-			Assert.Equal(new[] { 601UL }, Host.Server.LastRequest<GameProtocol.REQ_SELLCOBJECT>().CobjectUniqueIdList);
-			Assert.Equal(5, Single.User.PiyoStamp);
-			Assert.Null(Single.User.m_pTownCobjectInven.Get(601UL));
+			Assert.Equal(new[] { 601UL, 602UL, 603UL }, Host.Server.LastRequest<GameProtocol.REQ_SELLCOBJECT>().CobjectUniqueIdList.OrderBy(id => id));
+			Assert.Equal(15, Single.User.PiyoStamp);
+			Assert.Null(Single.User.m_pTownCobjectInven.Get(603UL));
 			Assert.Empty(sell.cobjectScroll.GetChildren());
 			Host.Stop();
 		}
