@@ -76,12 +76,13 @@ namespace Cook2.Tests
 			return scroll.GetChildren().ConvertAll(c => c.GetComponent<Cook2.MVC.IViewComponent<Cook2.Town.PiyoShopItemModel>>().model.GetID()).ToArray();
 		}
 
-		// The player taps a Piyo shop tab's button: it is shown, as are the other tabs' buttons.
+		// The player taps a Piyo shop tab's button: it is shown, as are the other tabs' buttons; then it shows its selected image.
 		static void TapTab(UGUIToggleGroup tabs, int index)
 		{
 			Assert.All(tabs.GetToggls(), t => Assert.True(t.gameObject.activeInHierarchy, "a tab's button is hidden"));
 			tabs.GetToggle(index).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 			PlayerLoop.RunFrames(10);
+			Assert.True(tabs.GetToggle(index).selectedImage.gameObject.activeInHierarchy, "the tapped tab does not show as selected");
 		}
 
 		// W5 buy: the Piyo shop's four tabs list the shipped table's rows of their menu tab (recipe 6, interior 7, item 8,

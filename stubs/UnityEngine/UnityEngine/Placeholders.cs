@@ -104,12 +104,12 @@ namespace UnityEngine
 			// a scroll view made in the editor carries its content, a child RectTransform (also when a script requires the ScrollRect)
 			if (c is UI.ScrollRect scroll && scroll.content == null)
 				scroll.content = (RectTransform)Child(go, "Content").transform;
-			// a toggle made in the editor carries its background Image (target graphic) on a child and its checkmark (graphic) below that
+			// a toggle made in the editor carries its background Image (target graphic) and its checkmark (graphic) on child objects,
+			// side by side, as UGUIToggle shows the one and hides the other
 			if (c is UI.Toggle toggle && toggle.targetGraphic == null)
 			{
-				GameObject background = Child(go, "Background");
-				toggle.targetGraphic = (UI.Graphic)AddFilled(background, typeof(UI.Image), depth);
-				toggle.graphic = (UI.Graphic)AddFilled(Child(background, "Checkmark"), typeof(UI.Image), depth);
+				toggle.targetGraphic = (UI.Graphic)AddFilled(Child(go, "Background"), typeof(UI.Image), depth);
+				toggle.graphic = (UI.Graphic)AddFilled(Child(go, "Checkmark"), typeof(UI.Image), depth);
 			}
 			// a button made in the editor carries an Image as its target graphic
 			if (c is UI.Selectable s && s.targetGraphic == null)
