@@ -428,6 +428,37 @@ namespace Cook2.Tests
 			}
 		}
 
+		// C1 put a hunter on the board: on a called hunter the server lets go on the board, the board button first asks whether to put
+		// the challenge on the board; only the yes sends it there.
+		[Fact]
+		public void C1_RegisterOnTheBoard_AsksFirst()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Res_GetDetailChallenge detail = Detail(7);
+				detail.IsRegisterBoard = true;
+				Host.Server.Queue("GetDetailChallenge", detail);
+				Tap(panel.CoinHunter);
+				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_RegistBoard);
+				Cook2.Town.CommonView_YesNoWindow question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
+				Assert.True(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
+				Assert.Equal(Boot.Text(7010048).InsertNewLine(18), question.descriptionText.text);
+				Assert.Contains("board", question.descriptionText.text);
+				Assert.Null(Host.Server.LastRequest<Req_RegisterChallengeBoard>());
+				question.yesButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(7ul, Host.Server.LastRequest<Req_RegisterChallengeBoard>().ChallengeUniqueId);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// C1 help a friend's challenge: on the friends'-hunters tab the player taps a friend's running hunter; its detail is asked
 		// for under the friend's id and the hunter comes up to be served.
 		[Fact]

@@ -212,8 +212,8 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: an egg drawn with a gacha ticket asks first (the ticket warning), and on the player's confirm the draw names the
-		// ticket, costs no rubies and spends the ticket once answered.
+		// Job G1: an egg drawn with a gacha ticket asks first (the ticket warning, naming the one ticket), and on the player's confirm
+		// the draw names the ticket, costs no rubies and spends the ticket once answered.
 		[Fact]
 		public void GachaTicketDrawIsConfirmedAndSpendsTheTicket()
 		{
@@ -229,7 +229,8 @@ namespace Cook2.Tests
 				Tap(panel.Button_One);
 				PlayerLoop.RunFrames(30);
 				Assert.True(panel.Panel_Warning.IsOpened());
-				Assert.Equal(Boot.Text(8010024).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Equal(Boot.Text(8010024).Replace("###", "1").InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Contains("1", panel.Panel_Warning.Text_Message.text);
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
 				Tap(panel.Panel_Warning.Button_Confirm);
 				PlayerLoop.RunFrames(30);
@@ -239,6 +240,29 @@ namespace Cook2.Tests
 				Assert.Equal(0, req.Goods.Resource);
 				Assert.Equal(0, Single.User.GachaTicket);
 				Assert.Equal(100, Single.User.Ruby);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// Job G1: with no gacha ticket left, a draw of the ticket egg (egg 5) asks first whether to use its ruby price of 50.
+		[Fact]
+		public void TicketEggWithoutATicketAsksForItsRubyPrice()
+		{
+			Boot.ToRestaurant();
+			Single.User.GachaTicket = 0;
+			Single.User.Ruby = 100;
+			GachaPanel panel = OpenGacha(5, Cook2Network.Gacha2OneAbleType.Ticket, Cook2Network.Gacha2TenAbleType.Impossible, boot: false);
+			try
+			{
+				Tap(panel.Button_One);
+				PlayerLoop.RunFrames(30);
+				Assert.True(panel.Panel_Warning.IsOpened());
+				Assert.Equal(Boot.Text(8010000).Replace("###", "50").InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Contains("50", panel.Panel_Warning.Text_Message.text);
+				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
 			}
 			finally
 			{
