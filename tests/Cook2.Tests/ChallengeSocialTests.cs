@@ -363,6 +363,8 @@ namespace Cook2.Tests
 				Host.Server.Queue("AllRewardChallenge", all);
 				Tap(panel.Button_AllReceive);
 				Assert.True(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
+				Assert.Equal(Boot.Text(7010052).InsertNewLine(18), Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().descriptionText.text);
+				Assert.Contains("board", Boot.Text(7010052));
 				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
 
 				Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>().yesButton.onClick.Invoke();
@@ -392,6 +394,8 @@ namespace Cook2.Tests
 				ChallengePanel panel = OpenFinished(done);
 				Tap(panel.Button_AllReceive);
 				Assert.True(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Assert.Equal(Boot.Text(7010044).Replace("\n", ""), Single.UIPanel.Get<WarningPanel>().GetMessage().Replace("\n", ""));
+				Assert.Contains("No rewards", Boot.Text(7010044));
 				Assert.False(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
 				Assert.Null(Host.Server.LastRequest<Req_AllRewardChallenge>());
 			}

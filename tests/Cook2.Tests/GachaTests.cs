@@ -174,7 +174,7 @@ namespace Cook2.Tests
 				Tap(tenDraw ? panel.Button_Ten : panel.Button_One);
 				PlayerLoop.RunFrames(30);
 				Assert.True(panel.Panel_Warning.IsOpened());
-				Assert.Equal(Boot.Text(warning).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);
+				Assert.Equal(Boot.Text(warning).Replace("###", Boot.Text(9070005)).InsertNewLine(18), panel.Panel_Warning.Text_Message.text);	// the medal row names the medal
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2OneOpen>());
 				Assert.Null(Host.Server.LastRequest<Req_SetGacha2TenOpen>());
 				Assert.Equal(10, Single.User.Ruby);

@@ -122,7 +122,7 @@ public partial class GachaPanel : BasePanel
 					Panel_Warning.BringIn(null);
 					return;
 				case Warning.PECORI_MEDAL_LACK:
-					_text = Single.Table.GetString(1010010);//"ペコリメダルが足りないよ";
+					_text = StringUtility.ReplaceByParameter(Single.Table.GetString(1010010), new string[] { Single.Table.GetString(9070005) });//"ペコリメダルが足りないよ";
 					Panel_Warning.SetMessage(_text, true);
 					Panel_Warning.BringIn(null);
 					return;
@@ -296,7 +296,7 @@ public partial class GachaPanel : BasePanel
 					Panel_Warning.BringIn(null);
 					return;
 				case Warning.PECORI_MEDAL_LACK:
-					_text = Single.Table.GetString(1010010);//"ペコリメダルが足りないよ";
+					_text = StringUtility.ReplaceByParameter(Single.Table.GetString(1010010), new string[] { Single.Table.GetString(9070005) });//"ペコリメダルが足りないよ";
 					Panel_Warning.SetMessage(_text, true);
 					Panel_Warning.BringIn(null);
 					return;
