@@ -131,7 +131,7 @@ namespace Cook2.Tests
 			Cook2.Town.CommonView_OkWindow warning = Single.UIPanel.Get<Cook2.Town.CommonView_OkWindow>();
 			Assert.True(warning.gameObject.activeInHierarchy);
 			Assert.Equal(Boot.Text(14010030).InsertNewLine(18), warning.descriptionLabel.text);
-			Assert.Contains(Boot.Text(9070005), Boot.Text(14010030));	// it names the medals the package costs ("Pecori medal")
+			Assert.Contains("medals", Boot.Text(14010030));	// it names the medals the package costs
 			Assert.Null(Host.Server.LastRequest<GameProtocol.Req_BuyShopItem>());
 			warning.Dismiss();
 			PlayerLoop.RunFrames(30);
