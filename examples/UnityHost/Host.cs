@@ -235,6 +235,7 @@ namespace UnityHost
 			{ "AcademyView_PowderRecipeWindow.filteringToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// all, blue, green
 			{ "AcademyView_PowderRecipeWindow.sortToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
 			{ "AcademyView_SubRecipeWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },
+			{ "AcademyView_RecipeFilteringWindow.mainCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle" },	// blue, green, red
 			{ "AcademyView_RecipeFilteringWindow.foodCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// appetizer .. beverage
 			{ "PiyoShopView_BuyWindow.categoryTogglges", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// recipe, interior, item, package (its Category)
 			{ "PiyoShopView_SellWindow.categoryTogglges", "UGUIToggle UGUIToggle UGUIToggle" },	// object, recipe, item (its Category)

@@ -199,7 +199,8 @@ namespace Cook2.Tests
 		}
 
 		// R5 filter: the storage's filter button opens the filter window with a toggle per theme of the player's recipes; the
-		// player turns theme 10 off and confirms, and the list keeps only the recipe of theme 20 (table recipe 1004).
+		// player turns blue off and confirms, and the list keeps only the red recipe (1001), blue on again lists both; then
+		// theme 10 off keeps only the recipe of theme 20 (table recipe 1004, blue).
 		[Fact]
 		public void R5_TheFilterWindowNarrowsTheListToTheChosenThemes()
 		{
@@ -212,6 +213,16 @@ namespace Cook2.Tests
 				Assert.Equal(new uint[] { 10, 20 }, filter.themeToggles.GetToggls().Select(t => t.GetComponent<Cook2.Town.ThemeView_RecipeToggle>().model.GetID()).ToArray());
 
 				Assert.True(filter.themeToggles.GetToggls().All(t => t.isOn), "the player's themes start chosen");
+				filter.mainCategoryToggles.GetToggle(0).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));	// blue off
+				filter.confirmButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(new ulong[] { 11 }, Cards(panel));
+				Tap(panel.CategoryButton);
+				filter.mainCategoryToggles.GetToggle(0).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));	// blue on
+				filter.confirmButton.onClick.Invoke();
+				PlayerLoop.RunFrames(30);
+				Assert.Equal(new ulong[] { 11, 12 }, Cards(panel));
+				Tap(panel.CategoryButton);
 				filter.themeToggles.GetToggle(0).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 				filter.confirmButton.onClick.Invoke();
 				PlayerLoop.RunFrames(30);
