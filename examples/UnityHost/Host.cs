@@ -238,6 +238,7 @@ namespace UnityHost
 			{ "AcademyView_RecipeFilteringWindow.foodCategoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// appetizer .. beverage
 			{ "PiyoShopView_BuyWindow.categoryTogglges", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// recipe, interior, item, package (its Category)
 			{ "PiyoShopView_SellWindow.categoryTogglges", "UGUIToggle UGUIToggle UGUIToggle" },	// object, recipe, item (its Category)
+			{ "StorageView_MaterialWindow.togglesCategory", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// all, farm, ranch, fishing, forest, mine (SelectPlantationCategory)
 			{ "PiyoShopView_FilteringWindow.categoryToggles", "UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle UGUIToggle" },	// chair .. signboard, others (CobjectModel.HasCategory's 0 .. 11)
 		};
 

@@ -27,15 +27,29 @@ namespace Cook2.Tests
 			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_WorldMap>();
 		}
 
+		// W4 storehouse: with two farm materials (Specialty 1) in the server's town data, the ranch tab shows no card and the
+		// empty balloon, the farm tab both cards.
 		[Fact]
 		public void W4_StorageExpandsForARuby_AndWithoutRubyOnlyAsksToShop()
 		{
-			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			Host.Start();
+			GameProtocol.RES_LOADTOWN_DATA town = new GameProtocol.RES_LOADTOWN_DATA();
+			town.MaterialList.Add(new GameProtocol.NMaterialInfo { MaterialId = 501, Qty = 1 });
+			town.MaterialList.Add(new GameProtocol.NMaterialInfo { MaterialId = 10070, Qty = 1 });
+			Host.Server.Queue("LoadTownData", town);
+			Cook2.Town.TownStep_WorldMap map = EnterTown(false);
 			map.OnClick_Storage();
 			PlayerLoop.RunFrames(60);
 			Assert.Equal(eTownStep.StoreHouse, Single.TownStep.m_eCurrentStep);
 			Cook2.Town.StorageView_MaterialWindow storage = Single.UIPanel.Get<Cook2.Town.StorageView_MaterialWindow>();
 			Assert.NotNull(storage);
+			Func<int> shownCards = () => storage.scrollMaterials.GetChildList<Cook2.Town.MaterialView_CommonCard>().FindAll(c => c.gameObject.activeSelf).Count;
+			TapTab(storage.togglesCategory, 2);
+			Assert.Equal(0, shownCards());
+			Assert.True(storage.m_ObjectBaloon.activeSelf);
+			TapTab(storage.togglesCategory, 1);
+			Assert.Equal(2, shownCards());
+			Assert.False(storage.m_ObjectBaloon.activeSelf);
 
 			// No ruby: the yes/no window asks to go to the shop, nothing is sent.
 			Single.User.Ruby = 0;
@@ -76,7 +90,7 @@ namespace Cook2.Tests
 			return scroll.GetChildren().ConvertAll(c => c.GetComponent<Cook2.MVC.IViewComponent<Cook2.Town.PiyoShopItemModel>>().model.GetID()).ToArray();
 		}
 
-		// The player taps a Piyo shop tab's button: it is shown, as are the other tabs' buttons; then it shows its selected image.
+		// The player taps a tab's button: it is shown, as are the other tabs' buttons; then it shows its selected image.
 		static void TapTab(UGUIToggleGroup tabs, int index)
 		{
 			Assert.All(tabs.GetToggls(), t => Assert.True(t.gameObject.activeInHierarchy, "a tab's button is hidden"));
