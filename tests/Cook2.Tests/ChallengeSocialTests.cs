@@ -927,6 +927,12 @@ namespace Cook2.Tests
 				FriendWarningPanel window = panel.Panel_Warning;
 				Assert.True(window.IsOpened() && window.Input_FriendCode.gameObject.activeInHierarchy);
 				Assert.Equal(Boot.Text(10010019), window.Text_Message.text);
+				window.Input_FriendCode.text = Single.User.SearchCode;	// the player's own code is refused and named so
+				Tap(window.Button_Friend);
+				Assert.Equal(Boot.Text(10010080).InsertNewLine(18), Single.UIPanel.Get<WarningPanel>().GetMessage());
+				Assert.Contains("own", Boot.Text(10010080));
+				Assert.Null(Host.Server.LastRequest<Req_UpdateSocialState>());
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_OK);
 				window.Input_FriendCode.text = "mimi4321";
 				Host.Server.Queue("UpdateSocialState", new Res_UpdateSocialState { FriendToDelete = "" });
 				Tap(window.Button_Friend);
