@@ -224,6 +224,10 @@ public partial class GachaPanel : BasePanel
                     Text_OnePrice.text = "1";
                     TempTicketID = m_selectedItemInfo.TicketID;
 
+                    TempTypeOne = Cook2.CGoodsType.Empty;
+                    TempPriceOne = 0;
+                    m_GachaOneButtonType = GachaOneButtonType.GACHA_TICKET;
+
                     yield return null;
                 }
                 // 通常
