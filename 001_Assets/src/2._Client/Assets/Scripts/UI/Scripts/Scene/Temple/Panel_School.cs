@@ -121,6 +121,8 @@ public class PecoriMenu : BaseUIObject
             m_isOpened = true;                                      //오픈 여부를 TRUE 로 바꿔줌
             m_transform.localScale = new Vector3(1f, 1f, 1f);       //오브젝트를 정상 출력 시킴
             Button_Balloon.AddEventListener("selected", onSelectedEvent);   //말풍선을 선택 할달 보낼 이벤트 추가   
+            PecoriWordsIndex = 0;
+            PecoriWordsList.Clear();
             SetPecoriWords(_str);
             ClickCount = 0;                                         //말풍선을 클릭 한 횟수
             SetEnable(true);
