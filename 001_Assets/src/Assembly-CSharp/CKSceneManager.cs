@@ -140,10 +140,19 @@ public class CKSceneManager : CKSingleton<CKSceneManager>
 	public void LoadScene(eSceneType eType, Action<bool> pComplete)
 	{
 		m_bBackgroundLoading = false;
-		SceneManager.LoadScene(eType.ToString());
 
 		if (null != pComplete)
-			pComplete(ToSceneType(SceneManager.GetActiveScene().name) == eType);
+		{
+			UnityEngine.Events.UnityAction<Scene, LoadSceneMode> pOnLoaded = null;
+			pOnLoaded = (pScene, eMode) =>
+			{
+				SceneManager.sceneLoaded -= pOnLoaded;
+				pComplete(ToSceneType(pScene.name) == eType);
+			};
+			SceneManager.sceneLoaded += pOnLoaded;
+		}
+
+		SceneManager.LoadScene(eType.ToString());
 	}
 
 	private void ChangeScene(eSceneType eType)
