@@ -574,6 +574,8 @@ public class ScreenShotPanel : BasePanel {
 
 		if(resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
 		{
+			Single.UIGlobal.CloseLoadingPanel();
+			SetEnable(true);
 			Single.Web.RemoveEventListener("common web complete", onCompleteLoadMap);
 			return;
 		}
