@@ -528,7 +528,8 @@ public partial class CKUserData : CKBaseData {
 			return false;
 
 		pInfo.DispositionGrid = pUpdateGrid;
-		pInfo.Direction = eDir;
+		if (eDir != ObjectDirection.Empty)
+			pInfo.Direction = eDir;
 
 		this.RemoveDisposeObjectByUniqueID(pInfo.ObjectUniqueID);
 		return this.AddDisposeObjectInfo(pInfo.ObjectUniqueID, pInfo.ObjectID, pInfo.Direction, pInfo.DispositionGrid);
