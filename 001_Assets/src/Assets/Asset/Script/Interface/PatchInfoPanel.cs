@@ -72,6 +72,7 @@ public class PatchInfoPanel : BasePanel
 
 		if (Button_Right != null)
 		{
+			Button_Right.onClick.RemoveAllListeners();
 			Button_Right.onClick.AddListener(delegate
 				{
 					base.CancelInvoke("changeNextID");
@@ -82,6 +83,7 @@ public class PatchInfoPanel : BasePanel
 		}
 		if (Button_Left != null)
 		{
+			Button_Left.onClick.RemoveAllListeners();
 			Button_Left.onClick.AddListener(delegate
 				{
 					base.CancelInvoke("changeNextID");
