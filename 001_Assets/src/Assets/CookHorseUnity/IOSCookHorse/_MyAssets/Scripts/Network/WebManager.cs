@@ -96,6 +96,7 @@ public partial class WebManager : CKSingleton<WebManager>
 		int result = res_SaveMap.Result;
 		if (result != 0)
 		{
+			Single.UIGlobal.CloseLoadingPanel();
 			ResultProtocolSeq(res_SaveMap.ProtocolSeq);
 			DispatchEvent(new BaseEvent("common web complete", base.gameObject));
 			Single.NetworkError.CheckNetworkError(res_SaveMap.Result, string.Empty);
