@@ -89,6 +89,7 @@ namespace Cook2.Town
 
             if (model.GetRareHarvest())
             {
+                rareFrame.SetVisible(true);
                 rareFrame.ResumeAnimation();
                 rareFrame.GraphicInitialize();
                 rareFrame.PlayAnimation("fl_loop", null, null, true);
