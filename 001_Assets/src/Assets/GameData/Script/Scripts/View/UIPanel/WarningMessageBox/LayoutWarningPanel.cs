@@ -250,8 +250,9 @@ public class LayoutWarningPanel : BasePanel
             case LayoutWarningState.YesOrNoWithSell:
                 b_active_confirm = true;
                 b_active_cancel = true;
+                b_active_sell = (this.m_warningState == LayoutWarningState.YesOrNoWithSell);
 
-                pos_confirm.x = POS_X_YES_AND_NO_WITHOUT_SELL;
+                pos_confirm.x = b_active_sell ? POS_X_YES_AND_NO_WITH_SELL : POS_X_YES_AND_NO_WITHOUT_SELL;
                 pos_cancel.x = -140f;
 
 				this.m_ObjOK.SetActive(true);
