@@ -181,9 +181,13 @@ public class WebViewPanel : IWindowView
 		}
 
 		if (Single.Coroutine != null) {
+			UniWebView closingView = _webView;
 			Single.Coroutine.WaitTime(()=>
 				{
-					DestroyWebView();
+					if (_webView == closingView)
+						DestroyWebView();
+					else if (closingView != null)
+						GameObject.DestroyObject(closingView.gameObject);
 				}, 0.5f);
 		}
 
