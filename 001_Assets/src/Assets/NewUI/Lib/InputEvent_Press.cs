@@ -50,7 +50,7 @@ public class InputEvent_Press : MonoBehaviour
             return;
         }
                 
-        if (Input.GetMouseButtonDown(0) && IsRaycastHit(Input.mousePosition))
+        if (Input.touchCount == 0 && Input.GetMouseButtonDown(0) && IsRaycastHit(Input.mousePosition))
         {
             OnPress();
         }
