@@ -103,6 +103,7 @@ namespace Cook2.Town
 			}
 			view.SetModel(m_synthesisModels[m_currentSynthesisModelIndex]);
 			view.m_rateInfoLabelGrid.Set(model.Id);
+			view.m_costLabel.Set(model.Money);
 			view.m_materialPanel.UpdateView(model);
 		}
 
@@ -117,6 +118,7 @@ namespace Cook2.Town
 			}
 			view.SetModel(m_synthesisModels[m_currentSynthesisModelIndex]);
 			view.m_rateInfoLabelGrid.Set(model.Id);
+			view.m_costLabel.Set(model.Money);
 			view.m_materialPanel.UpdateView(model);
 		}
 	}
