@@ -512,7 +512,7 @@ public class ChefMenu : BaseUIObject
 			{
 				Single.User.FeverChargeRemainedCount = Single.User.FeverChargeRemainedCount+1;
 			}
-			if(NADE_MAX_COUNT <= Single.User.FeverChargeRemainedCount+1)
+			else if(NADE_MAX_COUNT <= Single.User.FeverChargeRemainedCount+1)
 			{
 				Single.User.FeverChargeRemainedCount = NADE_MAX_COUNT;
 			}
