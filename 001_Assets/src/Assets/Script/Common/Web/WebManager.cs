@@ -263,7 +263,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
 	private void onResultPecoriQuest(BaseEvent _event)
 	{
-		StartCoroutine(UnLockClick(PROTODEF.ThrowFood));
+		StartCoroutine(UnLockClick(PROTODEF.PeroriQuest));
 		RemoveEventListener("common web send", onResultPecoriQuest);
 		string resultData = GetStringResultData(PROTODEF.PeroriQuest);
 		Res_PeroriQuest n = GameReceivePacket.ResponsePacketData<GameProtocol.Res_PeroriQuest>(resultData);
