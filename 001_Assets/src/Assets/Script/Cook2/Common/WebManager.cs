@@ -126,7 +126,7 @@ public partial class WebManager : CKSingleton<WebManager>
 		
 		string settingSystemLanguage = Application.systemLanguage.ToString();
 		string randomTicketSeed = string.Format("{0:X}", Convert.ToInt32(epochAdjustedSeconds));
-		string randomTimeSeed = string.Format("{0:X}", Convert.ToInt32(Time.time * 1000000));
+		string randomTimeSeed = string.Format("{0:X}", Convert.ToInt64(Time.time * 1000000));
 		string randomCodeSeed = string.Format("{0:X}", rand.Next(0x3B9ACA00));
 		
 		string uuidValue = settingSystemLanguage + "-" + randomTicketSeed + "-" + randomTimeSeed + "-" + randomCodeSeed;
@@ -556,6 +556,11 @@ public partial class WebManager : CKSingleton<WebManager>
 	private IEnumerator GetCo(WWWData _data, Action _retry = null)
 	{
 		yield return _data.www;
+
+		if (_data.failed == true)
+		{
+			yield break;
+		}
 
 		StopCoroutine("TimeoutCo");
 		int gameProtocol = 0;
