@@ -39,6 +39,7 @@ public class Tutorial_ChefRewardPanel : IWindowView
 		Single.Coroutine.StartCoroutine(CKUtil.AdjustPosAnimation(Effect_fr.graphic, 0.01f, 0.0f, 0.0f));
 
 		Effect.SetVisible(true);
+		Effect_fr.SetVisible(true);
         Effect.PlayAnimation("fl_start", null, null, false);
 
         Effect_fr.PlayAnimation("fl_start", null, () =>
