@@ -385,7 +385,7 @@ public partial class CKUserData : CKBaseData
             {
                 for (int j = 0; j < QuestDataList.Count; j++)
                 {
-                    if (_info.ReferenceId == QuestDataList[j].ReferenceId)
+                    if (_info.QuestType == QuestDataList[j].QuestType && _info.ReferenceId == QuestDataList[j].ReferenceId)
                         return false;
                 }
             }
