@@ -579,10 +579,11 @@ public class CharacterObject : BaseObject
 
 		if (m_currentAnimationType.Equals (AnimationType.Pause) == false)
         {
-            if (!IsPossibleLookAround())
+            if (IsPossibleLookAround())
             {
                 MovePosition(m_targetPos_Chef, m_targetGrid_Chef);
             }
+            bClicked_Chef = false;
         }
 	}
 
