@@ -331,6 +331,7 @@ public class ChallengeRankingScrollRect : BaseScrollRect
 
 				if (0 <= selectedContentIndex)
 				{
+					m_selectedItemInfo = button.GetItemInfo();
 					DispatchEvent(new BaseEvent("selected", gameObject));
 				}
 			}
