@@ -186,6 +186,7 @@ public class ChallengeRewardAllScrollRect : BaseScrollRect
 				List_ChallengeContents[i].gameObject.SetActive(false);
 			}
 
+			m_currentCenterIndex = -1;
 			return;
 		}
 		else
@@ -401,7 +402,7 @@ public class ChallengeRewardAllScrollRect : BaseScrollRect
 				int selectedIndex = -1;
 				for (int i = 0; i < List_ChallengeContents.Length; ++i)
 				{
-					if (List_ChallengeContents[i].Equals(button))
+					if (button.transform.IsChildOf(List_ChallengeContents[i].transform))
 					{
 						selectedIndex = i;
 						break;
