@@ -3838,11 +3838,11 @@ public class FriendPanel : BasePanel
         {
             List<NSocialStateData> _socialstatedata = new List<NSocialStateData>();
             NSocialStateData temp = new NSocialStateData();
-            temp.SocialType = (int)SocialType.Friend;
+            temp.SocialType = (m_WatingState == WARNING_STATE.ACCEPT_NEWLEAF || m_WatingState == WARNING_STATE.CANCEL_NEWLEAF) ? (int)SocialType.Newbie : (int)SocialType.Friend;
             temp.SocialUserId = (int)m_FriendInfo.FriendUID;
             _socialstatedata.Add(temp);
             Single.UIGlobal.OpenLoadingPanel();
-            StartCoroutine(CheckRequestUpdateSocialState(_socialstatedata, (int)CFriendSocialState.CANCEL));
+            StartCoroutine(CheckRequestUpdateSocialState(_socialstatedata, (m_WatingState == WARNING_STATE.CANCEL_FRIEND || m_WatingState == WARNING_STATE.CANCEL_NEWLEAF) ? (int)CFriendSocialState.DELETE : (int)CFriendSocialState.CANCEL));
         }
     }
 
