@@ -261,7 +261,7 @@ public class RankingPanel : BasePanel
     {
 		if (s_RankingPanel != null)
         {
-			s_RankingPanel.m_RankingChallengeEffectPanel.BringIn (null);
+			s_RankingPanel.m_RankingChallengeEffectPanel.BringIn (_callback);
 		}
 	}
     public static RankingPanel s_RankingPanel = null;
