@@ -91,7 +91,7 @@ public class MainHUDIndicator : BaseUIObject {
     
     public void SetBodyPointWindowEnable(bool enable)
     {
-        Indicator_BodyPoint.SetWindowEnable(false);
+        Indicator_BodyPoint.SetWindowEnable(enable);
     }
 
     public void CheckBodyPointMakanaiOn()
@@ -106,7 +106,7 @@ public class MainHUDIndicator : BaseUIObject {
 
     public void SetCookPointWindowEnable(bool enable)
     {
-        Indicator_CookPoint.SetWindowEnable(false);
+        Indicator_CookPoint.SetWindowEnable(enable);
     }
 
     public void CheckCookPointCharge()
