@@ -1040,7 +1040,7 @@ public class EventPanel : BasePanel
     private void OnClick_RankingDetail()
     {
         //不正確な量には推移させない
-        if(m_RankingDetailDataList.Count > 0)
+        if(m_RankingDetailDataList.ContainsKey(m_Current_Index))
             Single.UIPanel.OpenPopup<RankingUserListPanel>(w => w.SetRankingDetailData(m_RankingDataList[m_Current_Index], m_RankingDetailDataList[m_Current_Index].RankingDetailDataList));
     }
 
