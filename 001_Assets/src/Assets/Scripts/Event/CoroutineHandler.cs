@@ -4,6 +4,7 @@ using UnityEngine;
 public class CoroutineHandler : MonoBehaviour
 {
     private IEnumerator m_enumerator;
+    private bool m_finished;
 
     /// <summary>
     /// Constructor
@@ -17,7 +18,7 @@ public class CoroutineHandler : MonoBehaviour
     /// </summary>
     private void Update()
     {
-        if (m_enumerator != null && m_enumerator.Current == null)
+        if (m_finished)
         {
             Destroy(this.gameObject);
         }
@@ -53,7 +54,13 @@ public class CoroutineHandler : MonoBehaviour
     private void coroutine(IEnumerator _enumerator)
     {
         m_enumerator = _enumerator;
-        this.StartCoroutine(m_enumerator);
+        this.StartCoroutine(run());
+    }
+
+    private IEnumerator run()
+    {
+        yield return this.StartCoroutine(m_enumerator);
+        m_finished = true;
     }
 
 }
