@@ -159,11 +159,11 @@ public class EventDispatcher : IEventDispatcher
         bool flag = false;
 
         // 通知するイベントが存在するリスナーと通知後削除するリスナー双方から, 
-        // 削除対象のリスナーが存在する場合は除外
-        processRemoveListenerList();
-
+        // 削除対象のリスナーは存在しないものとして扱う
         if (m_eventListenerList.ContainsKey(_type) &&
-            m_eventListenerList[_type].Contains(_listener))
+            m_eventListenerList[_type].Contains(_listener) &&
+            !(m_removeListenerList.ContainsKey(_type) &&
+              m_removeListenerList[_type].Contains(_listener)))
         {
             flag = true;
         }
