@@ -79,6 +79,11 @@ public class GridGuider : DispatcherObject
                     }
                 }
 
+                if (!valid.Value)
+                {
+                    m_isValid = false;
+                }
+
                 if (change)
                 {
                     m_guideGridList[index].color = color;
@@ -96,7 +101,7 @@ public class GridGuider : DispatcherObject
     {
         for (int i = 0; i < m_guideGridList.Count; i++)
         {
-            bool active = false;
+            bool active = i < m_gridSize.X * m_gridSize.Y;
 
             m_guideGridList[i].gameObject.SetActive(active);
         }
