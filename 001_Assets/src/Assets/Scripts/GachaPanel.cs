@@ -351,7 +351,9 @@ public partial class GachaPanel : BasePanel
 						                                            TempTotalGoods,
 						                                            m_selectedItemInfo.OneAbleType));
 					}, 0.5f);
-				}, null);
+				}, () => {
+					StartCoroutine(CoPreventDoubleClick());
+				});
 			} else if(TempTypeOne == CGoodsType.GachaPoint && TempPriceOne > Single.User.GachaPoint) {
 				bClickOnceMore = false;
 				CloseWarningGachaPoint(true);
