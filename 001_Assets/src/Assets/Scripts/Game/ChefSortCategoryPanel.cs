@@ -85,6 +85,8 @@ public class ChefSortCategoryPanel : BasePanel
             ChefCategoryGroup[i].SetEnable(false);
         }
 
+        ToggleSwitchAll.RemoveEventListener(Constants.EVENT_SELECTED, OnSwitchAllCallback);
+
         ConfirmButton.RemoveEventListener(Constants.EVENT_SELECTED, OnConfirmCallback);
         ConfirmButton.SetEnable(false);
 
