@@ -934,7 +934,7 @@ namespace Cook2.Tutorial
             }
 
             m_imageObjectPool.Remove(imgObj);
-            m_usedObjectList.Add(imgObj);
+            m_usedImageObjectList.Add(imgObj);
 
             // 접시에 표시되는 요리 5성 크기 조정
             imgObj.gameObject.SetActive(true);
@@ -996,7 +996,7 @@ namespace Cook2.Tutorial
             parent.SetLinkedObject(null);
 
             imgObj.gameObject.SetActive(false);
-            m_usedObjectList.Remove(imgObj);
+            m_usedImageObjectList.Remove(imgObj);
             m_imageObjectPool.Add(imgObj);
         }
 		
