@@ -135,8 +135,11 @@ namespace Cook2.Restaurant
                 cardList[i].SetBookmark(bookmark, false);
                 cardList[i].gameObject.SetActive(cardList[i].recipe.HasBookmark(bookmark));
             }
-            m_bookmarkCard.SetVisible(true);
-            m_bookmarkCard.transform.SetAsFirstSibling();
+            if (m_bookmarkCard != null)
+            {
+                m_bookmarkCard.SetVisible(true);
+                m_bookmarkCard.transform.SetAsFirstSibling();
+            }
             recipeCardScroll.ResizeContent();
             recipeCardScroll.Reposition();
         }
