@@ -43,6 +43,16 @@ IPointerExitHandler
     private float TimePressStarted;
     private bool IsPointerDown;
     private bool LongPressTriggered;
+    private Coroutine m_UpdateCoroutine;
+
+    private void StopUpdateCoroutine()
+    {
+        if (m_UpdateCoroutine != null)
+        {
+            StopCoroutine(m_UpdateCoroutine);
+            m_UpdateCoroutine = null;
+        }
+    }
 
     #region Initialize
 
@@ -68,7 +78,7 @@ IPointerExitHandler
 
         DispatchEvent(new ButtonEvent("button down", gameObject));
 
-        StartCoroutine(CoroutineUpdate());
+        m_UpdateCoroutine = StartCoroutine(CoroutineUpdate());
         LeanTween.scale(gameObject, Constants.BUTTON_PRESS_SCALE, 0.1f).setEase(LeanTweenType.easeInBack);
     }
     public void OnPointerExit(PointerEventData eventData)
@@ -77,7 +87,7 @@ IPointerExitHandler
         LongPressTriggered = false;
 
         DispatchEvent(new ButtonEvent("button exit", gameObject));
-        StopCoroutine(CoroutineUpdate());
+        StopUpdateCoroutine();
         LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
     }
     public void OnPointerUp(PointerEventData eventData)
@@ -94,7 +104,7 @@ IPointerExitHandler
             DispatchEvent(new BaseEvent("selected", gameObject));
         }
 
-        StopCoroutine(CoroutineUpdate());
+        StopUpdateCoroutine();
         LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
     }
     public void OnPointerLongPress()
@@ -107,7 +117,7 @@ IPointerExitHandler
 
         DispatchEvent(new ButtonEvent("longpress", gameObject));
 
-        StopCoroutine(CoroutineUpdate());
+        StopUpdateCoroutine();
         LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
     }
     IEnumerator CoroutineUpdate()
@@ -182,10 +192,10 @@ IPointerExitHandler
             }
         }
 
-        var characterInfo = Table.GetCharacterInfo(m_ChefInfo.CharacterId);
+        var characterInfo = m_ChefInfo == null ? null : Table.GetCharacterInfo(m_ChefInfo.CharacterId);
         if (characterInfo == null || characterInfo.CharacterID == 0)
         {
-            if (SelectServerSetting.m_ShowLog == true)
+            if (SelectServerSetting.m_ShowLog == true && m_ChefInfo != null)
             {
                 Debug.Log("CCharacterInfo is NULL - " + m_ChefInfo.CharacterId);
             }
