@@ -314,6 +314,7 @@ namespace Cook2.Town
             {
                 self.SetState(Animation.complete);
                 self.m_spine.position = self.grid.GetNode(self.startIndex).center;
+                self.currentIndex = self.startIndex;
             }
         }
 
