@@ -656,6 +656,7 @@ public class ChallengeHunterPanel : BasePanel
 		m_ScrollRect.RemoveEventListener("selected", onSelectedItem);
 		Button_SkipAnimation.RemoveEventListener("selected", onSelectedItem);
 		Button_Ranking.RemoveEventListener("selected", onSelectedItem);
+		Button_RegistBoard.RemoveEventListener("selected", onSelectedItem);
 		Button_Balloon.gameObject.SetActive (true);
 		Button_Balloon.RemoveEventListener ("selected", onSelectedItem);
 		Button_Balloon.gameObject.SetActive (false);
@@ -791,6 +792,8 @@ public class ChallengeHunterPanel : BasePanel
 					panel.UpdateRemainTimeFromBoard (info);
 					yield return new WaitForSeconds (1);
 				}
+			} else {
+				yield return null;
 			}
 		}
 	}
