@@ -997,6 +997,7 @@ public class LayoutPanel : BasePanel
 						}
 						break;
 				}
+				return;
 			}
 
 			Panel_Warning.SetWarningState( warningType );
