@@ -521,6 +521,7 @@ public partial class ChallengePanel : BasePanel
                                 if (itembutton.Image_Lock.gameObject.activeSelf)
                                 {
                                     if (SelectServerSetting.m_ShowLog) Debug.Log("lock is active");
+                                    SetEnable(true);
                                     Single.UIRestaurant.m_WarningMessage = WarningMessageText.LIMIT_LEVEL_CHALLENGE;
                                     Single.UIPanel.OpenCommonMessagePanel(Single.UIRestaurant.m_WarningMessage, true, false, string.Empty, true, false, string.Empty);
                                 }
