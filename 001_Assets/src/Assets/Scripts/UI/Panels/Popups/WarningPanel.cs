@@ -98,6 +98,9 @@ public class WarningPanel : BasePanel
         if( Button_Cancel != null )
             Button_Cancel.RemoveEventListener( "selected" , onSelectedButtons );
 
+        if( Button_OK != null )
+            Button_OK.RemoveEventListener( "selected" , onSelectedButtons );
+
         base.onStartDismiss();
     }
 
