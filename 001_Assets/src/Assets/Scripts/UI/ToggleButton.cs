@@ -34,6 +34,7 @@ public class ToggleButton : BaseUIObject, IPointerDownHandler, IPointerUpHandler
     private float TimePressStarted;
     private bool IsPointerDown = false;
     private bool LongPressTriggered = false;
+    private Coroutine m_longPressCoroutine = null;
     private string m_SoundFileName;
 
     public string SoundFileName { 
@@ -104,7 +105,7 @@ public class ToggleButton : BaseUIObject, IPointerDownHandler, IPointerUpHandler
             m_isValid = true;
             TimePressStarted = Time.time;
             LongPressTriggered = false;
-            StartCoroutine(CoroutineUpdate());
+            m_longPressCoroutine = StartCoroutine(CoroutineUpdate());
 
             if (true == bPointDown && true == m_isValid)
             {
@@ -148,7 +149,11 @@ public class ToggleButton : BaseUIObject, IPointerDownHandler, IPointerUpHandler
         {
             m_isValid = false;
         }
-        StopCoroutine(CoroutineUpdate());
+        if (null != m_longPressCoroutine)
+        {
+            StopCoroutine(m_longPressCoroutine);
+            m_longPressCoroutine = null;
+        }
     }
 
     public void OnPointerEnter(PointerEventData _eventData)
