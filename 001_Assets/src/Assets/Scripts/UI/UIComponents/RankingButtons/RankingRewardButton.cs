@@ -496,7 +496,14 @@ public class RankingRewardButton : BaseContent, IPointerDownHandler, IPointerUpH
         Single.Web.RemoveEventListener("common web complete", onCompleteGetRankingReward);
 
 
-        RankingPanel.s_IsPointRewardList.Add(this.m_RankingRewardPointInfo.m_Point);
+        if (m_RankingRewardType == RANKING_REWARD_TYPE.RANK)
+        {
+            m_RankingRewardRankInfo.m_IsReward = true;
+        }
+        else
+        {
+            RankingPanel.s_IsPointRewardList.Add(this.m_RankingRewardPointInfo.m_Point);
+        }
 
         CKGoodsUpdater updater = new CKGoodsUpdater();
         updater.Update(tempResult);
