@@ -104,7 +104,7 @@ public partial class WebManager : CKSingleton<WebManager>
 		else {
 			TimeSpan time = (ServerTime.Now - TimeToKick);
 			if(SelectServerSetting.m_ShowLog) Debug.Log("test sleepmode " + time.Hours);
-			if(time.Hours >= 6) {
+			if(time.TotalHours >= 6) {
 				Single.NetworkError.CheckNetworkError(1010022,string.Empty);	
 			}
 			else {
