@@ -146,6 +146,7 @@ namespace SelleDor.Unity {
             if (appFriendOnly != null) dic.Add("app_friend_only", appFriendOnly.Value ? "1" : "0");
             if (ppFriendOnly != null) dic.Add("pp_friend_only", ppFriendOnly.Value ? "Y" : "N");
             if (score != null) dic.Add("score", score.ToString());
+            if (!string.IsNullOrEmpty(itemTitle)) dic.Add("item_title", itemTitle);
             if (start != null) dic.Add("start", start.ToString());
             if (size != null) dic.Add("size", size.ToString());
             if (newFriend != null) dic.Add("new_friend", newFriend.Value ? "Y" : "N");
