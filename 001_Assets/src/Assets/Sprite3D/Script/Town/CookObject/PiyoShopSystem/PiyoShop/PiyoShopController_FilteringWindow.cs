@@ -133,7 +133,7 @@ namespace Cook2.Town
 
 		private void OnClick_CategorySort()
 		{
-			if (this.view.m_SortType == SORT_TYPE.None)
+			if (this.view.m_SortType == SORT_TYPE.None || this.view.m_SortType == SORT_TYPE.Ascending)
 			{
 				this.view.m_SortType = SORT_TYPE.Descending;
 				this.view.sortText.text = Single.Table.GetString(1010055);
