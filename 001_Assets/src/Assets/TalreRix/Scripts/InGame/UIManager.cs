@@ -1085,6 +1085,7 @@ public partial class UIManager : CKSingleton<UIManager>
 			string text = (Single.User.MapGridSize.X + 1).ToString();
 			Single.UIPanel.Get<WarningPanel>().SetMessage(text);
 			Single.UIPanel.AddEventListener("complete", onCompleteExpendMap);
+			Single.UIPanel.AddEventListener("cancel", onCancelExpendMap);
 			Single.UIPanel.OpenCommonMessagePanel(m_WarningMessage, true, true, text);
 			break;
 		}
@@ -1246,7 +1247,14 @@ public partial class UIManager : CKSingleton<UIManager>
 	private void onCompleteExpendMap(BaseEvent _event)
 	{
 		Single.UIPanel.RemoveEventListener("complete", onCompleteExpendMap);
+		Single.UIPanel.RemoveEventListener("cancel", onCancelExpendMap);
 		OpenSceneLoadingForExpansion();
+	}
+
+	private void onCancelExpendMap(BaseEvent _event)
+	{
+		Single.UIPanel.RemoveEventListener("complete", onCompleteExpendMap);
+		Single.UIPanel.RemoveEventListener("cancel", onCancelExpendMap);
 	}
 
 	public void LayoutStoreObject()
@@ -1832,6 +1840,7 @@ public partial class UIManager : CKSingleton<UIManager>
 			{
 				Single.UIGlobal.CloseLoadingPanel();
 				Single.Web.RemoveEventListener("common web complete", onCompleteMultiDispose);
+				SetEnable(true);
 				return;
 			}
 			Single.Web.RemoveEventListener("common web complete", onCompleteMultiDispose);
