@@ -504,8 +504,8 @@ public class CommonView_RewardWindow : IWindowView
 			{
 				ShopItemInfo outItemInfo = Single.Table.GetShopItemInfo(1000000u);
 				long endDate = model.PremiumEndTimeTicks - ServerTime.Now.Ticks;
-				var time = new DateTime(endDate);
-				this._rewardDescription._itemNameDescription.text += RecipeCardIndicator.ReturnStringItem(outItemInfo.ID, Single.Table.GetString(outItemInfo.NameIndex),time.Day);
+				var time = new TimeSpan(Math.Max(0L, endDate));
+				this._rewardDescription._itemNameDescription.text += RecipeCardIndicator.ReturnStringItem(outItemInfo.ID, Single.Table.GetString(outItemInfo.NameIndex),(int)Math.Ceiling(time.TotalDays));
 			}
 		}
 	}
