@@ -222,6 +222,7 @@ public class ProfileChefListPanel : BasePanel
 		{
 			Single.UIGlobal.CloseLoadingPanel();
 			Single.Web.RemoveEventListener("common web complete", onCompleteRequestGetChefList);
+			base.onStartBringIn();
 			return;
 		}
 
