@@ -18,6 +18,7 @@ namespace Cook2.Town
         public MaterialModel(uint materialID, int quantity)
         {
             m_data = Single.Table.GetMaterialData(materialID);
+            m_packetData.MaterialId = materialID;
             m_packetData.Qty = quantity;
         }
 
