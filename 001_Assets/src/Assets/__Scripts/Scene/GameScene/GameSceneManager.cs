@@ -666,6 +666,7 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 							servedFoodInfo.m_ListUseWaiterSkill.Add(listUseWaiterSkill[j]);
 						}
 					}
+					m_servedFoodInfoList.Add(foodUniqueID3, servedFoodInfo);
 				}
 				WaiterSkill waiterSkill = WaiterSkill.None;
 				if (Single.User.WaiterSkillDic.ContainsKey(foodUniqueID3) && Single.User.WaiterSkillDic[foodUniqueID3].Count > 0)
