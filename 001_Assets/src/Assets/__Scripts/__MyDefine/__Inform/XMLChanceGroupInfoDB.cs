@@ -66,10 +66,10 @@ public class XMLChanceGroupInfoDB : CKBaseTable
         pInfo.UnitID        = GetuInt(pNode, eColumList.Unit_ID.ToString());
         pInfo.Count         = GetInt(pNode, eColumList.Count.ToString());
         pInfo.ChanceValue   = GetInt(pNode, eColumList.ChanceValue.ToString());
-        pInfo.AddFlavorMax  = GetFloat(pNode, eColumList.AddFlavor_Min.ToString());
-        pInfo.AddFlavorMin  = GetFloat(pNode, eColumList.AddFlavor_Max.ToString());
-        pInfo.AddExpMax     = GetFloat(pNode, eColumList.AddExp_Min.ToString());
-        pInfo.AddExpMin     = GetFloat(pNode, eColumList.AddExp_Max.ToString());
+        pInfo.AddFlavorMax  = GetFloat(pNode, eColumList.AddFlavor_Max.ToString());
+        pInfo.AddFlavorMin  = GetFloat(pNode, eColumList.AddFlavor_Min.ToString());
+        pInfo.AddExpMax     = GetFloat(pNode, eColumList.AddExp_Max.ToString());
+        pInfo.AddExpMin     = GetFloat(pNode, eColumList.AddExp_Min.ToString());
         pInfo.IsRepresent   = GetBool(pNode, eColumList.Represent.ToString());
 
         AddData(pInfo.GroupID, pInfo);
