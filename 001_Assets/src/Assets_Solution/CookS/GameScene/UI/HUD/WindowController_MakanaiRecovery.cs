@@ -6,6 +6,8 @@ using GameProtocol;
 
 public class WindowController_MakanaiRecovery : IController<WindowView_Recovery>
 {
+	private IEnumerator m_RemainTimeRoutine;
+
 	protected override void OnInitialize()
 	{
 		if (Single.User.MakanaiTicket > 0)
@@ -24,12 +26,17 @@ public class WindowController_MakanaiRecovery : IController<WindowView_Recovery>
 		Single.Input.AddEventListener("touch down", OnCloseWindow);
 		Single.UIPanel.AddEventListener("open", OnCloseWindow);
 
-		Single.Coroutine.StartCoroutine(CalcRemainTime());
+		m_RemainTimeRoutine = CalcRemainTime();
+		Single.Coroutine.StartCoroutine(m_RemainTimeRoutine);
 	}
 
 	protected override void OnRelease()
 	{
-		Single.Coroutine.StopCoroutine(CalcRemainTime());
+		if (m_RemainTimeRoutine != null)
+		{
+			Single.Coroutine.StopCoroutine(m_RemainTimeRoutine);
+			m_RemainTimeRoutine = null;
+		}
 
 		view.m_RecoveryButton.onClick.RemoveListener(OnRecovery);
 		view.m_ShopButton.onClick.RemoveListener(OpenShopPanel);
