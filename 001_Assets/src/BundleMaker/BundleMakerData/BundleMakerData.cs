@@ -64,6 +64,7 @@ public class BundleMakerData
                 {
                     if (null != BundleList)
                     {
+                        BundleList.Clear();
                         BundleFileList.Clear();
                         NewBundles.Clear();
                     }
@@ -212,17 +213,17 @@ public class BundleMakerData
                     if (null != BundleList
                      && BundleList.ContainsKey(mainKey))
                     {
-                        if (null == DirectoryFileList[mainKey])
+                        if (null == BundleList[mainKey])
                         {
-                            DirectoryFileList[mainKey] = new List<string>();
+                            BundleList[mainKey] = new Dictionary<string, BuildBundleInfo>();
                         }
 
                         if (data is string)
                         {
                             string subKey = (string)data;
-                            if (!DirectoryFileList[mainKey].Contains(subKey))
+                            if (!BundleList[mainKey].ContainsKey(subKey))
                             {
-                                DirectoryFileList[mainKey].Add(subKey);
+                                BundleList[mainKey].Add(subKey, new BuildBundleInfo());
                             }
                             else
                             {
