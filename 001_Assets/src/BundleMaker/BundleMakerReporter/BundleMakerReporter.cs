@@ -97,12 +97,13 @@ public class BundleMakerReporter
             if (info.Extension == ".unity3d"
              && bundleAssetList.Contains(info.Name))
             {
-                info.CopyTo(backupPath + "/" + info.Name);
+                info.CopyTo(backupPath + "/" + info.Name, true);
             }
             else if (info.Extension == ".manifest"
                   || info.Extension == ".txt"
                   || info.Extension == ".json")
             {
+                File.Delete(backupPath + "/" + info.Name);
                 info.MoveTo(backupPath + "/" + info.Name);
             }
         }
