@@ -618,6 +618,16 @@ public class InputManager: CKSingleton<InputManager>
 							m_inputInfoList.Remove(secondInfo.fingerId);
 						}
 					}
+					else
+					{
+						foreach (var endedInfo in touches)
+						{
+							if (endedInfo.phase.Equals(TouchPhase.Ended))
+							{
+								m_inputInfoList.Remove(endedInfo.fingerId);
+							}
+						}
+					}
 					break;
 				}
 			}
