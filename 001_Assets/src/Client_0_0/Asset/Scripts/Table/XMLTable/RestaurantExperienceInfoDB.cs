@@ -109,6 +109,7 @@ public class XMLRestaurantExperienceInfoDB : CKBaseTable
 
     public int GetMaxLevel()
     {
+        if( !IsLoadTable() ) LoadBytes( m_strByteFileName );
         return m_pData.Count;
     }
 
