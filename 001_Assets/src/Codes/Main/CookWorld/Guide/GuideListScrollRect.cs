@@ -172,6 +172,7 @@ public class GuideListScrollRect : BaseScrollRect
                 position.y = positionY;
             }
 
+            isActive = isActive && 0 < tempList.Count;
             if(isActive)
             {
                 var tempData = tempList[0];
