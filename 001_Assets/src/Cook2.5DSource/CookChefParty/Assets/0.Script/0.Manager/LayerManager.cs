@@ -501,6 +501,21 @@ public partial class LayerManager : DispatcherObject
                                     x = y;
                                     y = num3;
                                 }
+                                if (((x == 2) && (y == 2)) || ((x == 2) && (y == 1)))
+                                {
+                                    if (grid.X == 0)
+                                    {
+                                        grid.X = 1;
+                                    }
+                                    if (((x == 2) && (y == 2)) && (grid.Y == 0))
+                                    {
+                                        grid.Y = 1;
+                                    }
+                                }
+                                else if (((x == 1) && (y == 2)) && ((grid.Y == 0)))
+                                {
+                                    grid.Y = 1;
+                                }
                                 for (int i = 0; i < x; i++)
                                 {
                                     for (int j = 0; j < y; j++)
