@@ -88,7 +88,8 @@ public class ObjectLayer : GridLayer
 					fileName.Append("_b");
 
 					AssetBundleInfo info = Single.Table.GetBundleInfoToResourceName(fileName.ToString());
-					if (info != null)
+					if (info != null &&
+						0 < m_objectPool.Count)
 					{
 						SpineObject backrestObject = (m_objectPool[0] as SpineObject);
 						if (backrestObject != null)
