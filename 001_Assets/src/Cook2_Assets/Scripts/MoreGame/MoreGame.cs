@@ -131,7 +131,7 @@ public class MoreGame : CKSingleton<MoreGame>
 			this.DownLoadImage(enumerator, onComplete);
 		}, (exception) =>
 		{
-			enumerator.Reset();
+			Debug.LogException(exception);
 			this.DownLoadImage(enumerator, onComplete);
 		});
 	}
