@@ -162,7 +162,8 @@ public class MoreGameController_MainWindow : IController<MoreGameView_MainWindow
 
 				this._currentScreenShotIndex = 0;
 				this._maxScreenShotIndex = this._selectedModel.ScreenShotList.Count - 1;
-				this.view._screenShot.sprite = this._selectedModel.ScreenShotList[this._currentScreenShotIndex];
+				if (this._maxScreenShotIndex >= 0)
+					this.view._screenShot.sprite = this._selectedModel.ScreenShotList[this._currentScreenShotIndex];
 
 				if (!string.IsNullOrEmpty(this._selectedModel.MarketUrl))
 					UGUIExtension.SetVisible(this.view._downloadButton, true);
@@ -190,7 +191,7 @@ public class MoreGameController_MainWindow : IController<MoreGameView_MainWindow
 
 	public void OnClickLeftButton(CKButton button)
 	{
-		if (this._selectedModel == null)
+		if (this._selectedModel == null || this._maxScreenShotIndex < 0)
 			return;
 
 		this._currentScreenShotIndex--;
@@ -204,7 +205,7 @@ public class MoreGameController_MainWindow : IController<MoreGameView_MainWindow
 
 	public void OnClickRightButton(CKButton button)
 	{
-		if (this._selectedModel == null)
+		if (this._selectedModel == null || this._maxScreenShotIndex < 0)
 			return;
 
 		this._currentScreenShotIndex++;
