@@ -272,7 +272,7 @@ public partial class LayerManager : DispatcherObject
 
     void onCloseObjectMenuPanelByRestore(BaseEvent _event)
     {
-        Single.UIRestaurant.RemoveEventListener("close", onCloseObjectMenuPanelByRestore);
+        Single.UIRestaurant.Menu_ObjectDispose.RemoveEventListener("close", onCloseObjectMenuPanelByRestore);
 
         if (m_selectedObject != null)
         {
