@@ -104,7 +104,7 @@ public class GuidePanel : BasePanel
             scrollPos.Create(Single.Table.GetGuideTable().Keys.Count, 1f);
         }
 
-        if (!InitializeCategories()) { base.onStartBringIn(); yield return null; }
+        if (!InitializeCategories()) { base.onStartBringIn(); yield break; }
         CategorySelectedIndex = Mathf.Min(CategorySelectedIndex, Single.Table.GetGuideTable().Keys.Count - 1);
         InitializeContents(CategorySelectedIndex);
 
