@@ -187,7 +187,7 @@ public class InteriorLayer : ObjectLayer
 		}
 
 		// 테마카테고리가 있는지
-		if (Single.User.GetFriendQuestThemeCategoryIdList().Count > 1)
+		if (Single.User.GetFriendQuestThemeCategoryIdList().Count > 0)
 		{
 			QuestRecipeIdCtr = Single.User.GetFriendQuestThemeCategoryIdList();
 			if (null != QuestRecipeIdCtr)
