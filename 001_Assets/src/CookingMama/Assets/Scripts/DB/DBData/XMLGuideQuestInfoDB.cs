@@ -374,6 +374,24 @@ public class XMLGuideQuestInfoDB : CKBaseTable
 					_cnt++;
 				}
 			}
+			else
+			{
+				cSerializer.Serialize( 0 );
+				cSerializer.Serialize( 0 );
+
+				for( int j=0; j<4; j++ )
+				{
+					cSerializer.Serialize(EMPTY_STRING);
+					cSerializer.Serialize(EMPTY_STRING);
+					cSerializer.Serialize( 0f );
+					cSerializer.Serialize( 0f );
+					cSerializer.Serialize( 0f );
+				}
+
+				cSerializer.Serialize(EMPTY_STRING);
+				cSerializer.Serialize(EMPTY_STRING);
+				cSerializer.Serialize( 0 );
+			}
 		}
 
 		return cSerializer.ByteArray;
