@@ -315,7 +315,7 @@ public class ChallengeRewardConfirmScrollRect : BaseScrollRect
 				int idx = -1;
 				for( int i = 0; i < List_ChallengeContents.Length; i++)
 				{
-					if( List_ChallengeContents[ i].Equals( selected))
+					if( selected.transform.IsChildOf( List_ChallengeContents[ i].transform))
 					{
 						idx = i;
 						break;
