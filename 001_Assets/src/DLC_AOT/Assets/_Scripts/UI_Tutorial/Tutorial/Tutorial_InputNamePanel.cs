@@ -155,6 +155,7 @@ namespace Cook2.Tutorial
             //결과가 정상이 아닐 경우, JSON 호스트 패킷에이전트, 파스 모두 처리되지 않았을 경우
             if (resData == null || resData.Result != 0 || string.IsNullOrEmpty(jsonString))
             {
+                Panel.ConfirmButton.m_button.onClick.AddListener(OnCompleteInputName);
                 return;
             }
 
@@ -194,6 +195,7 @@ namespace Cook2.Tutorial
             //결과가 정상이 아닐 경우, JSON 호스트 패킷에이전트, 파스 모두 처리되지 않았을 경우
             if (resData == null || resData.Result != 0 || string.IsNullOrEmpty(jsonString))
             {
+                Panel.ConfirmButton.m_button.onClick.AddListener(OnCompleteInputName);
                 return;
             }
 
