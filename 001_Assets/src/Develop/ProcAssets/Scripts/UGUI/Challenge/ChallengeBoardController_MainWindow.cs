@@ -79,7 +79,7 @@ public class ChallengeBoardController_MainWindow : IController<ChallengeBoardVie
 			timerTextBuilder.Append(string.Format("({0:0000}/", endTime.Year));
 			timerTextBuilder.Append(string.Format("{0:00}/", endTime.Month));
 			timerTextBuilder.Append(string.Format("{0:00} ", endTime.Day));
-			timerTextBuilder.Append(string.Format("{0:00}:", (endTime.Hour == 0 ? 24 : endTime.Hour)));
+			timerTextBuilder.Append(string.Format("{0:00}:", endTime.Hour));
 			timerTextBuilder.Append(string.Format("{0:00}:", endTime.Minute));
 			timerTextBuilder.Append(string.Format("{0:00} ", endTime.Second));
 			timerTextBuilder.Append(string.Format("{0})", view.resetString));
