@@ -63,8 +63,7 @@ public class BuildBundleInfo
         List<string> assetList = new List<string>();
         foreach (var value in buildAssets)
         {
-            int count = value.IndexOf('.');
-            string ext = value.Substring(count, value.Length - count);
+            string ext = System.IO.Path.GetExtension(value);
             if (string.Compare(ext, extention) == 0)
             {
                 assetList.Add(value);
