@@ -383,7 +383,7 @@ public partial class GachaPanel : BasePanel
 
 				m_Panel_PecoriOne.CoinOrRubyIcon.gameObject.SetActive( bFlagOne );
 				m_Panel_PecoriOne.CoinOrRubyIcon.sprite = Image_onePayment.sprite;
-				m_Panel_PecoriOne.Text_Price.text = Text_TenPrice.text;
+				m_Panel_PecoriOne.Text_Price.text = Text_OnePrice.text;
 				
 				if(null == m_Panel_PecoriOne.Animation_Card)
 				{
