@@ -322,7 +322,8 @@ public partial class CharacterManager : DispatcherObject
 									pathFinder = null;
 									#endregion
 								} else {
-									targetObjectUniqueID = 0;
+									if(sellectedCharPathListCount == 0)
+										targetObjectUniqueID = 0;
 								}
 							}
 						}
