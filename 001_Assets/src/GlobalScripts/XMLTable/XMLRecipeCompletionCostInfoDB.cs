@@ -78,7 +78,7 @@ public class XMLRecipeCompletionCostInfoDB : CKBaseTable
 
         for (int i = 0; i < iMaxCount; ++i)
         {
-            int iKey = pSerializer.DeserializeInt();
+            float iKey = pSerializer.DeserializeFloat();
 
             RecipeCompletionInfo pInfo = new RecipeCompletionInfo();
             pInfo.Index = pSerializer.DeserializeInt();
