@@ -147,6 +147,12 @@ public class CameraPanel : BasePanel
     Button_Take.RemoveEventListener(BaseEvent.SELECTED, onSelectedButtons);
     Button_Back.RemoveEventListener(BaseEvent.SELECTED, onSelectedButtons);
 
+    Single.Input.RemoveEventListener(TouchEvent.DOWN, onTouchEvent);
+    Single.Input.RemoveEventListener(TouchEvent.ZOOM, onTouchEvent);
+    Single.Input.RemoveEventListener(TouchEvent.MOVE, onTouchEvent);
+    Single.Input.RemoveEventListener(TouchEvent.STATIONARY, onTouchEvent);
+    Single.Input.RemoveEventListener(TouchEvent.UP, onTouchEvent);
+
     if (IsInvoking("revertFrame")
       )
     {
