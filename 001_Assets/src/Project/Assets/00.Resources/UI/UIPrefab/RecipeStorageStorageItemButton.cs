@@ -71,6 +71,7 @@ public class RecipeStorageItemButton : BaseUIButton
 	float		TimePressStarted;
 	bool		IsPointerDown;
 	bool		LongPressTriggered;
+	Coroutine	m_LongPressCoroutine;
 
 	public override void OnPointerDown(PointerEventData eventData)
 	{
@@ -91,7 +92,7 @@ public class RecipeStorageItemButton : BaseUIButton
 		DispatchEvent(new ButtonEvent("button down", gameObject));
 
 		//to long press
-		StartCoroutine(CoroutineUpdate());
+		m_LongPressCoroutine = StartCoroutine(CoroutineUpdate());
 		LeanTween.scale(gameObject, Cook2.Constants.BUTTON_PRESS_SCALE, 0.1f).setEase(LeanTweenType.easeInBack);
 		PlaySound();
 
@@ -106,7 +107,11 @@ public class RecipeStorageItemButton : BaseUIButton
 		DispatchEvent(new ButtonEvent("button exit", gameObject));
 
 		//to long press
-		StopCoroutine(CoroutineUpdate());
+		if (m_LongPressCoroutine != null)
+		{
+			StopCoroutine(m_LongPressCoroutine);
+			m_LongPressCoroutine = null;
+		}
 		LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
 
 		return;
@@ -133,7 +138,11 @@ public class RecipeStorageItemButton : BaseUIButton
 		LongPressTriggered = false;
 
 		//to long press
-		StopCoroutine(CoroutineUpdate());
+		if (m_LongPressCoroutine != null)
+		{
+			StopCoroutine(m_LongPressCoroutine);
+			m_LongPressCoroutine = null;
+		}
 		LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
 
 		return;
@@ -150,7 +159,11 @@ public class RecipeStorageItemButton : BaseUIButton
 		DispatchEvent(new ButtonEvent("longpress", gameObject));
 
 		//to long press
-		StopCoroutine(CoroutineUpdate());
+		if (m_LongPressCoroutine != null)
+		{
+			StopCoroutine(m_LongPressCoroutine);
+			m_LongPressCoroutine = null;
+		}
 		LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
 	}
 
