@@ -80,10 +80,10 @@ public class ScreenShotPanelItemButton : BaseUIButton
 			Button_Load.AddEventListener("selected", onSelectedIItems);
 		}
 
-		if (Indicator_Empty.activeSelf == true)
-		{
-			Button_NewSlot.AddEventListener("selected", onSelectedIItems);
-		}
+		bool emptyVisible = Indicator_Empty.activeSelf;
+		Indicator_Empty.gameObject.SetActive(true);
+		Button_NewSlot.AddEventListener("selected", onSelectedIItems);
+		Indicator_Empty.gameObject.SetActive(emptyVisible);
 	}
 
 	public void SetIndicatorEmptyVisible(bool visible)
