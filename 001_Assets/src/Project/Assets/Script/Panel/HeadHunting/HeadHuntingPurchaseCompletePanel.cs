@@ -221,9 +221,10 @@ public class HeadHuntingPurchaseCompletePanel : IWindowView
 			Genius.gameObject.SetActive(true);
 		}
 
-		for(int i=0; i<skillList.Count; ++i)
+		for(int i=0; i<SkillInfo.Length; ++i)
 		{
 			SkillInfo[i].go.SetActive(false);
+			if(i >= skillList.Count) continue;
 
 			WaiterSkillData _waiterSkillData = Single.Table.GetWaiterSkillData(skillList[i].Id );
 			if(_waiterSkillData == null) continue;
