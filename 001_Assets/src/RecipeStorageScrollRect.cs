@@ -99,7 +99,7 @@ public class RecipeStorageScrollRect : BaseScrollRect
             else
             {
                 Contents[i].RemoveEventListener("selected", OnSelectedRecipe);
-                Contents[i].AddEventListener("longpress", OnLongPress);
+                Contents[i].RemoveEventListener("longpress", OnLongPress);
                 Contents[i].RemoveEventListener("toggle", OnSelectedToggle);
             }
         }
@@ -202,8 +202,8 @@ public class RecipeStorageScrollRect : BaseScrollRect
 
             Contents[index].Position = currentPosition;
             Contents[index].SetVisible(isFitting);
-            EnableContentsEvent(true);
         }
+        EnableContentsEvent(true);
 
         PrevContentsList.Clear();
         NextContentsList.Clear();
