@@ -71,7 +71,7 @@ namespace Cook2.Lib
                         cameEdgeDic[edge.nextIndex] = edge;
                         currentCostDic[edge.nextIndex] = nextCost;
                         heuristicCostDic[edge.nextIndex] = nextCost + heu;
-                        min.cost = heuristicCostDic[edge.nextIndex];
+                        frontierQueue.Enqueue(new NodeInfo(edge.nextIndex, heuristicCostDic[edge.nextIndex]));
                         frontierQueue.Sort();
                     }
                 }
