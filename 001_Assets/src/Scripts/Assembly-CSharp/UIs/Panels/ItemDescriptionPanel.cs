@@ -52,7 +52,7 @@ public class ItemDescriptionPanel : BasePanel {
 			Sprite sprite = Single.Resource.GetSprite (objInfo.ResourcePathByUI);
 
 			if (sprite != null) {
-				if (Image_Item.sprite != null && Image_Item.sprite.Equals (sprite) == false) {
+				if (Image_Item.sprite == null || Image_Item.sprite.Equals (sprite) == false) {
 					Image_Item.sprite = null;
 					Image_Item.sprite = sprite;
 
@@ -251,6 +251,7 @@ public class ItemDescriptionPanel : BasePanel {
 							iconPathString = "UI/Icon/Icon_Option6";
 							break;
 						default:
+							isValid = false;
 							break;
 					}
 
