@@ -54,20 +54,20 @@ namespace Cook2 {
         }
 
         public static bool IsRaycast2DHit(this Camera camera, Collider2D collider, Vector2 screenPos) {
-            Vector3 worldPos = camera.ScreenToWorldPoint (Input.mousePosition);
+            Vector3 worldPos = camera.ScreenToWorldPoint (screenPos);
             RaycastHit2D hit2D = Physics2D.Raycast ((Vector2)worldPos, Vector2.zero, float.MaxValue, 1 << collider.gameObject.layer);
             return (hit2D.collider == collider);
         }
 
         public static bool IsRaycast2DHit(this Camera camera, Collider2D collider, Vector2 screenPos, out Vector3 worldPos, LayerMask layerMask) {
-            worldPos = camera.ScreenToWorldPoint (Input.mousePosition);
+            worldPos = camera.ScreenToWorldPoint (screenPos);
             RaycastHit2D hit2D = Physics2D.Raycast ((Vector2)worldPos, Vector2.zero, float.MaxValue, layerMask);
             worldPos = hit2D.point;
             return (hit2D.collider == collider);
         }
 
         public static bool IsRaycast2DAllHit(this Camera camera, Collider2D collider, Vector2 screenPos, out Vector3 worldPos, LayerMask layerMask) {
-            worldPos = camera.ScreenToWorldPoint (Input.mousePosition);
+            worldPos = camera.ScreenToWorldPoint (screenPos);
             RaycastHit2D[] hitArray = Physics2D.RaycastAll ((Vector2)worldPos, Vector2.zero, float.MaxValue, layerMask);
             for(int i = 0; i < hitArray.Length; i ++) {
                 RaycastHit2D hit2D = hitArray [i];
