@@ -134,7 +134,7 @@ namespace Cook2.Town
                         Debug.LogError(new Exception("[AcademyView_WaffleWindow - ShowCover] PowderChanceInfo Is 0"));
                 }
 
-                for (int index = 0; index < list.Count; ++index)
+                for (int index = 0; list != null && index < list.Count; ++index)
                 {
                     flavorUp += list[index].uiDeepFlavor_UP;
                     quantityUp += list[index].uiQuantity_UP;
@@ -190,7 +190,7 @@ namespace Cook2.Town
                         Debug.LogError(new Exception("[AcademyView_WaffleWindow - OnClick_Confirm] PowderChanceInfo Is 0"));
                 }
 
-                for (int index = 0; index < list.Count; ++index)
+                for (int index = 0; list != null && index < list.Count; ++index)
                 {
                     flavorUp += list[index].uiDeepFlavor_UP;
                     quantityUp += list[index].uiQuantity_UP;
