@@ -51,7 +51,10 @@ public class IndicatorController_GachaCoin : IController<IndicatorView_Goods>
 
 	protected override void OnRelease()
 	{
-		this.m_disposable.Dispose();
+		if (this.m_disposable != null)
+		{
+			this.m_disposable.Dispose();
+		}
 		this.m_disposable = null;
 		this.view.m_PlusButton.onClick.RemoveListener(new UnityEngine.Events.UnityAction(this.OnOpenShopPanel));
 	}
