@@ -215,7 +215,8 @@ public partial class GachaPanel : BasePanel
                 var viewMaterial =
                     Single.User.m_pStorage.GetMaterial(resultData.NewMaterialList[i].MaterialId);
                 var isnew = false;
-                if (viewMaterial == null)
+                if (viewMaterial == null && resultData.NewMaterialList[i].Exception != 102 &&
+                    resultData.NewMaterialList[i].Exception != 100)
                 {
                     isnew = true;
                     Single.User.m_pStorage.AddMaterial(resultData.NewMaterialList[i]);
@@ -362,7 +363,10 @@ public partial class GachaPanel : BasePanel
                 }
 
                 if (resultData.NewItemList[i].Exception == 102 || resultData.NewItemList[i].Exception == 100)
+                {
                     m_Send_MailCount++;
+                    continue;
+                }
 
                 if (shopItemInfo.ID == 1010000)
                     Single.User.Ruby += resultData.NewItemList[i].Count;
