@@ -121,7 +121,7 @@ public class RankingScrollRect : BaseScrollRect
             else
             {
                 Contents[idx].RemoveEventListener("selected", OnSelectedButton);
-                Contents[idx].AddEventListener("longpress", OnLongPress);
+                Contents[idx].RemoveEventListener("longpress", OnLongPress);
             }
         }
     }
