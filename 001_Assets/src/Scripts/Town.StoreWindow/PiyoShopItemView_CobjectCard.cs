@@ -115,9 +115,9 @@ namespace Cook2.Town
                 optionList[i].SetVisible(false);
             }
 
-            if (Single.Table.IsContainObjectOptionInfo(model.GetID()))
+            if (Single.Table.IsContainObjectOptionInfo(model.cobject.GetID()))
             {
-                ObjectOptionInfo info = Single.Table.GetObjectOptionInfo(model.GetID());
+                ObjectOptionInfo info = Single.Table.GetObjectOptionInfo(model.cobject.GetID());
 
                 if (0f < info.BoostFlavor)
                 {
