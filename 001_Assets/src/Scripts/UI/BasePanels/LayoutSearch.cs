@@ -332,6 +332,12 @@ public class LayoutSearch : CKMonoBehaviour
 		{
 			LayoutSearchToggleTheme	themeToggle = m_TogglesThemes[i].gameObject.GetComponent<LayoutSearchToggleTheme>();
 
+			if ( m_TogglesThemes[i].gameObject.activeSelf == false || themeToggle == null || themeToggle.GetThemeInfo() == null )
+			{
+				m_PrevThemesToggles[i] = m_TogglesThemes[i].isOn;
+				continue;
+			}
+
 			if ( m_TogglesThemes[i].gameObject.activeSelf == true && m_TogglesThemes[i].isOn == true )
 			{
 				if ( themeToggle != null )
