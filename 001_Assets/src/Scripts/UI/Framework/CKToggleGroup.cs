@@ -54,6 +54,8 @@ namespace Cook2.Framework.UI
 
         private void OnChanged_Toggle(int nIndex, bool bIsOn)
         {
+            if (false == bIsOn && nIndex == m_nSelectedIndex)
+                m_Toggles[nIndex].isOn = true;
             if (false == bIsOn || nIndex == m_nSelectedIndex)
                 return;
 
