@@ -535,10 +535,12 @@ public class FriendProfilePanel : BasePanel
 
     private void onCloseLoadingPanel(BaseEvent _event)
     {
+        Single.UIGlobal.RemoveEventListener("close loading", onCloseLoadingPanel);
         for (int i = 0; i < friendUI.Button_Code.Length; i++)
         {
             if (friendUI.Button_Code[i] != null)
             {
+                friendUI.Button_Code[i].onClick.RemoveListener(OnClick_CopyFriendCode);
                 friendUI.Button_Code[i].onClick.AddListener(OnClick_CopyFriendCode);
             }
         }
