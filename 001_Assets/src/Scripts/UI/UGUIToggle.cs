@@ -57,7 +57,7 @@ public class UGUIToggle : Toggle {
     }
 
     public override void OnPointerDown (PointerEventData eventData) {
-        if (m_EventType == EventType.None) 
+        if (m_EventType == EventType.None || !IsActive() || !IsInteractable()) 
             return;
 
         if (m_EventType != EventType.Press)
@@ -67,7 +67,7 @@ public class UGUIToggle : Toggle {
     }
 
     public override void OnPointerClick (PointerEventData eventData) {
-        if (m_EventType == EventType.None)
+        if (m_EventType == EventType.None || !IsActive() || !IsInteractable())
             return;
 
         if (m_EventType != EventType.Click)
