@@ -31,7 +31,7 @@ public class UGUITweenPosition {
 
         component.transform.localPosition = startPosition; 
         LeanTween
-            .move(component.gameObject, endPosition, duration)
+            .moveLocal(component.gameObject, endPosition, duration)
             .setEase (tweenType)
             .setOnComplete (()=> {
                 onEnded ();
