@@ -629,6 +629,11 @@ namespace SelleDor.Unity
 				param.Add("score", score.ToString());
 			}
 			
+			if (!string.IsNullOrEmpty(itemTitle))
+			{
+				param.Add("item_title", itemTitle);
+			}
+			
 			if (start != null)
 			{
 				param.Add("start", start.ToString());
