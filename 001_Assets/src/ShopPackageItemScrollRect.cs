@@ -334,7 +334,8 @@ public class ShopPackageItemScrollRect : BaseScrollRect
 	{
 		if( IsEnable() )
 		{
-			ShopPackageItemButton button = (_event.GetTarget() as GameObject).GetComponent<ShopPackageItemButton>();
+			ShopPackageItemContent content = (_event.GetTarget() as GameObject).GetComponent<ShopPackageItemContent>();
+			ShopPackageItemButton button = ( content != null ) ? content.List_ItemButtons[ content.GetSelectedIndex() ] : null;
 			if( button != null )
 			{
 				Button_SelectedChallenge = button;
@@ -343,7 +344,7 @@ public class ShopPackageItemScrollRect : BaseScrollRect
 				int loop = 0;
 				for( ; loop < List_ChallengeContents.Length; ++loop )
 				{
-					if( List_ChallengeContents[ loop ].Equals( button ) )
+					if( List_ChallengeContents[ loop ].gameObject == (_event.GetTarget() as GameObject) )
 					{
 						selectedIndex = loop;
 						break;
