@@ -909,6 +909,7 @@ public class CookDisposeMenu : BaseUIObject
 			Single.UIGlobal.CloseLoadingPanel();
 			Single.Web.RemoveEventListener("common web complete", new EventListener(onCompleteImmediateCooking));
 			AllowClose = true;
+			InputManager.Instance.m_Locked = false;
 			return;
 		}
 
@@ -1166,6 +1167,7 @@ public class CookDisposeMenu : BaseUIObject
 		if (response == null || response.Result != 0 || string.IsNullOrEmpty(responseData))
 		{
 			Single.Web.RemoveEventListener("common web complete", new EventListener(onCompleteDisposeFood));
+			InputManager.Instance.m_Locked = false;
 			return;
 		}
 		
