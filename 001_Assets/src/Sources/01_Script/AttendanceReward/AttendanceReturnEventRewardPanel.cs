@@ -84,7 +84,7 @@ public class AttendanceReturnEventRewardPanel : BasePanel
 	public void BringIn(uint xmlId, int loginCount)
 	{
 		ReturnUserEventLoginBonusData rueLoginBonusTable = Single.Table.GetReturnUserLoginBonusEventInfo(xmlId);
-		if (true == rueLoginBonusTable.Equals(null))
+		if (null == rueLoginBonusTable)
 		{
 			return;
 		}
