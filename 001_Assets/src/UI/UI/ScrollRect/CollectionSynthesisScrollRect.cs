@@ -136,7 +136,7 @@ public class CollectionSynthesisScrollRect : BaseScrollRect
 
     public void AlignContentPosition()
     {
-        m_scrollRect.content.position = Vector3.zero;
+        m_scrollRect.content.anchoredPosition = Vector2.zero;
     }
 
 
@@ -152,7 +152,7 @@ public class CollectionSynthesisScrollRect : BaseScrollRect
 
             if (i == 0)
             {
-                setContent = true;
+                setContent = 0 < lastList.Count;
 
                 var sizeY = Contents[i].Size.y;
 
