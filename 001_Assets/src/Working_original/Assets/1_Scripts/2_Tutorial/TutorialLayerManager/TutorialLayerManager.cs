@@ -19,7 +19,7 @@ namespace Cook2.Tutorial {
 		// 튜토리얼 마지막 레이아웃 타일 그리드에 애니메이션추가를 위해추가
 		public SpineObject TileGrid;
 		private IEnumerator m_groundAnimationLoop;
-		private float Ratio = (float)Screen.height/(float)Screen.width;
+		private float Ratio;
 		
 		public override void OnInitialize()
 		{
@@ -54,6 +54,7 @@ namespace Cook2.Tutorial {
 			InteriorLayer.Initialize();
 			WallLayer.Initialize();
 
+			Ratio = (float)Screen.height/(float)Screen.width;
 			Camera.main.orthographicSize = 720f * Ratio;
 			DisposeWarpLayer(false, Cook2Network.CobjectLocation.Floor1);
 
