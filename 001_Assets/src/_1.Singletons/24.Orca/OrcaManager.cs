@@ -359,11 +359,8 @@ public class OrcaStack
     /// </summary>
     public void Push(OrcaSceneType type)
     {
-        foreach (var item in list)
-        {
-            if (type != OrcaSceneType.None && item == type)
-                return;
-        }
+        if (type != OrcaSceneType.None)
+            list.Remove(type);
 
         list.Insert(0, type);
 
