@@ -50,7 +50,8 @@ namespace Cook2.Tutorial
 			if (card != null)
 			{
 				RecipeView_CommonCard.Release(card);
-				card = null;
+				if (card == mainCard) mainCard = null;
+				if (card == subCard) subCard = null;
 			}
 		}
 
