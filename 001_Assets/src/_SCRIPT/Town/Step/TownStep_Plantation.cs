@@ -140,12 +140,22 @@ namespace Cook2.Town
 
             ChefModel chef = Single.User.m_pTownChefInven.GetChef(result.RefreshChefInfo.CharacterUniqueId);
 
-            if (chef == null) return;
+            if (chef == null)
+            {
+                Single.UIGlobal.CloseLoadingPanel();
+                self.stateMachine.Run(TownStep_Plantation.State.Plantation);
+                return;
+            }
             bool isChefLevelUp = chef.GetLevel() < result.RefreshChefInfo.ChefLevel;
             chef.SetPacketData(result.RefreshChefInfo);
             chef.SetReady();
 
-            if (result.RefreshMaterialList == null) return;
+            if (result.RefreshMaterialList == null)
+            {
+                Single.UIGlobal.CloseLoadingPanel();
+                self.stateMachine.Run(TownStep_Plantation.State.Plantation);
+                return;
+            }
             var materialList = new List<MaterialModel>(result.RefreshMaterialList.Count);
             for (int i = 0; i < result.RefreshMaterialList.Count; i++)
             {
