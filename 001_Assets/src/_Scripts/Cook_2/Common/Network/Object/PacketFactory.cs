@@ -131,6 +131,8 @@ namespace Cook2Network
 		public static T ParsingResponsePacket<T>(string responsePacket)
 		{
 			RES_ENCRYPT_DATA encrypt = ConvertToPacket<RES_ENCRYPT_DATA>(responsePacket);
+			if (encrypt.Data == null)
+				return default(T);
 			T baseresponse = DeserializeProtobuf<T>(encrypt.Data);
 			return baseresponse;
 		}
