@@ -12,7 +12,7 @@ public class SelleDorManager : CKSingleton<SelleDorManager>
 	/// <summary>고정 ID 로컬 푸시</summary>
 	public enum GAME_LOCAL_PUSH_ID
 	{
-		LP_VITAL_COOKPOINT_CHARGE = LOCAL_PUSH_TYPE.COOKPOINT_MAX,
+		LP_VITAL_COOKPOINT_CHARGE = (int)LOCAL_PUSH_TYPE.COOKPOINT_MAX,
 	}
 
 	/// <summary>결제 결과 (결과, developer_payload, purchase_token, transaction_id, product_id)</summary>
