@@ -1067,7 +1067,7 @@ public partial class CharacterManager : DispatcherObject
 
                                     float percent = (skill.Lv[findObj.Level - 1]);
 
-                                    range = range - (range - percent);
+                                    range = range - (range * percent);
                                     characterObject2.SetEatSpeedUp(percent);
                                 }
 
