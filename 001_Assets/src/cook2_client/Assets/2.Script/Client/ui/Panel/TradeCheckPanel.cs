@@ -377,7 +377,7 @@ public class TradeCheckPanel : BasePanel
 
 				Single.GameScene.RequestServing(false);
 
-				StartCoroutine(CheckRequestSellItem((int)m_ObjectInfo.ReturnType, serialList, selectedObjectInfo.ReturnPrice));
+				StartCoroutine(CheckRequestSellItem((int)m_ObjectInfo.ReturnType, serialList, m_ObjectInfo.ReturnPrice));
 			}
 		}
 	}
