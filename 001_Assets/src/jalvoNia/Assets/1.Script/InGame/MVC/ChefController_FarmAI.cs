@@ -100,6 +100,7 @@ namespace Cook2.Town
                 {
                     m_factor *= -1;
                     index = m_index + UnityEngine.Random.Range(1, 3) * m_factor;
+                    index = Mathf.Clamp(index, 0, nodes.Length - 1);
                 }
                 m_index = index;
                 return nodes[m_index].index;
