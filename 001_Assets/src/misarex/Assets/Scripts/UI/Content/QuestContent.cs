@@ -300,7 +300,7 @@ public class QuestContent : BaseUIObject
                     this.m_SpineUIChar.gameObject.SetActive(true);
                     
                     var animationObject = characterSkeletonAsset.GetAnimationStateData().SkeletonData.FindAnimation("fl_idle");
-                    if (animationObject == null) return;
+                    if (animationObject == null) break;
                     this.m_SpineUIChar.Clear();
                     this.m_SpineUIChar.skeletonDataAsset = characterSkeletonAsset;
                     this.m_SpineUIChar.Initialize(true);
