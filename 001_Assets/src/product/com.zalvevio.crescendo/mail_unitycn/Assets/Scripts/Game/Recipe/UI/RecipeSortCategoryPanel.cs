@@ -130,7 +130,7 @@ public class RecipeSortCategoryPanel : BasePanel
         for (int i=0; i<list.Count; i++)
         {
             RecipeData data = Single.Table.GetRecipeData((int)list[i].Id);
-            if (data.Equals(null))
+            if (data == null)
             {
                 continue;
             }
@@ -156,7 +156,7 @@ public class RecipeSortCategoryPanel : BasePanel
             for (int j=list.Count-1; j>=0; j--)
             {
                 RecipeData recipe = Single.Table.GetRecipeData((int)list[j].Id);
-                if (recipe.Equals(null))
+                if (recipe == null)
                 {
                     continue;
                 }
