@@ -258,5 +258,41 @@ namespace Cook2.Tests
 			Assert.Equal("Restaurant", Scene());
 			Assert.Equal(7, Single.User.ID);
 		}
+
+		// S8: the server answers the restaurant's first request (GetLimitList) only after the client's 30 s time-out: the
+		// network warning shows and the late answer is left; Retry sends the request again and the restaurant starts once.
+		[Fact]
+		public void S8_AnAnswerAfterTheTimeOutWaitsForRetry()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			RunToTitle();
+			// the server holds its GetLimitList answer until the test lets it go; game time runs on meanwhile
+			System.Threading.ManualResetEventSlim answer = new System.Threading.ManualResetEventSlim(false);
+			Func<string, int> protocolId = Host.Server.ProtocolId;
+			Host.Server.ProtocolId = name => { if (name == "GetLimitList") answer.Wait(60000); return protocolId(name); };
+			PlayerLoop.PaceWhileNetworkBusy = false;
+			try
+			{
+				Host.PressStartButton();
+				PlayerLoop.RunUntil(() => Single.UIGlobal.IsOpenedWarning(), 30 * 60);
+				Assert.Equal("Restaurant", Scene());
+				Assert.Equal(Row(1010096) + "\n(PROTODEF : GetLimitList)", Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.m_pMessage.text);
+			}
+			finally
+			{
+				PlayerLoop.PaceWhileNetworkBusy = true;
+				answer.Set();
+			}
+			PlayerLoop.RunFrames(90);
+			Assert.True(Single.UIGlobal.IsOpenedWarning(), "the warning stays open");
+			Assert.False(Requested("GetFoodList"), "the answer that came after the time-out is not taken");
+
+			Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.RightBtn.onClick.Invoke();
+			PlayerLoop.RunUntil(() => Requested("GetChargeTime"), 600);
+			PlayerLoop.RunFrames(30);
+			Assert.False(Single.UIGlobal.IsOpenedWarning());
+			Assert.Equal(2, Count("GetLimitList"));
+			Assert.Equal(1, Count("GetFoodList"));
+		}
 	}
 }
