@@ -273,6 +273,24 @@ namespace Cook2.Tests
 			Assert.False(panel.RewardIndicator.activeSelf);
 		}
 
+		// M3: the player taps the collection's tab that is already selected (the chefs): it stays selected and the chefs
+		// stay listed.
+		[Fact]
+		public void CollectionTabTappedAgainStaysSelected()
+		{
+			QueuePlayerWithCollections();
+			Boot.ToRestaurant(fresh: false);
+			CollectionPanel panel = OpenCollection();
+			Cook2.Framework.UI.CKToggle chefTab = panel.CategoryToggleGroup.m_Toggles[(int)CollectionPanel.TAB_CATEGORY.Chef];
+			Assert.True(chefTab.isOn);
+
+			chefTab.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+			PlayerLoop.RunFrames(30);
+			Assert.True(chefTab.isOn, "the selected tab turned off");
+			Assert.Equal(CollectionPanel.TAB_CATEGORY.Chef, panel.CategoryType);
+			Assert.Equal(2, Cards());
+		}
+
 		// The collection reward the server answers for a slot: the ruby it gives and the player's rubies after it.
 		static Res_GetCollectionSlotRward CollectionReward(int type, int slot, int rubies, int result = 0)
 		{
