@@ -130,6 +130,20 @@ namespace Cook2.Tests
 			Assert.Equal(50, Single.User.Coin);
 		}
 
+		// R2 rule: with fewer coins than a floor's store price, tapping its card on the buy tab shows the coin shortage message
+		// alone; the layout warning, whose buttons nothing would answer, stays shut.
+		[Fact]
+		public void R2_TooFewCoinsForAFloorShowOnlyTheShortageMessage()
+		{
+			BootWithKitchen(coin: 10);
+			LayoutPanel panel = OpenLayoutPanel();
+			TapCard(panel, 13001);
+			WarningPanel warning = Single.UIPanel.Get<WarningPanel>();
+			Assert.True(warning.IsOpened());
+			Assert.Equal(Boot.Text(1010007u), warning.Text_Message.text);
+			Assert.False(panel.Panel_Warning.IsOpened());
+		}
+
 		// A returning player whose restaurant holds its sky and island, a stove (501 at 2,2), a table (502 at 1,4) and a
 		// distribution table (503 at 4,2), with one
 		// recipe (9001: recipe 1101) and full cook and body points.
