@@ -435,6 +435,31 @@ namespace Cook2.Tests
 			Assert.Equal("2026-12-10 21:00:00", Single.User.GetMapScreenShotListBySlot(0).SaveDate);
 		}
 
+		// R2 rule: the server refuses the layout sent on leaving layout mode: its message shows, and the layout bar's back
+		// button still answers, so the player leaves layout mode once the server takes the layout.
+		[Fact]
+		public void R2_ARefusedLayoutKeepsTheBackButtonWorking()
+		{
+			BootWithKitchen();
+			UIManager ui = Single.UIRestaurant;
+			Tap(ui.Indicator_MainUI.Menu_Main.Button_Menu);
+			Tap(ui.Indicator_MainUI.Menu_Main.Button_Layout);
+			TapObject(LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(4, 2)));
+			Tap(ui.Menu_ObjectDispose.Button_Dispose);
+			Host.Server.Queue("MultiDisposeCobject", new RES_MULTIDISPOSECOBJECT { Result = 6010003 });
+			Tap(ui.Indicator_LayoutUI.Button_Back);
+			PlayerLoop.RunFrames(60);
+			Assert.True(Single.UIGlobal.IsOpenedWarning());
+			Assert.Equal(Boot.Text(6010003u), Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.m_pMessage.text);
+			Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.RightBtn.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+
+			Tap(ui.Indicator_LayoutUI.Button_Back);
+			PlayerLoop.RunFrames(60);
+			Assert.Equal(2, Host.Server.Requests.Count(r => r.Request is REQ_MULTIDISPOSECOBJECT));
+			Assert.Equal(LayerModeType.LayerWork, LayerManager.Instance.GetLayerMode());
+		}
+
 		// R2: the layout panel's floor list offers the next map size (the floor table's, for coins); the player scrolls to it,
 		// taps it and confirms: ExpandMap for that size and price, the coins become the server's and the map grows by one.
 		[Fact]
