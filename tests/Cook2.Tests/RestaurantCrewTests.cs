@@ -277,6 +277,29 @@ namespace Cook2.Tests
 			return player;
 		}
 
+		// R4 chef strokes: the stroke recharge time ends while the chef has four strokes left, and one stroke is added (five).
+		[Fact]
+		public void R4_TheStrokeRechargeAddsOneStroke()
+		{
+			RES_LOADPLAYER_DATA player = Player(10000);
+			player.RemainedFeverChargeCount = 4;
+			player.RemainedOneFeverCountTicks = ServerTime.Now.Ticks + 10 * System.TimeSpan.TicksPerSecond;
+			Host.Start();
+			Host.Server.Queue("LoadPlayerData", player);
+			try
+			{
+				Boot.ToRestaurant(false);
+				Assert.Equal(4, Single.User.FeverChargeRemainedCount);
+				PlayerLoop.RunUntil(() => Single.User.FeverChargeRemainedCount != 4, 1000000);
+				PlayerLoop.RunFrames(90);
+				Assert.Equal(5, Single.User.FeverChargeRemainedCount);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// The player signs in and taps the HUD's profile button (IndicatorController_RestaurantUserInfo opens ProfileUIPanel).
 		static void OpenProfile(RES_LOADPLAYER_DATA player)
 		{
