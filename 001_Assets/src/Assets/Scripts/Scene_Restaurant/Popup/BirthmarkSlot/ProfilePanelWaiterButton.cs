@@ -25,6 +25,16 @@ IPointerExitHandler
     private float TimePressStarted;
     private bool IsPointerDown;
     private bool LongPressTriggered;
+    private Coroutine m_UpdateCoroutine;
+
+    private void StopUpdateCoroutine()
+    {
+        if (m_UpdateCoroutine != null)
+        {
+            StopCoroutine(m_UpdateCoroutine);
+            m_UpdateCoroutine = null;
+        }
+    }
 
     public GameObject m_Image_Select;
     public SkeletonGraphic m_Character_Object;
@@ -65,7 +75,7 @@ IPointerExitHandler
 
         DispatchEvent(new ButtonEvent("button down", gameObject));
 
-        StartCoroutine(CoroutineUpdate());
+        m_UpdateCoroutine = StartCoroutine(CoroutineUpdate());
         LeanTween.scale(gameObject, Constants.BUTTON_PRESS_SCALE, 0.1f).setEase(LeanTweenType.easeInBack);
     }
     public void OnPointerExit(PointerEventData eventData)
@@ -74,7 +84,7 @@ IPointerExitHandler
         LongPressTriggered = false;
 
         DispatchEvent(new ButtonEvent("button exit", gameObject));
-        StopCoroutine(CoroutineUpdate());
+        StopUpdateCoroutine();
         LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
     }
     public void OnPointerUp(PointerEventData eventData)
@@ -90,7 +100,7 @@ IPointerExitHandler
             DispatchEvent(new BaseEvent("selected", gameObject));
         }
 
-        StopCoroutine(CoroutineUpdate());
+        StopUpdateCoroutine();
         LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
     }
     public void OnPointerLongPress()
@@ -103,7 +113,7 @@ IPointerExitHandler
 
         DispatchEvent(new ButtonEvent("longpress", gameObject));
 
-        StopCoroutine(CoroutineUpdate());
+        StopUpdateCoroutine();
         LeanTween.scale(gameObject, Vector3.one, 0.1f).setEase(LeanTweenType.easeOutBack);
     }
     IEnumerator CoroutineUpdate()
