@@ -350,7 +350,7 @@ namespace Cook2.Tutorial
                         }
 
                         UnityEngine.Object obj01 = Single.Resource.GetResources(sb.ToString());
-                        if (obj01 != null)
+                        if (obj01 != null && 0 < m_objectPool.Count)
                         {
                             SpineObject spineObject = m_objectPool[0] as SpineObject;
                             if (spineObject != null)
@@ -474,7 +474,7 @@ namespace Cook2.Tutorial
                         }
 
                         UnityEngine.Object obj01 = Single.Resource.GetResources(sb.ToString());
-                        if (obj01 != null)
+                        if (obj01 != null && 0 < m_objectPool.Count)
                         {
                             SpineObject spineObject = m_objectPool[0] as SpineObject;
                             if (spineObject != null)
