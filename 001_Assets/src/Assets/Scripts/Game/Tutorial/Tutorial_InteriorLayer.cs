@@ -155,7 +155,7 @@ namespace Cook2.Tutorial
                 }
             }
 
-            if (Single.User.GetFriendQuestThemeCategoryIdList().Count > 1)
+            if (Single.User.GetFriendQuestThemeCategoryIdList().Count > 0)
             {
                 List<uint> arrTmp1 = Single.User.GetFriendQuestThemeCategoryIdList();
                 RecipeData data01 = Single.Table.GetRecipeData((int)_recipeId);
