@@ -382,6 +382,32 @@ namespace Cook2.Tests
 			Assert.Equal(CFoodState.Cooking, StoveFood.State);
 		}
 
+		// R3 rule: the server refuses completing at once: its message shows and the rubies and the cooking food stay; once the
+		// message is closed the restaurant answers the player's taps again: a tap on the table closes the cook menu and a tap
+		// on the stove opens it again.
+		[Fact]
+		public void R3_ARefusedCompletionLeavesTheRestaurantAnswering()
+		{
+			BootWithKitchen(ruby: 50);
+			CookOnTheStove(ServerTime.Now.Ticks + 1800 * TimeSpan.TicksPerSecond);
+			PressQuickFinish();
+			Host.Server.Queue("ImmediatelyCompleteCooking", new Res_ImmediatelyCompleteCooking { Result = 1010154 });
+			Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
+			PlayerLoop.RunFrames(30);
+			Assert.NotNull(Host.Server.LastRequest<Req_ImmediatelyCompleteCooking>());
+			NetworkWarningPanel message = Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning;
+			Assert.True(Single.UIGlobal.IsOpenedWarning());
+			Assert.Equal(Boot.Text(1010154), message.m_pMessage.text);
+			Assert.Equal(50, Single.User.Ruby);
+			Assert.Equal(CFoodState.Cooking, StoveFood.State);
+			message.RightBtn.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			TapObject(LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(1, 4)));
+			Assert.False(Single.UIRestaurant.IsOpenedCookMenu());
+			TapObject(Stove);
+			Assert.True(Single.UIRestaurant.IsOpenedCookMenu());
+		}
+
 		// R2: in layout mode the player drags the table to another grid and places it, stores the distribution table from its
 		// menu, and saves the map in the first save slot: the new layout goes to the server (MultiDisposeCobject: the table
 		// at its new grid, the distribution table stored) before SaveMap for that slot, whose save date the slot keeps.
