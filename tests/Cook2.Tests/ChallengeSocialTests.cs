@@ -524,6 +524,31 @@ namespace Cook2.Tests
 			}
 		}
 
+		// C1 after a locked hunter's level warning is closed by its X, the challenge panel still answers: its tabs switch.
+		[Fact]
+		public void C1_LockedHunter_LeavesThePanelUsable()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				ChallengePanel panel = OpenChallenges();
+				Host.Server.Queue("GetChallengeList", new Res_GetChallengeList());
+				Tap(panel.CoinHunter);
+				ChallengePanelItemButton locked = panel.ScrollRect_Challenge.List_ChallengeContents[0];
+				Assert.True(locked.Image_Lock.gameObject.activeSelf);
+				Tap(locked);
+				Tap(Single.UIPanel.Get<WarningPanel>().Button_Close);
+				Assert.False(Single.UIPanel.IsPopupOpened<WarningPanel>());
+				Host.Server.Queue("GetHelpFriendChallengeList", new Res_GetHelpFriendChallengeList());
+				Tap(panel.ToggleGroup.ToggleButtonList[(int)CChallengePanelToggleKind.FRIEND_HELP]);
+				Assert.Equal(CChallengePanelToggleKind.FRIEND_HELP, panel.m_ToggleKind);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// C1 serving without the recipe's cook points: the lack-of-cook-points warning shows and no treat is sent.
 		[Fact]
 		public void C1_ServeWithoutCookPoints_Warns()
