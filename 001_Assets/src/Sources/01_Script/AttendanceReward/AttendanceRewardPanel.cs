@@ -578,7 +578,7 @@ public class AttendanceRewardPanel : BasePanel
 		}
 
 		ReturnUserEventLoginBonusData rueLoginBonusTable = Single.Table.GetReturnUserLoginBonusEventInfo(RewardResultData.ReturnLoginBonusXmlId);
-		if (rueLoginBonusTable.Equals(null))
+		if (null == rueLoginBonusTable)
 		{
 			return;
 		}
