@@ -91,6 +91,30 @@ namespace Cook2.Tests
 			}
 		}
 
+		// C2 a participation period that ends at midnight shows that day at 00:00, not 24:00 of it (a day late).
+		[Fact]
+		public void C2_ChallengeBoard_ShowsAMidnightEndOnItsDay()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				DateTime midnight = DateTime.Now.Date.AddDays(1);
+				Res_GetChallengeBoardInfo info = BoardInfo();
+				info.JoinCountStartTicks = DateTime.Now.AddHours(-1).Ticks;
+				info.JoinCountEndTicks = midnight.Ticks;
+				Host.Server.Queue("GetChallengeBoardInfo", info);
+				Host.Server.Queue("GetChallengeBoardList", new Res_GetChallengeBoardList());
+				MainMenu("main menu challengeboard");
+				PlayerLoop.RunFrames(60);
+				ChallengeBoardView_MainWindow board = UnityEngine.Object.FindObjectOfType<ChallengeBoardView_MainWindow>();
+				Assert.StartsWith(string.Format("({0:0000}/{1:00}/{2:00} 00:00:00 ", midnight.Year, midnight.Month, midnight.Day), board.participationResetTime.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		[Fact]
 		public void F1_FriendPanel_ListsFriends()
 		{
