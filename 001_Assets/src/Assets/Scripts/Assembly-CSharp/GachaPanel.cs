@@ -240,6 +240,10 @@ public partial class GachaPanel : BasePanel
 
                     TempTicketID = m_selectedItemInfo.TicketID;
 
+                    TempTypeOne = CGoodsType.Empty;
+                    TempPriceOne = 0;
+
+                    m_GachaOneButtonType = GachaOneButtonType.GACHA_TICKET;
 
                 }
                 else
