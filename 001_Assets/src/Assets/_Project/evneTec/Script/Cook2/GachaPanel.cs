@@ -312,7 +312,7 @@ public partial class GachaPanel : BasePanel {
                 bool isOK = false;
 
                 // 외부에서 임시 재료를 등록한 케이스에 대한 방어 코드
-                if( null == mate ) {
+                if( null == mate && resultData.NewMaterialList[i].Exception != 102 && resultData.NewMaterialList[i].Exception != 100 ) {
                     isOK = true;
                     Single.User.m_pStorage.AddMaterial( resultData.NewMaterialList[i] );
                     mate = Single.User.m_pStorage.GetMaterial(resultData.NewMaterialList[i].MaterialId);
@@ -448,6 +448,7 @@ public partial class GachaPanel : BasePanel {
                     if (resultData.NewItemList[i].Exception == 102 && SelectServerSetting.m_ShowLog) {
                         Debug.Log("gachabonus mail");
                     }
+                    continue;
                 }
 
 
