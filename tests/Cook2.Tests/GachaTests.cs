@@ -73,6 +73,38 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+		// Job G1: what a ten-draw sends to the mailbox (exception 102: a black gacha ticket and a material the player has none of) is not
+		// the player's yet once the ten results show: the black tickets and the storage stay as they were until the mail is taken.
+		[Fact]
+		public void TenDrawsMailedTicketAndMaterialAreNotCountedYet()
+		{
+			GachaPanel panel = OpenGacha(4, Cook2Network.Gacha2OneAbleType.FirstTimeSale, Cook2Network.Gacha2TenAbleType.FirstTimeSale);
+			try
+			{
+				Single.User.PecoriMedal = 100;
+				Single.User.BlackGachaTicket = 2;
+				Assert.Null(Single.User.m_pStorage.GetMaterial(501));
+				Res_SetGacha2Open answer = new Res_SetGacha2Open { Result = 0, GachaId = 4, RefreshGoodsList = { new NTotalGoods { GoodsType = (int)CGoodsType.PekoriMedal, Resource = 20 } } };
+				for (int i = 0; i < 10; i++)
+					answer.NewRecipeList.Add(new NRecipeInfo { RecipeUniqueId = (ulong)(900 + i), RecipeId = 1001, RareStar = 1, Level = 1, MaxLevel = 5 });
+				answer.NewItemList.Add(new NItemInfo { ItemId = 3020000, Count = 1, Exception = 102 });
+				answer.NewMaterialList.Add(new NMaterialInfo { MaterialId = 501, Qty = 3, Exception = 102 });
+				Host.Server.Queue("SetGacha2TenOpen", answer);
+				Tap(panel.Button_Ten);
+				PlayerLoop.RunFrames(60);
+				Tap(panel.Button_AnimationGacha);
+				PlayerLoop.RunFrames(30);
+				Tap(panel.Button_Skip);
+				Assert.True(PlayerLoop.RunUntil(() => panel.Panel_GachaGetTen.IsOpened(), 600) < 600, "the ten results never showed");
+				Assert.Equal(2, Single.User.BlackGachaTicket);
+				Assert.Null(Single.User.m_pStorage.GetMaterial(501));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// Job G1: the main menu's gacha button opens the panel, which asks the server for its eggs and shows the selected egg's
 		// one-draw price (egg 2's first-draw price).
 		[Fact]
