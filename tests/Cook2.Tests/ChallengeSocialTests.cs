@@ -913,6 +913,43 @@ namespace Cook2.Tests
 			}
 		}
 
+		// F3 two running events: the first one's ranking comes; the player turns to the second, whose ranking the server fails to send,
+		// and taps the ranking button: no list opens and the panel goes on.
+		[Fact]
+		public void F3_RankingButtonOfAnEventWhoseRankingFailedOpensNothing()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Res_GetRankingList events = new Res_GetRankingList();
+				foreach (ulong id in new ulong[] { 41, 42 })
+					events.RankingDataList.Add(new TRankingData { RankingUniqueId = id, RankingType = (int)RankingType.Collection,
+						RankingSizeType = (int)(id == 41 ? RankingSizeType.Quantity : RankingSizeType.MaxSize), StartDateTicks = DateTime.UtcNow.AddDays(-1).Ticks,
+						EndDateTicks = DateTime.UtcNow.AddDays(1).Ticks, DelegateResourceName = "", DescriptionResourceName = "", DecoResourceName = "",
+						DescriptionURL = "", PointRewardURL = "", RankRewardURL = "", PopUpUIURL = "" });
+				Host.Server.Queue("GetRankingList", events);
+				Res_GetRankingDetail ranking = new Res_GetRankingDetail { MyRanking = 1, MyPoint = 80 };
+				ranking.RankingDetailDataList.Add(new TRankingDetailData { UserId = Single.User.ID, Name = "Cook", Point = 80, Rank = 1 });
+				Host.Server.Queue("GetRankingDetail", ranking);
+				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
+				PlayerLoop.RunFrames(60);
+				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
+				Assert.Equal(41ul, Host.Server.LastRequest<Req_GetRankingDetail>().RankingUniqueId);
+
+				Host.Server.Queue("GetRankingDetail", null);
+				panel.m_Button_Next.onClick.Invoke();
+				PlayerLoop.RunFrames(120);
+				Assert.Equal(42ul, Host.Server.LastRequest<Req_GetRankingDetail>().RankingUniqueId);
+				panel.m_Button_Ranking_Detail.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.False(IsOpen<RankingUserListPanel>());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// The ranking event's banners: the panel shows the picture downloaded from the address in the server's event list (a
 		// picture served on this machine); a banner whose address answers nothing is left hidden.
 		[Fact]
