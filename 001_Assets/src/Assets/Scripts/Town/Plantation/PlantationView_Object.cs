@@ -14,7 +14,7 @@ namespace Cook2.Town
         public SpineController spineObject;
         public CameraMovement m_pCameraMovement;
 
-        float m_screenMargin = Mathf.Abs(Screen.width / 16.0f * 9.0f - Screen.height);
+        float m_screenMargin;
 
         override public Vector3 position
         {
@@ -52,6 +52,7 @@ namespace Cook2.Town
 
         public Vector2 GetCanvasPosition(Vector2 screenPosition)
         {
+            m_screenMargin = Mathf.Abs(Screen.width / 16.0f * 9.0f - Screen.height);
             Vector2 size = m_pCamera.ScreenToViewportPoint(screenPosition);
             size = new Vector2(size.x * 1280 - 1280 / 2, size.y * (720 + m_screenMargin) - (720 + m_screenMargin) / 2);
             return size;
