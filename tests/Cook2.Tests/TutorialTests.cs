@@ -157,6 +157,32 @@ namespace Cook2.Tests
 			}
 		}
 
+		// A name check the server answers with an error leaves the name panel open and its confirm working: the player
+		// confirms again and the tutorial goes on.
+		[Fact]
+		public void FailedNameCheckLetsThePlayerConfirmAgain()
+		{
+			Host.Start();
+			try
+			{
+				BootNewPlayerIntoTutorial();
+				ReadDialogue();
+				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { Result = 5 });
+				Tutorial_InputNamePanel panel = EnterName("Piyo");
+				PlayerLoop.RunFrames(120);
+				Assert.True(panel.gameObject.activeInHierarchy);
+
+				Host.Server.Queue("FilterPlayerName", new Res_FilterPlayerName { IsSuccess = true });
+				panel.Panel.ConfirmButton.m_button.onClick.Invoke();
+				WaitChapter(TutorialChapter.Gacha);
+				Assert.Equal("Piyo", Single.User.NickName);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// The tutorial's cursor points at what the player is to tap next.
 		static bool CursorShown()
 		{
