@@ -236,6 +236,32 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
+		// W5 sell: the sell window's filter button opens the filter window, whose sort button turns the order at each tap
+		// (descending, ascending, descending) with its label; confirm hands the order to the sell window.
+		[Fact]
+		public void W5_PiyoShopSellFilterSortButtonTurnsTheOrderAtEachTap()
+		{
+			Cook2.Town.TownStep_WorldMap map = EnterTown();
+			map.OnClick_Shop();
+			PlayerLoop.RunFrames(60);
+			Tap(Single.UIPanel.Get<Cook2.Town.PiyoShopView_MainWindow>().sellButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.PiyoShopView_SellWindow sell = Single.UIPanel.Get<Cook2.Town.PiyoShopView_SellWindow>();
+			sell.categoryButton.onClick.Invoke(sell.categoryButton);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.PiyoShopView_FilteringWindow filter = Single.UIPanel.Get<Cook2.Town.PiyoShopView_FilteringWindow>();
+			foreach (SORT_TYPE order in new[] { SORT_TYPE.Descending, SORT_TYPE.Ascending, SORT_TYPE.Descending })
+			{
+				filter.sortButton.onClick.Invoke();
+				Assert.Equal(order, filter.m_SortType);
+				Assert.Equal(Boot.Text(order == SORT_TYPE.Descending ? 1010055u : 1010056u), filter.sortText.text);
+			}
+			filter.confirmButton.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			Assert.Equal(SORT_TYPE.Descending, sell.m_sortType);
+			Host.Stop();
+		}
+
 		// The toast (recipe level-up): the academy's toast button, a main food recipe from the main recipe window, sub
 		// recipes ticked in the sub recipe window; the server's answer levels the main recipe up, takes the subs and sets the coins.
 		[Fact]
