@@ -598,6 +598,45 @@ namespace Cook2.Tests
 			}
 		}
 
+		// A harvest whose answer names a chef the town does not hold gives the field back: the loading panel closes, the
+		// plantation takes taps again and its exit buttons return.
+		[Fact]
+		public void W3_AHarvestAnsweredWithAnotherChefGivesTheFieldBack()
+		{
+			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm);
+			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
+			TapPlot(farm.GetPlantation(1001));
+			Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+			Host.Server.Queue("SetPlantingBegin", PlantingBegun(1001, 91, ServerTime.Now.AddSeconds(1).Ticks));
+			work.buttonWork.onClick.Invoke(work.buttonWork);
+			PlayerLoop.RunUntil(() => { System.Threading.Thread.Sleep(5); return plot.state == PlantationState.CompletePlant; }, 1000);
+
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
+			TapPlot(farm.GetPlantation(1001));
+			PlantationView_HarvestWindow harvest = Single.UIPanel.Get<PlantationView_HarvestWindow>();
+			Host.Server.Queue("SetPlantingRewardCheck", new GameProtocol.Res_SetPlantingRewardCheck());
+			Host.Server.Queue("SetPlantingReward", new GameProtocol.Res_SetPlantingReward
+			{
+				RefreshPlantationInfo = new GameProtocol.NPlantationInfo { PlantationId = 1001 },
+				RefreshChefInfo = new GameProtocol.NChefInfo { CharacterUniqueId = 502, CharacterId = 10010, ChefId = 1, ChefLevel = 1 },
+			});
+			UGUIEvent_Drag drag = harvest._frame.GetComponent<UGUIEvent_Drag>();
+			UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(null);
+			drag.OnPointerDown(pointer);
+			drag.OnBeginDrag(pointer);
+			farm.GetPlantation(1001).BroadcastMessage("OnMouseEnter");
+			drag.OnEndDrag(pointer);
+			drag.OnPointerUp(pointer);
+			PlayerLoop.RunFrames(120);
+
+			Assert.Equal(1001u, Host.Server.LastRequest<GameProtocol.Req_SetPlantingReward>().PlantationId);
+			Assert.Equal(PlantationState.Cultivate, plot.state);
+			Assert.False(Single.UIGlobal.IsOpenedLoadingPanel());
+			Assert.Equal(Cook2.Town.TownStep_Plantation.State.Plantation, farm.stateMachine.current);
+			Assert.True(Single.UITown.m_pExitButtons.gameObject.activeSelf);
+			Host.Stop();
+		}
+
 		// Finishing at once costs rubies by the time left (an hour: 3): short of them, the game asks to go to the shop and
 		// sends nothing. A harvest the server refuses for a full storage asks to expand it; yes goes to the storehouse.
 		[Fact]
