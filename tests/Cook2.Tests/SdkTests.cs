@@ -568,6 +568,36 @@ namespace Cook2.Tests
 			}
 		}
 
+		// A saved layout the server refuses to load: the save/load panel, disabled while the load was asked, takes taps again.
+		[Fact]
+		public void RefusedLayoutLoadGivesThePanelBack()
+		{
+			RES_LOADPLAYER_DATA player = Player();
+			player.MapInfoList.Add(new NMapInfo { Location = 1, MapSlotCount = 2, MapSize = 5 });
+			player.MapScreenShotList.Add(new NMapScreenShot { Slot = 0, SaveDate = "2026-01-02 03:04:05", Location = 1 });
+			BootWith(player);
+			try
+			{
+				Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
+				PlayerLoop.RunFrames(60);
+				ScreenShotPanel panel = Single.UIPanel.Get<ScreenShotPanel>();
+				ScreenShotPanelItemButton slot = panel.Button_ScreenShot[0];
+				slot.Button_Load.DispatchEvent(new BaseEvent("selected", slot.Button_Load.gameObject));
+				PlayerLoop.RunFrames(30);
+				WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
+				Host.Server.Queue("LoadMap", new Res_LoadMap { Result = 1 });
+				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
+				PlayerLoop.RunFrames(120);
+				Assert.Equal(0, Host.Server.LastRequest<Req_LoadMap>().Slot);
+				Assert.False(Single.UIGlobal.IsOpenedLoadingPanel());
+				Assert.True(panel.IsEnable(), "the save/load panel takes taps again");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K5: the chat web view (main menu) and the serial code web view (etc menu) open on their URLs of the URL table.
 		[Fact]
 		public void K5_WebViewsOpenOnTheTablesUrls()
