@@ -673,6 +673,44 @@ namespace Cook2.Tests
 			}
 		}
 
+		// More games whose screenshot can't be downloaded: the banners still open, listing the game with its title selected.
+		[Fact]
+		public void MoreGamesOpenWhenAScreenshotFailsToDownload()
+		{
+			Host.Start();
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } } };
+			player.CharacterInfoList.Add(new NCharacterInfo { CharacterUniqueId = 21, CharacterId = 10020, Location = 1, level = 1 });
+			Host.Server.Queue("LoadPlayerData", player);
+			Boot.ToRestaurant(false);
+			try
+			{
+				PlayerLoop.RunUntil(() => !Single.Input.m_Locked && !Single.UIGlobal.IsActiveUI(), 300);
+				Directory.CreateDirectory(Application.persistentDataPath);
+				string banner = Path.Combine(Application.persistentDataPath, "banner1.png");
+				File.WriteAllBytes(banner, new byte[] { 1, 2, 3 });
+				Res_ObbemexGuide guides = new Res_ObbemexGuide();
+				NObbemexGuideInfo game = new NObbemexGuideInfo { Id = 1, Title = "file://" + banner, TitleString = "Game 1", Download = "market://details?id=game1" };
+				game.Contents.Add("file://" + Path.Combine(Application.persistentDataPath, "missing.png"));
+				guides.GuideList.Add(game);
+				Host.Server.Queue("GetObbemexGuide", guides);
+
+				CharacterObject obbemex = UnityEngine.Object.FindObjectsOfType<CharacterObject>().Single(c => c.GetID() == 10020);
+				Vector2 screen = RestaurantTests.ScreenOf(obbemex.transform.localPosition + new Vector3(0f, 50f, 0f));
+				RestaurantTests.Touch(screen, TouchPhase.Began);
+				RestaurantTests.Touch(screen, TouchPhase.Ended);
+				UnityEngine.Input.SetTouches();
+				MoreGameView_MainWindow view = Single.UIPanel.Get<MoreGameView_MainWindow>();
+				PlayerLoop.RunUntil(() => view.IsOpened(), 300);
+				Assert.True(view.IsOpened(), "the more-games window opens");
+				Assert.Equal("Game 1", view._gameTitle.text);
+				Assert.Equal(1u, Assert.Single(view._scrollView.GetChildren()).GetComponent<MoreGameView_Banner>().model.Key);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// K7: the bundle maker, as the editor runs it: reads its config (a repeated path and a nameless bundle left out), lists
 		// each bundle's assets against what its folder holds (a first build: all added), writes the report of the build and
 		// keeps the built bundle and its manifest beside it. A version of 0 writes no report.
