@@ -12,7 +12,7 @@ using Xunit.Abstractions;
 
 namespace Cook2.Tests
 {
-	// Jobs C1/C2 (challenge) and F1-F4 (social): the game booted as the host boots it, the player in the restaurant,
+	// Challenges and friends: the game booted as the host boots it, the player in the restaurant,
 	// each reached through the main menu's own events.
 	[Collection("Host")]
 	public class ChallengeSocialTests
@@ -50,7 +50,7 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void C1_ChallengePanel_ListsChallengesAndRewardCount()
+		public void ChallengePanel_ListsChallengesAndRewardCount()
 		{
 			Boot.ToRestaurant();
 			try
@@ -71,7 +71,7 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void C2_ChallengeBoard_ShowsRemainingRewards()
+		public void ChallengeBoard_ShowsRemainingRewards()
 		{
 			Boot.ToRestaurant();
 			try
@@ -91,9 +91,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C2 a participation period that ends at midnight shows that day at 00:00, not 24:00 of it (a day late).
+		// A participation period that ends at midnight shows that day at 00:00, not 24:00 of it (a day late).
 		[Fact]
-		public void C2_ChallengeBoard_ShowsAMidnightEndOnItsDay()
+		public void ChallengeBoard_ShowsAMidnightEndOnItsDay()
 		{
 			Boot.ToRestaurant();
 			try
@@ -116,7 +116,7 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void F1_FriendPanel_ListsFriends()
+		public void FriendPanel_ListsFriends()
 		{
 			Boot.ToRestaurant();
 			try
@@ -142,10 +142,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F4 the guest book: the main menu's guest book button asks for the time line; its rows show each guest's name, what they did
+		// The guest book: the main menu's guest book button asks for the time line; its rows show each guest's name, what they did
 		// (a visit, a thanks) and their level.
 		[Fact]
-		public void F4_GuestBook_ShowsTheTimeLine()
+		public void GuestBook_ShowsTheTimeLine()
 		{
 			Boot.ToRestaurant();
 			try
@@ -219,10 +219,10 @@ namespace Cook2.Tests
 			return UnityEngine.Object.FindObjectOfType<ChallengePanel>();
 		}
 
-		// C1 start: the player taps the coin hunters, then a waiting hunter's card, and confirms; without the coin price the lack-of-coin
+		// Start: the player taps the coin hunters, then a waiting hunter's card, and confirms; without the coin price the lack-of-coin
 		// warning shows and nothing is sent; with it the start goes to the server, the coins follow its answer and the hunter comes up.
 		[Fact]
-		public void C1_StartChallenge_NeedsTheCoinPrice()
+		public void StartChallenge_NeedsTheCoinPrice()
 		{
 			Boot.ToRestaurant();
 			try
@@ -281,11 +281,11 @@ namespace Cook2.Tests
 				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks, ChallengeTime = 3600, RewardCount = new NChallengeRewardCount() };
 		}
 
-		// C1 call the hunter and serve it: with a coin hunter running, the coin-hunter button calls that hunter up (its detail is asked
+		// Call the hunter and serve it: with a coin hunter running, the coin-hunter button calls that hunter up (its detail is asked
 		// for); its serve button opens the recipe cards in the hunter's view and the card the player taps is served to it; when the
 		// hunter has eaten, the player's cook points are the server's.
 		[Fact]
-		public void C1_CallTheHunterAndServeIt()
+		public void CallTheHunterAndServeIt()
 		{
 			BootPlayer();
 			try
@@ -340,10 +340,10 @@ namespace Cook2.Tests
 			return panel;
 		}
 
-		// C1 rewards one by one: on the finished-hunters tab the newest card's receive button asks for that hunter's reward;
+		// Rewards one by one: on the finished-hunters tab the newest card's receive button asks for that hunter's reward;
 		// the coins the server gives reach the player and the reward window shows.
 		[Fact]
-		public void C1_ReceiveOneReward()
+		public void ReceiveOneReward()
 		{
 			Boot.ToRestaurant();
 			try
@@ -366,10 +366,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 rewards all at once: with fewer board rewards left today than the finished list holds, the player is asked first and
+		// Rewards all at once: with fewer board rewards left today than the finished list holds, the player is asked first and
 		// nothing is sent until yes; then every reward comes at once and the all-receive window shows.
 		[Fact]
-		public void C1_ReceiveAllRewards_AsksWhenBoardRewardsRunShort()
+		public void ReceiveAllRewards_AsksWhenBoardRewardsRunShort()
 		{
 			Boot.ToRestaurant();
 			try
@@ -404,9 +404,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 rewards all at once with every finished hunter already rewarded: the nothing-to-receive warning shows and nothing is sent.
+		// Rewards all at once with every finished hunter already rewarded: the nothing-to-receive warning shows and nothing is sent.
 		[Fact]
-		public void C1_ReceiveAllRewards_NothingLeftWarns()
+		public void ReceiveAllRewards_NothingLeftWarns()
 		{
 			Boot.ToRestaurant();
 			try
@@ -429,9 +429,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 ranking: on a called event hunter the ranking button asks for its supporters and lists them by rank, a crown on the first.
+		// Ranking: on a called event hunter the ranking button asks for its supporters and lists them by rank, a crown on the first.
 		[Fact]
-		public void C1_HunterRanking_ListsSupporters()
+		public void HunterRanking_ListsSupporters()
 		{
 			Boot.ToRestaurant();
 			try
@@ -457,10 +457,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 put a hunter on the board: on a called hunter the server lets go on the board, the board button first asks whether to put
+		// Put a hunter on the board: on a called hunter the server lets go on the board, the board button first asks whether to put
 		// the challenge on the board; only the yes sends it there.
 		[Fact]
-		public void C1_RegisterOnTheBoard_AsksFirst()
+		public void RegisterOnTheBoard_AsksFirst()
 		{
 			Boot.ToRestaurant();
 			try
@@ -488,10 +488,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 help a friend's challenge: on the friends'-hunters tab the player taps a friend's running hunter; its detail is asked
+		// Help a friend's challenge: on the friends'-hunters tab the player taps a friend's running hunter; its detail is asked
 		// for under the friend's id and the hunter comes up to be served.
 		[Fact]
-		public void C1_HelpAFriendsChallenge()
+		public void HelpAFriendsChallenge()
 		{
 			Boot.ToRestaurant();
 			try
@@ -523,10 +523,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 a hunter that can't be started: the table's hunters 61-64 are for levels 10-20; the player's card for one is locked and shows
+		// A hunter that can't be started: the table's hunters 61-64 are for levels 10-20; the player's card for one is locked and shows
 		// the level warning instead of the start question, and nothing is sent.
 		[Fact]
-		public void C1_LockedHunter_ShowsTheLevelWarning()
+		public void LockedHunter_ShowsTheLevelWarning()
 		{
 			Boot.ToRestaurant();
 			try
@@ -548,9 +548,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 after a locked hunter's level warning is closed by its X, the challenge panel still answers: its tabs switch.
+		// After a locked hunter's level warning is closed by its X, the challenge panel still answers: its tabs switch.
 		[Fact]
-		public void C1_LockedHunter_LeavesThePanelUsable()
+		public void LockedHunter_LeavesThePanelUsable()
 		{
 			Boot.ToRestaurant();
 			try
@@ -573,9 +573,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 serving without the recipe's cook points: the lack-of-cook-points warning shows and no treat is sent.
+		// Serving without the recipe's cook points: the lack-of-cook-points warning shows and no treat is sent.
 		[Fact]
-		public void C1_ServeWithoutCookPoints_Warns()
+		public void ServeWithoutCookPoints_Warns()
 		{
 			BootPlayer(cookPoints: 0);
 			try
@@ -673,11 +673,11 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 		}
 
-		// F1 accept and refuse requests: on the waiting tab the player taps the accept button on Mimi's card and confirms (the
+		// Accept and refuse requests: on the waiting tab the player taps the accept button on Mimi's card and confirms (the
 		// request goes to the server and Mimi becomes a friend), then the refuse button on Nana's card and confirms (Nana's
 		// request is deleted and she leaves the list).
 		[Fact]
-		public void F1_AcceptAndRefuseFriendRequests()
+		public void AcceptAndRefuseFriendRequests()
 		{
 			BootPlayer();
 			try
@@ -708,9 +708,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F1 a full friend list (three of three slots) refuses to accept another: its message shows and nothing is sent.
+		// A full friend list (three of three slots) refuses to accept another: its message shows and nothing is sent.
 		[Fact]
-		public void F1_FullFriendList_Warns()
+		public void FullFriendList_Warns()
 		{
 			BootPlayer();
 			try
@@ -729,9 +729,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F1 a request the other player has withdrawn: the server refuses it, its warning shows and Mimi stays a request.
+		// A request the other player has withdrawn: the server refuses it, its warning shows and Mimi stays a request.
 		[Fact]
-		public void F1_RefusedRequest_Warns()
+		public void RefusedRequest_Warns()
 		{
 			BootPlayer();
 			try
@@ -751,9 +751,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F1 delete: the player holds a friend's row until the delete question comes and confirms; the friend leaves the list.
+		// Delete: the player holds a friend's row until the delete question comes and confirms; the friend leaves the list.
 		[Fact]
-		public void F1_DeleteAFriend()
+		public void DeleteAFriend()
 		{
 			BootPlayer();
 			try
@@ -776,10 +776,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F1 visit: the player taps a friend's card; the friend's restaurant is asked for and shown (the player is visiting), and the
+		// Visit: the player taps a friend's card; the friend's restaurant is asked for and shown (the player is visiting), and the
 		// friend HUD's home button brings the player back.
 		[Fact]
-		public void F1_VisitAFriendAndComeBack()
+		public void VisitAFriendAndComeBack()
 		{
 			BootPlayer();
 			try
@@ -799,10 +799,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F2 change the name: on the player's own profile the name button opens the name window; the name typed goes to the server and,
+		// Change the name: on the player's own profile the name button opens the name window; the name typed goes to the server and,
 		// once it answers, shows on the profile and in the player's data.
 		[Fact]
-		public void F2_Profile_ChangesTheName()
+		public void Profile_ChangesTheName()
 		{
 			Boot.ToRestaurant();
 			try
@@ -829,10 +829,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F2 details: from the player's own profile the restaurant's info button opens the restaurant detail and a recipe category's
+		// Details: from the player's own profile the restaurant's info button opens the restaurant detail and a recipe category's
 		// button opens the recipe detail.
 		[Fact]
-		public void F2_Profile_OpensRestaurantAndRecipeDetails()
+		public void Profile_OpensRestaurantAndRecipeDetails()
 		{
 			BootPlayer();
 			try
@@ -857,9 +857,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F2 a friend's profile: while visiting Piyo the friend HUD's profile button opens Piyo's profile with Piyo's name.
+		// A friend's profile: while visiting Piyo the friend HUD's profile button opens Piyo's profile with Piyo's name.
 		[Fact]
-		public void F2_FriendsProfile()
+		public void FriendsProfile()
 		{
 			BootPlayer();
 			try
@@ -876,10 +876,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F3 ranking lists: the event button asks for the running ranking events and the picked event's ranking; the panel shows its top
+		// Ranking lists: the event button asks for the running ranking events and the picked event's ranking; the panel shows its top
 		// cooks and the player's own rank, and the ranking button lists every ranked cook.
 		[Fact]
-		public void F3_RankingEvent_ListsTheRanking()
+		public void RankingEvent_ListsTheRanking()
 		{
 			Boot.ToRestaurant();
 			try
@@ -913,10 +913,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F3 two running events: the first one's ranking comes; the player turns to the second, whose ranking the server fails to send,
+		// Two running events: the first one's ranking comes; the player turns to the second, whose ranking the server fails to send,
 		// and taps the ranking button: no list opens and the panel goes on.
 		[Fact]
-		public void F3_RankingButtonOfAnEventWhoseRankingFailedOpensNothing()
+		public void RankingButtonOfAnEventWhoseRankingFailedOpensNothing()
 		{
 			Boot.ToRestaurant();
 			try
@@ -998,11 +998,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// F1 send a request: on the friend panel the player taps the code button; the code window asks for a friend code and the
+		// Send a request: on the friend panel the player taps the code button; the code window asks for a friend code and the
 		// code typed there goes to the server with the request. Then, visiting Piyo, who has left the player's friends, the player
 		// taps the friend HUD's request button and confirms; the request for Piyo goes to the server.
 		[Fact]
-		public void F1_SendAFriendRequest()
+		public void SendAFriendRequest()
 		{
 			BootPlayer();
 			try
@@ -1043,10 +1043,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// C1 ask friends for help: on a called hunter the help button asks whether to call the friends and, once confirmed, the call for
+		// Ask friends for help: on a called hunter the help button asks whether to call the friends and, once confirmed, the call for
 		// that hunter goes to the server.
 		[Fact]
-		public void C1_AskFriendsForHelp()
+		public void AskFriendsForHelp()
 		{
 			BootPlayer();
 			try

@@ -6,7 +6,7 @@ using Object = UnityEngine.Object;
 
 namespace Cook2.Tests
 {
-	// Job G1: the gacha panel opened from the restaurant's main menu as the player taps it, eggs drawn one and ten at a time
+	// The gacha panel opened from the restaurant's main menu as the player taps it, eggs drawn one and ten at a time
 	// with each currency the panel takes, the server's results shown and the currencies changed.
 	[Collection("Host")]
 	public class GachaTests
@@ -31,7 +31,7 @@ namespace Cook2.Tests
 			button.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, button.gameObject));
 		}
 
-		// Job G1: a ten-draw with pecori medals (first-time price) sends SetGacha2TenOpen, the medals become the server's count
+		// A ten-draw with pecori medals (first-time price) sends SetGacha2TenOpen, the medals become the server's count
 		// (also on the HUD's pecori medal indicator) and the ten results the server answered are shown once the player skips the
 		// eggs' opening.
 		[Fact]
@@ -73,7 +73,7 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
-		// Job G1: what a ten-draw sends to the mailbox (exception 102: a black gacha ticket and a material the player has none of) is not
+		// What a ten-draw sends to the mailbox (exception 102: a black gacha ticket and a material the player has none of) is not
 		// the player's yet once the ten results show: the black tickets and the storage stay as they were until the mail is taken.
 		[Fact]
 		public void TenDrawsMailedTicketAndMaterialAreNotCountedYet()
@@ -105,7 +105,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: the main menu's gacha button opens the panel, which asks the server for its eggs and shows the selected egg's
+		// The main menu's gacha button opens the panel, which asks the server for its eggs and shows the selected egg's
 		// one-draw price (egg 2's first-draw price).
 		[Fact]
 		public void MainMenuGachaOpensThePanelAndAsksForTheList()
@@ -122,7 +122,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: the one-draw's results the server answered are shown: the recipe card first, then, after its OK, the omake
+		// The one-draw's results the server answered are shown: the recipe card first, then, after its OK, the omake
 		// (an object given as bonus, exception 101), which goes to the player's inventory.
 		[Fact]
 		public void OneDrawShowsTheRecipeAndThenTheOmakeTheServerAnswered()
@@ -153,7 +153,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: extra pecori medals the server gives with a draw (item 1050000, exception 103) are added to the player's medals
+		// Extra pecori medals the server gives with a draw (item 1050000, exception 103) are added to the player's medals
 		// with the result, and shown on their own panel after the result's OK.
 		[Fact]
 		public void OneDrawsExtraPecoriMedalsAreShownAfterTheResult()
@@ -183,7 +183,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1 rule: a draw without enough of the egg's currency shows that currency's warning and asks the server nothing
+		// Rule: a draw without enough of the egg's currency shows that currency's warning and asks the server nothing
 		// (one-draws: rubies, egg 2 at its first price of 30; gacha points, egg 3 at its price of 200; pecori medals, egg 4 at
 		// its first price of 5; black gacha, egg 30001 without a black ticket. Ten-draw: pecori medals, egg 4 at its first
 		// price of 80).
@@ -217,7 +217,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: the black gacha draws with a black ticket: the request names the ticket, and the ticket is spent once the
+		// The black gacha draws with a black ticket: the request names the ticket, and the ticket is spent once the
 		// server has answered.
 		[Fact]
 		public void BlackGachaDrawSpendsABlackTicket()
@@ -244,7 +244,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: an egg drawn with a gacha ticket asks first (the ticket warning, naming the one ticket), and on the player's confirm
+		// An egg drawn with a gacha ticket asks first (the ticket warning, naming the one ticket), and on the player's confirm
 		// the draw names the ticket, costs no rubies and spends the ticket once answered.
 		[Fact]
 		public void GachaTicketDrawIsConfirmedAndSpendsTheTicket()
@@ -279,7 +279,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: with no gacha ticket left, a draw of the ticket egg (egg 5) asks first whether to use its ruby price of 50.
+		// With no gacha ticket left, a draw of the ticket egg (egg 5) asks first whether to use its ruby price of 50.
 		[Fact]
 		public void TicketEggWithoutATicketAsksForItsRubyPrice()
 		{
@@ -302,7 +302,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// Job G1: with enough of the egg's currency a one-draw asks the server for the egg's price in that currency, and the
+		// With enough of the egg's currency a one-draw asks the server for the egg's price in that currency, and the
 		// currency becomes the server's count (rubies: egg 2's first price; coins: egg 6's first price; gacha points: egg 3's price).
 		[Theory]
 		[InlineData(2u, Cook2Network.Gacha2OneAbleType.FirstTimeSale, CGoodsType.Ruby, 30)]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Cook2.Tests
 {
-	// Job P1: the precompiled serializer (GameProtocolModel) against the message classes.
+	// The precompiled serializer (GameProtocolModel) against the message classes.
 	public class ProtocolTests
 	{
 		static readonly GameProtocolModel s_model = new GameProtocolModel();

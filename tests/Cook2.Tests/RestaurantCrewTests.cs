@@ -7,7 +7,7 @@ using Object = UnityEngine.Object;
 
 namespace Cook2.Tests
 {
-	// Part restaurant (issue 8), jobs R4 (chefs and waiters) and R5 (recipes): each reached from the program's start through
+	// The restaurant's chefs, waiters and recipes: each reached from the program's start through
 	// the game's own entry, the server stand-in answering what the test queued.
 	[Collection("Host")]
 	public class RestaurantCrewTests
@@ -60,10 +60,10 @@ namespace Cook2.Tests
 			return panel.ScrollView.GetChildren().Select(c => c.GetComponent<RecipeView_CommonCard>().model.m_ulRecipeUID).ToArray();
 		}
 
-		// R5: the storage lists the inventory's recipes (oldest first), the descending button turns the order, and a card
+		// The storage lists the inventory's recipes (oldest first), the descending button turns the order, and a card
 		// tapped and confirmed moves that recipe to the storage with the server's consent (UpdateRecipeLocation).
 		[Fact]
-		public void R5_RecipeStorageListsSortsAndStoresARecipe()
+		public void RecipeStorageListsSortsAndStoresARecipe()
 		{
 			RecipeStoragePanel panel = OpenRecipeStorage();
 			try
@@ -88,11 +88,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R5 expand slots: too few coins for the next 10 slots ((10 + 10) x the table's 500) shows the lack-of-coin warning and
+		// Expand slots: too few coins for the next 10 slots ((10 + 10) x the table's 500) shows the lack-of-coin warning and
 		// sends nothing; with enough, the player's yes sends the price and the server's slot count and coins are taken; at the
 		// table's most (50) slots the max message shows and nothing is sent; more inventory slots send the player to the item shop.
 		[Fact]
-		public void R5_ExpandingTheStorageNeedsTheCoinsAndStopsAtTheMost()
+		public void ExpandingTheStorageNeedsTheCoinsAndStopsAtTheMost()
 		{
 			RecipeStoragePanel panel = OpenRecipeStorage(coin: 9999);
 			try
@@ -138,10 +138,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R5 recipe info window: a long press on a card opens the recipe's info window with its name; locking it there and
+		// Recipe info window: a long press on a card opens the recipe's info window with its name; locking it there and
 		// closing the window sends the recipe's protection to the server and keeps it on the user's recipe.
 		[Fact]
-		public void R5_LongPressOpensTheRecipeInfoWindowAndItsLockIsSent()
+		public void LongPressOpensTheRecipeInfoWindowAndItsLockIsSent()
 		{
 			RecipeStoragePanel panel = OpenRecipeStorage();
 			try
@@ -167,10 +167,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R5 storing rules: no recipe is stored in a full storage, nor the inventory's last recipe (each its message, nothing
+		// Storing rules: no recipe is stored in a full storage, nor the inventory's last recipe (each its message, nothing
 		// sent).
 		[Fact]
-		public void R5_TheLastRecipeAndAFullStorageAreRefused()
+		public void TheLastRecipeAndAFullStorageAreRefused()
 		{
 			RecipeStoragePanel panel = OpenRecipeStorage(storageSlots: 1, recipes: new[] { Recipe(11, 1001), Recipe(13, 1002, 1) });
 			try
@@ -198,11 +198,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R5 filter: the storage's filter button opens the filter window with a toggle per theme of the player's recipes; the
+		// Filter: the storage's filter button opens the filter window with a toggle per theme of the player's recipes; the
 		// player turns blue off and confirms, and the list keeps only the red recipe (1001), blue on again lists both; then
 		// theme 10 off keeps only the recipe of theme 20 (table recipe 1004, blue).
 		[Fact]
-		public void R5_TheFilterWindowNarrowsTheListToTheChosenThemes()
+		public void TheFilterWindowNarrowsTheListToTheChosenThemes()
 		{
 			RecipeStoragePanel panel = OpenRecipeStorage(recipes: new[] { Recipe(11, 1001), Recipe(12, 1004), Recipe(13, 1001, 1) });
 			try
@@ -246,10 +246,10 @@ namespace Cook2.Tests
 			return shown;
 		}
 
-		// R5 filter themes: the filter window offers the themes of the open tab's recipes: the inventory's (1001: theme 10) on
+		// Filter themes: the filter window offers the themes of the open tab's recipes: the inventory's (1001: theme 10) on
 		// the inventory tab, the storage's (1004: theme 20) on the storage tab.
 		[Fact]
-		public void R5_TheFilterWindowOffersTheThemesOfTheTabsRecipes()
+		public void TheFilterWindowOffersTheThemesOfTheTabsRecipes()
 		{
 			RecipeStoragePanel panel = OpenRecipeStorage(recipes: new[] { Recipe(11, 1001), Recipe(12, 1001), Recipe(13, 1004, 1) });
 			try
@@ -277,9 +277,9 @@ namespace Cook2.Tests
 			return player;
 		}
 
-		// R4 chef strokes: the stroke recharge time ends while the chef has four strokes left, and one stroke is added (five).
+		// Chef strokes: the stroke recharge time ends while the chef has four strokes left, and one stroke is added (five).
 		[Fact]
-		public void R4_TheStrokeRechargeAddsOneStroke()
+		public void TheStrokeRechargeAddsOneStroke()
 		{
 			RES_LOADPLAYER_DATA player = Player(10000);
 			player.RemainedFeverChargeCount = 4;
@@ -335,10 +335,10 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 		}
 
-		// R4 chefs: the chef list shows the server's chefs; the idle chef tapped and confirmed is placed in the restaurant
+		// Chefs: the chef list shows the server's chefs; the idle chef tapped and confirmed is placed in the restaurant
 		// (DisposeRestaurantChef) and becomes the user's chef in place of the former one.
 		[Fact]
-		public void R4_ChefListPlacesTheChosenChef()
+		public void ChefListPlacesTheChosenChef()
 		{
 			ProfileChefListPanel list = OpenChefList();
 			try
@@ -367,11 +367,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R4 chef details and level reset: a long press opens the chef's detail window with its level; the working chef's reset
+		// Chef details and level reset: a long press opens the chef's detail window with its level; the working chef's reset
 		// is refused, too few coins offer the shop and send nothing, and with the coins two yeses reset the idle chef to level 1
 		// (ResetChef) and take the server's coins.
 		[Fact]
-		public void R4_ChefDetailsAndLevelResetRules()
+		public void ChefDetailsAndLevelResetRules()
 		{
 			ProfileChefListPanel list = OpenChefList(coin: 99999);
 			try
@@ -459,11 +459,11 @@ namespace Cook2.Tests
 			Tap(Single.UIPanel.Get<WarningPanel>().Button_Confirm);
 		}
 
-		// R4 waiters: the waiter list shows the user's waiters with the best one chosen; another tapped shows its name and level;
+		// Waiters: the waiter list shows the user's waiters with the best one chosen; another tapped shows its name and level;
 		// a meal for coins, confirmed, is sent (GiveFoodWaiter) and the server's level, coins and meals left are taken, and the
 		// waiter's level-up panel shows.
 		[Fact]
-		public void R4_WaiterListFeedsAWaiterWhoLevelsUp()
+		public void WaiterListFeedsAWaiterWhoLevelsUp()
 		{
 			ProfileWaiterListPanel list = OpenWaiterList();
 			try
@@ -496,10 +496,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R4 waiter put to work and renamed: the idle waiter's work button places it in the restaurant (DisposeWaiter) as one
+		// Waiter put to work and renamed: the idle waiter's work button places it in the restaurant (DisposeWaiter) as one
 		// of the user's characters; its name typed in the name window is sent (UpdateWaiterName) and shown.
 		[Fact]
-		public void R4_WaiterIsPutToWorkAndRenamed()
+		public void WaiterIsPutToWorkAndRenamed()
 		{
 			ProfileWaiterListPanel list = OpenWaiterList();
 			try
@@ -532,11 +532,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R4 firing rules: a working waiter and one below level 4 can't be fired (each its message, nothing sent); the level-4
+		// Firing rules: a working waiter and one below level 4 can't be fired (each its message, nothing sent); the level-4
 		// waiter sent to rest (KeepWaiter) is fired for the fire table's 50 coins per level (SaleWaiter), leaves the user's
 		// waiters and the server's coins are taken.
 		[Fact]
-		public void R4_FiringAWaiterRules()
+		public void FiringAWaiterRules()
 		{
 			ProfileWaiterListPanel list = OpenWaiterList();
 			try
@@ -570,10 +570,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R4 meal rules: too few coins for the meal says so and its confirm opens the coin shop, sending nothing; a waiter at the
+		// Meal rules: too few coins for the meal says so and its confirm opens the coin shop, sending nothing; a waiter at the
 		// top level (15) gets no meal.
 		[Fact]
-		public void R4_MealRulesNeedTheCoinsAndStopAtTheTopLevel()
+		public void MealRulesNeedTheCoinsAndStopAtTheTopLevel()
 		{
 			ProfileWaiterListPanel list = OpenWaiterList(coin: 99);
 			try
@@ -616,10 +616,10 @@ namespace Cook2.Tests
 			return menu;
 		}
 
-		// R4 fever time: with the fever gauge full (the table's 1000) the max button starts the chef's fever time
+		// Fever time: with the fever gauge full (the table's 1000) the max button starts the chef's fever time
 		// (RunChefFeverTime) until the server's end time.
 		[Fact]
-		public void R4_FullFeverGaugeStartsTheFeverTime()
+		public void FullFeverGaugeStartsTheFeverTime()
 		{
 			ChefMenu menu = OpenChefMenu(1000);
 			try
@@ -639,9 +639,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R4 fever rule: a gauge short of full leaves the max button unheard: nothing is sent, no fever time.
+		// Fever rule: a gauge short of full leaves the max button unheard: nothing is sent, no fever time.
 		[Fact]
-		public void R4_FeverGaugeShortOfFullStartsNothing()
+		public void FeverGaugeShortOfFullStartsNothing()
 		{
 			ChefMenu menu = OpenChefMenu(999);
 			try
@@ -690,10 +690,10 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 		}
 
-		// R4 hire: head hunting shows the server's waiter; chosen and confirmed it is bought (BuyWaiter for its table price),
+		// Hire: head hunting shows the server's waiter; chosen and confirmed it is bought (BuyWaiter for its table price),
 		// joins the user's waiters, the server's coins are taken and the hired window shows.
 		[Fact]
-		public void R4_HeadHuntingHiresAWaiter()
+		public void HeadHuntingHiresAWaiter()
 		{
 			HeadHuntingServicePanel panel = OpenHeadHunting();
 			try
@@ -718,10 +718,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// R4 hiring rules: too few coins offer the coin shop and ask nothing; with the coins but every waiter slot taken, the
+		// Hiring rules: too few coins offer the coin shop and ask nothing; with the coins but every waiter slot taken, the
 		// confirm says so; neither sends BuyWaiter.
 		[Fact]
-		public void R4_HiringNeedsTheCoinsAndAFreeSlot()
+		public void HiringNeedsTheCoinsAndAFreeSlot()
 		{
 			HeadHuntingServicePanel panel = OpenHeadHunting(coinsShort: true);
 			try

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Cook2.Tests
 {
-	// Part restaurant (issue 8): the restaurant reached from the program's start, as the player reaches it.
+	// The restaurant reached from the program's start, as the player reaches it.
 	public class RestaurantTests : IDisposable
 	{
 		public RestaurantTests()
@@ -22,10 +22,10 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
-		// R1: entering the restaurant builds its layers from the player's map: every layer by category, the floor's tiles
+		// Entering the restaurant builds its layers from the player's map: every layer by category, the floor's tiles
 		// shown for the map's size, and the main menu (UIManager) present.
 		[Fact]
-		public void R1_EnteringTheRestaurantBuildsItsLayersFromTheMap()
+		public void EnteringTheRestaurantBuildsItsLayersFromTheMap()
 		{
 			Boot.ToRestaurant();
 			LayerManager layers = UnityEngine.Object.FindObjectOfType<LayerManager>();
@@ -78,11 +78,11 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 		}
 
-		// R2: in layout mode the player buys a table from the layout panel: the table stands on the floor to be placed, turns,
+		// In layout mode the player buys a table from the layout panel: the table stands on the floor to be placed, turns,
 		// is bought through the trade and trade-check panels (BuyCobject for the store's price), and the user's coin and placed
 		// objects become the server's answer.
 		[Fact]
-		public void R2_LayoutBuysAndPlacesAnObject()
+		public void LayoutBuysAndPlacesAnObject()
 		{
 			BootWithKitchen(coin: 1000);
 			LayoutPanel panel = OpenLayoutPanel();
@@ -113,10 +113,10 @@ namespace Cook2.Tests
 			Assert.Equal(777UL, table.GetUniqueID());
 		}
 
-		// R2 rule: with fewer coins than the store's price, tapping the card shows the coin shortage warning; nothing is put on
+		// Rule: with fewer coins than the store's price, tapping the card shows the coin shortage warning; nothing is put on
 		// the floor, nothing is bought and the coins stay.
 		[Fact]
-		public void R2_TooFewCoinsWarnAndBuyNothing()
+		public void TooFewCoinsWarnAndBuyNothing()
 		{
 			BootWithKitchen(coin: 50);
 			LayoutPanel panel = OpenLayoutPanel();
@@ -130,10 +130,10 @@ namespace Cook2.Tests
 			Assert.Equal(50, Single.User.Coin);
 		}
 
-		// R2 rule: with fewer coins than a floor's store price, tapping its card on the buy tab shows the coin shortage message
+		// Rule: with fewer coins than a floor's store price, tapping its card on the buy tab shows the coin shortage message
 		// alone; the layout warning, whose buttons nothing would answer, stays shut.
 		[Fact]
-		public void R2_TooFewCoinsForAFloorShowOnlyTheShortageMessage()
+		public void TooFewCoinsForAFloorShowOnlyTheShortageMessage()
 		{
 			BootWithKitchen(coin: 10);
 			LayoutPanel panel = OpenLayoutPanel();
@@ -268,10 +268,10 @@ namespace Cook2.Tests
 			PressUI(() => card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(null), () => !panel.IsOpened());
 		}
 
-		// R3: the player cooks a recipe on the stove, it cooks until the server's end time, and the cooked food is served out
+		// The player cooks a recipe on the stove, it cooks until the server's end time, and the cooked food is served out
 		// to the distribution table from the stove's cook menu (DisposeFood), which levels the restaurant as the server says.
 		[Fact]
-		public void R3_CookOnAStoveAndDistributeTheFood()
+		public void CookOnAStoveAndDistributeTheFood()
 		{
 			BootWithKitchen();
 			CookOnTheStove(ServerTime.Now.Ticks + TimeSpan.TicksPerSecond);
@@ -298,10 +298,10 @@ namespace Cook2.Tests
 			Assert.Equal(12, Single.User.RestaurantExp);
 		}
 
-		// R3: the food served out levels the restaurant up (the server's PlayerLevel 2): the level-up panel opens with the
+		// The food served out levels the restaurant up (the server's PlayerLevel 2): the level-up panel opens with the
 		// level's description, the string row its level table row names, less the row's "[@n]" icon mark.
 		[Fact]
-		public void R3_ALevelUpShowsTheNewLevelsDescription()
+		public void ALevelUpShowsTheNewLevelsDescription()
 		{
 			BootWithKitchen();
 			CookOnTheStove(ServerTime.Now.Ticks + TimeSpan.TicksPerSecond);
@@ -329,10 +329,10 @@ namespace Cook2.Tests
 			return menu;
 		}
 
-		// R3: food still cooking is completed at once for the rubies the completion table asks for the time left
+		// Food still cooking is completed at once for the rubies the completion table asks for the time left
 		// (ImmediatelyCompleteCooking); the rubies become the server's and the food is cooked.
 		[Fact]
-		public void R3_CompletingTheCookingAtOnceTakesRubies()
+		public void CompletingTheCookingAtOnceTakesRubies()
 		{
 			BootWithKitchen(ruby: 50);
 			CookOnTheStove(ServerTime.Now.Ticks + 1800 * TimeSpan.TicksPerSecond);
@@ -350,9 +350,9 @@ namespace Cook2.Tests
 			Assert.Equal(CFoodState.Fresh, StoveFood.State);
 		}
 
-		// R3 rule: with fewer cook points than the recipe costs, picking it shows the cook point warning and asks no cooking.
+		// Rule: with fewer cook points than the recipe costs, picking it shows the cook point warning and asks no cooking.
 		[Fact]
-		public void R3_TooFewCookPointsWarnAndCookNothing()
+		public void TooFewCookPointsWarnAndCookNothing()
 		{
 			BootWithKitchen(cookPoint: 2);
 			TapObject(Stove);
@@ -367,10 +367,10 @@ namespace Cook2.Tests
 			Assert.Equal(0UL, StoveFood.FoodUniqueID);
 		}
 
-		// R3 rule: with fewer rubies than completing at once costs, the cook menu shows the ruby warning, asks nothing, and the
+		// Rule: with fewer rubies than completing at once costs, the cook menu shows the ruby warning, asks nothing, and the
 		// rubies and the cooking food stay.
 		[Fact]
-		public void R3_TooFewRubiesWarnAndCompleteNothing()
+		public void TooFewRubiesWarnAndCompleteNothing()
 		{
 			BootWithKitchen(ruby: 2);
 			CookOnTheStove(ServerTime.Now.Ticks + 1800 * TimeSpan.TicksPerSecond);
@@ -382,11 +382,11 @@ namespace Cook2.Tests
 			Assert.Equal(CFoodState.Cooking, StoveFood.State);
 		}
 
-		// R3 rule: the server refuses completing at once: its message shows and the rubies and the cooking food stay; once the
+		// Rule: the server refuses completing at once: its message shows and the rubies and the cooking food stay; once the
 		// message is closed the restaurant answers the player's taps again: a tap on the table closes the cook menu and a tap
 		// on the stove opens it again.
 		[Fact]
-		public void R3_ARefusedCompletionLeavesTheRestaurantAnswering()
+		public void ARefusedCompletionLeavesTheRestaurantAnswering()
 		{
 			BootWithKitchen(ruby: 50);
 			CookOnTheStove(ServerTime.Now.Ticks + 1800 * TimeSpan.TicksPerSecond);
@@ -408,11 +408,11 @@ namespace Cook2.Tests
 			Assert.True(Single.UIRestaurant.IsOpenedCookMenu());
 		}
 
-		// R2: in layout mode the player drags the table to another grid and places it, stores the distribution table from its
+		// In layout mode the player drags the table to another grid and places it, stores the distribution table from its
 		// menu, and saves the map in the first save slot: the new layout goes to the server (MultiDisposeCobject: the table
 		// at its new grid, the distribution table stored) before SaveMap for that slot, whose save date the slot keeps.
 		[Fact]
-		public void R2_LayoutMovesStoresAndSavesTheMap()
+		public void LayoutMovesStoresAndSavesTheMap()
 		{
 			BootWithKitchen();
 			UIManager ui = Single.UIRestaurant;
@@ -461,10 +461,10 @@ namespace Cook2.Tests
 			Assert.Equal("2026-12-10 21:00:00", Single.User.GetMapScreenShotListBySlot(0).SaveDate);
 		}
 
-		// R2 rule: the server refuses the layout sent on leaving layout mode: its message shows, and the layout bar's back
+		// Rule: the server refuses the layout sent on leaving layout mode: its message shows, and the layout bar's back
 		// button still answers, so the player leaves layout mode once the server takes the layout.
 		[Fact]
-		public void R2_ARefusedLayoutKeepsTheBackButtonWorking()
+		public void ARefusedLayoutKeepsTheBackButtonWorking()
 		{
 			BootWithKitchen();
 			UIManager ui = Single.UIRestaurant;
@@ -486,10 +486,10 @@ namespace Cook2.Tests
 			Assert.Equal(LayerModeType.LayerWork, LayerManager.Instance.GetLayerMode());
 		}
 
-		// R2: the layout panel's floor list offers the next map size (the floor table's, for coins); the player scrolls to it,
+		// The layout panel's floor list offers the next map size (the floor table's, for coins); the player scrolls to it,
 		// taps it and confirms: ExpandMap for that size and price, the coins become the server's and the map grows by one.
 		[Fact]
-		public void R2_LayoutExpandsTheMap()
+		public void LayoutExpandsTheMap()
 		{
 			BootWithKitchen(coin: 1000);
 			LayoutPanel panel = OpenLayoutPanel();
@@ -511,10 +511,10 @@ namespace Cook2.Tests
 			Assert.Equal(7, Single.User.MapGridSize.X);
 		}
 
-		// R2: on the layout panel's arrange tab the player taps a floor held in the storage and not laid: the layout warning
+		// On the layout panel's arrange tab the player taps a floor held in the storage and not laid: the layout warning
 		// offers to sell it, and selling sends SellCobject for that object; the coins become the server's and it leaves the storage.
 		[Fact]
-		public void R2_LayoutSellsAStoredObject()
+		public void LayoutSellsAStoredObject()
 		{
 			BootWithKitchen(1000, 50, 50, null, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 13001, Location = 0, Category = (int)ObjectCategory.Floor });
 			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(13001));
@@ -533,9 +533,9 @@ namespace Cook2.Tests
 			Assert.Equal(0, Single.User.GetObjectInventoryCountByID(13001));
 		}
 
-		// R6: the restaurant HUD's coin and ruby indicators follow the user's values as they change.
+		// The restaurant HUD's coin and ruby indicators follow the user's values as they change.
 		[Fact]
-		public void R6_HudIndicatorsFollowTheUsersValues()
+		public void HudIndicatorsFollowTheUsersValues()
 		{
 			Boot.ToRestaurant();
 			HUDView hud = Single.UIGlobal.m_pGlobalCanvas.m_pHUD;
@@ -549,11 +549,11 @@ namespace Cook2.Tests
 	
 
 
-		// R3: with a chair facing the table, a guest walks in on game time, sits and is served the distributed food by the
+		// With a chair facing the table, a guest walks in on game time, sits and is served the distributed food by the
 		// waiter (who walks in though a chef is listed before it); the served food goes out with the next serving request
 		// (ServingFood) and the reputation becomes the server's.
 		[Fact]
-		public void R3_AGuestIsServedTheDistributedFood()
+		public void AGuestIsServedTheDistributedFood()
 		{
 			BootWithKitchen(waiter: new NWaiterInfo { UserId = 1, CharacterUniqueId = 31, CharacterId = 30001, Name = "Waiter 1", Level = 1, Location = 1 }, more: new NCOBJECT { CobjectUniqueId = 504, CobjectId = 89001060, PosX = 0, PosY = 4, CobjectDirection = (int)ObjectDirection.Front_Left, Location = 1, Category = (int)ObjectCategory.Chair });
 			CookOnTheStove(ServerTime.Now.Ticks + TimeSpan.TicksPerSecond);

@@ -1,4 +1,4 @@
-// Jobs of part rewards (issue 13), run from the program's start: the host boots the game to the restaurant as a
+// The rewards, run from the program's start: the host boots the game to the restaurant as a
 // returning player, the player opens the reward menus and the server stand-in answers what each test queued.
 using System;
 using GameProtocol;
@@ -41,7 +41,7 @@ namespace Cook2.Tests
 			return Single.UIPanel.Get<MailBoxPanel>();
 		}
 
-		// M1: the mail box asks the server for the mail and lists it, a row per mail.
+		// The mail box asks the server for the mail and lists it, a row per mail.
 		[Fact]
 		public void MailBoxListsTheServersMail()
 		{
@@ -57,7 +57,7 @@ namespace Cook2.Tests
 			Assert.Equal(2, panel.ScrollRect.GetChildren().Count);
 		}
 
-		// M1: the player opens a mail holding a chef: the chef and the coins reach the user's data, the mail leaves the
+		// The player opens a mail holding a chef: the chef and the coins reach the user's data, the mail leaves the
 		// box and the reward window shows.
 		[Fact]
 		public void OpeningAMailGivesItsRewardAndShowsTheRewardWindow()
@@ -96,7 +96,7 @@ namespace Cook2.Tests
 			PlayerLoop.RunFrames(30);
 		}
 
-		// M1: receive all: the player confirms, every mail's reward reaches the user's data and the all-receive window shows.
+		// Receive all: the player confirms, every mail's reward reaches the user's data and the all-receive window shows.
 		[Fact]
 		public void ReceiveAllGivesEveryRewardAndShowsTheAllReceiveWindow()
 		{
@@ -131,7 +131,7 @@ namespace Cook2.Tests
 			Assert.Equal("x1 シンプルなテーブル", shown[0].Text_ItemCount.text + " " + shown[0].Text_Name.text);
 		}
 
-		// M1: delete read mail: only the opened mails are sent for deletion and leave the box; with none read, nothing is sent.
+		// Delete read mail: only the opened mails are sent for deletion and leave the box; with none read, nothing is sent.
 		[Fact]
 		public void DeleteReadMailRemovesOnlyTheOpenedMails()
 		{
@@ -170,7 +170,7 @@ namespace Cook2.Tests
 			return Single.UIPanel.Get<AttendanceRewardPanel>();
 		}
 
-		// M2: entering the restaurant asks for the login bonus and the attendance window shows the day's reward card
+		// Entering the restaurant asks for the login bonus and the attendance window shows the day's reward card
 		// (the table's object 20001 by name); the player closes it to receive it and is back in the restaurant.
 		[Fact]
 		public void EnteringTheRestaurantShowsTheDaysAttendanceReward()
@@ -189,7 +189,7 @@ namespace Cook2.Tests
 			Assert.True(Single.User.bComeBackToRestaurant);
 		}
 
-		// M2: with a total (streak) reward too, closing the day's card shows the total reward next; with nothing to give
+		// With a total (streak) reward too, closing the day's card shows the total reward next; with nothing to give
 		// the window closes at once.
 		[Fact]
 		public void AttendanceShowsTheTotalRewardAfterTheDaysAndClosesWhenNothingIsGiven()
@@ -239,7 +239,7 @@ namespace Cook2.Tests
 			return n;
 		}
 
-		// M3: the collection opens on the chefs (every specialty of the chef filter on), then lists the recipes and the
+		// The collection opens on the chefs (every specialty of the chef filter on), then lists the recipes and the
 		// synthesis recipes, with the owned / total progress toward the collection rewards; the chef filter's select-all
 		// first turns every specialty off.
 		[Fact]
@@ -273,7 +273,7 @@ namespace Cook2.Tests
 			Assert.False(panel.RewardIndicator.activeSelf);
 		}
 
-		// M3: the player taps the collection's tab that is already selected (the chefs): it stays selected and the chefs
+		// The player taps the collection's tab that is already selected (the chefs): it stays selected and the chefs
 		// stay listed.
 		[Fact]
 		public void CollectionTabTappedAgainStaysSelected()
@@ -300,7 +300,7 @@ namespace Cook2.Tests
 			return reward;
 		}
 
-		// M3: a chef collection reward is waiting (slot 2; no answer of this protocol carries the waiting slots, so the
+		// A chef collection reward is waiting (slot 2; no answer of this protocol carries the waiting slots, so the
 		// test gives them as the player's data); the player taps the collection's reward button: the slot's reward is
 		// asked for, the rubies reach the user, the slot is received and the reward panel opens.
 		[Fact]
@@ -326,7 +326,7 @@ namespace Cook2.Tests
 			Assert.Equal("Got Ruby x10", panel.CollectionRewardPanel.CollectionReward.RewardText.text);
 		}
 
-		// M3: on the recipe tab the button asks for the recipe reward; with none waiting nothing is sent; a refused answer
+		// On the recipe tab the button asks for the recipe reward; with none waiting nothing is sent; a refused answer
 		// keeps the slot waiting, gives nothing and opens no reward panel.
 		[Fact]
 		public void CollectionRewardNeedsAWaitingSlotAndAnAcceptedAnswer()
@@ -388,7 +388,7 @@ namespace Cook2.Tests
 			Assert.Fail("quest " + questId + " is not listed");
 		}
 
-		// M4: the quest list saves the quests' progress (GetQuestList) and lists today's quests, the done one offering its
+		// The quest list saves the quests' progress (GetQuestList) and lists today's quests, the done one offering its
 		// reward; tapping it receives the reward (GetRewardQuest), the quest is complete and the reward window shows it.
 		[Fact]
 		public void QuestListShowsTodaysQuestsAndGivesADoneQuestsReward()
@@ -410,7 +410,7 @@ namespace Cook2.Tests
 			Assert.True(Single.UIPanel.IsPopupOpened<CommonView_RewardWindow>());
 		}
 
-		// M4: quick complete of a running quest asks to confirm, then with too few rubies warns and sends nothing; with
+		// Quick complete of a running quest asks to confirm, then with too few rubies warns and sends nothing; with
 		// enough it sends ImmediatelyCompleteQuest and the quest is done.
 		[Fact]
 		public void QuickCompleteNeedsTheQuestsRubies()
@@ -450,7 +450,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// M4: quest 5002 has a guide (the table's guide rows: 1 open the quick menu, 2 tap its quest button). The player
+		// Quest 5002 has a guide (the table's guide rows: 1 open the quick menu, 2 tap its quest button). The player
 		// picks the guide in the quest's description; the quest window closes and, the quick menu being open, the guide
 		// skips step 1 and points at the quest button. Closing the menu takes it back to step 1 (pointing at the menu's
 		// open button); opening the menu again advances it to step 2.

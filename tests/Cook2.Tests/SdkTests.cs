@@ -12,9 +12,9 @@ using Xunit;
 
 namespace Cook2.Tests
 {
-	// Part sdk (issue 15), reached from the program's start: the SelleDor SDK step of the login chain (K1), the reward video
-	// (K2), analytics and local pushes (K3), screenshots and sharing (K4), web views and more-games banners (K5), the etc
-	// menu's options, move data and terms of service (K6), and the editor's bundle maker (K7). The device's services are the
+	// The SDKs, reached from the program's start: the SelleDor SDK step of the login chain, the reward video,
+	// analytics and local pushes, screenshots and sharing, web views and more-games banners, the etc
+	// menu's options, move data and terms of service, and the editor's bundle maker. The device's services are the
 	// host's stand-ins (SelleDorNative, NoahVideoAdsNative, the GA/AppsFlyer plug-ins).
 	public class SdkTests
 	{
@@ -26,10 +26,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K1: a player with no SDK account yet: the SDK sign-in fails, a guest account is made on the device, its id and
+		// A player with no SDK account yet: the SDK sign-in fails, a guest account is made on the device, its id and
 		// token are saved on the game server, then the chain hands on to the player's data.
 		[Fact]
-		public void K1_LoginChainMakesAGuestAccountSavesItAndHandsOn()
+		public void LoginChainMakesAGuestAccountSavesItAndHandsOn()
 		{
 			Host.Start();
 			try
@@ -98,10 +98,10 @@ namespace Cook2.Tests
 			return panel != null && panel.gameObject.activeInHierarchy;
 		}
 
-		// K2: the quest description's video button asks, and on yes the reward video is shown through NoahVideoAdsAndroid
+		// The quest description's video button asks, and on yes the reward video is shown through NoahVideoAdsAndroid
 		// once the ad network has one ready; while none is ready nothing is shown.
 		[Fact]
-		public void K2_RewardVideoShowsOnlyWhenReady()
+		public void RewardVideoShowsOnlyWhenReady()
 		{
 			Boot.ToRestaurant();
 			try
@@ -129,9 +129,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K3: a menu the player opens reaches analytics, and the body power's recovery push is scheduled for when it is full.
+		// A menu the player opens reaches analytics, and the body power's recovery push is scheduled for when it is full.
 		[Fact]
-		public void K3_MenuReachesAnalyticsAndBodyPowerPushIsScheduled()
+		public void MenuReachesAnalyticsAndBodyPowerPushIsScheduled()
 		{
 			BootWith(Player(vital: 40, maxVital: 100));
 			try
@@ -151,10 +151,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K3: a cook point drink: the HUD's cook point window (analytics hears it) uses the drink after the player agrees; the
+		// A cook point drink: the HUD's cook point window (analytics hears it) uses the drink after the player agrees; the
 		// server's answer fills the cook points, AppsFlyer hears the drink and the cook point push is cancelled.
 		[Fact]
-		public void K3_DrinkRecoveryReachesAnalyticsAndCancelsTheCookPointPush()
+		public void DrinkRecoveryReachesAnalyticsAndCancelsTheCookPointPush()
 		{
 			BootWith(Player(cookPoint: 10));
 			try
@@ -204,10 +204,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K6: the options turn the music off: the server is told the new option bits and the game keeps the music off.
+		// The options turn the music off: the server is told the new option bits and the game keeps the music off.
 		// Turning the recovery push off cancels the scheduled body power push.
 		[Fact]
-		public void K6_OptionsAreSavedAndApplied()
+		public void OptionsAreSavedAndApplied()
 		{
 			BootWith(Player(vital: 40));
 			try
@@ -265,10 +265,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K6: moving the data of another phone here: the friend code and password go to the server (TransferPhone); on
+		// Moving the data of another phone here: the friend code and password go to the server (TransferPhone); on
 		// success the pushes of this phone are cancelled and the game starts again from its start, signed in as the moved account.
 		[Fact]
-		public void K6_MoveDataSendsTransferPhoneAndRestarts()
+		public void MoveDataSendsTransferPhoneAndRestarts()
 		{
 			BootWith(Player(vital: 40));
 			try
@@ -337,7 +337,7 @@ namespace Cook2.Tests
 		// Terms of service: a player who has not agreed sees the terms at sign-in (analytics hears the agreement screen);
 		// agreeing sends the agreement, and the sign-in goes on (SDK, player data) to the start button and the restaurant.
 		[Fact]
-		public void K6_TermsOfServiceAreShownAndTheAgreementSent()
+		public void TermsOfServiceAreShownAndTheAgreementSent()
 		{
 			Host.Start();
 			try
@@ -367,10 +367,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K4: from the friend panel's share button the camera panel opens over the restaurant; taking the picture captures the
+		// From the friend panel's share button the camera panel opens over the restaurant; taking the picture captures the
 		// screen, flashes, closes the camera and opens the post panel to share it.
 		[Fact]
-		public void K4_CameraTakesThePictureAndOpensThePostPanel()
+		public void CameraTakesThePictureAndOpensThePostPanel()
 		{
 			Boot.ToRestaurant();
 			try
@@ -398,11 +398,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K4 post: the picture taken from the friend panel's share button is posted with the player's words: the Twitter
+		// Post: the picture taken from the friend panel's share button is posted with the player's words: the Twitter
 		// sign-in's request token goes to the server (GetTwitterInfo), the picture and words reach Twitter, and the post-count
 		// quest is sent.
 		[Fact]
-		public void K4_PostSendsThePictureToTwitterAndTheQuest()
+		public void PostSendsThePictureToTwitterAndTheQuest()
 		{
 			Boot.ToRestaurant();
 			try
@@ -463,10 +463,10 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K4: a new chef arrives (AcquireChef at the restaurant's start): the new-chef panel shows it and the capture panel
+		// A new chef arrives (AcquireChef at the restaurant's start): the new-chef panel shows it and the capture panel
 		// opens over it; taking the picture opens the post panel to share it.
 		[Fact]
-		public void K4_NewChefCaptureOpensThePostPanel()
+		public void NewChefCaptureOpensThePostPanel()
 		{
 			Host.Start();
 			Res_AcquireChef chef = new Res_AcquireChef();
@@ -514,11 +514,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K4: the layout menu's save/load panel: saving the restaurant's layout into an empty slot, once the player confirms,
+		// The layout menu's save/load panel: saving the restaurant's layout into an empty slot, once the player confirms,
 		// asks the server to save the map and shows the slot's save time; the third slot (the player has two) is bought
 		// with 10 rubies from its buy button and then shows as a slot of the player's.
 		[Fact]
-		public void K4_LayoutSaveStoresTheRestaurantInASlot()
+		public void LayoutSaveStoresTheRestaurantInASlot()
 		{
 			// the restaurant's sky and island, placed (the object table's Sky 1 and Island 1)
 			RES_LOADPLAYER_DATA player = Player();
@@ -598,9 +598,9 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K5: the chat web view (main menu) and the serial code web view (etc menu) open on their URLs of the URL table.
+		// The chat web view (main menu) and the serial code web view (etc menu) open on their URLs of the URL table.
 		[Fact]
-		public void K5_WebViewsOpenOnTheTablesUrls()
+		public void WebViewsOpenOnTheTablesUrls()
 		{
 			Boot.ToRestaurant();
 			try
@@ -622,11 +622,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K5: the player touches character 10020 in the restaurant: the more-games banners: the server's guide list (a guide
+		// The player touches character 10020 in the restaurant: the more-games banners: the server's guide list (a guide
 		// without a banner left out), the banners and screenshots downloaded, the list shown with the first game selected;
 		// its download button tells the server and opens the store.
 		[Fact]
-		public void K5_MoreGamesListsTheBannersAndOpensTheStore()
+		public void MoreGamesListsTheBannersAndOpensTheStore()
 		{
 			Host.Start();
 			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } } };
@@ -711,11 +711,11 @@ namespace Cook2.Tests
 			}
 		}
 
-		// K7: the bundle maker, as the editor runs it: reads its config (a repeated path and a nameless bundle left out), lists
+		// The bundle maker, as the editor runs it: reads its config (a repeated path and a nameless bundle left out), lists
 		// each bundle's assets against what its folder holds (a first build: all added), writes the report of the build and
 		// keeps the built bundle and its manifest beside it. A version of 0 writes no report.
 		[Fact]
-		public void K7_BundleMakerWritesTheReportOfTheConfiguredBundles()
+		public void BundleMakerWritesTheReportOfTheConfiguredBundles()
 		{
 			string root = Path.Combine(Path.GetTempPath(), "Cook2Bundles-" + Guid.NewGuid().ToString("N"));
 			string output = Path.Combine(root, "out");

@@ -7,7 +7,7 @@ using Object = UnityEngine.Object;
 
 namespace Cook2.Tests
 {
-	// Jobs H1 and H2: the shop opened as the game's buttons open it (Single.UIPanel.OpenShopPanel), a product bought by
+	// The shop opened as the game's buttons open it (Single.UIPanel.OpenShopPanel), a product bought by
 	// tapping its card and answering the windows the game opens (yes, or the age asked before a cash purchase).
 	[Collection("Host")]
 	public class ShopTests
@@ -23,7 +23,7 @@ namespace Cook2.Tests
 			return shop;
 		}
 
-		// H1: the player taps the item card and says yes: the server is asked to buy it and the coins become its answer.
+		// The player taps the item card and says yes: the server is asked to buy it and the coins become its answer.
 		[Fact]
 		public void CoinItemIsBoughtFromTheServerAndTheCoinsChange()
 		{
@@ -48,7 +48,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// H1: with fewer coins than the price, tapping the card shows the coin shortage and asks the server nothing.
+		// With fewer coins than the price, tapping the card shows the coin shortage and asks the server nothing.
 		[Fact]
 		public void CoinItemWithTooFewCoinsShowsTheShortageAndSendsNothing()
 		{
@@ -69,7 +69,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// H2: a pack sold for cash goes to billing (SelleDorManager.Purchase), which answers unpaid: the game takes its failed
+		// A pack sold for cash goes to billing (SelleDorManager.Purchase), which answers unpaid: the game takes its failed
 		// purchase path (the error message), asks the server nothing and grants nothing.
 		[Fact]
 		public void CashPackAsksBillingWhichAnswersUnpaidSoNothingIsGranted()
@@ -138,7 +138,7 @@ namespace Cook2.Tests
 			return box;
 		}
 
-		// H1 package: a long press on the package's card shows what it holds (ShopPackageItemConfirmPanel, from the package
+		// Package: a long press on the package's card shows what it holds (ShopPackageItemConfirmPanel, from the package
 		// table); a tap and yes buys it with rubies: the server's rubies and the black tickets it holds are the player's.
 		[Fact]
 		public void PackageShowsItsContentsAndIsBoughtWithRubies()
@@ -178,7 +178,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// H1 premium extension: a player whose premium ran out while playing is offered its extension (PremiumView_NoticeWindow
+		// Premium extension: a player whose premium ran out while playing is offered its extension (PremiumView_NoticeWindow
 		// with the extension controller, opened by LayerManager); its confirm opens the shop on the premium tab, where the premium
 		// card is bought for cash (age asked, billing paid by the test's own call, receipt checked) and the premium runs again.
 		[Fact]
@@ -223,7 +223,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// H2: with the store's purchase paid (the test's own call), the receipt goes to the server's check, the rubies become
+		// With the store's purchase paid (the test's own call), the receipt goes to the server's check, the rubies become
 		// the server's, the store's purchase is finished and the success message shows.
 		[Fact]
 		public void PaidCashPackHasItsReceiptCheckedAndTheRubiesBecomeTheServers()
@@ -250,7 +250,7 @@ namespace Cook2.Tests
 			}
 		}
 
-		// H2: a paid purchase the store still holds unfinished (handed over at sign-in into m_RetryPurchaseInfo) is announced when
+		// A paid purchase the store still holds unfinished (handed over at sign-in into m_RetryPurchaseInfo) is announced when
 		// the shop opens; the player's OK sends its receipt to the server's check, the rubies are granted and the purchase is finished.
 		[Fact]
 		public void UnfinishedPurchaseIsRetriedWhenTheShopOpens()

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Cook2.Tests
 {
-	// Part start (issue 5): the game driven as the host drives it, checked as the player sees it.
+	// The start: the game driven as the host drives it, checked as the player sees it.
 	public class StartTests : IDisposable
 	{
 		public StartTests()
@@ -80,9 +80,9 @@ namespace Cook2.Tests
 			Assert.True(Host.IsStartButtonShown(), "the title shows its start button");
 		}
 
-		// S1: a returning player starts the game: title, start button, loading, restaurant with the player's values on the HUD.
+		// A returning player starts the game: title, start button, loading, restaurant with the player's values on the HUD.
 		[Fact]
-		public void S1_StartReachesRestaurantWithThePlayersValues()
+		public void StartReachesRestaurantWithThePlayersValues()
 		{
 			Host.Server.Queue("Login", Host.ReturningPlayerLogin(7, "Hanako"));
 			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Name = "Hanako", Level = 12, Coin = 12345, Ruby = 67 });
@@ -107,9 +107,9 @@ namespace Cook2.Tests
 			Assert.Equal("12", hud.m_UserInfoView.m_LevelText.text);
 		}
 
-		// S2: the server answers login with an error Result: the network warning shows its message; OK goes back to Intro.
+		// The server answers login with an error Result: the network warning shows its message; OK goes back to Intro.
 		[Fact]
-		public void S2_ErrorResultShowsTheWarningAndOkGoesBackToIntro()
+		public void ErrorResultShowsTheWarningAndOkGoesBackToIntro()
 		{
 			RES_LOGIN kicked = Host.ReturningPlayerLogin();
 			kicked.Result = NETWORK_ERROR.KICK_ERROR;
@@ -127,9 +127,9 @@ namespace Cook2.Tests
 			Assert.Equal("Intro", Scene());
 		}
 
-		// S3: the common OK and Yes/No windows show their text and call back on OK, Yes and No.
+		// The common OK and Yes/No windows show their text and call back on OK, Yes and No.
 		[Fact]
-		public void S3_CommonWindowsShowTextAndCallBack()
+		public void CommonWindowsShowTextAndCallBack()
 		{
 			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
 			RunToTitle();
@@ -161,9 +161,9 @@ namespace Cook2.Tests
 			Assert.Equal(1, no);
 		}
 
-		// S4: Restaurant -> Town -> Restaurant; a player who has not done the tutorial goes to the Tutorial scene.
+		// Restaurant -> Town -> Restaurant; a player who has not done the tutorial goes to the Tutorial scene.
 		[Fact]
-		public void S4_SceneMovesToTownBackAndToTutorial()
+		public void SceneMovesToTownBackAndToTutorial()
 		{
 			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
 			RunToTitle();
@@ -198,9 +198,9 @@ namespace Cook2.Tests
 			Assert.Equal("Tutorial", Scene());
 		}
 
-		// S5: a refused request shows the network warning; Retry sends it again and its answer starts the restaurant.
+		// A refused request shows the network warning; Retry sends it again and its answer starts the restaurant.
 		[Fact]
-		public void S5_RefusedRequestWarnsAndRetrySendsItAgain()
+		public void RefusedRequestWarnsAndRetrySendsItAgain()
 		{
 			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
 			NetworkWarningPanel warning = RefusedInTheRestaurant();
@@ -213,9 +213,9 @@ namespace Cook2.Tests
 			Assert.True(Requested("GetFoodList"), "the retried request's answer goes on with the restaurant's start");
 		}
 
-		// S6: the network warning's "to title" signs in again: the restaurant is entered with the new login and player data.
+		// The network warning's "to title" signs in again: the restaurant is entered with the new login and player data.
 		[Fact]
-		public void S6_ToTitleSignsInAgainAndUsesTheNewAnswers()
+		public void ToTitleSignsInAgainAndUsesTheNewAnswers()
 		{
 			Host.Server.Queue("Login", Host.ReturningPlayerLogin(7, "Hanako"));
 			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Name = "Hanako", Level = 12, Coin = 100 });
@@ -237,9 +237,9 @@ namespace Cook2.Tests
 			Assert.Equal("token-8", Host.Server.LastRequest<Req_GetChargeTime>().AuthToken);
 		}
 
-		// S7: a refused sign-in: the Loading scene's warning; its Retry signs in once the server answers.
+		// A refused sign-in: the Loading scene's warning; its Retry signs in once the server answers.
 		[Fact]
-		public void S7_RefusedSignInWarnsAndRetrySignsIn()
+		public void RefusedSignInWarnsAndRetrySignsIn()
 		{
 			Host.Server.Queue("Login", null);
 			Host.Server.Queue("Login", Host.ReturningPlayerLogin(7, "Hanako"));
@@ -259,10 +259,10 @@ namespace Cook2.Tests
 			Assert.Equal(7, Single.User.ID);
 		}
 
-		// S8: the server answers the restaurant's first request (GetLimitList) only after the client's 30 s time-out: the
+		// The server answers the restaurant's first request (GetLimitList) only after the client's 30 s time-out: the
 		// network warning shows and the late answer is left; Retry sends the request again and the restaurant starts once.
 		[Fact]
-		public void S8_AnAnswerAfterTheTimeOutWaitsForRetry()
+		public void AnAnswerAfterTheTimeOutWaitsForRetry()
 		{
 			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
 			RunToTitle();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Cook2.Tests
 {
-	// Job T1: the tables load from their shipped files during Loading and answer the game's lookups.
+	// The tables load from their shipped files during Loading and answer the game's lookups.
 	public class TablesTests
 	{
 		static TablesTests()
@@ -27,7 +27,7 @@ namespace Cook2.Tests
 			return pTable;
 		}
 
-		// T1 from the program's start: by the title, Loading has loaded every table from its file through the data
+		// From the program's start: by the title, Loading has loaded every table from its file through the data
 		// manager, and the game's lookups answer from them (a string by id, a level's data, a recipe, an object's info).
 		[Fact]
 		public void BootedGameLoadedEveryTableAndAnswersLookups()

@@ -27,10 +27,10 @@ namespace Cook2.Tests
 			return Single.TownStep.GetCurrent<Cook2.Town.TownStep_WorldMap>();
 		}
 
-		// W4 storehouse: with two farm materials (Specialty 1) in the server's town data, the ranch tab shows no card and the
+		// Storehouse: with two farm materials (Specialty 1) in the server's town data, the ranch tab shows no card and the
 		// empty balloon, the farm tab both cards.
 		[Fact]
-		public void W4_StorageExpandsForARuby_AndWithoutRubyOnlyAsksToShop()
+		public void StorageExpandsForARuby_AndWithoutRubyOnlyAsksToShop()
 		{
 			Host.Start();
 			GameProtocol.RES_LOADTOWN_DATA town = new GameProtocol.RES_LOADTOWN_DATA();
@@ -99,12 +99,12 @@ namespace Cook2.Tests
 			Assert.True(tabs.GetToggle(index).selectedImage.gameObject.activeInHierarchy, "the tapped tab does not show as selected");
 		}
 
-		// W5 buy: the Piyo shop's four tabs list the shipped table's rows of their menu tab (recipe 6, interior 7, item 8,
+		// Buy: the Piyo shop's four tabs list the shipped table's rows of their menu tab (recipe 6, interior 7, item 8,
 		// package 9); the counters show the player's medals and stamps; each tab's button stays as the player goes through
 		// the tabs and back to the recipe tab; the package (20 medals) with 12 medals brings the shortage warning; on the
 		// interior tab the player taps the object's card and says yes; the server's object joins the town's objects.
 		[Fact]
-		public void W5_PiyoShopTabsListTheShippedRows_AndTheInteriorTabBuys()
+		public void PiyoShopTabsListTheShippedRows_AndTheInteriorTabBuys()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Single.User.Coin = 90;
@@ -170,12 +170,12 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
-		// W5 sell: the player's two stored tables (object inventory, from the player's data) are on the sell window; the
+		// Sell: the player's two stored tables (object inventory, from the player's data) are on the sell window; the
 		// player closes it, buys the package on the buy window's package tab (the server's answer brings a third table;
 		// the medal counter follows), reopens the sell window: it lists the three tables; the player sells them all and
 		// confirms; the server's stamps come and the tables leave the list.
 		[Fact]
-		public void W5_PiyoShopSellsAnOwnedObject()
+		public void PiyoShopSellsAnOwnedObject()
 		{
 			Host.Start();
 			Host.Server.Queue("LoadPlayerData", new GameProtocol.RES_LOADPLAYER_DATA { Name = "Cook", Level = 1,
@@ -236,10 +236,10 @@ namespace Cook2.Tests
 			Host.Stop();
 		}
 
-		// W5 sell: the sell window's filter button opens the filter window, whose sort button turns the order at each tap
+		// Sell: the sell window's filter button opens the filter window, whose sort button turns the order at each tap
 		// (descending, ascending, descending) with its label; confirm hands the order to the sell window.
 		[Fact]
-		public void W5_PiyoShopSellFilterSortButtonTurnsTheOrderAtEachTap()
+		public void PiyoShopSellFilterSortButtonTurnsTheOrderAtEachTap()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			map.OnClick_Shop();
@@ -265,7 +265,7 @@ namespace Cook2.Tests
 		// The toast (recipe level-up): the academy's toast button, a main food recipe from the main recipe window, sub
 		// recipes ticked in the sub recipe window; the server's answer levels the main recipe up, takes the subs and sets the coins.
 		[Fact]
-		public void W2_AcademyToastLevelsARecipeUpWithSubRecipes_TheServersResult()
+		public void AcademyToastLevelsARecipeUpWithSubRecipes_TheServersResult()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Single.User.CountRecipeInventory = 20;
@@ -325,7 +325,7 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void W1_RestaurantToTownAreasAndBack()
+		public void RestaurantToTownAreasAndBack()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Assert.True(InScene("Town"));
@@ -373,7 +373,7 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void W2_AcademyMixerSynthesizesFromMaterials_TheServersResultAndGoods()
+		public void AcademyMixerSynthesizesFromMaterials_TheServersResultAndGoods()
 		{
 			Cook2.Town.AcademyView_SynthesisWindow list = OpenMixer(2, 500);
 			Assert.NotNull(Host.Server.LastRequest<GameProtocol.Req_GetSynthesisEffectList>());
@@ -406,7 +406,7 @@ namespace Cook2.Tests
 		// the "with my materials" filter hides it, as does the filter window without its food category; its confirm only
 		// warns (no request).
 		[Fact]
-		public void W2_MixerFilters_WithoutTheMaterialsConfirmWarnsAndSendsNothing()
+		public void MixerFilters_WithoutTheMaterialsConfirmWarnsAndSendsNothing()
 		{
 			Cook2.Town.AcademyView_SynthesisWindow list = OpenMixer(1, 500);
 			Cook2.Town.RecipeView_MiniCard card = Assert.Single(list.m_pRecipeScroll.GetChildren()).GetComponent<Cook2.Town.RecipeView_MiniCard>();
@@ -518,7 +518,7 @@ namespace Cook2.Tests
 		}
 
 		[Fact]
-		public void W3_FarmWork_FinishedAtOnceWithRuby_HarvestedIntoTheRewardWindow()
+		public void FarmWork_FinishedAtOnceWithRuby_HarvestedIntoTheRewardWindow()
 		{
 			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm);
 			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
@@ -571,7 +571,7 @@ namespace Cook2.Tests
 		// The other four areas take the same path with their own fields (fishing and mine crops, forest fruits, ranch animals):
 		// the work ends on its cool time (the plot's timer on the server's clock), then harvest and reward.
 		[Fact]
-		public void W3_FishingForestMineRanch_WorkEndsOnItsCoolTime_HarvestedIntoTheRewardWindow()
+		public void FishingForestMineRanch_WorkEndsOnItsCoolTime_HarvestedIntoTheRewardWindow()
 		{
 			var areas = new (Action<Cook2.Town.TownStep_WorldMap> click, PlantationTag tag)[]
 			{
@@ -601,7 +601,7 @@ namespace Cook2.Tests
 		// A harvest whose answer names a chef the town does not hold gives the field back: the loading panel closes, the
 		// plantation takes taps again and its exit buttons return.
 		[Fact]
-		public void W3_AHarvestAnsweredWithAnotherChefGivesTheFieldBack()
+		public void AHarvestAnsweredWithAnotherChefGivesTheFieldBack()
 		{
 			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm);
 			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
@@ -640,7 +640,7 @@ namespace Cook2.Tests
 		// Finishing at once costs rubies by the time left (an hour: 3): short of them, the game asks to go to the shop and
 		// sends nothing. A harvest the server refuses for a full storage asks to expand it; yes goes to the storehouse.
 		[Fact]
-		public void W3_FinishAtOnceShortOfRuby_AsksForTheShop_AndAFullStorageSendsTheHarvestToTheStorehouse()
+		public void FinishAtOnceShortOfRuby_AsksForTheShop_AndAFullStorageSendsTheHarvestToTheStorehouse()
 		{
 			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm);
 			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
@@ -683,7 +683,7 @@ namespace Cook2.Tests
 		// the powder window; short of the price (3 stars: 3000 coins) it asks for the shop and sends nothing, else the
 		// server's answer takes the powder and sets the coins, and the waffle effect plays.
 		[Fact]
-		public void W2_AcademyWaffleUpgradesARecipeWithAPowder_ShortOfCoinsAsksForTheShop()
+		public void AcademyWaffleUpgradesARecipeWithAPowder_ShortOfCoinsAsksForTheShop()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Single.User.CountRecipeInventory = 20;
@@ -739,7 +739,7 @@ namespace Cook2.Tests
 		// A plot not yet opened (not in the server's town data) shows its price (the plantation row's 100 coins): short of coins the game asks for the shop and
 		// sends nothing; with them the server opens it and the plot becomes workable.
 		[Fact]
-		public void W3_ALockedPlotOpensForItsCoins_ShortOfCoinsAsksForTheShop()
+		public void ALockedPlotOpensForItsCoins_ShortOfCoinsAsksForTheShop()
 		{
 			Cook2.Town.TownStep_WorldMap map = EnterTown();
 			Cook2.Town.PlantationModel plot = Single.User.m_pPlantationInven.GetItem(1001);
@@ -775,7 +775,7 @@ namespace Cook2.Tests
 		// timer on the server's buying end time; it counts down on the device's clock and at its end the bought rods are gone
 		// and the reloaded list still offers the store's rod.
 		[Fact]
-		public void W3_FishingRodBoughtFromTheToolList_ItsTimerEndsTheRods()
+		public void FishingRodBoughtFromTheToolList_ItsTimerEndsTheRods()
 		{
 			Cook2.Town.TownStep_Plantation fishing = EnterPlantation(m => m.OnClick_Fishing(), PlantationTag.Fishing);
 			TapPlot(fishing.GetPlantation(3001));
@@ -810,7 +810,7 @@ namespace Cook2.Tests
 		// The server's chef list sets each town chef's state: listed first, a chef at work in the mine for an hour is busy,
 		// and the farm's work window offers the ready chef instead.
 		[Fact]
-		public void W3_TheWorkWindowOffersTheReadyChef_NotOneTheServerListsAtWork()
+		public void TheWorkWindowOffersTheReadyChef_NotOneTheServerListsAtWork()
 		{
 			Cook2.Town.TownStep_Plantation farm = EnterPlantation(m => m.OnClick_Farm(), PlantationTag.Farm, new GameProtocol.NChefInfo
 				{ CharacterUniqueId = 502, CharacterId = 10010, ChefId = 1, ChefLevel = 1, ChefLocation = (int)Cook2Network.CharacterLocation.Mine, PlantingEndTimeTicks = ServerTime.Now.AddHours(1).Ticks });

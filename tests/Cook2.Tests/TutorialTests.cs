@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Cook2.Tests
 {
-	// Job U1: a player whose data says the tutorial is due goes from the login into the tutorial, chapter by chapter.
+	// A player whose data says the tutorial is due goes from the login into the tutorial, chapter by chapter.
 	public class TutorialTests
 	{
 		// Boots the game for a new player (terms agreed, no chapter done), presses start and runs into the first chapter.
@@ -244,7 +244,7 @@ namespace Cook2.Tests
 			Assert.Equal(chapter, Single.User.m_eCurrentTutorialChapter);
 		}
 
-		// U1: a new player goes through every chapter by the input each asks for (the cursor's target, a panel's button, a tap in
+		// A new player goes through every chapter by the input each asks for (the cursor's target, a panel's button, a tap in
 		// the world, the harvest drag) to the tutorial's end message; its OK signs the player in again for the restaurant.
 		[Fact]
 		public void NewPlayerWalksTheWholeTutorial()
