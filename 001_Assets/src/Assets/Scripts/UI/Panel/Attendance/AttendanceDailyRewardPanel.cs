@@ -242,8 +242,8 @@ public class AttendanceDailyRewardPanel : BasePanel
                 recipe.Exp = recipe.Exp;
                 recipe.Level = recipe.Level;
                 recipe.MaxLevel = recipe.MaxLevel;
-                recipe.RareStar = recipe.RareStar;
-                recipe.RecipeId = recipe.RecipeId;
+                recipe.RareStar = recipeData.rareStar;
+                recipe.RecipeId = (uint)recipeData.id;
                 recipe.RecipeUniqueId = recipe.RecipeUniqueId;
                 
                 itemInfo.recipeInfo = recipe;

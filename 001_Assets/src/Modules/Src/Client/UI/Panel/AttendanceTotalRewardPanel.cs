@@ -268,8 +268,8 @@ public class AttendanceTotalRewardPanel : BasePanel
                 newrecipe.Exp = newrecipe.Exp;
                 newrecipe.Level = newrecipe.Level;
                 newrecipe.MaxLevel = newrecipe.MaxLevel;
-                newrecipe.RareStar = newrecipe.RareStar;
-                newrecipe.RecipeId = newrecipe.RecipeId;
+                newrecipe.RareStar = _recipeInfo.rareStar;
+                newrecipe.RecipeId = (uint)_recipeInfo.id;
                 newrecipe.RecipeUniqueId = newrecipe.RecipeUniqueId;
 
                 _getitem.recipeInfo = newrecipe;
