@@ -189,6 +189,17 @@ namespace Cook2.Tests
 			Assert.True(Single.User.bComeBackToRestaurant);
 		}
 
+		// A day's reward of a recipe: the card shows the table's recipe 1001 by name.
+		[Fact]
+		public void AttendanceShowsTheDaysRecipeReward()
+		{
+			AttendanceRewardPanel attendance = EnterWithLoginBonus(LoginBonus(new NRewardLoginBonusItem { Day = 2, RewardUnitType = (int)UnitType.Recipe, RewardItemId = 1001, RewardItemCount = 1 }));
+
+			AttendanceDailyRewardPanel daily = attendance.DailyRewardPanel;
+			Assert.True(daily.IsOpened());
+			Assert.Equal(Single.Table.GetRecipeData(1001).name, daily.Animation_Card.Indicator_OpendCard.recipe_Card.nameLabel.text);
+		}
+
 		// With a total (streak) reward too, closing the day's card shows the total reward next; with nothing to give
 		// the window closes at once.
 		[Fact]
