@@ -554,6 +554,8 @@ public class CKGlobalCanvas : DispatcherObject, IDismiss {
     {
         if (m_pNetWarning != null && m_pNetWarning.leftBtn != null)
             m_pNetWarning.leftBtn.onClick.RemoveListener(onLeftClick);
+        if (m_pNetWarning != null && m_pNetWarning.RightBtn != null)
+            m_pNetWarning.RightBtn.onClick.RemoveListener(onRightClick);
         CloseMessageUI();
         CKUtil.SafeActionCall(TempAction_Left);
 
@@ -568,6 +570,8 @@ public class CKGlobalCanvas : DispatcherObject, IDismiss {
     {
         if (m_pNetWarning != null && m_pNetWarning.RightBtn != null)
             m_pNetWarning.RightBtn.onClick.RemoveListener(onRightClick);
+        if (m_pNetWarning != null && m_pNetWarning.leftBtn != null)
+            m_pNetWarning.leftBtn.onClick.RemoveListener(onLeftClick);
 
         CloseMessageUI();
         CKUtil.SafeActionCall(TempAction_Right);
