@@ -58,7 +58,7 @@ public class PushListManager
                 for (int i = 0; i < tempStr.Length; i++)
                 {
                     int nID = Convert.ToInt32(tempStr[i]);
-                    long endTime = (long)PlayerPrefs.GetFloat(tempStr[i]);
+                    long endTime = Convert.ToInt64(PlayerPrefs.GetString(tempStr[i], "0"));
 
                     PushData pushdata = new PushData();
                     pushdata.m_ID = nID;
@@ -110,12 +110,12 @@ public class PushListManager
                 if (i == 0)
                 {
                     keyString = m_ListPushCook[i].m_ID.ToString();
-                    PlayerPrefs.SetFloat(keyString, m_ListPushCook[i].m_EndTime);
+                    PlayerPrefs.SetString(keyString, m_ListPushCook[i].m_EndTime.ToString());
                     continue;
                 }
 
                 keyString += "|" + m_ListPushCook[i].m_ID.ToString();
-                PlayerPrefs.SetFloat(m_ListPushCook[i].m_ID.ToString(), m_ListPushCook[i].m_EndTime);
+                PlayerPrefs.SetString(m_ListPushCook[i].m_ID.ToString(), m_ListPushCook[i].m_EndTime.ToString());
             }
             PlayerPrefs.SetString("CookPush", keyString);
         }
@@ -178,7 +178,7 @@ public class PushListManager
                 for (int i = 0; i < tempStr.Length; i++)
                 {
                     int nID = Convert.ToInt32(tempStr[i]);
-                    long endTime = (long)PlayerPrefs.GetFloat(tempStr[i]);
+                    long endTime = Convert.ToInt64(PlayerPrefs.GetString(tempStr[i], "0"));
 
                     PushData pushdata = new PushData();
                     pushdata.m_ID = nID;
@@ -204,12 +204,12 @@ public class PushListManager
                 if (i == 0)
                 {
                     keyString = m_ListPushHarvest[i].m_ID.ToString();
-                    PlayerPrefs.SetFloat(keyString, m_ListPushHarvest[i].m_EndTime);
+                    PlayerPrefs.SetString(keyString, m_ListPushHarvest[i].m_EndTime.ToString());
                     continue;
                 }
 
                 keyString += "|" + m_ListPushHarvest[i].m_ID.ToString();
-                PlayerPrefs.SetFloat(m_ListPushHarvest[i].m_ID.ToString(), m_ListPushHarvest[i].m_EndTime);
+                PlayerPrefs.SetString(m_ListPushHarvest[i].m_ID.ToString(), m_ListPushHarvest[i].m_EndTime.ToString());
             }
             PlayerPrefs.SetString("HarvestPush", keyString);
         }
