@@ -146,10 +146,10 @@ namespace Cook2.Tests
 
 		// A returning player whose restaurant holds its sky and island, a stove (501 at 2,2), a table (502 at 1,4) and a
 		// distribution table (503 at 4,2), with one
-		// recipe (9001: recipe 1101) and full cook and body points.
-		static void BootWithKitchen(int coin = 1000, int ruby = 50, int cookPoint = 50, NWaiterInfo waiter = null, params NCOBJECT[] more)
+		// recipe (9001: recipe 1101), full cook and body points and the game options gameOption (all off by default).
+		internal static void BootWithKitchen(int coin = 1000, int ruby = 50, int cookPoint = 50, NWaiterInfo waiter = null, int gameOption = 0, params NCOBJECT[] more)
 		{
-			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, Coin = coin, Ruby = ruby, MaxRecipeInventory = 20, GuestVisitSec = 10,
+			RES_LOADPLAYER_DATA player = new RES_LOADPLAYER_DATA { Result = 0, Name = "Cook", Level = 1, Coin = coin, Ruby = ruby, MaxRecipeInventory = 20, GuestVisitSec = 10, GameOption = gameOption,
 				MapInfoList = { new NMapInfo { Location = 1, MapSize = 6, MapSlotCount = 2 } },
 				CobjectList = {
 					new NCOBJECT { CobjectUniqueId = 501, CobjectId = 30001, PosX = 2, PosY = 2, Location = 1, Category = (int)ObjectCategory.Stove },
@@ -258,7 +258,7 @@ namespace Cook2.Tests
 
 		// The player taps the empty stove and picks the recipe's card: DoCooking for that stove and recipe; the cook and body
 		// points become the server's and the food cooks on the stove until the server's end time.
-		static void CookOnTheStove(long endTicks)
+		internal static void CookOnTheStove(long endTicks)
 		{
 			TapObject(Stove);
 			RecipePanel panel = Single.UIPanel.Get<RecipePanel>();
@@ -516,7 +516,7 @@ namespace Cook2.Tests
 		[Fact]
 		public void LayoutSellsAStoredObject()
 		{
-			BootWithKitchen(1000, 50, 50, null, new NCOBJECT { CobjectUniqueId = 507, CobjectId = 13001, Location = 0, Category = (int)ObjectCategory.Floor });
+			BootWithKitchen(more: new NCOBJECT { CobjectUniqueId = 507, CobjectId = 13001, Location = 0, Category = (int)ObjectCategory.Floor });
 			Assert.Equal(1, Single.User.GetObjectInventoryCountByID(13001));
 			LayoutPanel panel = OpenLayoutPanel();
 			panel.m_LayoutTabButton[(int)LayoutTabCategory.Arrange].GetComponent<UnityEngine.UI.Button>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));	// the player taps the arrange tab

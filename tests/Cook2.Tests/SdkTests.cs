@@ -204,6 +204,32 @@ namespace Cook2.Tests
 			}
 		}
 
+		// A cook push outlives the game: the food's end time, saved when the game quits, is read back to the tick when the
+		// game starts again on the phone and the player signs in.
+		[Fact]
+		public void CookPushKeepsItsEndTimeOverARestart()
+		{
+			Host.Start();
+			try
+			{
+				RestaurantTests.BootWithKitchen(gameOption: AllOptions);
+				long end = ServerTime.Now.Ticks + TimeSpan.TicksPerHour;
+				RestaurantTests.CookOnTheStove(end);
+				Application.Quit();
+
+				PlayerLoop.Reset();
+				Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+				Host.Server.Queue("LoadPlayerData", Player());
+				SceneManager.LoadScene("Intro");
+				PlayerLoop.RunUntil(Host.IsStartButtonShown, 3000);
+				Assert.Equal(end, PushListManager.m_ListPushCook.Single().m_EndTime);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// The options turn the music off: the server is told the new option bits and the game keeps the music off.
 		// Turning the recovery push off cancels the scheduled body power push.
 		[Fact]
