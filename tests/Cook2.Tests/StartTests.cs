@@ -237,6 +237,27 @@ namespace Cook2.Tests
 			Assert.Equal("token-8", Host.Server.LastRequest<Req_GetChargeTime>().AuthToken);
 		}
 
+		// After "to title" and the new sign-in the restaurant's request is refused again: Retry sends it again once and
+		// the restaurant's start goes on once.
+		[Fact]
+		public void RetryAfterToTitleSendsTheRequestOnce()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			NetworkWarningPanel warning = RefusedInTheRestaurant();
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			warning.leftBtn.onClick.Invoke();
+			PlayerLoop.RunUntil(() => Count("LoadPlayerData") == 2 && Host.IsStartButtonShown(), 900);
+
+			Host.Server.Queue("GetLimitList", null);
+			Host.PressStartButton();
+			PlayerLoop.RunUntil(() => Single.UIGlobal.IsOpenedWarning(), 600);
+			Assert.Equal(2, Count("GetLimitList"));
+			warning.RightBtn.onClick.Invoke();
+			PlayerLoop.RunUntil(() => Requested("GetChargeTime"), 600);
+			Assert.Equal(3, Count("GetLimitList"));
+			Assert.Equal(1, Count("GetFoodList"));
+		}
+
 		// A refused sign-in: the Loading scene's warning; its Retry signs in once the server answers.
 		[Fact]
 		public void RefusedSignInWarnsAndRetrySignsIn()
