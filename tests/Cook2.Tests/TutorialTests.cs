@@ -244,36 +244,6 @@ namespace Cook2.Tests
 			Assert.Equal(chapter, Single.User.m_eCurrentTutorialChapter);
 		}
 
-		// The chef won at the third challenge comes in under both of its effects: the front one shows over the chef with the back one.
-		[Fact]
-		public void NewChefComesInWithItsFrontEffect()
-		{
-			Host.Start();
-			try
-			{
-				BootNewPlayerIntoTutorial(TutorialChapter.Synthesis_1);
-				ReadDialogue();
-				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().CategoryButton);
-				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().ContentButton);
-				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().ServeButton);
-				Tap(Single.UITutorial.Get<Tutorial_RecipePanel>().Card.button);
-				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().RewardButton);
-				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
-				Click(Single.UITutorial.Get<Tutorial_RestaurantLevelupPanel>().Effect.graphic);
-				Tutorial_ChefRewardPanel panel = Single.UITutorial.Get<Tutorial_ChefRewardPanel>();
-				PlayerLoop.RunUntil(() => panel.gameObject.activeInHierarchy, 600);
-				PlayerLoop.RunFrames(150);
-
-				Assert.True(panel.Effect.gameObject.activeInHierarchy);
-				Assert.True(panel.Effect_fr.gameObject.activeInHierarchy);
-				Assert.True(panel.Chef.gameObject.activeInHierarchy);
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
-
 		// A new player goes through every chapter by the input each asks for (the cursor's target, a panel's button, a tap in
 		// the world, the harvest drag) to the tutorial's end message; its OK signs the player in again for the restaurant.
 		[Fact]
@@ -374,7 +344,7 @@ namespace Cook2.Tests
 				Tap(Single.UITutorial.Get<Tutorial_AcademyMainPanel>().CloseButton);
 				WaitChapter(TutorialChapter.Challenge_3);
 
-				// Challenge_3: the second challenge, serve, the recipe card, the reward, the recipe reward, level-up, the new chef
+				// Challenge_3: the second challenge, serve, the recipe card, the reward, the recipe reward, level-up, the new chef (under both effects)
 				ReadDialogue();
 				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().CategoryButton);
 				Tap(Single.UITutorial.Get<Tutorial_ChallengePanel>().ContentButton);
@@ -383,7 +353,10 @@ namespace Cook2.Tests
 				Tap(Single.UITutorial.Get<Tutorial_ChallengeHunterPanel>().RewardButton);
 				Click(Single.UITutorial.Get<Tutorial_RecipeRewardPanel>().Background.graphic);
 				Click(Single.UITutorial.Get<Tutorial_RestaurantLevelupPanel>().Effect.graphic);
-				Click(Single.UITutorial.Get<Tutorial_ChefRewardPanel>().Effect.graphic);
+				Tutorial_ChefRewardPanel chefReward = Single.UITutorial.Get<Tutorial_ChefRewardPanel>();
+				PlayerLoop.RunUntil(() => chefReward.Chef.gameObject.activeInHierarchy, 600);
+				Assert.True(chefReward.Effect_fr.gameObject.activeInHierarchy, "the new chef comes in under the front effect too");
+				Click(chefReward.Effect.graphic);
 				WaitChapter(TutorialChapter.Entry_Town);
 
 				// Entry_Town: the sign post out to the town
