@@ -321,7 +321,7 @@ namespace Cook2.Tests
 				Assert.Equal("Intro", SceneManager.GetActiveScene().name);
 				PlayerLoop.RunUntil(Host.IsStartButtonShown, 900);
 				Host.PressStartButton();
-				PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Restaurant", 600);
+				PlayerLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Restaurant" && Host.Server.LastRequest<Req_GetLimitList>().AuthToken == "token-9", 600);
 				Assert.Equal(9, Single.User.ID);
 				Assert.Equal(900, Single.User.Coin);
 				Assert.Equal("token-9", Host.Server.LastRequest<Req_GetLimitList>().AuthToken);
