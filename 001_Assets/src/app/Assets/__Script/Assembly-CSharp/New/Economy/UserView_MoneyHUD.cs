@@ -37,6 +37,7 @@ namespace Cook2.Town
                     break;
 
                 case CGoodsType.GachaPoint:
+                    SetMoney(moneyType, model.GachaPoint);
                     break;
             }
         }
