@@ -128,6 +128,7 @@ namespace Cook2.Town
 		public void ResetUI()
 		{
 			SetPrice(0);
+			subRecipeInfos.Clear();
 			SetMainRecipe(null);
 			SetSubRecipe(new CUserRecipeInfo[0]);
 		}
