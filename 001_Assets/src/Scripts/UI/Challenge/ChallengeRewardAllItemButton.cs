@@ -74,6 +74,7 @@ public class ChallengeRewardAllItemButton : BaseUIButton
 			ObjectInfo itemInfo = Single.Table.GetObjectInfo ( m_itemInfo.ShopItemId );
 			
 			Text_ItemCount.text = m_itemInfo.Count.ToString();
+			Image_Item.sprite = Single.Resource.GetSprite ( itemInfo.ResourcePathByUI );
 		}
 			break;
 		case Cook2.UnitType.Exp:
