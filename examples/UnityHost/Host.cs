@@ -191,6 +191,8 @@ namespace UnityHost
 			{ "EtcScrollRect.Contents", 1 },					// the etc menu's page of items
 			{ "EtcContent.Contents", 5 },						// its items: option, guide, move data, serial code (CheckLimitContent's 3), ruby history
 			{ "AcademyView_ToastEffect.toast_card_sub", 5 },	// the toaster's sub card spines (PlayToastSubCardAnimation: more sub recipes reuse the last)
+			{ "ChallengeRankingScrollRect.List_RankingButton", 7 },	// the hunter's supporter rows (an empty ranking shows seven)
+			{ "ChallengeRankingButton.SpriteList", 4 },			// the medals of ranks 1, 2, 3 and of the rest
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

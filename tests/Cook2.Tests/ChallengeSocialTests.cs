@@ -457,6 +457,43 @@ namespace Cook2.Tests
 			}
 		}
 
+		// More supporters than the hunter's list has rows (seven): the player spreads the list and drags it up by four rows; the row
+		// that leaves the top comes back at the bottom with the eighth supporter.
+		[Fact]
+		public void HunterSupporters_ScrollToTheRest()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData running = Challenge(7, ChallengeState.Running);
+				running.userId = Single.User.ID;
+				ChallengePanel panel = OpenChallenges(running);
+				Res_GetDetailChallenge detail = Detail(7);
+				for (int rank = 1; rank <= 9; rank++)
+					detail.SupporterList.Add(new NChallengeSupporter { ranking = rank, supporterUserId = 20 + rank, supporterName = "Cook" + rank, supporterPoint = 100 - rank });
+				Host.Server.Queue("GetDetailChallenge", detail);
+				Tap(panel.CoinHunter);
+				ChallengeHunterPanel hunter = UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>();
+				Tap(hunter.Button_SpreadDown);
+				ChallengeRankingScrollRect list = hunter.m_ScrollRect;
+				UnityEngine.UI.ScrollRect view = list.GetComponent<UnityEngine.UI.ScrollRect>();
+				Assert.DoesNotContain("Cook8", Array.ConvertAll(list.List_RankingButton, b => b.Text_UserName.text));
+				UnityEngine.EventSystems.PointerEventData drag = new UnityEngine.EventSystems.PointerEventData(null) { delta = new Vector2(0, 400) };
+				view.OnBeginDrag(drag);
+				list.OnBeginDrag(drag);
+				view.OnDrag(drag);
+				list.OnDrag(drag);
+				view.OnEndDrag(drag);
+				list.OnEndDrag(drag);
+				PlayerLoop.RunFrames(10);
+				Assert.Contains("Cook8", Array.ConvertAll(list.List_RankingButton, b => b.Text_UserName.text));
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// Put a hunter on the board: on a called hunter the server lets go on the board, the board button first asks whether to put
 		// the challenge on the board; only the yes sends it there.
 		[Fact]

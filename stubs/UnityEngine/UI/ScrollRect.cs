@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.UI.ScrollRect: holds content, directions, velocity and the normalized scroll position; a change fires onValueChanged.
+// Stand-in for Unity's UnityEngine.UI.ScrollRect: holds content, directions, velocity and the normalized scroll position; a change fires onValueChanged; a drag moves the content.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -112,8 +112,11 @@ namespace UnityEngine.UI
 		{
 		}
 
+		// The content follows the pointer on the axes the view scrolls.
 		public virtual void OnDrag(PointerEventData eventData)
 		{
+			if (m_Content != null)
+				m_Content.anchoredPosition += new Vector2(m_Horizontal ? eventData.delta.x : 0f, m_Vertical ? eventData.delta.y : 0f);
 		}
 
 		public virtual void OnEndDrag(PointerEventData eventData)

@@ -141,8 +141,23 @@ public class ChallengeRankingScrollRect : BaseScrollRect
             }
         }
         
+        m_detectList.Clear();
+        m_currentContentTotalHeight = 0.0f;
+        for (int i = 0; i < itemInfoList.Count; ++i)
+        {
+            float height = List_RankingButton[i % List_RankingButton.Length].GetSize().y;
+            m_detectList.Add(i, m_currentContentTotalHeight - height * 0.5f);
+            m_currentContentTotalHeight += height;
+        }
+
+        Vector2 size = m_scrollRect.content.sizeDelta;
+        size.y = m_currentContentTotalHeight;
+        m_scrollRect.content.sizeDelta = size;
+
         enableContentsEvent(false);
         initializeContents(itemInfoList);
+
+        m_scrollRect.verticalNormalizedPosition = 1.0f;
 	}
 
     public NChallengeSupporter GetSelectedItemInfo()
@@ -160,6 +175,8 @@ public class ChallengeRankingScrollRect : BaseScrollRect
 			itemInfoList.Add(_itemInfoList[i]);
 		}
 
+		m_currentCenterIndex = Mathf.FloorToInt(List_RankingButton.Length * 0.5f);
+
 		for(int i = 0; i < List_RankingButton.Length; ++i)
 		{
 			bool visible = false;
@@ -168,16 +185,20 @@ public class ChallengeRankingScrollRect : BaseScrollRect
 			if (i == 0)
 			{
 				visible = true;
+				localPos.y = List_RankingButton[i].GetSize().y * -0.5f;
 			}
 			else
 			{
 				visible = true;
+				localPos.y = List_RankingButton[i - 1].GetLocalPos().y - (List_RankingButton[i - 1].GetSize().y + List_RankingButton[i].GetSize().y) * 0.5f;
 
-				if (0 < m_currentCenterIndex)
+				if (0 < m_currentCenterIndex && 0 == itemInfoList.Count)
 				{
 					m_currentCenterIndex = -1;
 				}
 			}
+
+			List_RankingButton[i].SetLocalPos(localPos);
 
 			if(visible && 0 < itemInfoList.Count)
 			{
