@@ -127,8 +127,15 @@ namespace GameServer
 				catch (Exception e)
 				{
 					Console.Error.WriteLine("GameServerStub: " + e.Message);
-					context.Response.StatusCode = 500;
-					context.Response.Close();
+					try
+					{
+						context.Response.StatusCode = 500;
+						context.Response.Close();
+					}
+					catch (Exception)
+					{
+						// the listener stopped while this answer was written (a run's end): there is no client left to tell
+					}
 				}
 			}
 		}
