@@ -329,11 +329,11 @@ public partial class WebManager : CKSingleton<WebManager>
 					for(int j = 0; j < WaiterSkillCount; j++)
 					{
 						NUseWaiterSkill nUseWaiterSkill2 = new NUseWaiterSkill();
-						nUseWaiterSkill2.WaiterUniqueId = (ulong)PlayerPrefs.GetInt("WAITER_UNIQUE_ID" + j.ToString());
-						nUseWaiterSkill2.WaiterSkillId = PlayerPrefs.GetInt("WAITER_SKILL_ID" + j.ToString());
+						nUseWaiterSkill2.WaiterUniqueId = (ulong)PlayerPrefs.GetInt("WAITER_UNIQUE_ID" + i.ToString() + "_" + j.ToString());
+						nUseWaiterSkill2.WaiterSkillId = PlayerPrefs.GetInt("WAITER_SKILL_ID" + i.ToString() + "_" + j.ToString());
 						nServingFood.UseWaiterSkillList.Add(nUseWaiterSkill2);
-						PlayerPrefs.DeleteKey("WAITER_UNIQUE_ID" + j.ToString());
-						PlayerPrefs.DeleteKey("WAITER_SKILL_ID" + j.ToString());
+						PlayerPrefs.DeleteKey("WAITER_UNIQUE_ID" + i.ToString() + "_" + j.ToString());
+						PlayerPrefs.DeleteKey("WAITER_SKILL_ID" + i.ToString() + "_" + j.ToString());
 					}
 				}
 				servedFoodList.Add(nServingFood);

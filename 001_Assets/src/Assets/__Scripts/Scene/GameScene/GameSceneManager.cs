@@ -1360,8 +1360,8 @@ public class GameSceneManager : CKSingleton<GameSceneManager>
 				PlayerPrefs.SetInt("WAITER_SKILL_COUNT" + i.ToString(), list3[i].m_ListUseWaiterSkill.Count);
 				for (int j = 0; j < list3[i].m_ListUseWaiterSkill.Count; j++)
 				{
-					PlayerPrefs.SetInt("WAITER_UNIQUE_ID" + j.ToString(), (int)m_ListUseWaiterSkill[j].WaiterUniqueId);
-					PlayerPrefs.SetInt("WAITER_SKILL_ID" + j.ToString(), m_ListUseWaiterSkill[j].WaiterSkillId);
+					PlayerPrefs.SetInt("WAITER_UNIQUE_ID" + i.ToString() + "_" + j.ToString(), (int)m_ListUseWaiterSkill[j].WaiterUniqueId);
+					PlayerPrefs.SetInt("WAITER_SKILL_ID" + i.ToString() + "_" + j.ToString(), m_ListUseWaiterSkill[j].WaiterSkillId);
 				}
 			}
 		}
