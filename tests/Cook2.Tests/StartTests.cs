@@ -315,5 +315,44 @@ namespace Cook2.Tests
 			Assert.Equal(2, Count("GetLimitList"));
 			Assert.Equal(1, Count("GetFoodList"));
 		}
+
+		// The player presses Retry while the timed-out GetLimitList's answer is still on its way, and that answer comes
+		// before the retried one: the late answer is left, no second warning opens and the retried answer starts the
+		// restaurant once.
+		[Fact]
+		public void AnAnswerAfterTheTimeOutAndRetryIsLeft()
+		{
+			Host.Server.Queue("Login", Host.ReturningPlayerLogin());
+			RunToTitle();
+			// the server holds each GetLimitList answer until the test lets it go; game time runs on meanwhile
+			System.Threading.ManualResetEventSlim first = new System.Threading.ManualResetEventSlim(false);
+			System.Threading.ManualResetEventSlim second = new System.Threading.ManualResetEventSlim(false);
+			Func<string, int> protocolId = Host.Server.ProtocolId;
+			Host.Server.ProtocolId = name => { if (name == "GetLimitList") (Count("GetLimitList") == 1 ? first : second).Wait(60000); return protocolId(name); };
+			PlayerLoop.PaceWhileNetworkBusy = false;
+			try
+			{
+				Host.PressStartButton();
+				PlayerLoop.RunUntil(() => Single.UIGlobal.IsOpenedWarning(), 30 * 60);
+				PlayerLoop.PaceWhileNetworkBusy = true;
+				Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning.RightBtn.onClick.Invoke();
+				PlayerLoop.RunFrames(10);
+				Assert.False(Single.UIGlobal.IsOpenedWarning());
+				first.Set();
+				PlayerLoop.RunUntil(() => Count("GetLimitList") == 2, 300);
+				PlayerLoop.RunFrames(30);
+				Assert.False(Single.UIGlobal.IsOpenedWarning(), "the late answer opens no second warning");
+			}
+			finally
+			{
+				PlayerLoop.PaceWhileNetworkBusy = true;
+				first.Set();
+				second.Set();
+			}
+			PlayerLoop.RunUntil(() => Requested("GetChargeTime"), 600);
+			PlayerLoop.RunFrames(30);
+			Assert.False(Single.UIGlobal.IsOpenedWarning());
+			Assert.Equal(1, Count("GetFoodList"));
+		}
 	}
 }

@@ -13,6 +13,7 @@ namespace Cook2
         public string method;                           // 프로토콜 이름 (PROTODEF)
         public DispatcherObject receiver;               // 응답을 받을 객체
         public EventListener successMethod;             // 응답 처리 ("common web send")
+        public Coroutine getCo;                         // 응답을 기다리는 GetCo (시간 초과 때 멈춘다)
         public bool failed;
         public int retryCount;
         public Dictionary<string, string> header;

@@ -502,7 +502,7 @@ public partial class WebManager : CKSingleton<WebManager>
             m_dicReqWebData.Add(wwwDATA.url, wwwDATA);
         }
 
-        StartCoroutine(GetCo(wwwDATA, null));
+        wwwDATA.getCo = StartCoroutine(GetCo(wwwDATA, null));
         StartCoroutine("TimeoutCo", wwwDATA);
         return wwwDATA;
     }
@@ -524,7 +524,7 @@ public partial class WebManager : CKSingleton<WebManager>
 				wwwDATA.retryCount = MAX_RETRY;
 
 				wwwDATA.www = new WWW(wwwDATA.url, wwwDATA.requestPacket, wwwDATA.header);
-				StartCoroutine(GetCo(keyPair.Value, () =>
+				wwwDATA.getCo = StartCoroutine(GetCo(keyPair.Value, () =>
 				{
 					onRetry.Invoke();
 				}));
@@ -714,7 +714,7 @@ public partial class WebManager : CKSingleton<WebManager>
 
 		if(_data.failed == false)
 		{
-			StopCoroutine("GetCo");
+			StopCoroutine(_data.getCo);
 			_data.failed = true;
 			
 			Single.NetworkError.CheckNetworkError(6, _data.method, null);
