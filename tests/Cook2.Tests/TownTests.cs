@@ -598,6 +598,26 @@ namespace Cook2.Tests
 			}
 		}
 
+		// At work the ranch's animals walk the grid from the node each one stands on: the first node each reaches is a
+		// neighbour of its start node.
+		[Fact]
+		public void RanchAnimalsAtWorkWalkFromTheNodeTheyStandOn()
+		{
+			Cook2.Town.TownStep_Plantation ranch = EnterPlantation(m => m.OnClick_Ranch(), PlantationTag.Ranch);
+			uint plotId = (uint)PlantationTag.Ranch * 1000 + 1;
+			TapPlot(ranch.GetPlantation(plotId));
+			Cook2.Town.PlantationView_WorkWindow work = Single.UIPanel.Get<Cook2.Town.PlantationView_WorkWindow>();
+			Host.Server.Queue("SetPlantingBegin", PlantingBegun(plotId, 90 + (uint)PlantationTag.Ranch, ServerTime.Now.AddHours(1).Ticks));
+			work.buttonWork.onClick.Invoke(work.buttonWork);
+			PlayerLoop.RunFrames(30);
+			Cook2.Town.FarmPlantationView_Ranch field = Assert.IsType<Cook2.Town.FarmPlantationView_Ranch>(ranch.GetPlantation(plotId));
+			PlayerLoop.RunUntil(() => field.animalList.All(a => a.currentIndex != a.startIndex), 600);
+			Assert.NotEmpty(field.animalList);
+			foreach (Cook2.Town.PlantationView_AnimalObject animal in field.animalList)
+				Assert.Contains(animal.grid.GetNode(animal.startIndex).edges, e => e.nextIndex == animal.currentIndex);
+			Host.Stop();
+		}
+
 		// A harvest whose answer names a chef the town does not hold gives the field back: the loading panel closes, the
 		// plantation takes taps again and its exit buttons return.
 		[Fact]

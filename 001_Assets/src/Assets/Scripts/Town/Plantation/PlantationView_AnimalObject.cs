@@ -107,6 +107,7 @@ namespace Cook2.Town
         {
             this.grid = grid;
             startIndex = index;
+            currentIndex = index;
             m_spine.position = grid.GetNode(index).center;
         }
 
