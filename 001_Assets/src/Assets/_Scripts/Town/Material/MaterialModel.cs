@@ -137,7 +137,7 @@ namespace Cook2.Town
 
         public MaterialModel Copy()
         {
-            return new MaterialModel(m_packetData);
+            return new MaterialModel(new NMaterialInfo { MaterialId = m_packetData.MaterialId, Qty = m_packetData.Qty, MaxSize = m_packetData.MaxSize, TotalSize = m_packetData.TotalSize, Exception = m_packetData.Exception });
         }
 
     }
