@@ -749,5 +749,25 @@ namespace Cook2.Tests
 				Host.Stop();
 			}
 		}
+
+		// A refused chef list: the server answers the profile's chef button with an error, and the chef list still finishes
+		// opening: it is shown and the profile behind it is put away.
+		[Fact]
+		public void ARefusedChefListStillFinishesOpening()
+		{
+			OpenProfile(Player(10000));
+			try
+			{
+				Host.Server.Queue("GetChefList", new Res_GetChefList { Result = 10010072 });
+				ProfilePanel.s_chefUI.Button_Refresh.onClick.Invoke();
+				PlayerLoop.RunFrames(90);
+				Assert.True(Object.FindObjectOfType<ProfileChefListPanel>().IsOpened(), "the chef list opens");
+				Assert.False(Object.FindObjectOfType<ProfilePanel>().IsOpened(), "the profile is put away once the list has opened");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
 	}
 }
