@@ -574,5 +574,24 @@ namespace Cook2.Tests
 			Assert.Equal(1101u, (uint)served.RecipeId);
 			Assert.Equal(120, Single.User.ReputationPoint);
 		}
+
+		// Two stoves cook: stove 504 (4,4) has free cells beside it, the stove listed after it (509, in the corner) is walled
+		// in by two other stoves. The chef at work still walks to stove 504.
+		[Fact]
+		public void TheChefWalksToTheReachableStoveThoughALaterOneIsWalledIn()
+		{
+			long end = ServerTime.Now.Ticks + TimeSpan.TicksPerHour;
+			Host.Server.Queue("GetFoodList", new Res_GetFoodList { Result = 0, FoodList = {
+				new NUserFoodInfo { FoodUniqueID = 7001, RecipeID = 1101, CobjectUniqueID = 504, State = (int)CFoodState.Cooking, Amount = 5, FoodEndTimeTicks = end, FreshEndTimeTicks = end, RecipeUniqueId = 9001 },
+				new NUserFoodInfo { FoodUniqueID = 7002, RecipeID = 1101, CobjectUniqueID = 509, State = (int)CFoodState.Cooking, Amount = 5, FoodEndTimeTicks = end, FreshEndTimeTicks = end, RecipeUniqueId = 9001 } } });
+			BootWithKitchen(waiter: new NWaiterInfo { UserId = 1, CharacterUniqueId = 31, CharacterId = 30001, Name = "Waiter 1", Level = 1, Location = 1 }, more: new[] {
+				new NCOBJECT { CobjectUniqueId = 504, CobjectId = 30001, PosX = 4, PosY = 4, CobjectDirection = (int)ObjectDirection.Front_Left, Location = 1, Category = (int)ObjectCategory.Stove },
+				new NCOBJECT { CobjectUniqueId = 509, CobjectId = 30001, PosX = 0, PosY = 0, CobjectDirection = (int)ObjectDirection.Front_Left, Location = 1, Category = (int)ObjectCategory.Stove },
+				new NCOBJECT { CobjectUniqueId = 507, CobjectId = 30001, PosX = 1, PosY = 0, CobjectDirection = (int)ObjectDirection.Front_Left, Location = 1, Category = (int)ObjectCategory.Stove },
+				new NCOBJECT { CobjectUniqueId = 508, CobjectId = 30001, PosX = 0, PosY = 1, CobjectDirection = (int)ObjectDirection.Front_Left, Location = 1, Category = (int)ObjectCategory.Stove } });
+			CharacterManager chars = CharacterManager.Instance;
+			Assert.True(PlayerLoop.RunUntil(() => chars.GetRestaurantCharInfoListByCharacterType(CharacterType.Chef).Any(c => c.State == CharacterState.ToStove)
+				&& chars.m_pairedCharIndexAndTargetObjUIDList.ContainsValue(504), 30 * 120) < 30 * 120, "the chef never walked to the stove");
+		}
 	}
 }
