@@ -648,6 +648,46 @@ namespace Cook2.Tests
 			}
 		}
 
+		// The ranking event's detail page (a page on this machine) closed and opened again at once: the first page's clean-up,
+		// half a second after its close, leaves the new page shown.
+		[Fact]
+		public void WebViewOpenedAgainAtOnceKeepsItsPage()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				Directory.CreateDirectory(Application.persistentDataPath);
+				string page = Path.Combine(Application.persistentDataPath, "event41.html");
+				File.WriteAllText(page, "<html></html>");
+				Res_GetRankingList events = new Res_GetRankingList();
+				events.RankingDataList.Add(new TRankingData { RankingUniqueId = 41, RankingType = (int)RankingType.Collection, RankingSizeType = (int)RankingSizeType.Quantity,
+					StartDateTicks = DateTime.UtcNow.AddDays(-1).Ticks, EndDateTicks = DateTime.UtcNow.AddDays(1).Ticks, DelegateResourceName = "", DescriptionResourceName = "",
+					DecoResourceName = "", DescriptionURL = "file://" + page, PointRewardURL = "", RankRewardURL = "", PopUpUIURL = "" });
+				Host.Server.Queue("GetRankingList", events);
+				Single.UIRestaurant.Indicator_MainUI.MenuLeftBottom_Main.ClickEventBtn();
+				PlayerLoop.RunFrames(60);
+				EventPanel panel = UnityEngine.Object.FindObjectOfType<EventPanel>();
+				panel.m_Button_Detail_Info_Panel.onClick.Invoke();
+				PlayerLoop.RunFrames(10);
+				WebViewPanel web = Single.UIPanel.Get<WebViewPanel>();
+				Assert.True(web.IsOpened());
+				web.CloseButton.onClick.Invoke();
+				PlayerLoop.RunFrames(2);
+				Assert.False(web.IsOpened());
+
+				panel.m_Button_Detail_Info_Panel.onClick.Invoke();
+				PlayerLoop.RunFrames(60);
+				Assert.True(web.IsOpened());
+				UniWebView view = web.GetComponentInChildren<UniWebView>(true);
+				Assert.True(view != null && view.IsVisible, "the page opened again is shown");
+				Assert.False(Single.UIGlobal.IsOpenedLoadingPanel());
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// The player touches character 10020 in the restaurant: the more-games banners: the server's guide list (a guide
 		// without a banner left out), the banners and screenshots downloaded, the list shown with the first game selected;
 		// its download button tells the server and opens the store.
