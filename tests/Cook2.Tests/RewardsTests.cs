@@ -421,6 +421,28 @@ namespace Cook2.Tests
 			Assert.True(Single.UIPanel.IsPopupOpened<CommonView_RewardWindow>());
 		}
 
+		// A running quest (5003) rewarding a chef (character 10010, chance group 2) whose skeleton holds no idle animation:
+		// its row and its description still show the reward's count, the description the chef's name and the progress.
+		[Fact]
+		public void QuestRewardingAChefShowsItsReward()
+		{
+			RES_LOADPLAYER_DATA data = new RES_LOADPLAYER_DATA { Name = "Cook", Level = 1 };
+			data.DailyQuestIdList.Add(new QuestStateByNew { QuestId = 5003, State = (int)QuestState.Running });
+			Host.Server.Queue("LoadPlayerData", data);
+			Boot.ToRestaurant(fresh: false);
+			QuestPanel panel = OpenQuests();
+			QuestContent row = Array.Find(panel.ScrollRect.List_Contents, r => r.gameObject.activeSelf && r.GetQuestID() == 5003);
+			Assert.Equal("x 1", row.Text_RewardCount.text);
+			Assert.True(row.Button_Detail.gameObject.activeSelf);
+
+			TapQuest(panel, 5003);
+			QuestPanelDescription description = Single.UIPanel.Get<QuestPanelDescription>();
+			Assert.True(description.IsOpened());
+			Assert.Equal(Boot.Text(1100005), description.Text_ItemName.text);
+			Assert.Equal("x1", description.Text_ItemCount.text);
+			Assert.Equal("0/3", description.Text_Count.text);
+		}
+
 		// Quick complete of a running quest asks to confirm, then with too few rubies warns and sends nothing; with
 		// enough it sends ImmediatelyCompleteQuest and the quest is done.
 		[Fact]

@@ -310,18 +310,17 @@ public class QuestPanelDescription : BasePanel {
                     m_SpineChar.Clear();
                     m_SpineChar.skeletonDataAsset = _skeletonData;
                     m_SpineChar.gameObject.SetActive(true);
+                    Text_ItemName.text = Single.Table.GetString(_charInfo.NameIndex);
                     var _animation = _skeletonData.GetAnimationStateData().SkeletonData.FindAnimation("fl_idle");
                     if (_animation == null)
                     {
-                        return;
+                        break;
                     }
 
                     m_SpineChar.Clear();
                     m_SpineChar.skeletonDataAsset = _skeletonData;
                     m_SpineChar.Initialize(true);
                     m_SpineChar.AnimationState.SetAnimation(0, _animation, true);
-
-                    Text_ItemName.text = Single.Table.GetString(_charInfo.NameIndex);
                 }
                 break;
 
