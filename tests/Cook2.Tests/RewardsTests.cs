@@ -125,10 +125,11 @@ namespace Cook2.Tests
 			Assert.Equal(rubies + 20, Single.User.Ruby);
 			Assert.Empty(Single.User.GeneralMailContainer);
 			Assert.True(Single.UIPanel.IsPopupOpened<AllReceivePanel>());
-			// the window's list has a card per reward, the object first (a chef's card names it only once its idle animation plays)
+			// the window's list has a card per reward, the object first, then the chefs (named though their skeleton holds no idle animation)
 			AllReceiveButton[] shown = Single.UIPanel.Get<AllReceivePanel>().m_ScrollView.GetComponentsInChildren<AllReceiveButton>();
 			Assert.Equal(3, shown.Length);
 			Assert.Equal("x1 シンプルなテーブル", shown[0].Text_ItemCount.text + " " + shown[0].Text_Name.text);
+			Assert.Equal("x1 " + Boot.Text(1100005), shown[1].Text_ItemCount.text + " " + shown[1].Text_Name.text);
 		}
 
 		// Delete read mail: only the opened mails are sent for deletion and leave the box; with none read, nothing is sent.

@@ -143,10 +143,12 @@ public class AllReceiveButton : BaseUIButton
 				SpineUI_UI.graphic.rectTransform.localScale = new Vector3(CharacterScale, CharacterScale, 1.0f);
 
 				{
+					Text_ItemCount.text = "x" + 1;
+					Text_Name.text = Single.Table.GetString(_characterInfo.NameIndex);
 					Spine.Animation animationClip = _characterSource.GetAnimationStateData().SkeletonData.FindAnimation ("fl_idle");
 					
 					if(animationClip == null)
-						return;
+						break;
 
 					SpineUI_UI.graphic.Clear();
 					SpineUI_UI.graphic.skeletonDataAsset = _characterSource;
@@ -154,8 +156,6 @@ public class AllReceiveButton : BaseUIButton
 					SpineUI_UI.graphic.AnimationState.SetAnimation(0, animationClip, loop:true);
 
 					
-					Text_ItemCount.text = "x" + 1;
-					Text_Name.text = Single.Table.GetString(_characterInfo.NameIndex);
 				}
 				break;
 			case UnitType.Tool:
