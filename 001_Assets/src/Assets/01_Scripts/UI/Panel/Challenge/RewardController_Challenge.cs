@@ -913,6 +913,12 @@ public class RewardController_Challenge : IController<GeneralChallengeRewardMode
         {
             for (int i = 0; i < model.m_Reward.NewChefList.Count; i++)
             {
+                m_ChallengePanel.bOnlyExp = false;
+
+                m_ChallengePanel.m_RewardState = UIRewardState.fl_action_0;
+                m_ChallengePanel.m_RewardDesc = RewardDescription.ITEM;
+                m_ChallengePanel.RewardIndex++;
+
                 if (model.m_Reward.NewChefList[i].Exception == SEND_MAIL_EXCEPTION)
                 {
                     m_ChallengePanel.m_Send_MailCount++;
