@@ -280,8 +280,10 @@ namespace UnityHost
 		{
 			Stop();
 			PlayerLoop.Reset();
-			// A fresh launch: no network warning is open (the flag is static, so a run's earlier world may have left it set).
+			// A fresh launch: no network warning is open and no cook menu button is held (the flags are static, so a run's
+			// earlier world may have left them set).
 			CKGlobalCanvas.m_bIsOpenMessage = false;
+			CookDisposeMenu.bClickButton_Dispose = false;
 			PlayerLoop.DataRoot = dataRoot ?? FindDataRoot();
 			PlayerLoop.FrameStep = 1f / 30f;
 			Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "Cook2Host-" + Guid.NewGuid().ToString("N"));

@@ -593,5 +593,28 @@ namespace Cook2.Tests
 			Assert.True(PlayerLoop.RunUntil(() => chars.GetRestaurantCharInfoListByCharacterType(CharacterType.Chef).Any(c => c.State == CharacterState.ToStove)
 				&& chars.m_pairedCharIndexAndTargetObjUIDList.ContainsValue(504), 30 * 120) < 30 * 120, "the chef never walked to the stove");
 		}
+
+		// Rule: the server refuses serving the cooked food out (DisposeFood): its message shows and the food stays on the
+		// stove; once the message is closed the restaurant answers the player's taps again: a tap on the table closes the
+		// cook menu.
+		[Fact]
+		public void ARefusedDistributionLeavesTheRestaurantAnswering()
+		{
+			BootWithKitchen();
+			CookOnTheStove(ServerTime.Now.Ticks + TimeSpan.TicksPerSecond);
+			PlayerLoop.RunUntil(() => StoveFood.State == CFoodState.Fresh, 100000);
+			TapObject(Stove);
+			CookDisposeMenu menu = Single.UIRestaurant.Menu_CookDispose;
+			Host.Server.Queue("DisposeFood", new Res_DisposeFood { Result = 1010154 });
+			PressUI(() => menu.Button_Dispose.DispatchEvent(new BaseEvent(BaseEvent.SELECTED, menu.Button_Dispose.gameObject)), () => Single.UIGlobal.IsOpenedWarning());
+			Assert.NotNull(Host.Server.LastRequest<Req_DisposeFood>());
+			NetworkWarningPanel message = Single.UIGlobal.m_pGlobalCanvas.m_pNetWarning;
+			Assert.Equal(Boot.Text(1010154), message.m_pMessage.text);
+			Assert.Equal(7001UL, StoveFood.FoodUniqueID);
+			message.RightBtn.onClick.Invoke();
+			PlayerLoop.RunFrames(30);
+			TapObject(LayerManager.Instance.getInteriorLayer().GetDisposeObjectByGrid(new Grid(1, 4)));
+			Assert.False(Single.UIRestaurant.IsOpenedCookMenu());
+		}
 	}
 }
