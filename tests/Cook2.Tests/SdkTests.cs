@@ -624,6 +624,70 @@ namespace Cook2.Tests
 			}
 		}
 
+		// A saved layout that loads, but whose object options the server then refuses: the save/load panel takes taps again.
+		[Fact]
+		public void RefusedOptionListAfterALayoutLoadGivesThePanelBack()
+		{
+			RES_LOADPLAYER_DATA player = Player();
+			player.MapInfoList.Add(new NMapInfo { Location = 1, MapSlotCount = 2, MapSize = 5 });
+			player.MapScreenShotList.Add(new NMapScreenShot { Slot = 0, SaveDate = "2026-01-02 03:04:05", Location = 1 });
+			BootWith(player);
+			try
+			{
+				Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
+				PlayerLoop.RunFrames(60);
+				ScreenShotPanel panel = Single.UIPanel.Get<ScreenShotPanel>();
+				ScreenShotPanelItemButton slot = panel.Button_ScreenShot[0];
+				slot.Button_Load.DispatchEvent(new BaseEvent("selected", slot.Button_Load.gameObject));
+				PlayerLoop.RunFrames(30);
+				WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
+				Host.Server.Queue("GetAllCobjectOptionEffectList", new Res_GetAllCobjectOptionEffectList { Result = 1 });
+				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
+				PlayerLoop.RunFrames(120);
+				Assert.True(Requested("GetAllCobjectOptionEffectList"));
+				Assert.False(Single.UIGlobal.IsOpenedLoadingPanel());
+				Assert.True(panel.IsEnable(), "the save/load panel takes taps again");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
+		// A saved layout that loads a distribution table holding a food, whose check of the food the server then refuses:
+		// the save/load panel takes taps again.
+		[Fact]
+		public void RefusedFoodCheckAfterALayoutLoadGivesThePanelBack()
+		{
+			RES_LOADPLAYER_DATA player = Player();
+			player.MapInfoList.Add(new NMapInfo { Location = 1, MapSlotCount = 2, MapSize = 6 });
+			player.MapScreenShotList.Add(new NMapScreenShot { Slot = 0, SaveDate = "2026-01-02 03:04:05", Location = 1 });
+			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, Location = 1, Category = (int)ObjectCategory.Distribution });
+			BootWith(player);
+			try
+			{
+				Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
+				PlayerLoop.RunFrames(60);
+				ScreenShotPanel panel = Single.UIPanel.Get<ScreenShotPanel>();
+				ScreenShotPanelItemButton slot = panel.Button_ScreenShot[0];
+				slot.Button_Load.DispatchEvent(new BaseEvent("selected", slot.Button_Load.gameObject));
+				PlayerLoop.RunFrames(30);
+				WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
+				Host.Server.Queue("LoadMap", new Res_LoadMap { CobjectList = { new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 1, PosY = 0 } },
+					FoodList = { new NUserFoodInfo { FoodUniqueID = 7, CobjectUniqueID = 503 } } });
+				Host.Server.Queue("GetValidDistributeOnFoodList", new Res_GetValidDistributeOnFoodList { Result = 1 });
+				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
+				PlayerLoop.RunFrames(120);
+				Assert.Equal(7ul, Host.Server.LastRequest<Req_GetValidDistributeOnFoodList>().FoodUniqueIdList.Single());
+				Assert.False(Single.UIGlobal.IsOpenedLoadingPanel());
+				Assert.True(panel.IsEnable(), "the save/load panel takes taps again");
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// The chat web view (main menu) and the serial code web view (etc menu) open on their URLs of the URL table.
 		[Fact]
 		public void WebViewsOpenOnTheTablesUrls()

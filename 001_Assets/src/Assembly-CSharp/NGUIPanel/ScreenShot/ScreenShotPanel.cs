@@ -816,6 +816,7 @@ public class ScreenShotPanel : BasePanel {
             || string.IsNullOrEmpty(stringResult))
         {
             Single.UIGlobal.CloseLoadingPanel();
+            SetEnable(true);
             Single.Web.RemoveEventListener("common web complete", onCompleteGetValidDistributionOnFoodList);
             return;
         }
@@ -852,6 +853,7 @@ public class ScreenShotPanel : BasePanel {
 
         if (resultData == null || resultData.Result != 0 || string.IsNullOrEmpty(stringResult))
         {
+            SetEnable(true);
             Single.Web.RemoveEventListener("common web complete", OnGetAllCobjectOptionEffectList);
             return;
         }
