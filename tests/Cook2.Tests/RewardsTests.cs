@@ -201,6 +201,16 @@ namespace Cook2.Tests
 			Assert.Equal(Single.Table.GetRecipeData(1001).name, daily.Animation_Card.Indicator_OpendCard.recipe_Card.nameLabel.text);
 		}
 
+		// A day's reward of a chef (character 10010, whose skeleton holds no idle animation): the card still names it and counts one.
+		[Fact]
+		public void AttendanceShowsTheDaysChefReward()
+		{
+			AttendanceRewardPanel attendance = EnterWithLoginBonus(LoginBonus(new NRewardLoginBonusItem { Day = 2, RewardUnitType = (int)UnitType.Character, RewardItemId = 10010, RewardItemCount = 1 }));
+
+			RecipeCardIndicator card = attendance.DailyRewardPanel.Animation_Card.Indicator_OpendCard;
+			Assert.Equal(Boot.Text(1100005) + " 1", card.object_Card.Text_ItemName.text + " " + card.object_Card.Text_ItemAmount.text);
+		}
+
 		// With a total (streak) reward too, closing the day's card shows the total reward next; with nothing to give
 		// the window closes at once.
 		[Fact]

@@ -599,6 +599,16 @@ public class RecipeCardIndicator : MonoBehaviour
         }
 
 
+        if (object_Card.cobjectSpine != null)
+        {
+            object_Card.cobjectSpine.gameObject.SetActive(false);
+        }
+        object_Card.Text_ItemName.text = Single.Table.GetString(info.NameIndex);
+        object_Card.Text_ItemAmount.text = "1";
+        
+        string str = Single.Table.GetString(1010107u);
+        tempstr = StringUtility.ReplaceByParameter(str, object_Card.Text_ItemName.text);
+
         if (object_Card.characterSpine != null)
         {
             object_Card.characterSpine.gameObject.SetActive(true);
@@ -623,16 +633,6 @@ public class RecipeCardIndicator : MonoBehaviour
             object_Card.characterSpine.Initialize(true);
             object_Card.characterSpine.AnimationState.SetAnimation(0, runAnimation, true);
         }
-
-        if (object_Card.cobjectSpine != null)
-        {
-            object_Card.cobjectSpine.gameObject.SetActive(false);
-        }
-        object_Card.Text_ItemName.text = Single.Table.GetString(info.NameIndex);
-        object_Card.Text_ItemAmount.text = "1";
-        
-        string str = Single.Table.GetString(1010107u);
-        tempstr = StringUtility.ReplaceByParameter(str, object_Card.Text_ItemName.text);
     }
 
     public void SetToolInfo(ToolData data, int _qty)
