@@ -193,6 +193,8 @@ namespace UnityHost
 			{ "AcademyView_ToastEffect.toast_card_sub", 5 },	// the toaster's sub card spines (PlayToastSubCardAnimation: more sub recipes reuse the last)
 			{ "ChallengeRankingScrollRect.List_RankingButton", 7 },	// the hunter's supporter rows (an empty ranking shows seven)
 			{ "ChallengeRankingButton.SpriteList", 4 },			// the medals of ranks 1, 2, 3 and of the rest
+			{ "ChallengeRewardConfirmScrollRect.List_ChallengeContents", 2 },	// a hunter's reward confirm window: its rows and each row's rewards
+			{ "ChallengeRewardContent.List_ItemButtons", 5 },		// (the window lists at most five: ChallengeRewardConfirmPanel.SetRewardList)
 		};
 
 		// Serialized BaseObject fields the scenes wire to Spine objects: each layer's fields (the restaurant's layers and the

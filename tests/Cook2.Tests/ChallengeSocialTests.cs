@@ -257,6 +257,29 @@ namespace Cook2.Tests
 			}
 		}
 
+		// Reward confirm: on the coin hunters, a hunter's reward button opens the window of its rewards; a chef's (chance group 2, character 10010,
+		// whose skeleton holds no idle animation) shows its count and name.
+		[Fact]
+		public void RewardConfirm_ShowsAChefReward()
+		{
+			Boot.ToRestaurant();
+			try
+			{
+				NChallengeData hunter = Challenge(5, ChallengeState.Waiting);
+				hunter.RewardGroupIdList.Add(2);
+				ChallengePanel panel = OpenChallenges(hunter);
+				Host.Server.Queue("GetChallengeList", ChallengeList(hunter));
+				Tap(panel.CoinHunter);
+				Tap(panel.ScrollRect_Challenge.List_ChallengeContents[0].Button_RewardConfirm);
+				ChallengeRewardConfirmItemButton chef = Single.UIPanel.Get<ChallengeRewardConfirmPanel>().Panel_ScrollRect.List_ChallengeContents[0].List_ItemButtons[0];
+				Assert.Equal("x1 " + Boot.Text(1100005), chef.Text_ItemCount.text + " " + chef.Text_Name.text);
+			}
+			finally
+			{
+				Host.Stop();
+			}
+		}
+
 		// A player with cook points, room for recipes and three friends, a friend code, and one food recipe card (unique id 77,
 		// "Recipe 1003") enters the restaurant.
 		static void BootPlayer(int cookPoints = 50)

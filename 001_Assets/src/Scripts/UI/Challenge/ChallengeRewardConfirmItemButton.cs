@@ -165,8 +165,10 @@ public class ChallengeRewardConfirmItemButton : BaseUIButton
 			SpineUI_UI.gameObject.SetActive(true);				
 			SpineUI_UI.transform.localPosition = new Vector3(0, -30, 0);
 			SpineUI_UI.graphic.rectTransform.localScale = new Vector3(0.005f, 0.005f, 1);
+			Text_ItemCount.text = "x" + 1;
+			Text_Name.text = Single.Table.GetString ( charInfo.NameIndex );
 			Spine.Animation animation = skelletonData.GetAnimationStateData().SkeletonData.FindAnimation ( "fl_idle" );
-			if ( animation == null ) return;
+			if ( animation == null ) break;
 			
 			SpineUI_UI.graphic.Clear ();
 			SpineUI_UI.graphic.skeletonDataAsset = skelletonData;
@@ -174,8 +176,6 @@ public class ChallengeRewardConfirmItemButton : BaseUIButton
 			SpineUI_UI.graphic.AnimationState.SetAnimation ( 0, animation, true );
 
 
-			Text_ItemCount.text = "x" + 1;
-			Text_Name.text = Single.Table.GetString ( charInfo.NameIndex );
 		}
 			break;
 		case Cook2.UnitType.Tool:
