@@ -594,93 +594,54 @@ namespace Cook2.Tests
 			}
 		}
 
-		// A saved layout the server refuses to load: the save/load panel, disabled while the load was asked, takes taps again.
+		// The player boots with a saved layout in slot 0 (and a map of that size), opens the save/load panel from the layout
+		// menu and confirms loading slot 0 with the server's answers queued (queue); the panel, once the answers are in.
+		static ScreenShotPanel LoadSavedLayout(RES_LOADPLAYER_DATA player, int mapSize, Action queue)
+		{
+			player.MapInfoList.Add(new NMapInfo { Location = 1, MapSlotCount = 2, MapSize = mapSize });
+			player.MapScreenShotList.Add(new NMapScreenShot { Slot = 0, SaveDate = "2026-01-02 03:04:05", Location = 1 });
+			BootWith(player);
+			Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
+			PlayerLoop.RunFrames(60);
+			ScreenShotPanel panel = Single.UIPanel.Get<ScreenShotPanel>();
+			ScreenShotPanelItemButton slot = panel.Button_ScreenShot[0];
+			slot.Button_Load.DispatchEvent(new BaseEvent("selected", slot.Button_Load.gameObject));
+			PlayerLoop.RunFrames(30);
+			WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
+			queue();
+			ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
+			PlayerLoop.RunFrames(120);
+			return panel;
+		}
+
+		// A saved layout the server refuses to load, or whose later steps it refuses (the object options; the check of a food
+		// on a loaded distribution table): the save/load panel, disabled while the load was asked, takes taps again.
 		[Fact]
 		public void RefusedLayoutLoadGivesThePanelBack()
 		{
-			RES_LOADPLAYER_DATA player = Player();
-			player.MapInfoList.Add(new NMapInfo { Location = 1, MapSlotCount = 2, MapSize = 5 });
-			player.MapScreenShotList.Add(new NMapScreenShot { Slot = 0, SaveDate = "2026-01-02 03:04:05", Location = 1 });
-			BootWith(player);
 			try
 			{
-				Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
-				PlayerLoop.RunFrames(60);
-				ScreenShotPanel panel = Single.UIPanel.Get<ScreenShotPanel>();
-				ScreenShotPanelItemButton slot = panel.Button_ScreenShot[0];
-				slot.Button_Load.DispatchEvent(new BaseEvent("selected", slot.Button_Load.gameObject));
-				PlayerLoop.RunFrames(30);
-				WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
-				Host.Server.Queue("LoadMap", new Res_LoadMap { Result = 1 });
-				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
-				PlayerLoop.RunFrames(120);
+				ScreenShotPanel panel = LoadSavedLayout(Player(), 5, () => Host.Server.Queue("LoadMap", new Res_LoadMap { Result = 1 }));
 				Assert.Equal(0, Host.Server.LastRequest<Req_LoadMap>().Slot);
 				Assert.False(Single.UIGlobal.IsOpenedLoadingPanel());
 				Assert.True(panel.IsEnable(), "the save/load panel takes taps again");
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
 
-		// A saved layout that loads, but whose object options the server then refuses: the save/load panel takes taps again.
-		[Fact]
-		public void RefusedOptionListAfterALayoutLoadGivesThePanelBack()
-		{
-			RES_LOADPLAYER_DATA player = Player();
-			player.MapInfoList.Add(new NMapInfo { Location = 1, MapSlotCount = 2, MapSize = 5 });
-			player.MapScreenShotList.Add(new NMapScreenShot { Slot = 0, SaveDate = "2026-01-02 03:04:05", Location = 1 });
-			BootWith(player);
-			try
-			{
-				Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
-				PlayerLoop.RunFrames(60);
-				ScreenShotPanel panel = Single.UIPanel.Get<ScreenShotPanel>();
-				ScreenShotPanelItemButton slot = panel.Button_ScreenShot[0];
-				slot.Button_Load.DispatchEvent(new BaseEvent("selected", slot.Button_Load.gameObject));
-				PlayerLoop.RunFrames(30);
-				WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
-				Host.Server.Queue("GetAllCobjectOptionEffectList", new Res_GetAllCobjectOptionEffectList { Result = 1 });
-				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
-				PlayerLoop.RunFrames(120);
+				panel = LoadSavedLayout(Player(), 5, () => Host.Server.Queue("GetAllCobjectOptionEffectList", new Res_GetAllCobjectOptionEffectList { Result = 1 }));
 				Assert.True(Requested("GetAllCobjectOptionEffectList"));
 				Assert.False(Single.UIGlobal.IsOpenedLoadingPanel());
-				Assert.True(panel.IsEnable(), "the save/load panel takes taps again");
-			}
-			finally
-			{
-				Host.Stop();
-			}
-		}
+				Assert.True(panel.IsEnable(), "after refused object options the save/load panel takes taps again");
 
-		// A saved layout that loads a distribution table holding a food, whose check of the food the server then refuses:
-		// the save/load panel takes taps again.
-		[Fact]
-		public void RefusedFoodCheckAfterALayoutLoadGivesThePanelBack()
-		{
-			RES_LOADPLAYER_DATA player = Player();
-			player.MapInfoList.Add(new NMapInfo { Location = 1, MapSlotCount = 2, MapSize = 6 });
-			player.MapScreenShotList.Add(new NMapScreenShot { Slot = 0, SaveDate = "2026-01-02 03:04:05", Location = 1 });
-			player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, Location = 1, Category = (int)ObjectCategory.Distribution });
-			BootWith(player);
-			try
-			{
-				Single.UIRestaurant.Indicator_LayoutUI.DispatchEvent(new BaseEvent("layout saveload"));
-				PlayerLoop.RunFrames(60);
-				ScreenShotPanel panel = Single.UIPanel.Get<ScreenShotPanel>();
-				ScreenShotPanelItemButton slot = panel.Button_ScreenShot[0];
-				slot.Button_Load.DispatchEvent(new BaseEvent("selected", slot.Button_Load.gameObject));
-				PlayerLoop.RunFrames(30);
-				WarningPanel ask = Single.UIPanel.Get<WarningPanel>();
-				Host.Server.Queue("LoadMap", new Res_LoadMap { CobjectList = { new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 1, PosY = 0 } },
-					FoodList = { new NUserFoodInfo { FoodUniqueID = 7, CobjectUniqueID = 503 } } });
-				Host.Server.Queue("GetValidDistributeOnFoodList", new Res_GetValidDistributeOnFoodList { Result = 1 });
-				ask.Button_Confirm.DispatchEvent(new BaseEvent("selected", ask.Button_Confirm.gameObject));
-				PlayerLoop.RunFrames(120);
+				RES_LOADPLAYER_DATA player = Player();
+				player.CobjectList.Add(new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, Location = 1, Category = (int)ObjectCategory.Distribution });
+				panel = LoadSavedLayout(player, 6, () =>
+				{
+					Host.Server.Queue("LoadMap", new Res_LoadMap { CobjectList = { new NCOBJECT { CobjectUniqueId = 503, CobjectId = 40001, PosX = 1, PosY = 0 } },
+						FoodList = { new NUserFoodInfo { FoodUniqueID = 7, CobjectUniqueID = 503 } } });
+					Host.Server.Queue("GetValidDistributeOnFoodList", new Res_GetValidDistributeOnFoodList { Result = 1 });
+				});
 				Assert.Equal(7ul, Host.Server.LastRequest<Req_GetValidDistributeOnFoodList>().FoodUniqueIdList.Single());
 				Assert.False(Single.UIGlobal.IsOpenedLoadingPanel());
-				Assert.True(panel.IsEnable(), "the save/load panel takes taps again");
+				Assert.True(panel.IsEnable(), "after a refused food check the save/load panel takes taps again");
 			}
 			finally
 			{
