@@ -122,7 +122,7 @@ public class ItemDescriptionPanel : BasePanel {
 					if (optionInfo.TargetCategory.Equals (CRecipeCategory.Empty) == false) {
 						// 메뉴(붉은, 푸른, 녹색, 모든)
 						optionValueInfoList.Add (new OptionValueInfo (20, flavorValue));
-					} else if (optionInfo.TargetFoodCategory.Equals (CRecipeCategory.Empty) == false) {
+					} else if (optionInfo.TargetFoodCategory.Equals (CRecipeFoodCategory.Empty) == false) {
 						// 음식 종류
 						optionValueInfoList.Add (new OptionValueInfo (21, flavorValue));
 					}
@@ -136,7 +136,7 @@ public class ItemDescriptionPanel : BasePanel {
 								optionValueInfoList.Add (new OptionValueInfo (232, flavorValue));
 								break;
 						}
-					} else if (optionInfo.TargetFoodCategory.Equals (CRecipeCategory.Empty) == false) {
+					} else if (optionInfo.TargetFoodCategory.Equals (CRecipeFoodCategory.Empty) == false) {
 						switch (optionInfo.TargetFoodCategory) {
 							case CRecipeFoodCategory.Appetizer:
 								optionValueInfoList.Add (new OptionValueInfo (221, flavorValue));
