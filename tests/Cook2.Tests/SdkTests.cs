@@ -764,7 +764,8 @@ namespace Cook2.Tests
 			}
 		}
 
-		// More games whose screenshot can't be downloaded: the banners still open, listing the game with its title selected.
+		// More games whose screenshot can't be downloaded: the banners still open, listing the game with its title selected, and
+		// paging through its (no) screenshots leaves the window open.
 		[Fact]
 		public void MoreGamesOpenWhenAScreenshotFailsToDownload()
 		{
@@ -795,6 +796,14 @@ namespace Cook2.Tests
 				Assert.True(view.IsOpened(), "the more-games window opens");
 				Assert.Equal("Game 1", view._gameTitle.text);
 				Assert.Equal(1u, Assert.Single(view._scrollView.GetChildren()).GetComponent<MoreGameView_Banner>().model.Key);
+
+				// the player pages through the selected game's screenshots (it has none): the window stays open on it
+				UnityEngine.EventSystems.PointerEventData tap = new UnityEngine.EventSystems.PointerEventData(null);
+				view._leftButton.OnPointerClick(tap);
+				view._rightButton.OnPointerClick(tap);
+				PlayerLoop.RunFrames(30);
+				Assert.True(view.IsOpened(), "the more-games window stays open");
+				Assert.Equal("Game 1", view._gameTitle.text);
 			}
 			finally
 			{
