@@ -88,6 +88,7 @@ namespace Cook2.Tests
 			Host.Server.Queue("LoadPlayerData", new RES_LOADPLAYER_DATA { Name = "Hanako", Level = 12, Coin = 12345, Ruby = 67 });
 			RunToTitle();
 			Assert.True(Requested("Login") && Requested("LoadPlayerData"), "login and player data are requested while the title loads");
+			GameObject titleHud = Single.UIGlobal.m_pGlobalCanvas.m_pHUD.gameObject;
 
 			Host.PressStartButton();
 			PlayerLoop.RunUntil(() => Requested("GetChargeTime"), 300);
@@ -105,6 +106,9 @@ namespace Cook2.Tests
 			Assert.Equal("12345", hud.m_GoodsView.m_ValueText.text);
 			Assert.Equal("67", hud.m_RubyView.m_ValueText.text);
 			Assert.Equal("12", hud.m_UserInfoView.m_LevelText.text);
+			// The restaurant makes its own HUD: the title's HUD object is deleted, one HUD is left.
+			Assert.True(titleHud == null, "the title's HUD object is deleted");
+			Assert.Single(Resources.FindObjectsOfTypeAll<GameObject>(), g => g.name == "HUDView");
 		}
 
 		// The server answers login with an error Result: the network warning shows its message; OK goes back to Intro.

@@ -388,7 +388,7 @@ public class CKGlobalCanvas : DispatcherObject, IDismiss {
             return;
 
         m_pHUD.Release();
-        DestroyImmediate(m_pHUD);
+        DestroyImmediate(m_pHUD.gameObject);
         m_pHUD = null;
     }
     /// <summary>
