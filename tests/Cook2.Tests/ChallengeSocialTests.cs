@@ -304,6 +304,17 @@ namespace Cook2.Tests
 				ChallengeEndTimeTicks = DateTime.UtcNow.AddHours(1).Ticks, ChallengeTime = 3600, RewardCount = new NChallengeRewardCount() };
 		}
 
+		// The player opens the challenge panel with their own coin hunter (7) running and calls it up; the server answers with this detail.
+		static ChallengeHunterPanel OpenOwnHunter(Res_GetDetailChallenge detail)
+		{
+			NChallengeData running = Challenge(7, ChallengeState.Running);
+			running.userId = Single.User.ID;
+			ChallengePanel panel = OpenChallenges(running);
+			Host.Server.Queue("GetDetailChallenge", detail);
+			Tap(panel.CoinHunter);
+			return UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>();
+		}
+
 		// Call the hunter and serve it: with a coin hunter running, the coin-hunter button calls that hunter up (its detail is asked
 		// for); its serve button opens the recipe cards in the hunter's view and the card the player taps is served to it; when the
 		// hunter has eaten, the player's cook points are the server's.
@@ -313,13 +324,8 @@ namespace Cook2.Tests
 			BootPlayer();
 			try
 			{
-				NChallengeData running = Challenge(7, ChallengeState.Running);
-				running.userId = Single.User.ID;
-				ChallengePanel panel = OpenChallenges(running);
-				Host.Server.Queue("GetDetailChallenge", Detail(7));
-				Tap(panel.CoinHunter);
+				ChallengeHunterPanel hunter = OpenOwnHunter(Detail(7));
 				Assert.Equal(7ul, Host.Server.LastRequest<Req_GetDetailChallenge>().ChallengeUniqueId);
-				ChallengeHunterPanel hunter = UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>();
 				Assert.True(IsOpen<ChallengeHunterPanel>());
 
 				Tap(hunter.Button_Serve);
@@ -488,15 +494,10 @@ namespace Cook2.Tests
 			Boot.ToRestaurant();
 			try
 			{
-				NChallengeData running = Challenge(7, ChallengeState.Running);
-				running.userId = Single.User.ID;
-				ChallengePanel panel = OpenChallenges(running);
 				Res_GetDetailChallenge detail = Detail(7);
 				for (int rank = 1; rank <= 9; rank++)
 					detail.SupporterList.Add(new NChallengeSupporter { ranking = rank, supporterUserId = 20 + rank, supporterName = "Cook" + rank, supporterPoint = 100 - rank });
-				Host.Server.Queue("GetDetailChallenge", detail);
-				Tap(panel.CoinHunter);
-				ChallengeHunterPanel hunter = UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>();
+				ChallengeHunterPanel hunter = OpenOwnHunter(detail);
 				Tap(hunter.Button_SpreadDown);
 				ChallengeRankingScrollRect list = hunter.m_ScrollRect;
 				UnityEngine.UI.ScrollRect view = list.GetComponent<UnityEngine.UI.ScrollRect>();
@@ -525,14 +526,9 @@ namespace Cook2.Tests
 			Boot.ToRestaurant();
 			try
 			{
-				NChallengeData running = Challenge(7, ChallengeState.Running);
-				running.userId = Single.User.ID;
-				ChallengePanel panel = OpenChallenges(running);
 				Res_GetDetailChallenge detail = Detail(7);
 				detail.IsRegisterBoard = true;
-				Host.Server.Queue("GetDetailChallenge", detail);
-				Tap(panel.CoinHunter);
-				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_RegistBoard);
+				Tap(OpenOwnHunter(detail).Button_RegistBoard);
 				Cook2.Town.CommonView_YesNoWindow question = Single.UIPanel.Get<Cook2.Town.CommonView_YesNoWindow>();
 				Assert.True(Single.UIPanel.IsPopupOpened<Cook2.Town.CommonView_YesNoWindow>());
 				Assert.Equal(Boot.Text(7010048).InsertNewLine(18), question.descriptionText.text);
@@ -640,12 +636,7 @@ namespace Cook2.Tests
 			BootPlayer(cookPoints: 0);
 			try
 			{
-				NChallengeData running = Challenge(7, ChallengeState.Running);
-				running.userId = Single.User.ID;
-				ChallengePanel panel = OpenChallenges(running);
-				Host.Server.Queue("GetDetailChallenge", Detail(7));
-				Tap(panel.CoinHunter);
-				Tap(UnityEngine.Object.FindObjectOfType<ChallengeHunterPanel>().Button_Serve);
+				Tap(OpenOwnHunter(Detail(7)).Button_Serve);
 				RecipeView_CommonCard card = UnityEngine.Object.FindObjectOfType<RecipeView_GonroCard>();
 				card.cardImage.GetComponent<UGUIEvent_Click>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 				PlayerLoop.RunFrames(30);
